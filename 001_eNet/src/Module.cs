@@ -1,0 +1,2075 @@
+using enm_pvl_alririo;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module
+{
+	[DllImport("MultiLangDll.dll", EntryPoint = "GetMultiLangText")]
+	public static extern unsafe int GetMultiLangText(int handle, [MarshalAsAttribute(UnmanagedType.LPWStr)] [In] string Id, ushort** ppText);
+
+	[DllImport("MultiLangDll.dll", EntryPoint = "NewMultiLangHandle")]
+	public static extern int NewMultiLangHandle([MarshalAsAttribute(UnmanagedType.LPWStr)] [In] string fileName);
+
+	[DllImport("MultiLangDll.dll", EntryPoint = "DeleteMultiLangHandle")]
+	public static extern int DeleteMultiLangHandle(int handle);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "memcmp", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int memcmp([In] void* p0, [In] void* p1, uint p2);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "strlen", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern uint strlen([In] sbyte* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateDirectoryA")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int CreateDirectoryA([In] sbyte* p0, [In] _SECURITY_ATTRIBUTES* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "memmove", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void* memmove([In] void* p0, [In] void* p1, uint p2);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("USER32.dll", EntryPoint = "SendMessageA")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int SendMessageA([In] HWND__* p0, uint p1, uint p2, int p3);
+
+	[DllImport("msvcr71.dll", EntryPoint = "_mbscmp", CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int _mbscmp([In] byte* p0, [In] byte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "_mbsicmp", CallingConvention = CallingConvention.Cdecl)]
+	public unsafe static extern int _mbsicmp([In] byte* p0, [In] byte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcp71.dll", EntryPoint = "?_Lockit_ctor@_Lockit@std@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern void apg([In] std._Lockit* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SpecialName]
+	[DllImport("msvcp71.dll", EntryPoint = "?assign@_Lockit@std@@QAE?AU12@I@Z", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern std._Lockit* aph([In] std._Lockit* p0, int p1);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "CloseHandle")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int CloseHandle([In] void* p0);
+
+	[DllImport("USER32.dll", EntryPoint = "SetWindowPos")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int SetWindowPos([In] HWND__* p0, [In] [Out] HWND__* p1, int p2, int p3, int p4, int p5, uint p6);
+
+	[DllImport("USER32.dll", EntryPoint = "ShowWindow")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int ShowWindow([In] HWND__* p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("USER32.dll", EntryPoint = "IsIconic")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int IsIconic([In] HWND__* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("USER32.dll", EntryPoint = "FindWindowA")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern HWND__* FindWindowA([In] sbyte* p0, [In] sbyte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcp71.dll", EntryPoint = "?_Lockit_dtor@_Lockit@std@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern void api([In] void* p0);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "GetUserDefaultLangID")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern ushort GetUserDefaultLangID();
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
+	public unsafe static extern void* apj(uint p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("KERNEL32.dll", EntryPoint = "OpenProcess")]
+	public unsafe static extern void* OpenProcess(uint p0, int p1, uint p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_Addkey", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern void apk([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetComputersName", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int GetComputersName([In] sbyte* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetSysDefaultPrinter", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int GetSysDefaultPrinter([In] sbyte* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void __CxxUnregisterExceptionObject([In] void* p0, int p1);
+
+	[DllImport("msvcr71.dll", EntryPoint = "__CxxRegisterExceptionObject", CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int __CxxRegisterExceptionObject([In] void* p0, [In] void* p1);
+
+	[DllImport("netregdll.dll", EntryPoint = "GetIESettings", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int GetIESettings([In] [Out] ALRIRIO_ENM_PROXY_SETTINGS* p0);
+
+	[DllImport("msvcr71.dll", EntryPoint = "__CxxQueryExceptionSize", CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern int __CxxQueryExceptionSize();
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int __CxxDetectRethrow([In] void* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcr71.dll", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl)]
+	public unsafe static extern int __CxxExceptionFilter([In] void* p0, [In] void* p1, int p2, [In] void* p3);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "GetFirewallStatus", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int GetFirewallStatus([In] [Out] int* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "strcmp", CallingConvention = CallingConvention.Cdecl)]
+	public unsafe static extern int strcmp([In] sbyte* p0, [In] sbyte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetPPPAdapterInfo", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int GetPPPAdapterInfo([In] sbyte* p0, [In] sbyte* p1, [In] [Out] _ALRIRIO_IP_ADAPTER_INFO* p2);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "GetCurrentRASConnection", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void GetCurrentRASConnection(int p0, [In] sbyte* p1, [In] [Out] int* p2);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_SignalQuality", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int apl([In] CWLAN* p0, [In] [Out] ALRIRIO_SIGNAL_PARAMETERS* p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_SignalStrength", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int apm([In] CWLAN* p0, [In] [Out] double* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Association_Info", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int apn([In] CWLAN* p0, [In] [Out] ALRIRIO_ASSOCIATION_INFO* p1);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateProcessA")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int CreateProcessA([In] sbyte* p0, [In] sbyte* p1, [In] _SECURITY_ATTRIBUTES* p2, [In] _SECURITY_ATTRIBUTES* p3, int p4, uint p5, [In] void* p6, [In] sbyte* p7, [In] _STARTUPINFOA* p8, [In] [Out] _PROCESS_INFORMATION* p9);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("KERNEL32.dll", EntryPoint = "TerminateProcess")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int TerminateProcess([In] void* p0, uint p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
+	public unsafe static extern void delete([In] void* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Init", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern void apo([In] CWLAN* p0);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "MultiByteToWideChar")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int MultiByteToWideChar(uint p0, uint p1, [In] sbyte* p2, int p3, [In] [Out] ushort* p4, int p5);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetLocaleInfoA")]
+	public unsafe static extern int GetLocaleInfoA(uint p0, uint p1, [In] [Out] sbyte* p2, int p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("KERNEL32.dll", EntryPoint = "GetUserDefaultUILanguage")]
+	public static extern ushort GetUserDefaultUILanguage();
+
+	[DllImport("KERNEL32.dll", EntryPoint = "FreeLibrary")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int FreeLibrary([In] HINSTANCE__* p0);
+
+	[DllImport("USER32.dll", EntryPoint = "PostMessageA")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int PostMessageA([In] HWND__* p0, uint p1, uint p2, int p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("netregdll.dll", EntryPoint = "ShowEditRasConnection", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern void ShowEditRasConnection([In] sbyte* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetRasConnectionList", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void GetRasConnectionList(int p0, [In] [Out] sbyte* p1, [In] [Out] int* p2);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_Open", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void app([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_GetProfile0", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int apq([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_Read0", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int apr([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] ALRIRIO_ENM_WLAN_AP_SETTINGS* p3, [In] sbyte* p4);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("KERNEL32.dll", EntryPoint = "Sleep")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public static extern void Sleep(uint p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetValue", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int aps([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] uint* p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Connect", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int apt([In] CWLAN* p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int apu([In] CWLAN* p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("KERNEL32.dll", EntryPoint = "SetFileAttributesA")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int SetFileAttributesA([In] sbyte* p0, uint p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Save", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int apv([In] PfMgrAPI* p0, [In] sbyte* p1, ALRIRIO_ENM_PROFILE p2);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Read", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int apw([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] ALRIRIO_ENM_PROFILE* p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Delete", CallingConvention = CallingConvention.StdCall)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static extern bool apx([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_SetValue", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int apy([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, bool p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("SHFolder.dll", EntryPoint = "SHGetFolderPathA")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int SHGetFolderPathA([In] HWND__* p0, int p1, [In] void* p2, uint p3, [In] [Out] sbyte* p4);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "RepairConnection", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int RepairConnection([In] sbyte* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "SetDHCPMode", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int SetDHCPMode([In] sbyte* p0, [In] sbyte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_ResetBSSList", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void apz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_BSSList", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int aqa([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterLinkSpeed", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int GetAdapterLinkSpeed([In] sbyte* p0, [In] [Out] int* p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_BSSType", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int aqb([In] CWLAN* p0, [In] [Out] int* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_CardStatus", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int aqc([In] CWLAN* p0, [In] [Out] int* p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterMediaStatus", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int GetAdapterMediaStatus([In] sbyte* p0, [In] [Out] int* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterState", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void GetAdapterState([In] sbyte* p0, [In] [Out] int* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterGuid", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int GetAdapterGuid([In] sbyte* p0, [In] [Out] sbyte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Netmngs.dll", EntryPoint = "CeNMIPC_Init", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void aqd([In] [Out] CeNMIPCmm* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "ChangeProxyServerRegisty", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static extern bool aqe([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] sbyte* p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcr71.dll", EntryPoint = "_controlfp", CallingConvention = CallingConvention.Cdecl)]
+	public static extern uint _controlfp(uint p0, uint p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_DeleteKey", CallingConvention = CallingConvention.StdCall)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static extern bool aqf([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[SpecialName]
+	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern FileHeaderMgrAPI* aqg([In] FileHeaderMgrAPI* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SpecialName]
+	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern APMgrAPI* aqh([In] APMgrAPI* p0);
+
+	[SpecialName]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern PfMgrAPI* aqi([In] PfMgrAPI* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_BSSMode", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int aqj([In] CWLAN* p0, int p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Set_BSSMode", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int aqk([In] CWLAN* p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Set_BSSType", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int aql([In] CWLAN* p0, int p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_DriverVersion", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int aqm([In] CWLAN* p0, [In] [Out] int* p1);
+
+	[SpecialName]
+	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern CWLAN* aqn([In] CWLAN* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[SpecialName]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("Netmngs.dll", EntryPoint = "??0CeNMIPCmm@enm_pvl_alririo@@QAE@PBDPAVIeNMListener@1@@Z", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern CeNMIPCmm* aqo([In] CeNMIPCmm* p0, [In] sbyte* p1, [In] IeNMListener* p2);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void* @new(uint p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "??1FileHeaderMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern void aqp([In] FileHeaderMgrAPI* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "??1PFMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void aqq([In] PfMgrAPI* p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "??1APMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void aqr([In] APMgrAPI* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("Netmngs.dll", EntryPoint = "??1CeNMIPCmm@enm_pvl_alririo@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern void aqs([In] CeNMIPCmm* p0);
+
+	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void aqt([In] std._String_base* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("netregdll.dll", EntryPoint = "FreeRasCredentails", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void FreeRasCredentails([In] tagRASCREDENTIALSA* p0);
+
+	[DllImport("netregdll.dll", EntryPoint = "FreeRasEntry", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void FreeRasEntry([In] tagRASENTRYA* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("netregdll.dll", EntryPoint = "GetRasConnectionData", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int GetRasConnectionData([In] sbyte* p0, [In] [Out] tagRASENTRYA* p1, [In] [Out] tagRASCREDENTIALSA* p2);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "GetProcessHeap")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void* GetProcessHeap();
+
+	[DllImport("KERNEL32.dll", EntryPoint = "HeapAlloc")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void* HeapAlloc([In] void* p0, uint p1, uint p2);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "LoadLibraryA")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern HINSTANCE__* LoadLibraryA([In] sbyte* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("netregdll.dll", EntryPoint = "UpdateRasConnection", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void UpdateRasConnection([In] sbyte* p0, [In] sbyte* p1, [In] sbyte* p2);
+
+	[DllImport("netregdll.dll", EntryPoint = "AddRasConnection", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void AddRasConnection(int p0, [In] sbyte* p1, [In] sbyte* p2, [In] sbyte* p3, [In] sbyte* p4);
+
+	[DllImport("netregdll.dll", EntryPoint = "DeleteRasConnection", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void DeleteRasConnection([In] sbyte* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_DeleteSection", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern void aqu([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+
+	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern int rand();
+
+	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int time([In] [Out] int* p0);
+
+	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void _CxxThrowException([In] void* p0, [In] _s__ThrowInfo* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern void aqv([In] std._String_base* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("MSVCR71.dll", EntryPoint = "??1exception@std@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern void aqw([In] exception* p0);
+
+	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABV01@@Z", CallingConvention = CallingConvention.ThisCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SpecialName]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern exception* aqx([In] exception* p0, [In] exception* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABQBD@Z", CallingConvention = CallingConvention.ThisCall)]
+	[SpecialName]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern exception* aqx([In] exception* p0);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("netregdll.dll", EntryPoint = "GetAdapterInfo", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int GetAdapterInfo([In] sbyte* p0, [In] [Out] _ALRIRIO_IP_ADAPTER_INFO* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_CheckSameProfileName", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int aqy([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] int* p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("netregdll.dll", EntryPoint = "GetPrinterList", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int GetPrinterList([In] sbyte* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetBSSList", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int aqz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "MergerProfileToXPSupplicant", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int ara([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, ALRIRIO_ENM_PROFILE p3);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "DoSSIDCorrect", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int arb([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "lstrcmpiA")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int lstrcmpiA([In] sbyte* p0, [In] sbyte* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("KERNEL32.dll", EntryPoint = "WaitForSingleObject")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern uint WaitForSingleObject([In] void* p0, uint p1);
+
+	[DllImport("USER32.dll", EntryPoint = "FindWindowW")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern HWND__* FindWindowW([In] ushort* p0, [In] ushort* p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_IsKeyExists", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int arc([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, uint p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Exist", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern uint ard([In] PfMgrAPI* p0, [In] sbyte* p1);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "GetFileValue", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int are([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_IsValid", CallingConvention = CallingConvention.StdCall)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static extern bool arf([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetSettings", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int arg([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] [Out] uint* p2);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "OpenFile")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int OpenFile([In] sbyte* p0, [In] [Out] _OFSTRUCT* p1, uint p2);
+
+	[DllImport("msvcr71.dll", EntryPoint = "isxdigit", CallingConvention = CallingConvention.Cdecl)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern int isxdigit(int p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_PacketStatisticsInfo", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int arh([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_ProfileSupported", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int ari([In] CWLAN* p0, [In] [Out] int* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SpecialName]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("Netmngs.dll", EntryPoint = "??1IeNMListener@enm_pvl_alririo@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern IeNMListener* arj([In] IeNMListener* p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("KERNEL32.dll", EntryPoint = "Process32NextW")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int Process32Next([In] void* p0, [In] [Out] tagPROCESSENTRY32* p1);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "Process32FirstW")]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int Process32First([In] void* p0, [In] [Out] tagPROCESSENTRY32* p1);
+
+	[DllImport("KERNEL32.dll", EntryPoint = "CreateToolhelp32Snapshot")]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void* CreateToolhelp32Snapshot(uint p0, uint p1);
+
+	public unsafe static void ahq(sbyte* _Left, sbyte* _Right)
+	{
+		sbyte value = *_Right;
+		*_Left = value;
+	}
+
+	public unsafe static int ahr(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		return Module.memcmp((void*)_First1, (void*)_First2, _Count);
+	}
+
+	public unsafe static uint ahs(sbyte* _First)
+	{
+		return Module.strlen(_First);
+	}
+
+	public unsafe static sbyte* ahu(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		return (sbyte*)Module.memmove((void*)_First1, (void*)_First2, _Count);
+	}
+
+	/// <summary>
+	/// Placement form: returns _Where unchanged and allocates nothing. Its delete counterpart must
+	/// therefore free nothing.
+	/// </summary>
+	public unsafe static void* @new(uint __unnamed000, void* _Where)
+	{
+		return _Where;
+	}
+
+	public unsafe static void delete(void* __unnamed000, void* __unnamed001)
+	{
+	}
+
+	[SpecialName]
+	public unsafe static std.a* ahv(std.a* self, std.a* __unnamed000)
+	{
+		return self;
+	}
+
+	/// <summary>
+	/// Reads the message text of an exception object. The embedded string starts 12 bytes into the
+	/// object, and its capacity field is read 24 bytes further in.
+	/// </summary>
+	public unsafe static sbyte* ahy(std.logic_error* self)
+	{
+		byte* message = (byte*)self + 12;
+		// Capacity 16 or more means the text lives on the heap and the word at offset 4 points to
+		// it. Otherwise the text sits inline at offset 4. Every string accessor in this file uses
+		// the same test.
+		return ((uint)(*(int*)(message + 24)) >= 16u) ? (sbyte*)(*(int*)(message + 4)) : (sbyte*)(message + 4);
+	}
+
+	/// <summary>
+	/// Takes over the pointer held by _Right and zeroes the source, so only one of the two objects
+	/// owns it afterwards.
+	/// </summary>
+	[SpecialName]
+	public unsafe static std._Timevec* aid(std._Timevec* self, std._Timevec* _Right)
+	{
+		*(int*)self = *(int*)_Right;
+		*(int*)_Right = 0;
+		return self;
+	}
+
+	public unsafe static std._Timevec* aie(std._Timevec* self, std._Timevec* _Right)
+	{
+		*(int*)self = *(int*)_Right;
+		*(int*)_Right = 0;
+		return self;
+	}
+
+	/// <summary>
+	/// Copies the implementation pointer and passes it to aif before returning.
+	/// </summary>
+	[SpecialName]
+	public unsafe static std.locale* aig(std.locale* self, std.locale* _Right)
+	{
+		int impl = *(int*)_Right;
+		*(int*)self = impl;
+		aif(impl);
+		return self;
+	}
+
+	/// <summary>
+	/// Runs the native CWLAN teardown, then frees the object only when bit 0 of flags is set.
+	/// Without that bit the memory belongs to the caller, for example an embedded or stack object.
+	/// </summary>
+	public unsafe static void* aij(CWLAN* self, uint flags)
+	{
+		apo(self);
+		if ((flags & 1u) != 0u)
+		{
+			Module.delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	/// <summary>
+	/// Same rule as above: bit 0 decides whether the listener's memory is also freed.
+	/// </summary>
+	public unsafe static void* aim(CIPCListener* self, uint flags)
+	{
+		aov(self);
+		if ((flags & 1u) != 0u)
+		{
+			Module.delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	/// <summary>
+	/// Puts a string into the empty state: capacity 15, length 0, and a NUL in the inline buffer.
+	/// Capacity 15 is the largest that keeps the inline form, so the length-16 threshold treats the
+	/// string as short.
+	/// </summary>
+	[SpecialName]
+	public unsafe static std.b* ain(std.b* self)
+	{
+		*(int*)((byte*)self + 24) = 15;
+		*(int*)((byte*)self + 20) = 0;
+		*(sbyte*)((byte*)self + 4) = 0;
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.b* ain(std.b* self, std.b* _Right)
+	{
+		*(int*)((byte*)self + 24) = 15;
+		*(int*)((byte*)self + 20) = 0;
+		*(sbyte*)((byte*)self + 4) = 0;
+		// The string must be empty and inline before assigning, because the assign routine may
+		// free the old buffer when capacity is 16 or more.
+		ajj(self, _Right, 0u, uint.MaxValue);
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.b* ain(std.b* self, sbyte* _Ptr)
+	{
+		*(int*)((byte*)self + 24) = 15;
+		*(int*)((byte*)self + 20) = 0;
+		*(sbyte*)((byte*)self + 4) = 0;
+		uint length = Module.strlen(_Ptr);
+		ajj(self, _Ptr, length);
+		return self;
+	}
+
+	/// <summary>
+	/// Frees the heap block only when capacity is 16 or more. The inline buffer belongs to the
+	/// object itself and must never be passed to free.
+	/// </summary>
+	public unsafe static void aio(std.b* self)
+	{
+		if ((uint)(*(int*)((byte*)self + 24)) >= 16u)
+		{
+			Module.delete((void*)(*(int*)((byte*)self + 4)));
+		}
+		*(int*)((byte*)self + 24) = 15;
+		*(int*)((byte*)self + 20) = 0;
+		*(sbyte*)((byte*)self + 4) = 0;
+	}
+
+	public unsafe static std.b* aip(std.b* self, std.b* _Right)
+	{
+		return ajj(self, _Right, 0u, uint.MaxValue);
+	}
+
+	public unsafe static std.b* aip(std.b* self, sbyte* _Ptr)
+	{
+		uint length = Module.strlen(_Ptr);
+		return ajj(self, _Ptr, length);
+	}
+
+	public unsafe static sbyte* aiq(std.b* self)
+	{
+		sbyte* result = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
+		return result;
+	}
+
+	public unsafe static uint air(std.b* self)
+	{
+		return (uint)(*(int*)((byte*)self + 20));
+	}
+
+	[SpecialName]
+	public unsafe static std.ai* ais(std.ai* self)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(int*)((byte*)self + 12) = 0;
+		return self;
+	}
+
+	/// <summary>
+	/// Destroys each element before freeing the block, because each string may own its own heap
+	/// buffer. The pointers are then cleared so the vector can be reused or destroyed again.
+	/// </summary>
+	public unsafe static void ait(std.ai* self)
+	{
+		uint first = (uint)(*(int*)((byte*)self + 4));
+		if (first != 0u)
+		{
+			std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+			alw((std.b*)first, (std.b*)(*(int*)((byte*)self + 8)), (std.cl*)self, tag);
+			Module.delete((void*)(*(int*)((byte*)self + 4)));
+		}
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(int*)((byte*)self + 12) = 0;
+	}
+
+	public unsafe static std.ai.iterator* aiu(std.ai* self, std.ai.iterator* result)
+	{
+		*(int*)result = *(int*)((byte*)self + 4);
+		return result;
+	}
+
+	public unsafe static std.ai.iterator* aiv(std.ai* self, std.ai.iterator* result)
+	{
+		*(int*)result = *(int*)((byte*)self + 8);
+		return result;
+	}
+
+	/// <summary>
+	/// Element count is the span from first to last divided by 28. A null first means the vector
+	/// was never allocated, and the count is 0.
+	/// </summary>
+	public unsafe static uint aiw(std.ai* self)
+	{
+		uint first = (uint)(*(int*)((byte*)self + 4));
+		return (uint)((first == 0u) ? 0 : ((*(int*)((byte*)self + 8) - (int)first) / 28));
+	}
+
+	[SpecialName]
+	public unsafe static std.bu* aiz(std.bu* self)
+	{
+		*(int*)((byte*)self + 4) = (int)aka(self);
+		*(int*)((byte*)self + 8) = 0;
+		return self;
+	}
+
+	/// <summary>
+	/// Clears the nodes first and then frees the head node. The head pointer is nulled so the list
+	/// cannot be freed a second time.
+	/// </summary>
+	public unsafe static void aja(std.bu* self)
+	{
+		akw(self);
+		Module.delete((void*)(*(int*)((byte*)self + 4)));
+		*(int*)((byte*)self + 4) = 0;
+	}
+
+	public unsafe static std.bu.iterator* ajc(std.bu* self, std.bu.iterator* i)
+	{
+		*(int*)i = *(int*)((byte*)self + 4);
+		return i;
+	}
+
+	[SpecialName]
+	public unsafe static std.bu.iterator* aje(std.bu.iterator* self)
+	{
+		*(int*)self = 0;
+		return self;
+	}
+
+	public unsafe static int* ajf(std.bu.iterator* self)
+	{
+		return (int*)(*(int*)self + 8);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool ajh(std.bu.const_iterator* _Left, std.bu.const_iterator* _Right)
+	{
+		return *(int*)_Left == *(int*)_Right;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool aji(std.bu.const_iterator* _Left, std.bu.const_iterator* _Right)
+	{
+		return *(int*)_Left != *(int*)_Right;
+	}
+
+	public unsafe static std.b* ajj(std.b* _Left, std.b* _Right)
+	{
+		return ajj(_Left, _Right, 0u, uint.MaxValue);
+	}
+
+	public unsafe static std.b* ajj(std.b* _Left, sbyte* _Ptr)
+	{
+		uint length = Module.strlen(_Ptr);
+		return ajj(_Left, _Ptr, length);
+	}
+
+	public unsafe static sbyte* ajl(std.b* self)
+	{
+		return ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
+	}
+
+	[SpecialName]
+	public unsafe static std.cn* ajm(std.cn* self, std.cf* _Al)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.cf* ajn(std.cf* self)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.cf* ajn(std.cf* self, std.cf* __unnamed001)
+	{
+		return self;
+	}
+
+	/// <summary>
+	/// Capacity uses the end pointer at offset 12 instead of last at offset 8. Like the count, it
+	/// is 0 when nothing was allocated.
+	/// </summary>
+	public unsafe static uint ajo(std.ai* self)
+	{
+		uint first = (uint)(*(int*)((byte*)self + 4));
+		return (uint)((first != 0u) ? ((*(int*)((byte*)self + 12) - (int)first) / 28) : 0);
+	}
+
+	/// <summary>
+	/// Allocates room for _Capacity elements of 28 bytes each and sets first, last and end. With 3
+	/// elements, 84 bytes are allocated, last equals first, and end is first plus 84.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool ajq(std.ai* self, uint _Capacity)
+	{
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(int*)((byte*)self + 12) = 0;
+		// A request for zero leaves all three pointers null and reports false, so no block is
+		// allocated for an empty vector.
+		if (_Capacity == 0)
+		{
+			return false;
+		}
+		// The limit 153391689 is 4294967295 divided by 28, rounded down. Above it, the byte count
+		// below would overflow 32 bits, so the limit handler is called first.
+		if (_Capacity > 153391689u)
+		{
+			akn(self);
+		}
+		uint size = _Capacity * 28u;
+		int buffer = (int)Module.@new(size);
+		*(int*)((byte*)self + 4) = buffer;
+		*(int*)((byte*)self + 8) = buffer;
+		*(int*)((byte*)self + 12) = (int)size + buffer;
+		return true;
+	}
+
+	/// <summary>
+	/// Same teardown as the other clear routine. Both must stay in step with the 28-byte element
+	/// layout.
+	/// </summary>
+	public unsafe static void ajr(std.ai* self)
+	{
+		uint first = (uint)(*(int*)((byte*)self + 4));
+		if (first != 0u)
+		{
+			std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+			alw((std.b*)first, (std.b*)(*(int*)((byte*)self + 8)), (std.cl*)self, tag);
+			Module.delete((void*)(*(int*)((byte*)self + 4)));
+		}
+		*(int*)((byte*)self + 4) = 0;
+		*(int*)((byte*)self + 8) = 0;
+		*(int*)((byte*)self + 12) = 0;
+	}
+
+	/// <summary>
+	/// Fills _Count slots starting at _Ptr and returns the address just past them. For example, 2
+	/// slots starting at 1000 return 1056.
+	/// </summary>
+	public unsafe static std.b* ajs(std.ai* self, std.b* _Ptr, uint _Count, std.b* _Val)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		ams(_Ptr, _Count, _Val, (std.cl*)self, tag);
+		return (std.b*)((int)(_Count * 28u) + (nint)_Ptr);
+	}
+
+	[SpecialName]
+	public unsafe static std.co* ajt(std.co* self, std.cl* __unnamed001)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.cl* aju(std.cl* self)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.ai.iterator* ajv(std.ai.iterator* self, std.b* _Ptr)
+	{
+		*(int*)self = (int)_Ptr;
+		return self;
+	}
+
+	public unsafe static std.b* ajw(std.ai.iterator* self)
+	{
+		return (std.b*)(*(int*)self);
+	}
+
+	public unsafe static std.cp._Node** ajy(std.cp._Node* _Pnode)
+	{
+		return (std.cp._Node**)_Pnode;
+	}
+
+	public unsafe static void akb(std.bu* self)
+	{
+		akw(self);
+		Module.delete((void*)(*(int*)((byte*)self + 4)));
+		*(int*)((byte*)self + 4) = 0;
+	}
+
+	[SpecialName]
+	public unsafe static std.cq* akc(std.cq* self, std.cm* __unnamed001)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.cm* akd(std.cm* self)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.bu.iterator* aje(std.bu.iterator* self, std.cp._Node* _Pnode)
+	{
+		*(int*)self = (int)_Pnode;
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.bu.const_iterator* ake(std.bu.const_iterator* self)
+	{
+		*(int*)self = 0;
+		return self;
+	}
+
+	public unsafe static int* akf(std.bu.const_iterator* self)
+	{
+		return (int*)(*(int*)self + 8);
+	}
+
+	public unsafe static sbyte* arn(std.b* self)
+	{
+		sbyte* result = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
+		return result;
+	}
+
+	public unsafe static void akj(std.cf* self, sbyte* _Ptr, uint __unnamed001)
+	{
+		Module.delete((void*)_Ptr);
+	}
+
+	/// <summary>
+	/// Same 153391689-element limit as the allocation check. The two values must change together.
+	/// </summary>
+	public unsafe static uint akk(std.ai* self)
+	{
+		return 153391689u;
+	}
+
+	public unsafe static void akl(std.ai* self, std.b* _First, std.b* _Last)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		alw(_First, _Last, (std.cl*)self, tag);
+	}
+
+	[SpecialName]
+	public unsafe static std.cl* aju(std.cl* self, std.cl* __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static void ako(std.cl* self, std.b* _Ptr, uint __unnamed001)
+	{
+		Module.delete((void*)_Ptr);
+	}
+
+	public unsafe static std.b* akp(std.cl* self, uint _Count)
+	{
+		return (std.b*)Module.@new(_Count * 28u);
+	}
+
+	/// <summary>
+	/// Iterator steps are in 28-byte elements. An offset of 2 moves the stored address by 56 bytes.
+	/// </summary>
+	public unsafe static std.ai.iterator* akq(std.ai.iterator* self, int _Off)
+	{
+		*(int*)self += _Off * 28;
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.ai.const_iterator* aks(std.ai.const_iterator* self, std.b* _Ptr)
+	{
+		*(int*)self = (int)_Ptr;
+		return self;
+	}
+
+	public unsafe static std.b* akt(std.ai.const_iterator* self)
+	{
+		return (std.b*)(*(int*)self);
+	}
+
+	public unsafe static std.cp._Node** aku(std.cp._Node* _Pnode)
+	{
+		return (std.cp._Node**)((byte*)_Pnode + 4);
+	}
+
+	public unsafe static int* akv(std.cp._Node* _Pnode)
+	{
+		return (int*)((byte*)_Pnode + 8);
+	}
+
+	[SpecialName]
+	public unsafe static std.cr* aky(std.cr* self, std.cm* __unnamed001)
+	{
+		return self;
+	}
+
+	[SpecialName]
+	public unsafe static std.cm* akd(std.cm* self, std.cm* __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static void akz(std.cs* self, std.cp._Node* _Ptr, uint __unnamed001)
+	{
+		Module.delete((void*)_Ptr);
+	}
+
+	/// <summary>
+	/// List nodes are 12 bytes: next at 0, previous at 4, and an int value at 8.
+	/// </summary>
+	public unsafe static std.cp._Node* ala(std.cs* self, uint _Count)
+	{
+		return (std.cp._Node*)Module.@new(_Count * 12u);
+	}
+
+	/// <summary>
+	/// Stores through _Ptr only when it is non-null, so construction into a null slot is skipped.
+	/// </summary>
+	public unsafe static void alb(std.ct* self, std.cp._Node** _Ptr, std.cp._Node** _Val)
+	{
+		if (_Ptr != null)
+		{
+			*(int*)_Ptr = *(int*)_Val;
+		}
+	}
+
+	public unsafe static void alc(std.ct* self, std.cp._Node** _Ptr)
+	{
+	}
+
+	[SpecialName]
+	public unsafe static std.bu.const_iterator* ake(std.bu.const_iterator* self, std.cp._Node* _Pnode)
+	{
+		*(int*)self = (int)_Pnode;
+		return self;
+	}
+
+	public unsafe static std.cp._Node* ale(std.bu.const_iterator* self)
+	{
+		return (std.cp._Node*)(*(int*)self);
+	}
+
+	/// <summary>
+	/// Largest length reported for a string, which is one less than the maximum unsigned value,
+	/// 4294967294.
+	/// </summary>
+	public unsafe static uint alf(std.b* self)
+	{
+		return 4294967294u;
+	}
+
+	/// <summary>
+	/// True when _Ptr points inside this string's current text, from the first character up to but
+	/// not including the end. Callers use it to detect a source that overlaps the destination
+	/// before they overwrite the buffer.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool alh(std.b* self, sbyte* _Ptr)
+	{
+		uint capacity = (uint)(*(int*)((byte*)self + 24));
+		byte* buffer = (byte*)self + 4;
+		int start = (capacity >= 16u) ? *(int*)buffer : (int)buffer;
+		if ((uint)_Ptr >= (uint)start)
+		{
+			int data = (capacity >= 16u) ? *(int*)buffer : (int)buffer;
+			// The end bound is data plus length, not plus capacity. A pointer into the unused tail
+			// counts as outside.
+			if ((uint)(*(int*)((byte*)self + 20) + data) > (uint)_Ptr)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public unsafe static uint ali(std.cl* self)
+	{
+		return 153391689u;
+	}
+
+	/// <summary>
+	/// The difference between two iterators is in elements. The result is only exact when both
+	/// point into the same array.
+	/// </summary>
+	public unsafe static int alj(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	{
+		return (int)(*(int*)_Left - *(int*)_Right) / 28;
+	}
+
+	/// <summary>
+	/// List size limit: 1073741823 is 4294967295 divided by 4, rounded down.
+	/// </summary>
+	public unsafe static uint alk(std.bu* self)
+	{
+		return 1073741823u;
+	}
+
+	[SpecialName]
+	public unsafe static std.cp* all(std.cp* self, std.cm* __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static void alm(std.cs* self, std.cp._Node* _Ptr)
+	{
+	}
+
+	/// <summary>
+	/// Links a node between its neighbours and copies the value. The neighbours themselves are not
+	/// updated here.
+	/// </summary>
+	[SpecialName]
+	public unsafe static std.cp._Node* aln(std.cp._Node* self, std.cp._Node* _Nextarg, std.cp._Node* _Prevarg, int* _Myvalarg)
+	{
+		*(int*)self = (int)_Nextarg;
+		*(int*)((byte*)self + 4) = (int)_Prevarg;
+		*(int*)((byte*)self + 8) = *_Myvalarg;
+		return self;
+	}
+
+	public unsafe static sbyte* alo(std.cf* self, uint _Count)
+	{
+		return (sbyte*)Module.@new(_Count);
+	}
+
+	public unsafe static uint alp(std.cf* self)
+	{
+		return uint.MaxValue;
+	}
+
+	public unsafe static uint alq(std.cm* self)
+	{
+		return 1073741823u;
+	}
+
+	/// <summary>
+	/// Builds the head node first so insertion has a list to link into. The range is then appended
+	/// in order.
+	/// </summary>
+	[SpecialName]
+	public unsafe static std.bu* als(std.bu* self, int* _First, int* _Last)
+	{
+		*(int*)((byte*)self + 4) = (int)aka(self);
+		*(int*)((byte*)self + 8) = 0;
+		std.input_iterator_tag tag = default(std.input_iterator_tag);
+		amp(self, _First, _Last, tag);
+		return self;
+	}
+
+	public unsafe static void alv(std.b* _First, uint _Count, std.b* _Val, std.cl* _Al)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		ams(_First, _Count, _Val, _Al, tag);
+	}
+
+	public unsafe static void alw(std.b* _First, std.b* _Last, std.cl* _Al)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		alw(_First, _Last, _Al, tag);
+	}
+
+	public unsafe static std.b* alx(std.ai* self, std.b* _First, std.b* _Last, std.b* _Ptr)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return anj(_First, _Last, _Ptr, (std.cl*)self, tag);
+	}
+
+	/// <summary>
+	/// Assigns _Val to each slot in the range. The slots must already hold constructed strings,
+	/// because assigning may free their old buffers.
+	/// </summary>
+	public unsafe static void aly(std.b* _First, std.b* _Last, std.b* _Val)
+	{
+		if (_First != _Last)
+		{
+			do
+			{
+				ajj(_First, _Val, 0u, uint.MaxValue);
+				_First = (std.b*)((byte*)_First + 28);
+			}
+			while (_First != _Last);
+		}
+	}
+
+	public unsafe static std.b* alz(std.b* _First, std.b* _Last, std.b* _Dest)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return amu(_First, _Last, _Dest, tag);
+	}
+
+	public unsafe static std.b* ama(uint _Count, std.b* __unnamed001)
+	{
+		return (std.b*)Module.@new(_Count * 28u);
+	}
+
+	[SpecialName]
+	public unsafe static std.ct* amb(std.ct* self, std.cm* __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static std.cp._Node* amc(uint _Count, std.cp._Node* __unnamed001)
+	{
+		void* memory = Module.@new(_Count * 12u);
+		return (std.cp._Node*)memory;
+	}
+
+	public unsafe static void amd(std.cp._Node** _Ptr, std.cp._Node** _Val)
+	{
+		if (_Ptr != null)
+		{
+			*(int*)_Ptr = *(int*)_Val;
+		}
+	}
+
+	public unsafe static void ame(std.cp._Node** _Ptr)
+	{
+	}
+
+	[SpecialName]
+	public unsafe static std.cs* amf(std.cs* self, std.cm* __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static void amg(std.cp._Node* _Ptr)
+	{
+	}
+
+	public unsafe static sbyte* amh(uint _Count, sbyte* __unnamed001)
+	{
+		return (sbyte*)Module.@new(_Count);
+	}
+
+	[SpecialName]
+	public unsafe static std.bu* aiz(std.bu* self, std.cm* __unnamed001)
+	{
+		*(int*)((byte*)self + 4) = (int)aka(self);
+		*(int*)((byte*)self + 8) = 0;
+		return self;
+	}
+
+	/// <summary>
+	/// Empty means a stored size of 0. The head node is still allocated.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool ami(std.bu* self)
+	{
+		return *(int*)((byte*)self + 8) == 0;
+	}
+
+	/// <summary>
+	/// Swaps two lists by exchanging their head pointers and sizes only. No nodes are copied, and
+	/// iterators stay attached to their nodes.
+	/// </summary>
+	public unsafe static void amj(std.bu* self, std.bu* _Right)
+	{
+		std.cp._Node** head = (std.cp._Node**)((byte*)self + 4);
+		std.cp._Node* node = *head;
+		std.cp._Node** otherHead = (std.cp._Node**)((byte*)_Right + 4);
+		*head = *otherHead;
+		*otherHead = node;
+		int size = *(int*)((byte*)self + 8);
+		*(int*)((byte*)self + 8) = *(int*)((byte*)_Right + 8);
+		*(int*)((byte*)_Right + 8) = size;
+	}
+
+	public unsafe static std.random_access_iterator_tag* amo(std.random_access_iterator_tag* self, int** __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static std._Nonscalar_ptr_iterator_tag amr(std.b** __unnamed000, std.b** __unnamed001)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return tag;
+	}
+
+	/// <summary>
+	/// Destroys strings in place from _First up to _Last in 28-byte steps. _Last must be reachable
+	/// by whole steps from _First, or the loop never ends.
+	/// </summary>
+	public unsafe static void alw(std.b* _First, std.b* _Last, std.cl* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	{
+		if (_First != _Last)
+		{
+			do
+			{
+				if ((uint)(*(int*)((byte*)_First + 24)) >= 16u)
+				{
+					Module.delete((void*)(*(int*)((byte*)_First + 4)));
+				}
+				*(int*)((byte*)_First + 24) = 15;
+				*(int*)((byte*)_First + 20) = 0;
+				*(sbyte*)((byte*)_First + 4) = 0;
+				_First = (std.b*)((byte*)_First + 28);
+			}
+			while (_First != _Last);
+		}
+	}
+
+	public unsafe static std.b* amt(std.b* _First, std.b* _Last, std.b* _Dest, std.cl* _Al)
+	{
+		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+		return anj(_First, _Last, _Dest, _Al, tag);
+	}
+
+	/// <summary>
+	/// Copies backwards from the end of the range. A destination that overlaps the source to the
+	/// right is therefore copied without overwriting unread elements. The return value is the new
+	/// start of the destination.
+	/// </summary>
+	public unsafe static std.b* amu(std.b* _First, std.b* _Last, std.b* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	{
+		if (_First != _Last)
+		{
+			do
+			{
+				_Last = (std.b*)((byte*)_Last - 28);
+				_Dest = (std.b*)((byte*)_Dest - 28);
+				ajj(_Dest, _Last, 0u, uint.MaxValue);
+			}
+			while (_Last != _First);
+		}
+		return _Dest;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool amv(std.cm* __unnamed000, std.cm* __unnamed001)
+	{
+		return true;
+	}
+
+	public unsafe static void amw(std.cp._Node** _Left, std.cp._Node** _Right)
+	{
+		std.cp._Node* node = *_Left;
+		*_Left = *_Right;
+		*_Right = node;
+	}
+
+	public unsafe static void amx(uint* _Left, uint* _Right)
+	{
+		uint value = (uint)(*(int*)_Left);
+		*(int*)_Left = *(int*)_Right;
+		*(int*)_Right = (int)value;
+	}
+
+	public unsafe static void amy(std.bu.iterator _First, std.bu.iterator _Last, uint* _Off)
+	{
+		std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
+		anl(_First, _Last, _Off, tag);
+	}
+
+	public unsafe static void amz(std.bu* self, std.bu.iterator _Where, std.bu.iterator _First, std.bu.iterator _Last)
+	{
+		std.forward_iterator_tag tag = default(std.forward_iterator_tag);
+		anm(self, _Where, _First, _Last, tag);
+	}
+
+	public unsafe static void ana(std.cl* self, std.b* _Ptr, std.b* _Val)
+	{
+		ann(_Ptr, _Val);
+	}
+
+	public unsafe static void anb(std.cl* self, std.b* _Ptr)
+	{
+		if ((uint)(*(int*)((byte*)_Ptr + 24)) >= 16u)
+		{
+			Module.delete((void*)(*(int*)((byte*)_Ptr + 4)));
+		}
+		*(int*)((byte*)_Ptr + 24) = 15;
+		*(int*)((byte*)_Ptr + 20) = 0;
+		*(sbyte*)((byte*)_Ptr + 4) = 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool anc(std.cc* self, int* _Left, int* _Right)
+	{
+		return *_Left > (*_Right);
+	}
+
+	public unsafe static void ani(std.bu* self, std.bu.iterator _Where, int* _First, int* _Last)
+	{
+		std.forward_iterator_tag tag = default(std.forward_iterator_tag);
+		aoh(self, _Where, _First, _Last, tag);
+	}
+
+	public unsafe static std.bidirectional_iterator_tag* ank(std.bidirectional_iterator_tag* self, std.bu.iterator* __unnamed001)
+	{
+		return self;
+	}
+
+	/// <summary>
+	/// Constructs a copy of _Val in raw memory at _Ptr. A null _Ptr constructs nothing. The flag
+	/// makes the finally block release the memory only when construction did not finish, for
+	/// example when the copy throws.
+	/// </summary>
+	public unsafe static void ann(std.b* _Ptr, std.b* _Val)
+	{
+		std.b* memory = _Ptr;
+		bool constructed = false;
+		try
+		{
+			if (_Ptr == null)
+			{
+				constructed = true;
+				return;
+			}
+			*(int*)((byte*)_Ptr + 24) = 15;
+			*(int*)((byte*)_Ptr + 20) = 0;
+			*(sbyte*)((byte*)_Ptr + 4) = 0;
+			ajj(_Ptr, _Val, 0u, uint.MaxValue);
+			constructed = true;
+		}
+		finally
+		{
+			if (!constructed)
+			{
+				Module.delete((void*)memory, (void*)_Ptr);
+			}
+		}
+	}
+
+	public unsafe static void ano(std.b* _Ptr)
+	{
+		if ((uint)(*(int*)((byte*)_Ptr + 24)) >= 16u)
+		{
+			Module.delete((void*)(*(int*)((byte*)_Ptr + 4)));
+		}
+		*(int*)((byte*)_Ptr + 24) = 15;
+		*(int*)((byte*)_Ptr + 20) = 0;
+		*(sbyte*)((byte*)_Ptr + 4) = 0;
+	}
+
+	/// <summary>
+	/// Releases the string's heap text, if there is one, before the object itself. Bit 0 of flags
+	/// decides whether the object's memory is freed as well.
+	/// </summary>
+	public unsafe static void* anp(std.b* self, uint flags)
+	{
+		if ((uint)(*(int*)((byte*)self + 24)) >= 16u)
+		{
+			Module.delete((void*)(*(int*)((byte*)self + 4)));
+		}
+		*(int*)((byte*)self + 24) = 15;
+		*(int*)((byte*)self + 20) = 0;
+		*(sbyte*)((byte*)self + 4) = 0;
+		if ((flags & 1u) != 0u)
+		{
+			Module.delete((void*)self);
+		}
+		return (void*)self;
+	}
+
+	public unsafe static std.ai.iterator* anq(std.ai.iterator* self)
+	{
+		*(int*)self = *(int*)self + 28;
+		return self;
+	}
+
+	public unsafe static std.ai.iterator* anr(std.ai.iterator* self)
+	{
+		*(int*)self = *(int*)self - 28;
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool ans(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	{
+		return *(int*)_Left == *(int*)_Right;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool ant(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	{
+		return *(int*)_Left != *(int*)_Right;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool anu(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	{
+		return (uint)(*(int*)_Left) < (uint)(*(int*)_Right);
+	}
+
+	public unsafe static std.ai.iterator* anx(std.ai.iterator* self, int _Off)
+	{
+		*(int*)self = *(int*)self - _Off * 28;
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool aoa(std.b* _Left, std.b* _Right)
+	{
+		uint count = (uint)(*(int*)((byte*)_Right + 20));
+		// Capacity 16 or more means the text is in a separate heap block whose pointer is at
+		// offset 4. Below 16 the text is stored inline starting at offset 4.
+		int text = ((uint)(*(int*)((byte*)_Right + 24)) >= 16u) ? *(int*)((byte*)_Right + 4) : (int)((byte*)_Right + 4);
+		return aoi(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count) < 0;
+	}
+
+	public unsafe static int* aoc(std.ai.iterator __unnamed000)
+	{
+		return (int*)null;
+	}
+
+	public unsafe static std.b* aod(std.ai.iterator __unnamed000)
+	{
+		return (std.b*)null;
+	}
+
+	/// <summary>
+	/// Three-way compare of two whole strings. The size is read at offset 20 and the text through
+	/// the same short-buffer rule as the accessors.
+	/// </summary>
+	public unsafe static int aoi(std.b* _Left, std.b* _Right)
+	{
+		uint count = (uint)(*(int*)((byte*)_Right + 20));
+		int text = ((uint)(*(int*)((byte*)_Right + 24)) >= 16u) ? *(int*)((byte*)_Right + 4) : (int)((byte*)_Right + 4);
+		return aoi(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count);
+	}
+
+	/// <summary>
+	/// Compares up to _N0 characters of this string, starting at _Off, with _Count characters at
+	/// _Ptr. The result is negative, zero or positive, like memcmp. When the shared prefix is
+	/// equal, the shorter side sorts first. For example, "ab" against "abc" returns -1 and "abc"
+	/// against "ab" returns 1.
+	/// </summary>
+	public unsafe static int aoi(std.b* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	{
+		// An offset past the current length is out of range. The subtraction below would wrap
+		// around if this check were skipped.
+		if ((uint)(*(int*)((byte*)self + 20)) < _Off)
+		{
+			aqt((std._String_base*)self);
+		}
+		// Clamps _N0 to the characters that are actually left. With length 5 and _Off 3, at most 2
+		// characters are compared, however large _N0 is.
+		uint remaining = (uint)(*(int*)((byte*)self + 20)) - _Off;
+		if (remaining < _N0)
+		{
+			_N0 = remaining;
+		}
+		// An empty range skips memcmp, so the result comes only from the length test below.
+		if (_N0 != 0)
+		{
+			// Only the shorter of the two lengths is compared, so memcmp never reads past either
+			// buffer.
+			uint length = ((_N0 >= _Count) ? _Count : _N0);
+			byte* buffer = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (byte*)(*(int*)((byte*)self + 4)) : ((byte*)self + 4);
+			uint result = (uint)Module.memcmp((void*)(buffer + (int)_Off), (void*)_Ptr, length);
+			if (result != 0)
+			{
+				return (int)result;
+			}
+		}
+		// Reached when the compared prefix is equal. The lengths alone then decide the order.
+		if (_N0 < _Count)
+		{
+			return -1;
+		}
+		uint longer = ((_N0 != _Count) ? 1u : 0u);
+		return (int)longer;
+	}
+
+	public unsafe static void aok(std.b* _Left, std.b* _Right)
+	{
+		aop(_Left, _Right);
+	}
+
+	public unsafe static std.random_access_iterator_tag* aon(std.random_access_iterator_tag* self, std.ai.iterator* __unnamed001)
+	{
+		return self;
+	}
+
+	public unsafe static void aoo(std.ai.iterator _First, std.ai.iterator _Mid, std.ai.iterator _Last, std.random_access_iterator_tag __unnamed003)
+	{
+		aos(_First, _Mid, _Last, aoc(_First), aod(_First));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool aot(std.cf* __unnamed000, std.cf* __unnamed001)
+	{
+		return true;
+	}
+
+	public unsafe static int CreateDirectory(sbyte* lpPathName, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
+	{
+		return Module.CreateDirectoryA(lpPathName, lpSecurityAttributes);
+	}
+
+	/// <summary>
+	/// The multibyte-aware compare routines are used so double-byte code pages compare by
+	/// character, not by raw byte.
+	/// </summary>
+	public unsafe static int _tcsicmp(sbyte* _s1, sbyte* _s2)
+	{
+		return Module._mbsicmp((byte*)_s1, (byte*)_s2);
+	}
+
+	public unsafe static int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
+	{
+		return Module.SendMessageA(hWnd, Msg, wParam, lParam);
+	}
+
+	public unsafe static int _tcscmp(sbyte* _s1, sbyte* _s2)
+	{
+		return Module._mbscmp((byte*)_s1, (byte*)_s2);
+	}
+
+	/// <summary>
+	/// Routes one notification from the background service to the window whose handle is stored at
+	/// offset 4 of the listener. The ushort at offset 0 selects the family and the ushort at offset
+	/// 2 selects the event. Only families 16, 32 and 48 post anything. Any other value is dropped
+	/// silently.
+	/// </summary>
+	public unsafe static void aow(CIPCListener* self, _ENM_MSG* msg)
+	{
+		// The handle is read on every call, not cached, so the listener must hold a valid window
+		// handle before notifications start arriving.
+		HWND__* target = (HWND__*)(*(int*)((byte*)self + 4));
+		ushort type = *(ushort*)msg;
+		// Family 16 is checked twice. This first switch handles events 26 to 29, shifted down by
+		// 26. Any other event skips it and carries on into the shared switch below.
+		if (type == 16)
+		{
+			// Events 26 to 29 of family 16 also reach the shared switch, where cases 26 to 31 are
+			// empty. So each of them posts exactly one message, not two.
+			switch (*(ushort*)((byte*)msg + 2) - 26)
+			{
+			case 0:
+				Module.PostMessageA(target, 1279u, 0u, 0);
+				break;
+			case 1:
+				Module.PostMessageA(target, 1280u, 0u, 0);
+				break;
+			case 2:
+				Module.PostMessageA(target, 1319u, 0u, 0);
+				break;
+			case 3:
+				// The wParam carries the address of the payload at offset 8 of the message.
+				// PostMessage returns before the window reads it, so the message buffer must stay
+				// valid until the window has handled it.
+				Module.PostMessageA(target, 1283u, (uint)((byte*)msg + 8), 0);
+				break;
+			}
+		}
+		// Families 16 and 32 share one event table, so an event code added here applies to both.
+		if (type == 16 || type == 32)
+		{
+			switch (*(ushort*)((byte*)msg + 2))
+			{
+			case 0:
+				Module.PostMessageA(target, 1234u, 0u, 0);
+				break;
+			case 1:
+				// For event 1 the int at offset 8 picks a sub-state. Subtracting 1 maps sub-state
+				// 1 to case 0. Sub-state 0, and anything above 39, posts nothing.
+				switch (*(int*)((byte*)msg + 8) - 1)
+				{
+				case 0:
+					Module.PostMessageA(target, 1235u, 0u, 0);
+					break;
+				case 1:
+					Module.PostMessageA(target, 1238u, 0u, 0);
+					break;
+				case 2:
+					Module.PostMessageA(target, 1242u, 0u, 0);
+					break;
+				case 3:
+					Module.PostMessageA(target, 1245u, 0u, 0);
+					break;
+				case 4:
+					Module.PostMessageA(target, 1248u, 0u, 0);
+					break;
+				case 5:
+					Module.PostMessageA(target, 1236u, 0u, 0);
+					break;
+				case 6:
+					Module.PostMessageA(target, 1237u, 0u, 0);
+					break;
+				case 7:
+					Module.PostMessageA(target, 1239u, 0u, 0);
+					break;
+				case 8:
+					Module.PostMessageA(target, 1240u, 0u, 0);
+					break;
+				// Sub-states 10 to 15, 21 and 26 to 32 have no window message. The empty cases
+				// keep them from falling through to a neighbouring post.
+				case 9:
+				case 10:
+				case 11:
+				case 12:
+				case 13:
+				case 14:
+					break;
+				case 15:
+					Module.PostMessageA(target, 1241u, 0u, 0);
+					break;
+				case 16:
+					Module.PostMessageA(target, 1243u, 0u, 0);
+					break;
+				case 17:
+					Module.PostMessageA(target, 1244u, 0u, 0);
+					break;
+				case 18:
+					Module.PostMessageA(target, 1246u, 0u, 0);
+					break;
+				case 19:
+					Module.PostMessageA(target, 1247u, 0u, 0);
+					break;
+				case 20:
+					break;
+				case 21:
+					Module.PostMessageA(target, 1249u, 0u, 0);
+					break;
+				case 22:
+					Module.PostMessageA(target, 1250u, 0u, 0);
+					break;
+				case 23:
+					Module.PostMessageA(target, 1251u, 0u, 0);
+					break;
+				case 24:
+					Module.PostMessageA(target, 1252u, 0u, 0);
+					break;
+				case 25:
+				case 26:
+				case 27:
+				case 28:
+				case 29:
+				case 30:
+				case 31:
+					break;
+				case 32:
+					Module.PostMessageA(target, 1253u, 0u, 0);
+					break;
+				case 33:
+					Module.PostMessageA(target, 1254u, 0u, 0);
+					break;
+				case 34:
+					Module.PostMessageA(target, 1255u, 0u, 0);
+					break;
+				case 35:
+					Module.PostMessageA(target, 1256u, 0u, 0);
+					break;
+				case 36:
+					Module.PostMessageA(target, 1257u, 0u, 0);
+					break;
+				case 37:
+					Module.PostMessageA(target, 1258u, 0u, 0);
+					break;
+				case 38:
+					Module.PostMessageA(target, 1259u, 0u, 0);
+					break;
+				}
+				break;
+			case 2:
+				// Events that carry data pass the address of offset 8 as lParam instead of wParam,
+				// unlike case 3 of the first switch. The receiving handler must read the matching
+				// parameter.
+				Module.PostMessageA(target, 1262u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 3:
+				Module.PostMessageA(target, 1263u, 0u, 0);
+				break;
+			// Events 4 to 6, 18, 19, 22, 23, 26 to 31 and 36 are accepted but post nothing.
+			case 4:
+			case 5:
+			case 6:
+				break;
+			case 7:
+				Module.PostMessageA(target, 1266u, 0u, 0);
+				break;
+			case 8:
+				Module.PostMessageA(target, 1229u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 9:
+				Module.PostMessageA(target, 1230u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 10:
+				Module.PostMessageA(target, 1269u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 11:
+				Module.PostMessageA(target, 1232u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 12:
+				Module.PostMessageA(target, 1233u, 0u, 0);
+				break;
+			case 13:
+				Module.PostMessageA(target, 1260u, 0u, 0);
+				break;
+			case 14:
+				Module.PostMessageA(target, 1261u, 0u, 0);
+				break;
+			case 15:
+				Module.PostMessageA(target, 1315u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 16:
+				Module.PostMessageA(target, 1265u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 17:
+				Module.PostMessageA(target, 1270u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 18:
+			case 19:
+				break;
+			case 20:
+				Module.PostMessageA(target, 1317u, 0u, 0);
+				break;
+			case 21:
+				Module.PostMessageA(target, 1289u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 22:
+			case 23:
+				break;
+			case 24:
+				Module.PostMessageA(target, 1281u, 0u, 0);
+				break;
+			case 25:
+				Module.PostMessageA(target, 1282u, 0u, 0);
+				break;
+			case 26:
+			case 27:
+			case 28:
+			case 29:
+			case 30:
+			case 31:
+				break;
+			case 32:
+				Module.PostMessageA(target, 1284u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 33:
+				Module.PostMessageA(target, 1285u, 0u, 0);
+				break;
+			case 34:
+				Module.PostMessageA(target, 1286u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 35:
+				Module.PostMessageA(target, 1287u, 0u, 0);
+				break;
+			case 36:
+				break;
+			case 37:
+				Module.PostMessageA(target, 1288u, 0u, 0);
+				break;
+			}
+		}
+		else if (type == 48)
+		{
+			switch (*(ushort*)((byte*)msg + 2))
+			{
+			case 1:
+				Module.PostMessageA(target, 1318u, 0u, (int)((byte*)msg + 8));
+				break;
+			case 2:
+				Module.PostMessageA(target, 1316u, 0u, (int)((byte*)msg + 8));
+				break;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Returns the address of character _Off using the short-buffer rule. There is no bounds check,
+	/// so _Off must not exceed the length.
+	/// </summary>
+	public unsafe static sbyte* apf(std.b* self, uint _Off)
+	{
+		byte* text = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (byte*)(*(int*)((byte*)self + 4)) : ((byte*)self + 4);
+		return (sbyte*)(text + (int)_Off);
+	}
+
+	/// <summary>
+	/// Overload for a NUL-terminated right-hand side. The count comes from strlen, so the
+	/// terminator is never compared.
+	/// </summary>
+	public unsafe static int aoi(std.b* self, uint _Off, uint _N0, sbyte* _Ptr)
+	{
+		uint length = Module.strlen(_Ptr);
+		return aoi(self, _Off, _N0, _Ptr, length);
+	}
+}

@@ -1,0 +1,23 @@
+namespace eNet
+{
+    using System.Threading;
+
+    public class SetDHCPModeThread
+    {
+        private eNetControlInterface owner;
+
+        public SetDHCPModeThread(eNetControlInterface ptr)
+        {
+            this.owner = ptr;
+        }
+
+        /// <summary>
+        /// Runs toSetDHCPMode once on the owner, then yields the time slice.
+        /// </summary>
+        public void ThreadProc()
+        {
+            this.owner.toSetDHCPMode();
+            Thread.Sleep(0);
+        }
+    }
+}
