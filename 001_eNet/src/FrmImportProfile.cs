@@ -9,7 +9,7 @@ namespace eNet
 	/// <summary>
 	/// Import profiles from a saved file
 	/// </summary>
-	public partial class FrmImportProfile : Acer.Empowering.Windows.Forms.Dialog
+	public partial class FrmImportProfile : Alririo.Empowering.Windows.Forms.Dialog
 	{
 		#region Toolbar
 		private CMultiLang m_pMultiLang;
@@ -107,15 +107,15 @@ namespace eNet
 		{
 			System.Resources.ResourceManager manager = new System.Resources.ResourceManager(typeof(FrmImportProfile));
 			OpenDialog_Import = new System.Windows.Forms.OpenFileDialog();
-			CLB_Profile = new Acer.Empowering.Windows.Forms.CheckedListBox();
-			FileName = new Acer.Empowering.Windows.Forms.TextBox();
-			btnCancel = new Acer.Empowering.Windows.Forms.Button();
-			btnImport = new Acer.Empowering.Windows.Forms.Button();
-			btnSelect = new Acer.Empowering.Windows.Forms.Button();
-			lblSelectProfile = new Acer.Empowering.Windows.Forms.Label();
-			lblSelectFile = new Acer.Empowering.Windows.Forms.Label();
-			lblTitle = new Acer.Empowering.Windows.Forms.Label();
-			pictureBox1 = new Acer.Empowering.Windows.Forms.PictureBox();
+			CLB_Profile = new Alririo.Empowering.Windows.Forms.CheckedListBox();
+			FileName = new Alririo.Empowering.Windows.Forms.TextBox();
+			btnCancel = new Alririo.Empowering.Windows.Forms.Button();
+			btnImport = new Alririo.Empowering.Windows.Forms.Button();
+			btnSelect = new Alririo.Empowering.Windows.Forms.Button();
+			lblSelectProfile = new Alririo.Empowering.Windows.Forms.Label();
+			lblSelectFile = new Alririo.Empowering.Windows.Forms.Label();
+			lblTitle = new Alririo.Empowering.Windows.Forms.Label();
+			pictureBox1 = new Alririo.Empowering.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
 			// m_btnClose
@@ -325,15 +325,15 @@ namespace eNet
 		}
 
 		private System.Windows.Forms.OpenFileDialog  OpenDialog_Import;
-		private Acer.Empowering.Windows.Forms.CheckedListBox  CLB_Profile;
-		private Acer.Empowering.Windows.Forms.TextBox  FileName;
-		private Acer.Empowering.Windows.Forms.Button  btnCancel;
-		private Acer.Empowering.Windows.Forms.Button  btnImport;
-		private Acer.Empowering.Windows.Forms.Button  btnSelect;
-		private Acer.Empowering.Windows.Forms.Label  lblSelectProfile;
-		private Acer.Empowering.Windows.Forms.Label  lblSelectFile;
-		private Acer.Empowering.Windows.Forms.Label  lblTitle;
-		private Acer.Empowering.Windows.Forms.PictureBox  pictureBox1;
+		private Alririo.Empowering.Windows.Forms.CheckedListBox  CLB_Profile;
+		private Alririo.Empowering.Windows.Forms.TextBox  FileName;
+		private Alririo.Empowering.Windows.Forms.Button  btnCancel;
+		private Alririo.Empowering.Windows.Forms.Button  btnImport;
+		private Alririo.Empowering.Windows.Forms.Button  btnSelect;
+		private Alririo.Empowering.Windows.Forms.Label  lblSelectProfile;
+		private Alririo.Empowering.Windows.Forms.Label  lblSelectFile;
+		private Alririo.Empowering.Windows.Forms.Label  lblTitle;
+		private Alririo.Empowering.Windows.Forms.PictureBox  pictureBox1;
 
 		/// <summary>
 		/// Required designer variable.

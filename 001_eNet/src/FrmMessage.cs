@@ -1,6 +1,6 @@
 namespace eNet
 {
-    using Acer.Empowering.Windows.Forms;
+    using Alririo.Empowering.Windows.Forms;
     using eNet.MultiLang;
     using System;
     using System.ComponentModel;
@@ -14,13 +14,13 @@ namespace eNet
     /// </summary>
     public class FrmMessage : Dialog
     {
-        private Acer.Empowering.Windows.Forms.Label ShowText;
-        private Acer.Empowering.Windows.Forms.Button YesOK;
+        private Alririo.Empowering.Windows.Forms.Label ShowText;
+        private Alririo.Empowering.Windows.Forms.Button YesOK;
         private System.Windows.Forms.PictureBox Image1;
         private System.Windows.Forms.PictureBox Image2;
         private System.Windows.Forms.PictureBox Image3;
         private System.Windows.Forms.PictureBox Image4;
-        private Acer.Empowering.Windows.Forms.Button NoCancel;
+        private Alririo.Empowering.Windows.Forms.Button NoCancel;
         private Container components = null;
         private bool m_isOKPressed;
         private string m_currentDir;
@@ -49,9 +49,9 @@ namespace eNet
         private void InitializeComponent()
         {
             ResourceManager manager = new ResourceManager(typeof(FrmMessage));
-            this.YesOK = new Acer.Empowering.Windows.Forms.Button();
-            this.NoCancel = new Acer.Empowering.Windows.Forms.Button();
-            this.ShowText = new Acer.Empowering.Windows.Forms.Label();
+            this.YesOK = new Alririo.Empowering.Windows.Forms.Button();
+            this.NoCancel = new Alririo.Empowering.Windows.Forms.Button();
+            this.ShowText = new Alririo.Empowering.Windows.Forms.Label();
             this.Image1 = new System.Windows.Forms.PictureBox();
             this.Image2 = new System.Windows.Forms.PictureBox();
             this.Image3 = new System.Windows.Forms.PictureBox();

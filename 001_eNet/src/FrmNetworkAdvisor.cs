@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Acer.Empowering.Windows;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows;
+using Alririo.Empowering.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.InteropServices.ComTypes;
 using System.Xml.Serialization;
@@ -18,13 +18,13 @@ namespace eNet
 
 	public partial class FrmNetworkAdvisor : Dialog
 	{
-		public Acer.Empowering.Windows.Forms.Panel panel1;
-		public Acer.Empowering.Windows.Forms.RichTextBox richTextBox1;
-		public Acer.Empowering.Windows.Forms.Button btnDiagnosticTools;
-		public Acer.Empowering.Windows.Forms.Button btnNetworkInformation;
-		public Acer.Empowering.Windows.Forms.Button btnClose;
-		public Acer.Empowering.Windows.Forms.Label lblDescription;
-		public Acer.Empowering.Windows.Forms.Label lblTitle;
+		public Alririo.Empowering.Windows.Forms.Panel panel1;
+		public Alririo.Empowering.Windows.Forms.RichTextBox richTextBox1;
+		public Alririo.Empowering.Windows.Forms.Button btnDiagnosticTools;
+		public Alririo.Empowering.Windows.Forms.Button btnNetworkInformation;
+		public Alririo.Empowering.Windows.Forms.Button btnClose;
+		public Alririo.Empowering.Windows.Forms.Label lblDescription;
+		public Alririo.Empowering.Windows.Forms.Label lblTitle;
 		private IntPtr hwd_Main;
 		private FrmNetInfo pNetInfo;
 		private FrmDiagnosticTools pDiagTools;
@@ -83,13 +83,13 @@ namespace eNet
 		public void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmNetworkAdvisor));
-			this.panel1 = new Acer.Empowering.Windows.Forms.Panel();
-			this.btnDiagnosticTools = new Acer.Empowering.Windows.Forms.Button();
-			this.richTextBox1 = new Acer.Empowering.Windows.Forms.RichTextBox();
-			this.lblDescription = new Acer.Empowering.Windows.Forms.Label();
-			this.lblTitle = new Acer.Empowering.Windows.Forms.Label();
-			this.btnNetworkInformation = new Acer.Empowering.Windows.Forms.Button();
-			this.btnClose = new Acer.Empowering.Windows.Forms.Button();
+			this.panel1 = new Alririo.Empowering.Windows.Forms.Panel();
+			this.btnDiagnosticTools = new Alririo.Empowering.Windows.Forms.Button();
+			this.richTextBox1 = new Alririo.Empowering.Windows.Forms.RichTextBox();
+			this.lblDescription = new Alririo.Empowering.Windows.Forms.Label();
+			this.lblTitle = new Alririo.Empowering.Windows.Forms.Label();
+			this.btnNetworkInformation = new Alririo.Empowering.Windows.Forms.Button();
+			this.btnClose = new Alririo.Empowering.Windows.Forms.Button();
 			this.panel1.SuspendLayout();
 			this.SuspendLayout();
 			this.panel1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(194)), ((System.Byte)(207)), ((System.Byte)(218)));

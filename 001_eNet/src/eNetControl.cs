@@ -4,13 +4,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 using DefaultHotKeys;
 using eNMWidget;
 
 namespace eNet
 {
-    public partial class eNetControl : Acer.Empowering.Windows.Forms.UserControl, eNetControlInterface
+    public partial class eNetControl : Alririo.Empowering.Windows.Forms.UserControl, eNetControlInterface
     {
         #region import dll
 
@@ -35,8 +35,8 @@ namespace eNet
 
         // ipc client and listener pointer for sending msg from and listening msg to
         // other component
-        private unsafe enm_pvl_acer.CeNMIPCmm* m_pCeNMIPCmm;
-        private unsafe enm_pvl_acer.CIPCListener* m_pIPCListener;
+        private unsafe enm_pvl_alririo.CeNMIPCmm* m_pCeNMIPCmm;
+        private unsafe enm_pvl_alririo.CIPCListener* m_pIPCListener;
 
         // AP list message strings
         string AvailableWlanStr;
@@ -175,7 +175,7 @@ namespace eNet
         int WLANAdapterState = (int)NIC_STATE.NIC_UNKNOWN;
 
         // AP list
-        unsafe ACER_AP_LIST* m_pAPList;
+        unsafe ALRIRIO_AP_LIST* m_pAPList;
         // the AP count which the profile predefind
         int m_APCountinProfile = 0;
 
@@ -186,7 +186,7 @@ namespace eNet
         unsafe CWLAN* m_pWlanObj;
 
         // WLAN scan result
-        unsafe ACER_SCAN_LIST* m_pScanList;
+        unsafe ALRIRIO_SCAN_LIST* m_pScanList;
 
         // eNet app root
         unsafe sbyte* szAppRoot;
@@ -196,7 +196,7 @@ namespace eNet
         private bool noSwitchProfile = false;
         private bool isWidgetAlive = false;
 		
-        private unsafe ACER_ENM_PROFILE* profile = null;
+        private unsafe ALRIRIO_ENM_PROFILE* profile = null;
 
         CeNetHelp eNetHelp;
 
@@ -225,35 +225,35 @@ namespace eNet
         //--------------------------------------------------------------------
         // below are UI components
 
-        private Acer.Empowering.Windows.Forms.Panel panel1;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWirelessSignal_5;
-        private Acer.Empowering.Windows.Forms.Label lblWLANSpeed;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWirelessSignal_4;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWirelessSignal_3;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWirelessSignal_2;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWirelessSignal_1;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWirelessSignal_0;
-        private Acer.Empowering.Windows.Forms.PictureBox imgWLAN;
-        private Acer.Empowering.Windows.Forms.Label lblWiFiNetwork;
-        private Acer.Empowering.Windows.Forms.ImageButton btnAdvisor;
+        private Alririo.Empowering.Windows.Forms.Panel panel1;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWirelessSignal_5;
+        private Alririo.Empowering.Windows.Forms.Label lblWLANSpeed;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWirelessSignal_4;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWirelessSignal_3;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWirelessSignal_2;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWirelessSignal_1;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWirelessSignal_0;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgWLAN;
+        private Alririo.Empowering.Windows.Forms.Label lblWiFiNetwork;
+        private Alririo.Empowering.Windows.Forms.ImageButton btnAdvisor;
 
-        private Acer.Empowering.Windows.Forms.PictureBox LAN_spLine;
-        private Acer.Empowering.Windows.Forms.PictureBox WLAN_spLine;
-        private Acer.Empowering.Windows.Forms.Label lblLANConn;
-        private Acer.Empowering.Windows.Forms.Label lblWLANConn;
-        private Acer.Empowering.Windows.Forms.ComboBox APList;
-        private Acer.Empowering.Windows.Forms.Animation Status_animation;
-        private Acer.Empowering.Windows.Forms.Button btnSave;
-        private Acer.Empowering.Windows.Forms.ComboBox ProfileList;
-        private Acer.Empowering.Windows.Forms.Label lblWLAN;
-        private Acer.Empowering.Windows.Forms.Label lblWiFi;
-        private Acer.Empowering.Windows.Forms.Label lblLAN;
-        private Acer.Empowering.Windows.Forms.Label lblLANDisconn;
-        private Acer.Empowering.Windows.Forms.Label lblWLANDisconn;
+        private Alririo.Empowering.Windows.Forms.PictureBox LAN_spLine;
+        private Alririo.Empowering.Windows.Forms.PictureBox WLAN_spLine;
+        private Alririo.Empowering.Windows.Forms.Label lblLANConn;
+        private Alririo.Empowering.Windows.Forms.Label lblWLANConn;
+        private Alririo.Empowering.Windows.Forms.ComboBox APList;
+        private Alririo.Empowering.Windows.Forms.Animation Status_animation;
+        private Alririo.Empowering.Windows.Forms.Button btnSave;
+        private Alririo.Empowering.Windows.Forms.ComboBox ProfileList;
+        private Alririo.Empowering.Windows.Forms.Label lblWLAN;
+        private Alririo.Empowering.Windows.Forms.Label lblWiFi;
+        private Alririo.Empowering.Windows.Forms.Label lblLAN;
+        private Alririo.Empowering.Windows.Forms.Label lblLANDisconn;
+        private Alririo.Empowering.Windows.Forms.Label lblWLANDisconn;
         private System.Windows.Forms.Timer m_monitorAdapterTimer;
         private System.Windows.Forms.Timer m_monitorFreeAPsTimer;
-        private Acer.Empowering.Windows.Forms.ImageButton btnVPNOn;
-        private Acer.Empowering.Windows.Forms.ImageButton btnVPNOff;
+        private Alririo.Empowering.Windows.Forms.ImageButton btnVPNOn;
+        private Alririo.Empowering.Windows.Forms.ImageButton btnVPNOff;
 
         private System.Windows.Forms.PictureBox imgBandG;
         private System.Windows.Forms.PictureBox imgBandB;
@@ -267,17 +267,17 @@ namespace eNet
         private System.Windows.Forms.PictureBox imgABGKeyBG_N;
         private System.Windows.Forms.PictureBox imgABGKeyBG_D;
         private System.Windows.Forms.Label lblMessage;
-        private Acer.Empowering.Windows.Forms.Button btnWirelessState;
-        private Acer.Empowering.Windows.Forms.Button btnWirelessState_1;
+        private Alririo.Empowering.Windows.Forms.Button btnWirelessState;
+        private Alririo.Empowering.Windows.Forms.Button btnWirelessState_1;
 
-        private Acer.Empowering.Windows.Forms.Label lblSpeed;
-        private Acer.Empowering.Windows.Forms.PictureBox imgInfoBG;
-        private Acer.Empowering.Windows.Forms.PictureBox imgTitleBG;
-        private Acer.Empowering.Windows.Forms.Label lblSignalStrength;
-        private Acer.Empowering.Windows.Forms.PictureBox imgProfileBG;
+        private Alririo.Empowering.Windows.Forms.Label lblSpeed;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgInfoBG;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgTitleBG;
+        private Alririo.Empowering.Windows.Forms.Label lblSignalStrength;
+        private Alririo.Empowering.Windows.Forms.PictureBox imgProfileBG;
         private System.Windows.Forms.Label lblCurrProfile;
         private System.Windows.Forms.Timer m_monitorVPNTimer;
-        private Acer.Empowering.Windows.Forms.Label lblWiFiNumber;
+        private Alririo.Empowering.Windows.Forms.Label lblWiFiNumber;
 
         // Required designer variable.
         private System.ComponentModel.IContainer components;
@@ -766,13 +766,13 @@ namespace eNet
             Image imgBandMode;
             switch (Band)
             {
-                case ((int)ACER_WLAN_NIC_TYPE.WNT_A):
+                case ((int)ALRIRIO_WLAN_NIC_TYPE.WNT_A):
                     imgBandMode = imgBandA.Image;
                     break;
-                case ((int)ACER_WLAN_NIC_TYPE.WNT_B):
+                case ((int)ALRIRIO_WLAN_NIC_TYPE.WNT_B):
                     imgBandMode = imgBandB.Image;
                     break;
-                case ((int)ACER_WLAN_NIC_TYPE.WNT_G):
+                case ((int)ALRIRIO_WLAN_NIC_TYPE.WNT_G):
                     imgBandMode = imgBandG.Image;
                     break;
                 default:
@@ -1027,51 +1027,51 @@ namespace eNet
         {
             this.components = new System.ComponentModel.Container();
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(eNetControl));
-            this.panel1 = new Acer.Empowering.Windows.Forms.Panel();
+            this.panel1 = new Alririo.Empowering.Windows.Forms.Panel();
             this.lblCurrProfile = new System.Windows.Forms.Label();
-            this.imgProfileBG = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.lblSignalStrength = new Acer.Empowering.Windows.Forms.Label();
-            this.lblSpeed = new Acer.Empowering.Windows.Forms.Label();
-            this.btnWirelessState = new Acer.Empowering.Windows.Forms.Button();
+            this.imgProfileBG = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.lblSignalStrength = new Alririo.Empowering.Windows.Forms.Label();
+            this.lblSpeed = new Alririo.Empowering.Windows.Forms.Label();
+            this.btnWirelessState = new Alririo.Empowering.Windows.Forms.Button();
             this.lblMessage = new System.Windows.Forms.Label();
             this.imgWLANAPName_D = new System.Windows.Forms.PictureBox();
             this.imgWLANAPName_N = new System.Windows.Forms.PictureBox();
             this.lblWLANAPName = new System.Windows.Forms.Label();
-            this.btnVPNOff = new Acer.Empowering.Windows.Forms.ImageButton();
-            this.lblWLANDisconn = new Acer.Empowering.Windows.Forms.Label();
-            this.lblWLANSpeed = new Acer.Empowering.Windows.Forms.Label();
-            this.imgWLAN = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.lblWiFiNetwork = new Acer.Empowering.Windows.Forms.Label();
-            this.btnAdvisor = new Acer.Empowering.Windows.Forms.ImageButton();
-            this.LAN_spLine = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.WLAN_spLine = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.lblWLANConn = new Acer.Empowering.Windows.Forms.Label();
-            this.Status_animation = new Acer.Empowering.Windows.Forms.Animation();
-            this.lblWiFiNumber = new Acer.Empowering.Windows.Forms.Label();
-            this.btnSave = new Acer.Empowering.Windows.Forms.Button();
-            this.ProfileList = new Acer.Empowering.Windows.Forms.ComboBox();
-            this.lblWLAN = new Acer.Empowering.Windows.Forms.Label();
-            this.lblWiFi = new Acer.Empowering.Windows.Forms.Label();
-            this.lblLAN = new Acer.Empowering.Windows.Forms.Label();
-            this.btnVPNOn = new Acer.Empowering.Windows.Forms.ImageButton();
-            this.lblLANDisconn = new Acer.Empowering.Windows.Forms.Label();
-            this.lblLANConn = new Acer.Empowering.Windows.Forms.Label();
-            this.imgWirelessSignal_5 = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.imgWirelessSignal_4 = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.imgWirelessSignal_3 = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.imgWirelessSignal_2 = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.imgWirelessSignal_1 = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.imgWirelessSignal_0 = new Acer.Empowering.Windows.Forms.PictureBox();
+            this.btnVPNOff = new Alririo.Empowering.Windows.Forms.ImageButton();
+            this.lblWLANDisconn = new Alririo.Empowering.Windows.Forms.Label();
+            this.lblWLANSpeed = new Alririo.Empowering.Windows.Forms.Label();
+            this.imgWLAN = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.lblWiFiNetwork = new Alririo.Empowering.Windows.Forms.Label();
+            this.btnAdvisor = new Alririo.Empowering.Windows.Forms.ImageButton();
+            this.LAN_spLine = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.WLAN_spLine = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.lblWLANConn = new Alririo.Empowering.Windows.Forms.Label();
+            this.Status_animation = new Alririo.Empowering.Windows.Forms.Animation();
+            this.lblWiFiNumber = new Alririo.Empowering.Windows.Forms.Label();
+            this.btnSave = new Alririo.Empowering.Windows.Forms.Button();
+            this.ProfileList = new Alririo.Empowering.Windows.Forms.ComboBox();
+            this.lblWLAN = new Alririo.Empowering.Windows.Forms.Label();
+            this.lblWiFi = new Alririo.Empowering.Windows.Forms.Label();
+            this.lblLAN = new Alririo.Empowering.Windows.Forms.Label();
+            this.btnVPNOn = new Alririo.Empowering.Windows.Forms.ImageButton();
+            this.lblLANDisconn = new Alririo.Empowering.Windows.Forms.Label();
+            this.lblLANConn = new Alririo.Empowering.Windows.Forms.Label();
+            this.imgWirelessSignal_5 = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.imgWirelessSignal_4 = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.imgWirelessSignal_3 = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.imgWirelessSignal_2 = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.imgWirelessSignal_1 = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.imgWirelessSignal_0 = new Alririo.Empowering.Windows.Forms.PictureBox();
             this.imgBandG = new System.Windows.Forms.PictureBox();
             this.imgBandB = new System.Windows.Forms.PictureBox();
             this.imgBandA = new System.Windows.Forms.PictureBox();
             this.imgKey = new System.Windows.Forms.PictureBox();
-            this.imgInfoBG = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.imgTitleBG = new Acer.Empowering.Windows.Forms.PictureBox();
-            this.btnWirelessState_1 = new Acer.Empowering.Windows.Forms.Button();
+            this.imgInfoBG = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.imgTitleBG = new Alririo.Empowering.Windows.Forms.PictureBox();
+            this.btnWirelessState_1 = new Alririo.Empowering.Windows.Forms.Button();
             this.imgABGKeyBG_N = new System.Windows.Forms.PictureBox();
             this.imgABGKeyBG_D = new System.Windows.Forms.PictureBox();
-            this.APList = new Acer.Empowering.Windows.Forms.ComboBox();
+            this.APList = new Alririo.Empowering.Windows.Forms.ComboBox();
             this.m_monitorAdapterTimer = new System.Windows.Forms.Timer(this.components);
             this.m_monitorFreeAPsTimer = new System.Windows.Forms.Timer(this.components);
             this.m_monitorVPNTimer = new System.Windows.Forms.Timer(this.components);

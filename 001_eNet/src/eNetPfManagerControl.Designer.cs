@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 namespace eNet
 {
 	public partial class eNetPfManagerControl : System.Windows.Forms.UserControl
@@ -22,7 +22,7 @@ namespace eNet
 
 		private uint helpPID;
 
-		private unsafe ACER_ENM_PROFILE* profile;
+		private unsafe ALRIRIO_ENM_PROFILE* profile;
 
 		private bool editActiveProfile;
 
@@ -44,27 +44,27 @@ namespace eNet
 
 		private FrmRename m_pchangeProfileNameForm;
 
-		private Acer.Empowering.Windows.Forms.PictureBox spLine;
+		private Alririo.Empowering.Windows.Forms.PictureBox spLine;
 
-		private Acer.Empowering.Windows.Forms.PictureBox imgCheck;
+		private Alririo.Empowering.Windows.Forms.PictureBox imgCheck;
 
-		private Acer.Empowering.Windows.Forms.ListBox lstProfile;
+		private Alririo.Empowering.Windows.Forms.ListBox lstProfile;
 
-		private Acer.Empowering.Windows.Forms.Panel panel1;
+		private Alririo.Empowering.Windows.Forms.Panel panel1;
 
-		private Acer.Empowering.Windows.Forms.Label lblPfManager;
+		private Alririo.Empowering.Windows.Forms.Label lblPfManager;
 
-		private Acer.Empowering.Windows.Forms.Button btnEditProfile;
+		private Alririo.Empowering.Windows.Forms.Button btnEditProfile;
 
-		private Acer.Empowering.Windows.Forms.Button btnRenameProfile;
+		private Alririo.Empowering.Windows.Forms.Button btnRenameProfile;
 
-		private Acer.Empowering.Windows.Forms.Button btnNewProfile;
+		private Alririo.Empowering.Windows.Forms.Button btnNewProfile;
 
-		private Acer.Empowering.Windows.Forms.Button btnDeleteProfile;
+		private Alririo.Empowering.Windows.Forms.Button btnDeleteProfile;
 
-		private Acer.Empowering.Windows.Forms.Button btnImportProfile;
+		private Alririo.Empowering.Windows.Forms.Button btnImportProfile;
 
-		private Acer.Empowering.Windows.Forms.Button btnExportProfile;
+		private Alririo.Empowering.Windows.Forms.Button btnExportProfile;
 
 		private System.ComponentModel.IContainer components;
 
@@ -175,17 +175,17 @@ namespace eNet
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resourceManager = new System.Resources.ResourceManager(typeof(eNetPfManagerControl));
-			panel1 = new Acer.Empowering.Windows.Forms.Panel();
-			imgCheck = new Acer.Empowering.Windows.Forms.PictureBox();
-			lstProfile = new Acer.Empowering.Windows.Forms.ListBox();
-			btnExportProfile = new Acer.Empowering.Windows.Forms.Button();
-			btnImportProfile = new Acer.Empowering.Windows.Forms.Button();
-			btnDeleteProfile = new Acer.Empowering.Windows.Forms.Button();
-			btnNewProfile = new Acer.Empowering.Windows.Forms.Button();
-			btnRenameProfile = new Acer.Empowering.Windows.Forms.Button();
-			btnEditProfile = new Acer.Empowering.Windows.Forms.Button();
-			lblPfManager = new Acer.Empowering.Windows.Forms.Label();
-			spLine = new Acer.Empowering.Windows.Forms.PictureBox();
+			panel1 = new Alririo.Empowering.Windows.Forms.Panel();
+			imgCheck = new Alririo.Empowering.Windows.Forms.PictureBox();
+			lstProfile = new Alririo.Empowering.Windows.Forms.ListBox();
+			btnExportProfile = new Alririo.Empowering.Windows.Forms.Button();
+			btnImportProfile = new Alririo.Empowering.Windows.Forms.Button();
+			btnDeleteProfile = new Alririo.Empowering.Windows.Forms.Button();
+			btnNewProfile = new Alririo.Empowering.Windows.Forms.Button();
+			btnRenameProfile = new Alririo.Empowering.Windows.Forms.Button();
+			btnEditProfile = new Alririo.Empowering.Windows.Forms.Button();
+			lblPfManager = new Alririo.Empowering.Windows.Forms.Label();
+			spLine = new Alririo.Empowering.Windows.Forms.PictureBox();
 			panel1.SuspendLayout();
 			base.SuspendLayout();
 			panel1.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);

@@ -3,12 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 
 namespace eNMWirelessMgrUI
 {
 	[ClassInterface(ClassInterfaceType.None)]
-	public partial class CCXSetting : Acer.Empowering.Windows.Forms.Dialog
+	public partial class CCXSetting : Alririo.Empowering.Windows.Forms.Dialog
 	{
 		private int m_iMultiLangHandle = 0;
 		private bool m_isEnableCCXCB = false;
@@ -114,13 +114,13 @@ namespace eNMWirelessMgrUI
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CCXSetting));
-			this.enableCCXCheckBox = new Acer.Empowering.Windows.Forms.CheckBox();
-			this.enableRadioMgrCheckBox = new Acer.Empowering.Windows.Forms.CheckBox();
-			this.enableMixCellCheckBox = new Acer.Empowering.Windows.Forms.CheckBox();
-			this.btnOK = new Acer.Empowering.Windows.Forms.Button();
-			this.btnCancel = new Acer.Empowering.Windows.Forms.Button();
-			this.lblRadioMgr = new Acer.Empowering.Windows.Forms.Label();
-			this.lblMixCell = new Acer.Empowering.Windows.Forms.Label();
+			this.enableCCXCheckBox = new Alririo.Empowering.Windows.Forms.CheckBox();
+			this.enableRadioMgrCheckBox = new Alririo.Empowering.Windows.Forms.CheckBox();
+			this.enableMixCellCheckBox = new Alririo.Empowering.Windows.Forms.CheckBox();
+			this.btnOK = new Alririo.Empowering.Windows.Forms.Button();
+			this.btnCancel = new Alririo.Empowering.Windows.Forms.Button();
+			this.lblRadioMgr = new Alririo.Empowering.Windows.Forms.Label();
+			this.lblMixCell = new Alririo.Empowering.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
 			// enableCCXCheckBox
@@ -246,13 +246,13 @@ namespace eNMWirelessMgrUI
 		}
 		#endregion
 
-		private Acer.Empowering.Windows.Forms.Label lblRadioMgr;
-		private Acer.Empowering.Windows.Forms.Label lblMixCell;
-		private Acer.Empowering.Windows.Forms.CheckBox enableCCXCheckBox;
-		private Acer.Empowering.Windows.Forms.CheckBox enableRadioMgrCheckBox;
-		private Acer.Empowering.Windows.Forms.CheckBox enableMixCellCheckBox;
-		private Acer.Empowering.Windows.Forms.Button btnOK;
-		private Acer.Empowering.Windows.Forms.Button btnCancel;
+		private Alririo.Empowering.Windows.Forms.Label lblRadioMgr;
+		private Alririo.Empowering.Windows.Forms.Label lblMixCell;
+		private Alririo.Empowering.Windows.Forms.CheckBox enableCCXCheckBox;
+		private Alririo.Empowering.Windows.Forms.CheckBox enableRadioMgrCheckBox;
+		private Alririo.Empowering.Windows.Forms.CheckBox enableMixCellCheckBox;
+		private Alririo.Empowering.Windows.Forms.Button btnOK;
+		private Alririo.Empowering.Windows.Forms.Button btnCancel;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>

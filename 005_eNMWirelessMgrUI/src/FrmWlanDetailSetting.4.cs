@@ -6,7 +6,7 @@ using System.Resources;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using Microsoft.VisualC;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 
 namespace  eNMWirelessMgrUI
 {

@@ -1,4 +1,4 @@
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 using System;
 using System.Drawing;
 using System.Drawing.Text;

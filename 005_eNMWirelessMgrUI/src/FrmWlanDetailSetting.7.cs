@@ -1,6 +1,6 @@
 namespace eNMWirelessMgrUI
 {
-    using Acer.Empowering.Windows.Forms;
+    using Alririo.Empowering.Windows.Forms;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

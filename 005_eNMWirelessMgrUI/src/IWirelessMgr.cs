@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Timers;
 using Microsoft.Win32;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 using System.Security.AccessControl;
 
 

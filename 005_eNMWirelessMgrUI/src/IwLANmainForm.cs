@@ -1,6 +1,6 @@
 using System.Net.Sockets;
 using Microsoft.Win32;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 
 /// <summary>
 /// Implemented by the main wireless form so other code can trigger a scan-list refresh.

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Acer.Empowering.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 using System.Net.NetworkInformation;
 
 using System.Net.Sockets;
@@ -96,9 +96,9 @@ namespace eNMWirelessMgrUI
         private void InitializeComponent()
         {
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(PACProvisioningForm));
-            lblDes = new Acer.Empowering.Windows.Forms.Label();
-            btnOK = new Acer.Empowering.Windows.Forms.Button();
-            btnCancel = new Acer.Empowering.Windows.Forms.Button();
+            lblDes = new Alririo.Empowering.Windows.Forms.Label();
+            btnOK = new Alririo.Empowering.Windows.Forms.Button();
+            btnCancel = new Alririo.Empowering.Windows.Forms.Button();
             lblProfile = new System.Windows.Forms.Label();
             lblAuthority = new System.Windows.Forms.Label();
             lblIssued2 = new System.Windows.Forms.Label();
@@ -290,15 +290,15 @@ namespace eNMWirelessMgrUI
         #region 宣告：
 
         #region 自行宣告：
-        private Acer.Empowering.Windows.Forms.Button btnOK;
-        private Acer.Empowering.Windows.Forms.Button btnCancel;
+        private Alririo.Empowering.Windows.Forms.Button btnOK;
+        private Alririo.Empowering.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Label lblProfile;
         private System.Windows.Forms.Label lblAuthority;
         private System.Windows.Forms.Label lblIssued2;
         private System.Windows.Forms.Label lblstrprofile;
         private System.Windows.Forms.Label lblstrAuthority;
         private System.Windows.Forms.Label lblstrissued2;
-        private Acer.Empowering.Windows.Forms.Label lblDes;
+        private Alririo.Empowering.Windows.Forms.Label lblDes;
         private bool m_isOKPress;
         private int m_iMultiLangHandle;
         #endregion

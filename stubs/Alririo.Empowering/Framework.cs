@@ -1,0 +1,354 @@
+// Stand-in for the host framework's library (Alririo.Empowering): the plug-in interface, the
+// dialog, widget and page bases, and the skinned controls, with the members the plug-in uses.
+// Each control derives from the WinForms control of the same name; members that only style a
+// control are stored.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Windows.Forms;
+using SWF = System.Windows.Forms;
+
+namespace Alririo.Empowering.Framework.Interface.IPluginDelegates
+{
+    public delegate void UpdateHandler(object sender, EventArgs e);
+}
+
+namespace Alririo.Empowering.Framework.Interface
+{
+    using Alririo.Empowering.Framework.Interface.IPluginDelegates;
+    using Alririo.Empowering.Windows.Forms;
+
+    public enum AppFeature { AdminAccount, GuestAccount }
+
+    public class AppFeatureCollection : CollectionBase
+    {
+        public int Add(AppFeature feature) { return List.Add(feature); }
+        public AppFeature this[int index] { get { return (AppFeature)List[index]; } }
+    }
+
+    /// <summary>What the host asks of a plug-in: identity, launch-bar images, page, widget, help.</summary>
+    public interface IPlugin
+    {
+        System.Collections.Specialized.StringCollection Version { get; }
+        AppFeatureCollection AppFeatures { get; }
+        string AppName { get; }
+        string Tooltip { get; }
+        int ID { get; }
+        int Order { get; }
+        Image AppIcon { get; }
+        AlphaImageList AppHoverImage { get; }
+        int AppHoverImageInterval { get; }
+        Image AppHoverTextImage { get; }
+        Image AppFormImage { get; }
+        Image AppFormTextImage { get; }
+        Form Widget { get; }
+        SWF.UserControl AppPage { get; }
+        ArrayList AppFuncBtns { get; }
+        Cursor AppDNDCursor { get; }
+        void ShowWidget();
+        void CloseWidget();
+        void HideWidget();
+        void ShowPage();
+        void HidePage();
+        void ClosePage();
+        void LaunchHelp();
+        event UpdateHandler OnUpdateApp;
+    }
+}
+
+namespace Alririo.Empowering.DrawingTools
+{
+    public static class Drawing
+    {
+        /// <summary>Tiles the bitmap over the rectangle without stretching it.</summary>
+        public static void DrawTexture(Graphics g, Rectangle rect, Bitmap bm)
+        {
+            if (bm == null) return;
+            using (TextureBrush brush = new TextureBrush(bm))
+            {
+                brush.TranslateTransform(rect.X, rect.Y);
+                g.FillRectangle(brush, rect);
+            }
+        }
+    }
+}
+
+namespace Alririo.Empowering.Windows.Forms
+{
+    /// <summary>A list of images the host plays as the launch-bar animation.</summary>
+    public class AlphaImageList : CollectionBase
+    {
+        public int Add(Image image) { return List.Add(image); }
+        public Image this[int index] { get { return (Image)List[index]; } }
+    }
+
+    /// <summary>The page base the host docks in its window.</summary>
+    public class UserControl : SWF.UserControl
+    {
+    }
+
+    /// <summary>A borderless dialog with its own caption buttons.</summary>
+    public class Dialog : Form
+    {
+        protected SWF.Button m_btnClose = new SWF.Button();
+        protected SWF.Button m_btnHelp = new SWF.Button();
+        protected SWF.Button m_btnMin = new SWF.Button();
+
+        public Dialog()
+        {
+            m_btnClose.Name = "m_btnClose"; m_btnClose.Text = "x"; m_btnClose.Size = new Size(20, 20);
+            m_btnHelp.Name = "m_btnHelp"; m_btnHelp.Text = "?"; m_btnHelp.Size = new Size(20, 20);
+            m_btnMin.Name = "m_btnMin"; m_btnMin.Text = "_"; m_btnMin.Size = new Size(20, 20);
+            m_btnClose.Click += (s, e) => Close();
+            m_btnMin.Click += (s, e) => WindowState = FormWindowState.Minimized;
+            m_btnHelp.Click += (s, e) => OnHelpRequested(new HelpEventArgs(Point.Empty));
+            Controls.Add(m_btnClose); Controls.Add(m_btnHelp); Controls.Add(m_btnMin);
+        }
+
+        public Bitmap CaptionIcon { get; set; }
+    }
+
+    public class Panel : SWF.Panel
+    {
+        public Image BorderImage { get; set; }
+    }
+
+    public class PictureBox : SWF.PictureBox
+    {
+    }
+
+    public class Label : SWF.Label
+    {
+        public Image Image2 { get; set; }
+        public int ImageCount { get; set; }
+        public bool DrawLine { get; set; }
+    }
+
+    public class Button : SWF.Button
+    {
+        public bool AutoResizeWithText { get; set; }
+        public Color DisableTextColor { get; set; }
+        public TextRenderingHint TextRendering { get; set; }
+        public Image ButtonIcon { get; set; }
+    }
+
+    public class TextBox : SWF.TextBox
+    {
+    }
+
+    public class CheckBox : SWF.CheckBox
+    {
+        public bool AutoResize { get; set; }
+    }
+
+    public class RadioButton : SWF.RadioButton
+    {
+        public bool AutoResize { get; set; }
+    }
+
+    public class ListBox : SWF.ListBox
+    {
+    }
+
+    public class CheckedListBox : SWF.CheckedListBox
+    {
+    }
+
+    public class TabControl : SWF.TabControl
+    {
+    }
+
+    public class TabPage : SWF.TabPage
+    {
+    }
+
+    public class RichTextBox : SWF.RichTextBox
+    {
+        /// <summary>Inserts the text at the caret as a link; a click on it raises LinkClicked.</summary>
+        public void InsertLink(string text)
+        {
+            int start = SelectionStart;
+            SelectedText = text;
+            links.Add(new int[] { start, text.Length });
+            Select(start, text.Length);
+            SelectionColor = Color.Blue;
+            SelectionFont = new Font(SelectionFont ?? Font, FontStyle.Underline);
+            Select(start + text.Length, 0);
+            SelectionColor = ForeColor;
+            SelectionFont = Font;
+        }
+
+        private readonly ArrayList links = new ArrayList();
+
+        public new void Clear() { links.Clear(); base.Clear(); }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            int at = GetCharIndexFromPosition(e.Location);
+            foreach (int[] link in links)
+                if (at >= link[0] && at < link[0] + link[1])
+                    OnLinkClicked(new LinkClickedEventArgs(Text.Substring(link[0], link[1])));
+        }
+    }
+
+    /// <summary>One entry of a ComboBox: text with a key image and a band image.</summary>
+    public class ImageItem
+    {
+        public ImageItem(string text, Image keyImg, Image bandImg)
+        {
+            Text = text; KeyImage = keyImg; BandImage = bandImg;
+        }
+
+        public string Text;
+        public Image KeyImage, BandImage;
+        public Color BackColor { get; set; }
+        public override string ToString() { return Text; }
+    }
+
+    public class ComboBox : SWF.ComboBox
+    {
+        public event EventHandler Load;
+        public bool MouseEntered { get; set; }
+        public Color SelectedBackColor { get; set; }
+        public int ImageCount { get; set; }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Load?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>A list of radio items, one selected at a time.</summary>
+    public class RadioListBox : SWF.ListBox
+    {
+        public int Count { get { return Items.Count; } }
+        public string IndexOf(int index) { return index < 0 || index >= Items.Count ? null : Items[index].ToString(); }
+    }
+
+    public class ImageButton : SWF.Button
+    {
+        public Bitmap NormalImage { get; set; }
+        public Bitmap HoveredImage { get; set; }
+        public Bitmap PressedImage { get; set; }
+        public Bitmap DisabledImage { get; set; }
+        public bool Strechable { get; set; }
+        public bool TextVisiable { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Bitmap bm = !Enabled ? DisabledImage : NormalImage;
+            if (bm == null) { base.OnPaint(e); return; }
+            e.Graphics.Clear(BackColor);
+            e.Graphics.DrawImage(bm, Strechable ? ClientRectangle : new Rectangle(Point.Empty, bm.Size));
+            if (TextVisiable) TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor);
+        }
+    }
+
+    /// <summary>A page button of the host's launch bar: checked one at a time among its group.</summary>
+    public class ImageRadio : ImageButton
+    {
+        private static readonly ArrayList group = new ArrayList();
+        private bool isChecked;
+
+        public ImageRadio() { group.Add(this); Disposed += (s, e) => group.Remove(this); }
+
+        public event EventHandler CheckedChanged;
+
+        public bool Checked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value) return;
+                isChecked = value;
+                if (value)
+                    foreach (ImageRadio other in group.ToArray())
+                        if (other != this && other.Parent == Parent) other.Checked = false;
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+                Invalidate();
+            }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            Checked = true;
+            base.OnClick(e);
+        }
+    }
+
+    /// <summary>Plays a list of frames in a loop.</summary>
+    public class Animation : SWF.PictureBox
+    {
+        private readonly Timer timer = new Timer();
+        private int frame;
+
+        public Animation() { timer.Tick += (s, e) => NextFrame(); }
+
+        public ArrayList Frames { get; } = new ArrayList();
+        public int DelayPerFrame { get { return timer.Interval; } set { timer.Interval = Math.Max(1, value); } }
+        public int DelayPerLoop { get; set; }
+        public bool Loop { get; set; } = true;
+        public Image HoverImage { get; set; }
+        public Image PressedImage { get; set; }
+        public bool IsPaused { get { return !timer.Enabled; } }
+        public int CurrentFrame { get { return frame; } }
+
+        public void Start() { frame = 0; ShowFrame(); timer.Start(); }
+        public void Stop() { timer.Stop(); }
+
+        private void NextFrame()
+        {
+            if (Frames.Count == 0) return;
+            if (frame + 1 >= Frames.Count && !Loop) { Stop(); return; }
+            frame = (frame + 1) % Frames.Count;
+            ShowFrame();
+        }
+
+        private void ShowFrame() { if (Frames.Count > 0) Image = (Image)Frames[frame]; }
+    }
+
+    public delegate void FieldChangedHandler(object sender, FieldChangedEventArgs e);
+
+    public class FieldChangedEventArgs : EventArgs
+    {
+        public FieldChangedEventArgs(int field, string text) { FieldIndex = field; Text = text; }
+        public int FieldIndex { get; }
+        public string Text { get; }
+    }
+
+    /// <summary>An IPv4 address edit of four number fields.</summary>
+    public class IPAddress : SWF.UserControl
+    {
+        private readonly SWF.TextBox[] fields = new SWF.TextBox[4];
+
+        public IPAddress()
+        {
+            Size = new Size(130, 20);
+            for (int i = 0; i < 4; i++)
+            {
+                int index = i;
+                fields[i] = new SWF.TextBox { MaxLength = 3, Width = 28, Left = i * 32 };
+                fields[i].TextChanged += (s, e) => FieldChangedEvent?.Invoke(this, new FieldChangedEventArgs(index, fields[index].Text));
+                Controls.Add(fields[i]);
+            }
+        }
+
+        public event FieldChangedHandler FieldChangedEvent;
+
+        public string GetFieldText(int field) { return fields[field].Text; }
+        public void SetFieldText(int field, string text) { fields[field].Text = text; }
+
+        public override string Text
+        {
+            get { return string.Join(".", Array.ConvertAll(fields, f => f.Text)); }
+            set
+            {
+                string[] parts = (value ?? "").Split('.');
+                for (int i = 0; i < 4; i++) fields[i].Text = i < parts.Length ? parts[i] : "";
+            }
+        }
+    }
+}
