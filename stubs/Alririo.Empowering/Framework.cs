@@ -161,6 +161,7 @@ namespace Alririo.Empowering.Windows.Forms
 
     public class TabPage : SWF.TabPage
     {
+        public string TabName { get; set; }
     }
 
     public class RichTextBox : SWF.RichTextBox
@@ -349,6 +350,62 @@ namespace Alririo.Empowering.Windows.Forms
                 string[] parts = (value ?? "").Split('.');
                 for (int i = 0; i < 4; i++) fields[i].Text = i < parts.Length ? parts[i] : "";
             }
+        }
+    }
+
+    /// <summary>
+    /// A borderless desktop widget. Its "post" controls are not child windows: they are painted
+    /// over the background, in the order they were added.
+    /// </summary>
+    public class BaseWidget : Form
+    {
+        protected SWF.Button buttonClose = new SWF.Button();
+        private readonly ArrayList postControls = new ArrayList();
+
+        public BaseWidget()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            buttonClose.Size = new Size(16, 16);
+            buttonClose.Text = "x";
+            buttonClose.Click += (s, e) => Close();
+            Controls.Add(buttonClose);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
+        }
+
+        protected void AddPostControl(Control control) { postControls.Add(control); }
+
+        protected void OnPaint() { Invalidate(); }
+
+        protected void OnPaint(Rectangle rect) { Invalidate(rect); }
+
+        protected void CreateBG() { Invalidate(); }
+
+        /// <summary>Draws a control's image, or its text, at its bounds.</summary>
+        protected void DrawControl(Graphics g, Control control)
+        {
+            if (control == null || !control.Visible) return;
+            Image image = control is SWF.PictureBox pb ? pb.Image : control is SWF.Label lb ? lb.Image : null;
+            if (image != null)
+                g.DrawImage(image, control.Bounds);
+            if (!(control is SWF.PictureBox) && !string.IsNullOrEmpty(control.Text))
+                TextRenderer.DrawText(g, control.Text, control.Font, control.Bounds, control.ForeColor,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+
+        protected virtual void OnChildPaint(Graphics g, Rectangle rectClip) { }
+
+        protected virtual void OnChildPaint(Graphics g) { }
+
+        protected virtual void OnPaintBackground(Graphics g) { }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            OnPaintBackground(e.Graphics);
+            foreach (Control control in postControls)
+                DrawControl(e.Graphics, control);
+            OnChildPaint(e.Graphics, e.ClipRectangle);
+            OnChildPaint(e.Graphics);
+            base.OnPaint(e);
         }
     }
 }
