@@ -383,19 +383,19 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern FileHeaderMgrAPI* aqg([In] FileHeaderMgrAPI* p0);
+	public unsafe static extern FileHeaderMgrAPI* aqg([In] FileHeaderMgrAPI* p0, [In] FileHeaderMgrAPI* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern APMgrAPI* aqh([In] APMgrAPI* p0);
+	public unsafe static extern APMgrAPI* aqh([In] APMgrAPI* p0, [In] APMgrAPI* p1);
 
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern PfMgrAPI* aqi([In] PfMgrAPI* p0);
+	public unsafe static extern PfMgrAPI* aqi([In] PfMgrAPI* p0, [In] PfMgrAPI* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -421,7 +421,7 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern CWLAN* aqn([In] CWLAN* p0);
+	public unsafe static extern CWLAN* aqn([In] CWLAN* p0, [In] CWLAN* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[SpecialName]
@@ -457,7 +457,7 @@ internal partial class Module
 	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void aqt([In] std._String_base* p0);
+	public unsafe static extern void aqt([In] std._String_base* p0, [MarshalAs(UnmanagedType.U1)] bool p1 = false, uint p2 = 0u);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("netregdll.dll", EntryPoint = "FreeRasCredentails", CallingConvention = CallingConvention.StdCall)]
@@ -544,7 +544,7 @@ internal partial class Module
 	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABQBD@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern exception* aqx([In] exception* p0);
+	public unsafe static extern exception* aqx([In] exception* p0, [In] sbyte** p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -2071,5 +2071,220 @@ internal partial class Module
 	{
 		uint length = Module.strlen(_Ptr);
 		return aoi(self, _Off, _N0, _Ptr, length);
+	}
+
+	// ---- added: the members other files and the helpers above call (issue 3)
+
+	// The default constructors; the caller allocates the object (Module.@new) and passes it as this.
+	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern FileHeaderMgrAPI* aqg([In] FileHeaderMgrAPI* p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern APMgrAPI* aqh([In] APMgrAPI* p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern PfMgrAPI* aqi([In] PfMgrAPI* p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern CWLAN* aqn([In] CWLAN* p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "??1CWLAN@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
+	public unsafe static extern void DestroyWLAN([In] CWLAN* p0);
+
+	public unsafe static std.b* StlStringAssign(std.b* _Left, sbyte* _Ptr, uint _Count)
+	{
+		return ajj(_Left, _Ptr, _Count);
+	}
+
+	public unsafe static void getFileName(FileHeaderMgrAPI* pFileHeaderMgrAPI, sbyte* fileName)
+	{
+		apk(pFileHeaderMgrAPI, fileName);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool deleteSelectedProfile(PfMgrAPI* pPfMgrAPI, sbyte* dbPath, sbyte* profileName)
+	{
+		return apx(pPfMgrAPI, dbPath, profileName);
+	}
+
+	/// <summary>
+	/// The install path: the folder eNet.dll was loaded from, without a trailing separator.
+	/// </summary>
+	public static string aoy()
+	{
+		return System.IO.Path.GetDirectoryName(typeof(Module).Assembly.Location);
+	}
+
+	/// <summary>
+	/// assign(_Ptr, _Count): grows into a new heap block when the text does not fit, copying
+	/// before the old block is freed, so a source inside this string stays valid.
+	/// </summary>
+	public unsafe static std.b* ajj(std.b* self, sbyte* _Ptr, uint _Count)
+	{
+		uint capacity = (uint)(*(int*)((byte*)self + 24));
+		sbyte* text;
+		if (_Count > capacity)
+		{
+			uint newCapacity = _Count | 15u;
+			text = (sbyte*)Module.@new(newCapacity + 1u);
+			Module.memmove((void*)text, (void*)_Ptr, _Count);
+			if (capacity >= 16u)
+			{
+				Module.delete((void*)(*(int*)((byte*)self + 4)));
+			}
+			*(int*)((byte*)self + 4) = (int)text;
+			*(int*)((byte*)self + 24) = (int)newCapacity;
+		}
+		else
+		{
+			text = aiq(self);
+			Module.memmove((void*)text, (void*)_Ptr, _Count);
+		}
+		text[_Count] = 0;
+		*(int*)((byte*)self + 20) = (int)_Count;
+		return self;
+	}
+
+	/// <summary>
+	/// assign(_Right, _Roff, _Count): at most the characters _Right holds from _Roff on.
+	/// </summary>
+	public unsafe static std.b* ajj(std.b* self, std.b* _Right, uint _Roff, uint _Count)
+	{
+		uint size = (uint)(*(int*)((byte*)_Right + 20));
+		if (size < _Roff)
+		{
+			throw new ArgumentOutOfRangeException("_Roff", "invalid string position");
+		}
+		uint left = size - _Roff;
+		return ajj(self, aiq(_Right) + _Roff, (_Count < left) ? _Count : left);
+	}
+
+	// locale::_Locimp::_Incref: the reference count sits after the vptr.
+	public unsafe static void aif(int impl)
+	{
+		*(int*)(impl + 4) += 1;
+	}
+
+	// ~CIPCListener: only the IeNMListener base has a destructor.
+	public unsafe static void aov(CIPCListener* self)
+	{
+		arj((IeNMListener*)self);
+	}
+
+	// list::_Buynode for the head: a 12-byte node linked to itself.
+	public unsafe static std.cp._Node* aka(std.bu* self)
+	{
+		std.cp._Node* node = ala((std.cs*)self, 1u);
+		*(int*)node = (int)node;
+		*(int*)((byte*)node + 4) = (int)node;
+		return node;
+	}
+
+	// list::clear: frees every node but the head.
+	public unsafe static void akw(std.bu* self)
+	{
+		int head = *(int*)((byte*)self + 4);
+		int node = *(int*)head;
+		while (node != head)
+		{
+			int next = *(int*)node;
+			Module.delete((void*)node);
+			node = next;
+		}
+		*(int*)head = head;
+		*(int*)(head + 4) = head;
+		*(int*)((byte*)self + 8) = 0;
+	}
+
+	// vector::_Xlen
+	public unsafe static void akn(std.ai* self)
+	{
+		throw new OutOfMemoryException("vector<T> too long");
+	}
+
+	// uninitialized_fill_n: constructs _Count copies of _Val from _First on.
+	public unsafe static void ams(std.b* _First, uint _Count, std.b* _Val, std.cl* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	{
+		for (; _Count != 0; _Count--)
+		{
+			ann(_First, _Val);
+			_First = (std.b*)((byte*)_First + 28);
+		}
+	}
+
+	// list::insert(end(), _First, _Last)
+	public unsafe static void amp(std.bu* self, int* _First, int* _Last, std.input_iterator_tag __unnamed003)
+	{
+		std.bu.iterator end = default(std.bu.iterator);
+		*(int*)&end = *(int*)((byte*)self + 4);
+		aoh(self, end, _First, _Last, default(std.forward_iterator_tag));
+	}
+
+	// uninitialized_copy: constructs copies of [_First, _Last) at _Dest and returns the end.
+	public unsafe static std.b* anj(std.b* _First, std.b* _Last, std.b* _Dest, std.cl* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	{
+		for (; _First != _Last; _First = (std.b*)((byte*)_First + 28))
+		{
+			ann(_Dest, _First);
+			_Dest = (std.b*)((byte*)_Dest + 28);
+		}
+		return _Dest;
+	}
+
+	// distance: adds the number of nodes from _First to _Last to *_Off.
+	public unsafe static void anl(std.bu.iterator _First, std.bu.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+	{
+		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
+		{
+			*_Off += 1u;
+		}
+	}
+
+	// list::insert(_Where, _First, _Last) from another list's range.
+	public unsafe static void anm(std.bu* self, std.bu.iterator _Where, std.bu.iterator _First, std.bu.iterator _Last, std.forward_iterator_tag __unnamed004)
+	{
+		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
+		{
+			aoh(self, _Where, (int*)(node + 8), (int*)(node + 12), __unnamed004);
+		}
+	}
+
+	// list::insert(_Where, _First, _Last): each value gets a node linked in before _Where.
+	public unsafe static void aoh(std.bu* self, std.bu.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag __unnamed004)
+	{
+		std.cp._Node* next = (std.cp._Node*)(*(int*)&_Where);
+		for (; _First != _Last; _First++)
+		{
+			std.cp._Node* prev = (std.cp._Node*)(*(int*)((byte*)next + 4));
+			std.cp._Node* node = aln(ala((std.cs*)self, 1u), next, prev, _First);
+			*(int*)prev = (int)node;
+			*(int*)((byte*)next + 4) = (int)node;
+			*(int*)((byte*)self + 8) += 1;
+		}
+	}
+
+	// string::swap: the 28 bytes change places (the inline text moves with them).
+	public unsafe static void aop(std.b* _Left, std.b* _Right)
+	{
+		std.b value = *_Left;
+		*_Left = *_Right;
+		*_Right = value;
+	}
+
+	// rotate: [_Mid, _Last) moves to the front, by three reversals.
+	public unsafe static void aos(std.ai.iterator _First, std.ai.iterator _Mid, std.ai.iterator _Last, int* __unnamed003, std.b* __unnamed004)
+	{
+		int first = *(int*)&_First, mid = *(int*)&_Mid, last = *(int*)&_Last;
+		aor(first, mid);
+		aor(mid, last);
+		aor(first, last);
+	}
+
+	private unsafe static void aor(int first, int last)
+	{
+		for (last -= 28; first < last; first += 28, last -= 28)
+		{
+			aop((std.b*)first, (std.b*)last);
+		}
 	}
 }

@@ -16,6 +16,36 @@ namespace eNet.MultiLang
             Module._controlfp(0xfffffffb, 0x8001f);
         }
 
+        /// <summary>
+        /// Opens the table for the user's language under the install path; without one, the
+        /// English table.
+        /// </summary>
+        public CMultiLang()
+            : this(getTablePath(Module.GetUserDefaultLangID()))
+        {
+        }
+
+        private static string getTablePath(int langId)
+        {
+            string path = String.Format(@"{0}\res\lang\{1:X4}.lng", Module.aoy(), langId);
+            if (!System.IO.File.Exists(path))
+                path = String.Format(@"{0}\res\lang\0409.lng", Module.aoy());
+            return path;
+        }
+
+        public unsafe string getText(string tag)
+        {
+            ushort* text = null;
+            Module.GetMultiLangText(this.handle, tag, &text);
+            return new string((char*)text);
+        }
+
+        public void Dispose()
+        {
+            Module.DeleteMultiLangHandle(this.handle);
+            this.__dtor();
+        }
+
         public string getInstallPath()
         {
             return Module.aoy();
