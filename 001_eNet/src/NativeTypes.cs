@@ -4,6 +4,8 @@
 global using StlString = std.b;
 using System.Runtime.InteropServices;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("eNet.Tests")]
+
 // ---- Windows handles and SDK structs (sizes as the code allocates them)
 public struct HWND__ { public int unused; }
 public struct HINSTANCE__ { public int unused; }

@@ -86,11 +86,13 @@ namespace Alririo.Empowering.Windows.Forms
     /// <summary>The page base the host docks in its window.</summary>
     public class UserControl : SWF.UserControl
     {
+        static UserControl() { NativeBridge.Register(); }
     }
 
     /// <summary>A borderless dialog with its own caption buttons.</summary>
     public class Dialog : Form
     {
+        static Dialog() { NativeBridge.Register(); }
         protected SWF.Button m_btnClose = new SWF.Button();
         protected SWF.Button m_btnHelp = new SWF.Button();
         protected SWF.Button m_btnMin = new SWF.Button();
@@ -359,6 +361,7 @@ namespace Alririo.Empowering.Windows.Forms
     /// </summary>
     public class BaseWidget : Form
     {
+        static BaseWidget() { NativeBridge.Register(); }
         protected SWF.Button buttonClose = new SWF.Button();
         private readonly ArrayList postControls = new ArrayList();
 

@@ -1,0 +1,161 @@
+/* Stand-in for MultiLangDll.dll, the string-table library: a handle per table file of ID=Text
+   lines (UTF-8; ';' starts a comment). Texts are handed out as UTF-16. Windows registered with a
+   key get the key's text when the table is applied to them (through USER32's SetWindowTextW). */
+#define _GNU_SOURCE
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <stdint.h>
+#include <dlfcn.h>
+
+typedef uint16_t wchar;
+typedef struct { int used, count, nwin; wchar **ids, **texts; intptr_t *wins; wchar **keys; } table;
+
+#define MAX_TABLES 256
+static table tables[MAX_TABLES];
+static int last_handle;
+
+static wchar *utf8_to_16(const char *s, size_t n)
+{
+	wchar *w = malloc((n + 1) * sizeof(wchar)), *o = w;
+	const unsigned char *p = (const unsigned char *)s, *e = p + n;
+	while (p < e) {
+		unsigned c = *p++;
+		int more = c >= 0xF0 ? 3 : c >= 0xE0 ? 2 : c >= 0xC0 ? 1 : 0;
+		if (more) c &= 0x3F >> more;
+		while (more-- && p < e) c = (c << 6) | (*p++ & 0x3F);
+		if (c >= 0x10000) { c -= 0x10000; *o++ = 0xD800 | (c >> 10); c = 0xDC00 | (c & 0x3FF); }
+		*o++ = (wchar)c;
+	}
+	*o = 0;
+	return w;
+}
+
+static int wcmp(const wchar *a, const wchar *b)
+{
+	while (*a && *a == *b) a++, b++;
+	return *a - *b;
+}
+
+static wchar *wdup(const wchar *s)
+{
+	size_t n = 0;
+	while (s[n]) n++;
+	wchar *w = malloc((n + 1) * sizeof(wchar));
+	memcpy(w, s, (n + 1) * sizeof(wchar));
+	return w;
+}
+
+static table *get(int handle)
+{
+	return handle > 0 && handle <= MAX_TABLES && tables[handle - 1].used ? &tables[handle - 1] : NULL;
+}
+
+static int open_table(const char *path)
+{
+	FILE *f = fopen(path, "r");
+	char line[4096];
+	int h;
+	if (!f) return 0;
+	for (h = 0; h < MAX_TABLES && tables[h].used; h++) ;
+	if (h == MAX_TABLES) { fclose(f); return 0; }
+	table *t = &tables[h];
+	memset(t, 0, sizeof *t);
+	t->used = 1;
+	while (fgets(line, sizeof line, f)) {
+		char *s = line, *eq;
+		size_t n = strlen(s);
+		while (n && (s[n - 1] == '\n' || s[n - 1] == '\r')) s[--n] = 0;
+		if (!strncmp(s, "\xEF\xBB\xBF", 3)) s += 3;
+		if (*s == ';' || !(eq = strchr(s, '='))) continue;
+		t->ids = realloc(t->ids, (t->count + 1) * sizeof(wchar *));
+		t->texts = realloc(t->texts, (t->count + 1) * sizeof(wchar *));
+		t->ids[t->count] = utf8_to_16(s, eq - s);
+		t->texts[t->count] = utf8_to_16(eq + 1, strlen(eq + 1));
+		t->count++;
+	}
+	fclose(f);
+	return last_handle = h + 1;
+}
+
+int NewMultiLangHandle(const wchar *fileName)
+{
+	char path[4096];
+	size_t i;
+	char *o = path;
+	for (i = 0; fileName[i] && o < path + sizeof path - 4; i++) {
+		unsigned c = fileName[i];
+		if (c == '\\') c = '/';
+		if (c < 0x80) *o++ = c;
+		else if (c < 0x800) { *o++ = 0xC0 | (c >> 6); *o++ = 0x80 | (c & 0x3F); }
+		else { *o++ = 0xE0 | (c >> 12); *o++ = 0x80 | ((c >> 6) & 0x3F); *o++ = 0x80 | (c & 0x3F); }
+	}
+	*o = 0;	/* UTF-16 to UTF-8, '\' to '/' */
+	return open_table(path);
+}
+
+/* The default table: res/lang/0409.lng beside this library. */
+int CreateMultiLangHandle(void)
+{
+	Dl_info info;
+	char path[4096];
+	if (!dladdr((void *)CreateMultiLangHandle, &info)) return 0;
+	snprintf(path, sizeof path, "%s", info.dli_fname);
+	char *slash = strrchr(path, '/');
+	snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "res/lang/0409.lng");
+	return open_table(path);
+}
+
+int GetMultiLangText(int handle, const wchar *id, wchar **ppText)
+{
+	table *t = get(handle);
+	int i;
+	*ppText = NULL;
+	for (i = 0; t && i < t->count; i++)
+		if (!wcmp(t->ids[i], id)) { *ppText = t->texts[i]; return 1; }
+	return 0;
+}
+
+int DeleteMultiLangHandle(int handle)
+{
+	table *t = get(handle);
+	int i;
+	if (!t) return 0;
+	for (i = 0; i < t->count; i++) { free(t->ids[i]); free(t->texts[i]); }
+	for (i = 0; i < t->nwin; i++) free(t->keys[i]);
+	free(t->ids); free(t->texts); free(t->wins); free(t->keys);
+	memset(t, 0, sizeof *t);
+	return 1;
+}
+
+/* Registers a window with its key on the table created last. */
+int RegisterMultiLangInstance(int hwnd, const wchar *key)
+{
+	table *t = get(last_handle);
+	if (!t) return 0;
+	t->wins = realloc(t->wins, (t->nwin + 1) * sizeof(intptr_t));
+	t->keys = realloc(t->keys, (t->nwin + 1) * sizeof(wchar *));
+	t->wins[t->nwin] = hwnd;
+	t->keys[t->nwin++] = wdup(key);
+	return 1;
+}
+
+/* Sets each registered window's text from the table. */
+int TranslateMultiLangInstance(int handle)
+{
+	table *t = get(handle);
+	Dl_info info;
+	char path[4096];
+	int i, done = 0;
+	if (!t || !dladdr((void *)TranslateMultiLangInstance, &info)) return 0;
+	snprintf(path, sizeof path, "%s", info.dli_fname);
+	char *slash = strrchr(path, '/');
+	snprintf(slash ? slash + 1 : path, 64, "libUSER32.so");
+	void *user32 = dlopen(path, RTLD_LAZY);
+	int (*setText)(intptr_t, const wchar *) = user32 ? dlsym(user32, "SetWindowTextW") : NULL;
+	for (i = 0; setText && i < t->nwin; i++) {
+		wchar *text;
+		if (GetMultiLangText(handle, t->keys[i], &text)) done += setText(t->wins[i], text) != 0;
+	}
+	return done;
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Runtime.InteropServices;
+using eNet.MultiLang;
+using Xunit;
+
+[Collection("native")]
+public unsafe class Issue3ModuleTests
+{
+    [Fact]
+    public void GetTextReadsTheTableAndGivesEmptyForAnUnknownTag()
+    {
+        CMultiLang lang = new CMultiLang();
+        Assert.Equal("eNet Management", lang.getText("TAG_MAIN_BUTTON"));
+        Assert.Equal("", lang.getText("NO_SUCH_TAG"));
+        lang.Dispose();
+    }
+
+    private static sbyte* Ansi(string s)
+    {
+        return (sbyte*)Marshal.StringToHGlobalAnsi(s).ToPointer();
+    }
+
+    private static string Text(std.b* s)
+    {
+        return new string(Module.aiq(s), 0, (int)Module.air(s));
+    }
+
+    [Fact]
+    public void StlStringAssignHoldsShortAndLongText()
+    {
+        std.b* s = (std.b*)Module.@new(28u);
+        Module.ain(s);
+        Module.StlStringAssign(s, Ansi("Home"), 4u);
+        Assert.Equal("Home", Text(s));
+        Assert.True(Module.aiq(s) == (sbyte*)((byte*)s + 4));
+
+        string longName = "Office network profile 2";
+        Module.StlStringAssign(s, Ansi(longName), (uint)longName.Length);
+        Assert.Equal(longName, Text(s));
+        ulong heap = (ulong)Module.aiq(s);
+        Assert.NotEqual((ulong)((byte*)s + 4), heap);
+        Assert.True(heap < 0x80000000UL, "the text must sit where a 32-bit field can hold it");
+        Module.aio(s);
+        Assert.Equal("", Text(s));
+    }
+
+    [Fact]
+    public void VectorOfNamesHoldsSeveralElements()
+    {
+        string[] names = { "Home", "Office network profile 2", "Cafe" };
+        std.b* src = (std.b*)Module.@new(3u * 28u);
+        for (int i = 0; i < 3; i++)
+            Module.ain((std.b*)((byte*)src + i * 28), Ansi(names[i]));
+
+        std.ai* v = (std.ai*)Module.@new(16u);
+        Module.ais(v);
+        Assert.True(Module.ajq(v, 3u));
+        std.b* first = (std.b*)(*(int*)((byte*)v + 4));
+        *(int*)((byte*)v + 8) = (int)Module.alx(v, src, (std.b*)((byte*)src + 3 * 28), first);
+
+        Assert.Equal(3u, Module.aiw(v));
+        for (int i = 0; i < 3; i++)
+            Assert.Equal(names[i], Text((std.b*)((byte*)first + i * 28)));
+        Module.ait(v);
+        Assert.Equal(0u, Module.aiw(v));
+    }
+}
