@@ -94,55 +94,34 @@ namespace eNet
 				bools.Initialize();
 				baParsedIsHyperlink  = bools;
 
-				// A single part means the link fills the whole sentence, so the 3-character
-				// opening tag and the 4-character closing tag are stripped from the ends.
-				if( iHyperlinkCount == 1 )
+				// Parts in order: leading text, first link, the text after it, second link, trailing text.
+				int iPart = 0;
+				if( iFirstHyperlinkBeginIndex !=0 )
 				{
-					string first = szSentence.Substring( 3, szSentence.Length-7);
-					szaParsedSentence[0] = first;
-					baParsedIsHyperlink[0] = true;				
+					szaParsedSentence[iPart++] = szSentence.Substring( 0, iFirstHyperlinkBeginIndex );
 				}
-				else if( iHyperlinkCount == 2)
-				{
-					string first = szSentence.Substring( 0, iFirstHyperlinkBeginIndex );
-					szaParsedSentence[0] = first;
-					baParsedIsHyperlink[0] = false;
 
-					string second = szSentence.Substring( iFirstHyperlinkBeginIndex + 3, iFirstHyperlinkEndIndex - iFirstHyperlinkBeginIndex -3 );
-					szaParsedSentence[1] = second;
-					baParsedIsHyperlink[1] = true;
+				string second = szSentence.Substring( iFirstHyperlinkBeginIndex + 3, iFirstHyperlinkEndIndex - iFirstHyperlinkBeginIndex -3 );
+				szaParsedSentence[iPart] = second;
+				baParsedIsHyperlink[iPart++] = true;
+
+				bool bSecondHyperlink = iSecondHyperlinkBeginIndex != -1 && iSecondHyperlinkEndIndex != -1;
+				int iTextEnd = bSecondHyperlink ? iSecondHyperlinkBeginIndex : szSentence.Length;
+				if( iFirstHyperlinkEndIndex+4 != szSentence.Length )
+				{
+					szaParsedSentence[iPart++] = szSentence.Substring( iFirstHyperlinkEndIndex+4, iTextEnd - iFirstHyperlinkEndIndex - 4);
 				}
-				else if( iHyperlinkCount == 3 )
+
+				if( bSecondHyperlink )
 				{
-					string first = szSentence.Substring( 0, iFirstHyperlinkBeginIndex );
-					szaParsedSentence[0] = first;
-					baParsedIsHyperlink[0] = false;
-
-					string second = szSentence.Substring( iFirstHyperlinkBeginIndex + 3, iFirstHyperlinkEndIndex - iFirstHyperlinkBeginIndex -3 );
-					szaParsedSentence[1] = second;
-					baParsedIsHyperlink[1] = true;
-
-					string third = szSentence.Substring( iFirstHyperlinkEndIndex+4, szSentence.Length-(4+iFirstHyperlinkEndIndex) );
-					szaParsedSentence[2] = third;
-					baParsedIsHyperlink[2] = false;
-				}
-				else if( iHyperlinkCount == 4 )
-				{
-					string first = szSentence.Substring( 0, iFirstHyperlinkBeginIndex );
-					szaParsedSentence[0] = first;
-					baParsedIsHyperlink[0] = false;
-
-					string second = szSentence.Substring( iFirstHyperlinkBeginIndex + 3, iFirstHyperlinkEndIndex - iFirstHyperlinkBeginIndex -3 );
-					szaParsedSentence[1] = second;
-					baParsedIsHyperlink[1] = true;
-
-					string third = szSentence.Substring( iFirstHyperlinkEndIndex+4, iSecondHyperlinkBeginIndex - iFirstHyperlinkEndIndex - 4);
-					szaParsedSentence[2] = third;
-					baParsedIsHyperlink[2] = false;
-
 					string fourth = szSentence.Substring( iSecondHyperlinkBeginIndex + 3, iSecondHyperlinkEndIndex - iSecondHyperlinkBeginIndex - 3 ) ;
-					szaParsedSentence[3] = fourth;
-					baParsedIsHyperlink[3] = true;
+					szaParsedSentence[iPart] = fourth;
+					baParsedIsHyperlink[iPart++] = true;
+
+					if( iSecondHyperlinkEndIndex+4 != szSentence.Length )
+					{
+						szaParsedSentence[iPart] = szSentence.Substring( iSecondHyperlinkEndIndex+4 );
+					}
 				}
 			}
 		}
