@@ -24,7 +24,6 @@ namespace Alririo.Empowering.Framework.Interface
     public class AppFeatureCollection : CollectionBase
     {
         public int Add(AppFeature feature) { return List.Add(feature); }
-        public AppFeature this[int index] { get { return (AppFeature)List[index]; } }
     }
 
     /// <summary>What the host asks of a plug-in: identity, launch-bar images, page, widget, help.</summary>
@@ -280,35 +279,36 @@ namespace Alririo.Empowering.Windows.Forms
         }
     }
 
-    /// <summary>Plays a list of frames in a loop.</summary>
-    public class Animation : SWF.PictureBox
+    /// <summary>A busy indicator: while started it steps through its frames (a turning arc).</summary>
+    public class Animation : Control
     {
+        private const int FrameCount = 12;
         private readonly Timer timer = new Timer();
         private int frame;
 
-        public Animation() { timer.Tick += (s, e) => NextFrame(); }
-
-        public ArrayList Frames { get; } = new ArrayList();
-        public int DelayPerFrame { get { return timer.Interval; } set { timer.Interval = Math.Max(1, value); } }
-        public int DelayPerLoop { get; set; }
-        public bool Loop { get; set; } = true;
-        public Image HoverImage { get; set; }
-        public Image PressedImage { get; set; }
-        public bool IsPaused { get { return !timer.Enabled; } }
-        public int CurrentFrame { get { return frame; } }
-
-        public void Start() { frame = 0; ShowFrame(); timer.Start(); }
-        public void Stop() { timer.Stop(); }
-
-        private void NextFrame()
+        public Animation()
         {
-            if (Frames.Count == 0) return;
-            if (frame + 1 >= Frames.Count && !Loop) { Stop(); return; }
-            frame = (frame + 1) % Frames.Count;
-            ShowFrame();
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer, true);
+            timer.Interval = 50;
+            timer.Tick += (s, e) => { if (!IsPaused) { frame = (frame + 1) % FrameCount; Invalidate(); } };
         }
 
-        private void ShowFrame() { if (Frames.Count > 0) Image = (Image)Frames[frame]; }
+        public int DelayPerFrame { get { return timer.Interval; } set { timer.Interval = Math.Max(1, value); } }
+        public int DelayPerLoop { get; set; }
+        public int Loop { get; set; }
+        public bool IsPaused { get; set; }
+        public Image HoverImage { get; set; }
+        public Image PressedImage { get; set; }
+
+        public void Start() { frame = 0; timer.Start(); }
+        public void Stop() { timer.Stop(); }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (Pen pen = new Pen(ForeColor, 3))
+                e.Graphics.DrawArc(pen, 4, 4, Width - 9, Height - 9, frame * 360 / FrameCount, 270);
+        }
     }
 
     public delegate void FieldChangedHandler(object sender, FieldChangedEventArgs e);
@@ -340,7 +340,6 @@ namespace Alririo.Empowering.Windows.Forms
         public event FieldChangedHandler FieldChangedEvent;
 
         public string GetFieldText(int field) { return fields[field].Text; }
-        public void SetFieldText(int field, string text) { fields[field].Text = text; }
 
         public override string Text
         {
