@@ -101,6 +101,97 @@ namespace eNMWirelessMgrUI
             ComboBKeyIndex.Location = new Point(lblKeyIndex.Location.X + lblKeyIndex.Size.Width, ComboBKeyIndex.Location.Y);
         }
 
+        public FrmAdHocSettings()
+        {
+            InitializeComponent();
+            initText();
+            initPos();
+        }
+
+        private void initText()
+        {
+            m_MultiHwd = Module.CreateMultiLangHandle();
+            Alririo.Empowering.Windows.Forms.Label[] labels = { lblNetworkName, Label2, lblIPAddr, lblSubnetAddr, lblGatewayAddr, Label3, lblNetworkAuth, lblEncryption, lblMessage1, lblKeyIndex, lblKeyType1, lblMessage3 };
+            foreach (Alririo.Empowering.Windows.Forms.Label label in labels)
+                Module.RegisterMultiLangInstance(label.Handle.ToInt32(), "FrmAdHocSettings_" + label.Name);
+            Module.RegisterMultiLangInstance(this.Handle.ToInt32(), "FrmAdHocSettings");
+            Module.RegisterMultiLangInstance(btnOK.Handle.ToInt32(), "FrmAdHocSettings_btnOK");
+            Module.RegisterMultiLangInstance(btnCancel.Handle.ToInt32(), "FrmAdHocSettings_btnCancel");
+            Module.TranslateMultiLangInstance(m_MultiHwd);
+            ComboBNetworkAuth.Items.Add("Open");
+            ComboBNetworkAuth.SelectedIndex = 0;
+            // Index 0 is no encryption (PnlWEP holds only its message), 1 is WEP (PnlStatic).
+            ComboBSecurity.Items.Add("Disabled");
+            ComboBSecurity.Items.Add("WEP");
+            for (int i = 1; i <= 4; i++)
+                ComboBKeyIndex.Items.Add(i.ToString());
+        }
+
+        /// <summary>
+        /// Shows what the caller's settings hold.
+        /// </summary>
+        private unsafe void initPage()
+        {
+            if (m_pAPSettings == null || !Visible)
+                return;
+            IPMaskEdit.Text = new string(m_pAPSettings->IPAddr);
+            SubnetMaskEdit.Text = new string(m_pAPSettings->SubnetMask);
+            GatewayMaskEdit.Text = new string(m_pAPSettings->Gateway);
+            ComboBSecurity.SelectedIndex = Math.Min(Math.Max(m_pAPSettings->Encryption, 0), 1);
+            ComboBKeyIndex.SelectedIndex = Math.Min(Math.Max(m_pAPSettings->KeyIndex, 0), 3);
+            EditEncryptionKey1.Text = new string(m_pAPSettings->NetworkKey);
+        }
+
+        private unsafe void btnOK_Click(object sender, System.EventArgs e)
+        {
+            if (isIPEmpty(IPMaskEdit) || !CheckIPAddress())
+            {
+                IPMaskEdit.Focus();
+                return;
+            }
+            AnsiText.Put(m_pAPSettings->IPAddr, 16, IPMaskEdit.Text);
+            AnsiText.Put(m_pAPSettings->SubnetMask, 16, SubnetMaskEdit.Text);
+            AnsiText.Put(m_pAPSettings->Gateway, 16, GatewayMaskEdit.Text);
+            m_pAPSettings->Encryption = ComboBSecurity.SelectedIndex;
+            m_pAPSettings->KeyIndex = m_oldKeyIndex;
+            AnsiText.Put(m_pAPSettings->NetworkKey, 27, EditEncryptionKey1.Text);
+            m_isOKPressed = true;
+            this.Close();
+        }
+
+        private void ComboBKeyIndex_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            m_oldKeyIndex = Math.Max(ComboBKeyIndex.SelectedIndex, 0);
+        }
+
+        private void EditEncryptionKey1_TextChanged(object sender, System.EventArgs e)
+        {
+        }
+
+        private void IPMaskEdit_FieldChangedEvent(object sender, Alririo.Empowering.Windows.Forms.FieldChangedEventArgs e)
+        {
+        }
+
+        private void IPMaskEdit_Leave(object sender, System.EventArgs e)
+        {
+        }
+
+        private void SubnetMaskEdit_FieldChangedEvent(object sender, Alririo.Empowering.Windows.Forms.FieldChangedEventArgs e)
+        {
+        }
+
+        private void SubnetMaskEdit_Leave(object sender, System.EventArgs e)
+        {
+        }
+
+        private void GatewayMaskEdit_FieldChangedEvent(object sender, Alririo.Empowering.Windows.Forms.FieldChangedEventArgs e)
+        {
+        }
+
+        private void GatewayMaskEdit_Leave(object sender, System.EventArgs e)
+        {
+        }
+
         //---------------------------------------------------------------
         public unsafe void SetCurrentAP(ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings)
         {

@@ -72,6 +72,39 @@ namespace eNMWirelessMgrUI {
 			Edit1.Location = point;
 		}
 
+		public FrmSaveProfile() {
+			InitializeComponent();
+			initText();
+			initPos();
+		}
+
+		private void initText() {
+			m_MultiHwd = Module.CreateMultiLangHandle();
+			Module.RegisterMultiLangInstance(Handle.ToInt32(), "FrmSaveProfile");
+			Module.RegisterMultiLangInstance(Label3.Handle.ToInt32(), "FrmSaveProfile_Label3");
+			Module.RegisterMultiLangInstance(RBSave2CurrProfile.Handle.ToInt32(), "FrmSaveProfile_RBSave2CurrProfile");
+			Module.RegisterMultiLangInstance(RBSave2NewProfile.Handle.ToInt32(), "FrmSaveProfile_RBSave2NewProfile");
+			Module.RegisterMultiLangInstance(lblProfileName.Handle.ToInt32(), "FrmSaveProfile_lblProfileName");
+			Module.RegisterMultiLangInstance(btnYesOK.Handle.ToInt32(), "FrmSaveProfile_btnYesOK");
+			Module.RegisterMultiLangInstance(btnNoCancel.Handle.ToInt32(), "FrmSaveProfile_btnNoCancel");
+			Module.TranslateMultiLangInstance(m_MultiHwd);
+		}
+
+		/// <summary>
+		/// Save type 1 overwrites the current profile, 2 saves a new one under the typed name.
+		/// </summary>
+		private void btnYesOK_Click(object sender, EventArgs e) {
+			m_SaveType = RBSave2NewProfile.Checked ? 2 : 1;
+			isProfilenameOverwrite = RBSave2CurrProfile.Checked;
+			isShow = false;
+			m_isOKPressed = true;
+			Close();
+		}
+
+		public string getProfileName() {
+			return RBSave2NewProfile.Checked ? Edit1.Text : m_activeProfileName;
+		}
+
 		public void SetMode(int Mode, string CurrProfileName) {
 			m_Mode = Mode;
 			m_activeProfileName = CurrProfileName;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Alririo.Empowering.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Common;
 using Multi_Lang;
 
 namespace eNMWirelessMgrUI
@@ -266,6 +265,40 @@ namespace eNMWirelessMgrUI
         }
 
         private Boolean m_bKeyIsHex;
+
+        private void initText()
+        {
+            m_MultiHwd = Module.CreateMultiLangHandle();
+            Module.RegisterMultiLangInstance(this.Handle.ToInt32(), "FrmSimpleSecure");
+            Module.RegisterMultiLangInstance(lblDescription.Handle.ToInt32(), "FrmSimpleSecure_lblDescription");
+            Module.RegisterMultiLangInstance(lblNetworkKey.Handle.ToInt32(), "FrmSimpleSecure_lblNetworkKey");
+            Module.RegisterMultiLangInstance(lblConfirm.Handle.ToInt32(), "FrmSimpleSecure_lblConfirm");
+            Module.RegisterMultiLangInstance(btnAdvanced.Handle.ToInt32(), "FrmSimpleSecure_btnAdvanced");
+            Module.RegisterMultiLangInstance(btnOK.Handle.ToInt32(), "FrmSimpleSecure_btnOK");
+            Module.RegisterMultiLangInstance(btnCancel.Handle.ToInt32(), "FrmSimpleSecure_btnCancel");
+            Module.TranslateMultiLangInstance(m_MultiHwd);
+        }
+
+        private void clearTextBox()
+        {
+            EditNetworkKkey.Text = "";
+            EditConfirm.Text = "";
+        }
+
+        private void initPage()
+        {
+            m_isOKPressed = false;
+            m_isOtherSettingsPressed = false;
+            EditNetworkKkey.Focus();
+        }
+
+        private unsafe void btnOK_Click(object sender, System.EventArgs e)
+        {
+            AnsiText.Put(m_pAPSettings->NetworkKey, 27, EditNetworkKkey.Text);
+            m_pAPSettings->KeyIsHex = m_bKeyIsHex ? 1 : 0;
+            m_isOKPressed = true;
+            this.Close();
+        }
 
         /// <summary>
         /// Both key boxes share this handler and one flag. Only the newest last character is

@@ -281,6 +281,34 @@ namespace eNMWirelessMgrUI
 		}
 		#endregion
 
+		private void initText()
+		{
+			Module.RegisterMultiLangInstance(this.Handle.ToInt32(), "ManualAddAP");
+			Module.RegisterMultiLangInstance(lblDescription.Handle.ToInt32(), "ManualAddAP_lblDescription");
+			Module.RegisterMultiLangInstance(lblOpMode.Handle.ToInt32(), "ManualAddAP_lblOpMode");
+			Module.RegisterMultiLangInstance(lblNetworkName.Handle.ToInt32(), "ManualAddAP_lblNetworkName");
+			Module.RegisterMultiLangInstance(btnOK.Handle.ToInt32(), "ManualAddAP_btnOK");
+			Module.RegisterMultiLangInstance(btnCancel.Handle.ToInt32(), "ManualAddAP_btnCancel");
+			Module.TranslateMultiLangInstance(m_iMultiLangHandle);
+		}
+
+		/// <summary>
+		/// Index 0 is infrastructure (mode 1), index 1 ad hoc (mode 2), as getOperationMode reads them.
+		/// </summary>
+		private void ComboBOpMode_Load(object sender, System.EventArgs e)
+		{
+			ComboBOpMode.Items.Clear();
+			ComboBOpMode.Items.Add("Infrastructure");
+			ComboBOpMode.Items.Add("Ad hoc");
+			ComboBOpMode.SelectedIndex = 0;
+		}
+
+		private void btnOK_Click(object sender, System.EventArgs e)
+		{
+			m_isOKPress = true;
+			Close();
+		}
+
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
 			// Leaves the result as not OK so the caller does not add the network.

@@ -93,8 +93,44 @@ namespace eNMWirelessMgrUI
 	
 		#endregion
 
+		public MessageDialog()
+		{
+			InitializeComponent();
+			m_ResDir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(MessageDialog).Assembly.Location), "res") + System.IO.Path.DirectorySeparatorChar;
+			m_MultiHwd = Module.CreateMultiLangHandle();
+		}
+
 		/// <summary>
-		/// Stored only; the icon follows the mode only when initImage runs after this call.
+		/// Mode 0 shows OK only, 1 shows OK/Cancel and 2 shows Yes/No (as the twin FrmMessage).
+		/// </summary>
+		public void ShowMessage(int MODE_ID, string caption, string message)
+		{
+			this.ShowText.Text = message;
+			this.Text = caption;
+			switch (MODE_ID)
+			{
+				case MODE_OK:
+					this.YesOK.Location = new Point(322, this.YesOK.Location.Y);
+					this.NoCancel.Visible = false;
+					this.YesOK.Text = lblOK;
+					break;
+				case MODE_OKCANCEL:
+					this.YesOK.Location = new Point(212, this.YesOK.Location.Y);
+					this.NoCancel.Visible = true;
+					this.YesOK.Text = lblOK;
+					this.NoCancel.Text = lblCancel;
+					break;
+				case MODE_YESNO:
+					this.YesOK.Location = new Point(212, this.YesOK.Location.Y);
+					this.NoCancel.Visible = true;
+					this.YesOK.Text = lblYes;
+					this.NoCancel.Text = lblNo;
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Stored only; the icon follows the mode when the dialog loads.
 		/// </summary>
 		public void SetMode(int Mode)
 		{
@@ -231,6 +267,7 @@ namespace eNMWirelessMgrUI
 			// Forces the icon box back to 62 by 62 on every load.
 			Size size = new Size(62,62);	
 			this.pictureBox1.Size = size;
+			initImage();
 			
 			this.TopMost = true;
 			if( m_bTopMost != bTopMost )

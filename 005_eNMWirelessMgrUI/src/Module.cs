@@ -27,6 +27,32 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_Addkey", CallingConvention = CallingConvention.StdCall)]
 	public unsafe static extern void vv([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+
+	// The wireless card, as eNet's Module declares it (the main window of the wireless manager).
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Init", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern void apo([In] CWLAN* p0);
+
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetBSSList", CallingConvention = CallingConvention.StdCall)]
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int aqz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_ResetBSSList", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern void apz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Connect", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int apt([In] CWLAN* p0, int p1);
+
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	public unsafe static extern int apu([In] CWLAN* p0, int p1);
 }
 
 namespace Multi_Lang

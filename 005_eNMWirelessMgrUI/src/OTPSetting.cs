@@ -42,6 +42,20 @@ namespace eNMWirelessMgrUI
 
 		private System.ComponentModel.Container components;
 
+		public OTPSetting()
+		{
+			this.InitializeComponent();
+			this.m_iMultiLangHandle = Module.CreateMultiLangHandle();
+			Module.RegisterMultiLangInstance(this.Handle.ToInt32(), "OTPSetting");
+			Module.RegisterMultiLangInstance(this.label3.Handle.ToInt32(), "OTPSetting_label3");
+			Module.RegisterMultiLangInstance(this.lblUserName.Handle.ToInt32(), "OTPSetting_lblUserName");
+			Module.RegisterMultiLangInstance(this.lblDomain.Handle.ToInt32(), "OTPSetting_lblDomain");
+			Module.RegisterMultiLangInstance(this.lblPassword.Handle.ToInt32(), "OTPSetting_lblPassword");
+			Module.RegisterMultiLangInstance(this.btnOK.Handle.ToInt32(), "OTPSetting_btnOK");
+			Module.RegisterMultiLangInstance(this.btnCancel.Handle.ToInt32(), "OTPSetting_btnCancel");
+			Module.TranslateMultiLangInstance(this.m_iMultiLangHandle);
+		}
+
 		public unsafe bool isOKPressed()
 		{
 			return this.m_isOKPress;
@@ -204,6 +218,19 @@ namespace eNMWirelessMgrUI
 			base.Controls.SetChildIndex((System.Windows.Forms.Control)this.btnOK, 0);
 			base.Controls.SetChildIndex((System.Windows.Forms.Control)this.btnCancel, 0);
 			base.ResumeLayout(false);
+		}
+
+		private unsafe void btnOK_Click(object sender, EventArgs e)
+		{
+			// The LEAP prompt has no caller's struct to write to.
+			if (this.m_pOTPInfo != null)
+			{
+				AnsiText.Put(this.m_pOTPInfo->UserName, 66, this.UserNameEdit.Text);
+				AnsiText.Put(this.m_pOTPInfo->Domain, 66, this.DomainEdit.Text);
+				AnsiText.Put(this.m_pOTPInfo->Password, 66, this.PasswordEdit.Text);
+			}
+			this.m_isOKPress = true;
+			base.Close();
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
