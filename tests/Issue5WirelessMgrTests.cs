@@ -12,7 +12,7 @@ public unsafe class Issue5WirelessMgrTests
 {
     // Every dialog takes a language handle from the MultiLangDll stand-in (issue 3, branch i3);
     // set this to null once it is on main.
-    const string NeedsMultiLang = "needs the MultiLangDll stand-in of issue 3";
+    const string NeedsMultiLang = null;
 
     // The dialogs take 32-bit addresses of the caller's structs and strings.
     [DllImport("libc", EntryPoint = "mmap")]
