@@ -41,6 +41,84 @@ namespace eNet
             Dispose(true);
         }
 
+        public unsafe FrmExportProfile()
+        {
+            m_pMultiLang = new CMultiLang();
+            InitializeComponent();
+            this.Text = getText("Export_title");
+            lblTitle.Text = getText("Export_select");
+            lblSaveTo.Text = getText("Export_saveto");
+            cbPassword.Text = getText("Export_usepassword");
+            lblConfirmPassword.Text = getText("Export_confirm");
+            btnSelect.Text = getText("Common_Select");
+            btnExport.Text = getText("Export_export");
+            btnCancel.Text = getText("Common_Cancel");
+            initUI();
+            ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
+        }
+
+        protected override unsafe void Dispose(bool disposing)
+        {
+            ProfileStore.close(m_pPfMgrAPI, m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+            m_pPfMgrAPI = null;
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Lists the profiles of the database each time the dialog is shown.
+        /// </summary>
+        private unsafe void FrmExportProfile_VisibleChanged(object sender, System.EventArgs e)
+        {
+            if (!Visible)
+                return;
+            lstProfile.Items.Clear();
+            Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+            foreach (string name in ProfileStore.names(m_pFileHeaderMgrAPI))
+                lstProfile.Items.Add(name);
+        }
+
+        private void btnSelect_Click(object sender, System.EventArgs e)
+        {
+            if (SaveDialog_Export.ShowDialog() == DialogResult.OK)
+                txtFileName.Text = SaveDialog_Export.FileName;
+        }
+
+        /// <summary>
+        /// Writes the ticked profiles to the file, with the password if one is set; the two
+        /// password boxes must agree.
+        /// </summary>
+        private unsafe void btnExport_Click(object sender, System.EventArgs e)
+        {
+            if (cbPassword.Checked && txtPassword.Text != txtConfirmPassword.Text)
+            {
+                m_pMessageForm = new FrmMessage();
+                m_pMessageForm.SetMode(0);
+                m_pMessageForm.ShowMessage(0, this.Text, getText("Export_mismatch"));
+                m_pMessageForm.ShowDialog();
+                m_pMessageForm.ClosePage();
+                m_pMessageForm = null;
+                return;
+            }
+            fileName = txtFileName.Text;
+            System.IO.File.Delete(fileName);
+            fixed (sbyte* file = ProfileStore.ansi(fileName))
+            {
+                Module.app(m_pFileHeaderMgrAPI, file);
+                if (cbPassword.Checked && txtPassword.Text.Length > 0)
+                    fixed (sbyte* key = ProfileStore.ansi("Password"), value = ProfileStore.ansi(txtPassword.Text))
+                        Module.apy(m_pFileHeaderMgrAPI, key, value, true);
+                foreach (object item in lstProfile.CheckedItems)
+                {
+                    ALRIRIO_ENM_PROFILE profile;
+                    fixed (sbyte* name = ProfileStore.ansi(item.ToString()))
+                        if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, name, &profile) != 0)
+                            Module.apv(m_pPfMgrAPI, file, profile);
+                }
+            }
+            Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+            this.Hide();
+        }
+
         public unsafe void getFilePath(sbyte* path)
         {
             Module.apk(m_pFileHeaderMgrAPI, path);

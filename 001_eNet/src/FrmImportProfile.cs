@@ -49,6 +49,120 @@ namespace eNet
 		}
 		#endregion
 
+		public unsafe FrmImportProfile(HWND__* hwnd)
+		{
+			hwdMainUI = hwnd;
+			m_pMultiLang = new CMultiLang();
+			InitializeComponent();
+			this.Text = getText("Import_title");
+			lblTitle.Text = getText("Import_file");
+			lblSelectFile.Text = getText("Import_from");
+			lblSelectProfile.Text = getText("Import_select");
+			btnSelect.Text = getText("Common_Select");
+			btnImport.Text = getText("Import_import");
+			btnCancel.Text = getText("Common_Cancel");
+			initUI();
+			myhandle = Handle.ToInt32();
+			ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
+		}
+
+		protected override unsafe void Dispose(bool disposing)
+		{
+			ProfileStore.close(m_pPfMgrAPI, m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+			m_pPfMgrAPI = null;
+			base.Dispose(disposing);
+		}
+
+		private unsafe void FrmImportProfile_VisibleChanged(object sender, System.EventArgs e)
+		{
+			if (Visible)
+				getActiveProfileName();
+		}
+
+		private void btnSelect_Click(object sender, System.EventArgs e)
+		{
+			if (OpenDialog_Import.ShowDialog() == DialogResult.OK)
+			{
+				FileName.Text = OpenDialog_Import.FileName;
+				openFile();
+			}
+		}
+
+		private void showMessage(string tag)
+		{
+			m_pMessageForm = new FrmMessage();
+			m_pMessageForm.SetMode(0);
+			m_pMessageForm.ShowMessage(0, this.Text, getText(tag));
+			m_pMessageForm.ShowDialog();
+			m_pMessageForm.ClosePage();
+			m_pMessageForm = null;
+		}
+
+		/// <summary>
+		/// Opens the chosen file; when it holds a password, asks it first. Then lists its profiles.
+		/// </summary>
+		private unsafe void openFile()
+		{
+			CLB_Profile.Items.Clear();
+			btnImport.Enabled = false;
+			fixed (sbyte* file = ProfileStore.ansi(FileName.Text))
+			{
+				if (!Module.arf(m_pFileHeaderMgrAPI, file))
+				{
+					showMessage("Import_invalid");
+					return;
+				}
+				Module.app(m_pFileHeaderMgrAPI, file);
+			}
+			fixed (sbyte* key = ProfileStore.ansi("Password"))
+			{
+				if (Module.arc(m_pFileHeaderMgrAPI, key, 0) != 0)
+				{
+					sbyte* value = stackalloc sbyte[64];
+					uint size = 64;
+					Module.aps(m_pFileHeaderMgrAPI, key, (byte*)value, &size);
+					m_pPasswordForm = new FrmPassword();
+					m_pPasswordForm.ShowDialog();
+					bool ok = m_pPasswordForm.isOKPressed() && m_pPasswordForm.getPassword() == new string(value);
+					bool asked = m_pPasswordForm.isOKPressed();
+					m_pPasswordForm.ClosePage();
+					m_pPasswordForm = null;
+					if (!ok)
+					{
+						if (asked)
+							showMessage("Import_wrongpassword");
+						return;
+					}
+				}
+			}
+			foreach (string name in ProfileStore.names(m_pFileHeaderMgrAPI))
+				CLB_Profile.Items.Add(name);
+		}
+
+		/// <summary>
+		/// Copies the ticked profiles from the file into the database, over profiles of the same
+		/// name, and notes whether the active profile was among them.
+		/// </summary>
+		private unsafe void btnImport_Click(object sender, System.EventArgs e)
+		{
+			string active = (m_activeProfileName == null) ? "" : new string(m_activeProfileName);
+			fixed (sbyte* file = ProfileStore.ansi(FileName.Text))
+			{
+				foreach (object item in CLB_Profile.CheckedItems)
+				{
+					ALRIRIO_ENM_PROFILE profile;
+					fixed (sbyte* name = ProfileStore.ansi(item.ToString()))
+						if (Module.apw(m_pPfMgrAPI, file, name, &profile) == 0)
+							continue;
+					Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
+					if (string.Compare(item.ToString(), active, true) == 0)
+						isModifyActiveProfile = true;
+				}
+			}
+			Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+			Hide();
+		}
+
 		public unsafe void getFilePath( sbyte* path )
 		{
 			Module.apk(m_pFileHeaderMgrAPI, path);

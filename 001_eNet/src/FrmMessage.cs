@@ -31,6 +31,16 @@ namespace eNet
         private string lblYes;
         private string lblNo;
 
+        public FrmMessage()
+        {
+            this.m_pMultiLang = new CMultiLang();
+            this.InitializeComponent();
+            this.lblOK = this.getText("Common_OK");
+            this.lblCancel = this.getText("Common_Cancel");
+            this.lblYes = this.getText("Common_Yes");
+            this.lblNo = this.getText("Common_No");
+        }
+
         public void ClosePage()
         {
             this.Dispose(true);

@@ -46,6 +46,49 @@ namespace eNet
             this.m_pMessageForm = null;
         }
 
+        private void initText()
+        {
+            this.Text = getText("Rename_title");
+            this.lblTitle.Text = getText("Rename_as");
+            this.lblProfileName.Text = getText("Rename_name");
+            this.btnOK.Text = getText("Common_OK");
+            this.btnCancel.Text = getText("Common_Cancel");
+        }
+
+        /// <summary>
+        /// A new name that another profile (setProfileNames) already has is taken only when the
+        /// user agrees to overwrite it; otherwise the dialog stays open.
+        /// </summary>
+        private unsafe void btnOK_Click(object sender, EventArgs e)
+        {
+            string name = this.txtNewProfileName.Text.Trim();
+            this.m_isOverWriteProfile = false;
+            this.m_isOverWriteActiveProfile = false;
+            if (name.Length == 0)
+                return;
+            uint count = (this.allprofileNames == null) ? 0u : Module.aiw(this.allprofileNames);
+            for (uint i = 0; i < count; i++)
+            {
+                std.b* item = (std.b*)(*(int*)((byte*)this.allprofileNames + 4) + 28 * (int)i);
+                if (string.Compare(new string(Module.aiq(item)), name, true) != 0)
+                    continue;
+                this.m_pMessageForm = new FrmMessage();
+                this.m_pMessageForm.SetMode(2);
+                this.m_pMessageForm.ShowMessage(2, this.Text, getText("Rename_overwrite"));
+                this.m_pMessageForm.ShowDialog();
+                bool yes = this.m_pMessageForm.isOKPressed();
+                this.m_pMessageForm.ClosePage();
+                this.m_pMessageForm = null;
+                if (!yes)
+                    return;
+                this.m_isOverWriteProfile = true;
+                this.m_isOverWriteActiveProfile = string.Compare(name, this.m_activeProfileName, true) == 0;
+                break;
+            }
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
         public void ClosePage()
         {
             // Disposes the form directly instead of calling Close(), so FormClosing handlers are

@@ -42,9 +42,87 @@ namespace eNet
 
 		private string caption;
 
+		public unsafe FrmSaveProfile()
+		{
+			m_pMultiLang = new CMultiLang();
+			InitializeComponent();
+			caption = getText("SaveProfile_title");
+			Text = caption;
+			btnYesOK.Text = getText("Common_OK");
+			btnNoCancel.Text = getText("Common_Cancel");
+			RBSave2CurrProfile.Text = getText("SaveProfile_current");
+			RBSave2NewProfile.Text = getText("SaveProfile_new");
+			lblProfileName.Text = getText("SaveProfile_name");
+			Label3.Text = getText("SaveProfile_note");
+			initUI();
+			ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
+		}
+
 		public void ClosePage()
 		{
 			Dispose();
+		}
+
+		protected override unsafe void Dispose(bool disposing)
+		{
+			ProfileStore.close(m_pPfMgrAPI, m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+			m_pPfMgrAPI = null;
+			base.Dispose(disposing);
+		}
+
+		private void FrmSaveProfile_Load(object sender, EventArgs e)
+		{
+			Edit1.Text = "";
+			// Mode 0: no active profile, so only a new profile can be saved.
+			if (m_Mode == 0)
+			{
+				RBSave2CurrProfile.Enabled = false;
+				RBSave2NewProfile.Checked = true;
+			}
+			else
+			{
+				RBSave2CurrProfile.Enabled = true;
+				RBSave2CurrProfile.Checked = true;
+			}
+			isShow = true;
+		}
+
+		/// <summary>
+		/// Saves the current settings to the active profile, or to the typed name after asking
+		/// whether to overwrite a profile of that name.
+		/// </summary>
+		private unsafe void btnYesOK_Click(object sender, EventArgs e)
+		{
+			string name = m_activeProfileName;
+			isProfilenameOverwrite = false;
+			m_SaveType = RBSave2CurrProfile.Checked ? 0 : 1;
+			if (m_SaveType == 1)
+			{
+				name = Edit1.Text.Trim();
+				int index;
+				int inUse;
+				fixed (sbyte* n = ProfileStore.ansi(name))
+					inUse = Module.aqy(m_pPfMgrAPI, m_ProfileDatabasePath, n, &index);
+				if (name.Length == 0 || inUse != 0)
+				{
+					m_pMessageForm = new FrmMessage();
+					m_pMessageForm.SetMode(name.Length == 0 ? 0 : 2);
+					m_pMessageForm.ShowMessage(name.Length == 0 ? 0 : 2, caption, getText(name.Length == 0 ? "SaveProfile_noname" : "SaveProfile_overwrite"));
+					m_pMessageForm.ShowDialog();
+					bool yes = name.Length != 0 && m_pMessageForm.isOKPressed();
+					m_pMessageForm.ClosePage();
+					m_pMessageForm = null;
+					if (!yes)
+						return;
+					isProfilenameOverwrite = true;
+				}
+			}
+			ALRIRIO_ENM_PROFILE profile = *m_pCurrProfile;
+			ProfileStore.copy(profile.Name, 64, name);
+			Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
+			isShow = false;
+			m_isOKPressed = true;
+			Close();
 		}
 
 		public string getText(string tag)

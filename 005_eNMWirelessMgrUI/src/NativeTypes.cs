@@ -21,4 +21,8 @@ public unsafe struct ALRIRIO_ENM_IEEE8021XAUTHINFO
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_PROFILE
 {
+    public fixed sbyte Name[64];
+    public int SwitchPolicy;
+    public int APCount;
+    public fixed sbyte APList[8 * 33];
 }
