@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alririo.Empowering.Windows.Forms;
 using eNet.MultiLang;
-using enm_pvl_net;
 using enm_pvl_alririo;
 
 namespace eNet

@@ -339,7 +339,7 @@ namespace eNet
 
 		private unsafe void deleteSelectedProfile(sbyte* profileName)
 		{
-			Module.arb(m_pPfMgrAPI, m_ProfileDatabasePath, profileName);
+			Module.deleteSelectedProfile(m_pPfMgrAPI, m_ProfileDatabasePath, profileName);
 		}
 
 		private void eNetPfManagerControl_Load(object sender, EventArgs e)

@@ -25,7 +25,7 @@ internal partial class Module
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_Addkey", CallingConvention = CallingConvention.StdCall)]
+	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetFilePath", CallingConvention = CallingConvention.StdCall)]
 	public unsafe static extern void vv([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 }
 
