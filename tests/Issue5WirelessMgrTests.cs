@@ -101,7 +101,7 @@ public unsafe class Issue5WirelessMgrTests
     public void SaveProfile_ReturnsSaveTypeAndName()
     {
         var profile = (ALRIRIO_ENM_PROFILE*)Low(sizeof(ALRIRIO_ENM_PROFILE));
-        AnsiTextPut(profile->ProfileName, "Home");
+        AnsiTextPut(profile->Name, "Home");
         WirelessMgr mgr = new WirelessMgr();
         WhenShown<FrmSaveProfile>(f =>
         {
@@ -110,12 +110,12 @@ public unsafe class Issue5WirelessMgrTests
             Click(f, "btnYesOK_Click");
         });
         Assert.Equal(2, mgr.OpenSaveProfileForm(1, (uint)profile));
-        Assert.Equal("Office", Read(profile->ProfileName));
+        Assert.Equal("Office", Read(profile->Name));
         mgr.DeleteSaveProfileForm();
 
         WhenShown<FrmSaveProfile>(f => Click(f, "btnYesOK_Click"));
         Assert.Equal(1, mgr.OpenSaveProfileForm(1, (uint)profile));
-        Assert.Equal("Office", Read(profile->ProfileName));
+        Assert.Equal("Office", Read(profile->Name));
         mgr.DeleteSaveProfileForm();
     }
 

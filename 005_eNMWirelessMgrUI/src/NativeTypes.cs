@@ -46,6 +46,8 @@ public unsafe struct ALRIRIO_SCAN_LIST
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_PROFILE
 {
-    // wireless manager dialogs (issue 5): the name FrmSaveProfile shows and gives back
-    public fixed sbyte ProfileName[65];
+    public fixed sbyte Name[64];
+    public int SwitchPolicy;
+    public int APCount;
+    public fixed sbyte APList[8 * 33];
 }

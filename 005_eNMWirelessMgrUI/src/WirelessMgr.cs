@@ -189,12 +189,12 @@ namespace eNMWirelessMgrUI
             ALRIRIO_ENM_PROFILE* pProfile = (ALRIRIO_ENM_PROFILE*)dwProfile;
             Close(m_frmSaveProfile);
             m_frmSaveProfile = new FrmSaveProfile();
-            m_frmSaveProfile.SetMode(iType, new string(pProfile->ProfileName));
+            m_frmSaveProfile.SetMode(iType, new string(pProfile->Name));
             m_frmSaveProfile.setCurrentProfile(pProfile);
             m_frmSaveProfile.ShowDialog();
             if (!m_frmSaveProfile.isOKPressed())
                 return 0;
-            AnsiText.Put(pProfile->ProfileName, 65, m_frmSaveProfile.getProfileName());
+            AnsiText.Put(pProfile->Name, 64, m_frmSaveProfile.getProfileName());
             return m_frmSaveProfile.getSaveType();
         }
 
