@@ -15,6 +15,8 @@ namespace eNMWirelessMgrUI
 		private bool m_isEnableRadioCB = false;
 		private bool m_isEnableMixCellCB = false;
 		private bool m_isOKPressed = false;
+		private bool m_isEnableCCKM = false;
+		private bool m_isType = false;
 
 		/// <summary>
 		/// Returned as a one-byte boolean for interop callers.
@@ -55,6 +57,39 @@ namespace eNMWirelessMgrUI
 		public void setRadioCB([MarshalAs(UnmanagedType.U1)] bool Mode)
 		{
 			m_isEnableRadioCB = Mode;
+		}
+
+		/// <summary>
+		/// CCKM has no box here; the value set is handed back as it was.
+		/// </summary>
+		public void setCCKM([MarshalAs(UnmanagedType.U1)] bool Mode)
+		{
+			m_isEnableCCKM = Mode;
+		}
+
+		/// <summary>
+		/// True when the AP's 802.1x method can use CCKM (LEAP, TLS, PEAP, EAP-FAST).
+		/// </summary>
+		public void setType([MarshalAs(UnmanagedType.U1)] bool Mode)
+		{
+			m_isType = Mode;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool isEnableCCKM()
+		{
+			return m_isEnableCCKM;
+		}
+
+		/// <summary>
+		/// The two description labels have no designer text; they come from the string table
+		/// through the caller's language handle.
+		/// </summary>
+		private void initText()
+		{
+			Module.RegisterMultiLangInstance(lblRadioMgr.Handle.ToInt32(), "CCXSetting_lblRadioMgr");
+			Module.RegisterMultiLangInstance(lblMixCell.Handle.ToInt32(), "CCXSetting_lblMixCell");
+			Module.TranslateMultiLangInstance(m_iMultiLangHandle);
 		}
 
 		/// <summary>

@@ -9,7 +9,6 @@ using Alririo.Empowering.Windows.Forms;
 
 
 namespace eNMWirelessMgrUI {
-    [ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public partial class FrmWlanDetailSetting : Dialog {
 
         /// <summary>

@@ -6,7 +6,6 @@ using Alririo.Empowering.Windows.Forms;
 
 namespace eNMWirelessMgrUI
 {
-	[ClassInterface(ClassInterfaceType.None)]
 	public partial class FrmWlanDetailSetting : Dialog
 	{
 		#region MEMBERS

@@ -259,7 +259,7 @@ namespace eNMWirelessMgrUI
         /// </summary>
         private void btnCCXsetting_Click(object sender, EventArgs e)
         {
-            CCXv4Setting setting = new CCXv4Setting(this.m_MultiHwd);
+            CCXSetting setting = new CCXSetting(this.m_MultiHwd);
             // Any bit in 0x7f counts as enabled. Radio (0x100) and mixed-cell (0x200) are read
             // only in that case, so they show as off whenever the low bits are clear.
             if (0 != (this.m_dwCCXFeature & 0x7f))

@@ -4,8 +4,6 @@ using System.Resources;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Alririo.Empowering.Windows.Forms;
-using eNM.WirelessMgrBL;
-using eNM.WirelessMgrDA;
 using System.Windows.Forms;
 
 #endregion

@@ -1,0 +1,389 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
+using Alririo.Empowering.Windows.Forms;
+
+namespace eNMWirelessMgrUI
+{
+	public partial class FrmWlanDetailSetting : Dialog
+	{
+		private bool m_isPreviousPressed = false;
+		private string m_szWPAKey = "";
+		private string m_szClientCert = "";
+
+		public FrmWlanDetailSetting()
+		{
+			InitializeComponent();
+			m_MultiHwd = Module.CreateMultiLangHandle();
+			// The designer left these captions as placeholders; the string table holds their texts
+			// under "FrmWlanDetailSetting_" + the control name.
+			System.Windows.Forms.Control[] texts = new System.Windows.Forms.Control[] { this,
+				lblMessage1, lblMessage2, lblMessage3, lblCBPAC, lblPAC, lblSelectPAC, CBCCKM, btnSelect,
+				RBSSO2, RBUser2, lblUserName2, lblDomain2, lblPassword2, lblConfirmPassword2,
+				RBUseCA1, lblUserName3, GBCAInfo1, lblCAInfo1, lblCAInfo2, lblCAInfo3, btnSelectCA2,
+				lblCAIssuer, CBallowCA, CBSpecifyName, lblServerName, RBServerName, lblRBDomainName,
+				lblAuthAlg, RBOTP, RBUser1, lblUserName1, lblDomain1, lblPassword1, lblConfirmPassword1,
+				CBUseClientCA, btnSelectCA1, lblRoamingID1, RBUseCA2, lblUserName4, GBCAInfo2,
+				lblCAInfo4, lblCAInfo5, lblCAInfo6, btnSelectCA3, lblRoamingID2,
+				CBDisableCCXv4enha, CBAllowunAuth, CBAllowAuth, btnOK, btnCancel, btnPrevious };
+			foreach (System.Windows.Forms.Control c in texts)
+			{
+				Module.RegisterMultiLangInstance(c.Handle.ToInt32(), "FrmWlanDetailSetting_" + c.Name);
+			}
+			Module.TranslateMultiLangInstance(m_MultiHwd);
+			initUI();
+			initPos();
+			initKeyIndexComboBox();
+			initAuthTunAlg1();
+			ComboBUserCred.Items.Add("Use Windows logon");
+			ComboBUserCred.Items.Add("Prompt automatically");
+			ComboBUserCred.Items.Add("Use saved user name and password");
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool isPreviousPressed()
+		{
+			return this.m_isPreviousPressed;
+		}
+
+		private static void selectItem(System.Windows.Forms.ComboBox box, int index)
+		{
+			if (index >= 0 && index < box.Items.Count)
+			{
+				box.SelectedIndex = index;
+			}
+		}
+
+		private static unsafe void setString(sbyte* p, int size, string s)
+		{
+			int i = 0;
+			for (; s != null && i < s.Length && i < size - 1; i++)
+			{
+				p[i] = (sbyte)s[i];
+			}
+			p[i] = 0;
+		}
+
+		private unsafe void FrmWlanDetailSetting_Load(object sender, EventArgs e)
+		{
+			ALRIRIO_ENM_WLAN_AP_SETTINGS* ap = m_pAPSettings;
+			lblSSID.Text = m_selectedAPName != null ? m_selectedAPName : new string(ap->AP);
+			szWEP1 = new string(ap->WEPKey);
+			szWEP2 = new string(ap->WEPKey + 27);
+			szWEP3 = new string(ap->WEPKey + 54);
+			szWEP4 = new string(ap->WEPKey + 81);
+			EditEncryptionKey2.Text = new string(ap->WPAKey);
+			m_dwCCXFeature = ap->CCXFeature;
+			m_szClientCert = new string(ap->ClientCert);
+			m_selectPACAid = new string(ap->PACAid);
+			m_selectPACIid = new string(ap->PACIid);
+			lblSelectPAC.Text = m_selectPACAid;
+			EditUserName1.Text = EditUserName2.Text = EditUserName3.Text = EditUserName.Text = new string(ap->UserName);
+			EditDomain1.Text = EditDomain2.Text = EditDomain.Text = new string(ap->Domain);
+			EditPassword1.Text = EditPassword2.Text = EditPwd.Text = new string(ap->Password);
+			EditConfirmPassword1.Text = EditConfirmPassword2.Text = EditConfirmPwd.Text = EditPwd.Text;
+
+			ComboBNetworkAuth_Load(ComboBNetworkAuth, e);
+			selectItem(ComboBNetworkAuth, Math.Max(ap->AuthMode, 1) - 1);
+			CBenable1xAuth.Checked = ap->Enable8021x != 0;
+			selectItem(ComboBSecurity, shiftSecurityIndex2(ap->Encryption) - 1);
+			selectItem(ComboB1xAuthAlg, shiftAuthAlgIndex2(ap->EAPMethod) - 1);
+			if (ap->EAPMethod == 7)
+			{
+				selectItem(ComboBAuthProtocol, ap->TunMethod == 6 ? 1 : 0);
+			}
+			else
+			{
+				selectItem(ComboBAuthTunAlg, shiftAuthTunAlgIndex2(ap->TunMethod) - 1);
+			}
+			selectItem(ComboBKeyIndex, ap->KeyIndex);
+			ComboBKeyIndex_SelectedIndexChanged(ComboBKeyIndex, e);
+		}
+
+		/// <summary>
+		/// The list of network authentications; the others depend on the one chosen here.
+		/// </summary>
+		private void ComboBNetworkAuth_Load(object sender, EventArgs e)
+		{
+			if (ComboBNetworkAuth.Items.Count == 0)
+			{
+				ComboBNetworkAuth.Items.AddRange(new object[] { "Open", "Shared", "WPA", "WPA-PSK", "WPA2", "WPA2-PSK" });
+			}
+		}
+
+		/// <summary>
+		/// Refills the security and EAP lists for the chosen authentication. Their positions map to
+		/// codes through shiftSecurityIndex and shiftAuthAlgIndex.
+		/// </summary>
+		private void ComboBNetworkAuth_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			int mode = ComboBNetworkAuth.SelectedIndex + 1;
+			ComboBSecurity.Items.Clear();
+			if (mode == 1)
+			{
+				ComboBSecurity.Items.AddRange(new object[] { "Disabled", "WEP", "CKIP" });
+			}
+			else if (mode == 2)
+			{
+				ComboBSecurity.Items.AddRange(new object[] { "WEP", "CKIP" });
+			}
+			else
+			{
+				ComboBSecurity.Items.AddRange(new object[] { "WEP", "TKIP", "AES" });
+			}
+			initAuthAlg(mode);
+			// WPA and WPA2 always use 802.1x, the pre-shared key modes never do.
+			CBenable1xAuth.Enabled = mode <= 2;
+			if (mode > 2)
+			{
+				CBenable1xAuth.Checked = (mode == 3 || mode == 5);
+			}
+			selectItem(ComboB1xAuthAlg, 0);
+			selectItem(ComboBSecurity, 0);
+			setActivePage();
+		}
+
+		private void CBenable1xAuth_CheckedChanged(object sender, EventArgs e)
+		{
+			ComboB1xAuthAlg.Enabled = CBenable1xAuth.Checked;
+			setActivePage();
+		}
+
+		/// <summary>
+		/// Shows the page for the chosen security, or for the EAP method when 802.1x is used.
+		/// </summary>
+		private void setActivePage()
+		{
+			int mode = ComboBNetworkAuth.SelectedIndex + 1;
+			int eap = shiftAuthAlgIndex(ComboB1xAuthAlg.SelectedIndex + 1);
+			int page = PAGE_NUM_NONE;
+			if (CBenable1xAuth.Checked && ComboB1xAuthAlg.SelectedIndex >= 0)
+			{
+				switch (eap)
+				{
+				case 1:
+				case 2:
+					page = PAGE_NUM_MD5_LEAP_EAPFAST;
+					break;
+				case 3:
+					page = PAGE_NUM_TLS_1;
+					break;
+				case 4:
+				case 5:
+					page = PAGE_NUM_TTLS_PEAP_1;
+					initAuthTunAlg(eap);
+					break;
+				case 7:
+					page = PAGE_NUM_EAP_FAST_1;
+					break;
+				}
+			}
+			else if (mode == 4 || mode == 6)
+			{
+				page = PAGE_NUM_WPAPSK_KEY;
+			}
+			else if (shiftSecurityIndex(ComboBSecurity.SelectedIndex + 1) > 1)
+			{
+				page = PAGE_NUM_WEPCKIP_KEY;
+			}
+			dot11Settings.SelectedIndex = page;
+		}
+
+		private string getWEP(int index)
+		{
+			switch (index)
+			{
+			case 1: return szWEP2;
+			case 2: return szWEP3;
+			case 3: return szWEP4;
+			}
+			return szWEP1;
+		}
+
+		private void ComboBKeyIndex_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			m_oldKeyIndex = ComboBKeyIndex.SelectedIndex;
+			EditEncryptionKey1.Text = getWEP(m_oldKeyIndex);
+		}
+
+		/// <summary>
+		/// Keeps the key typed for the shown key index.
+		/// </summary>
+		private void EditEncryptionKey1_TextChanged(object sender, EventArgs e)
+		{
+			switch (ComboBKeyIndex.SelectedIndex)
+			{
+			case 0: szWEP1 = EditEncryptionKey1.Text; break;
+			case 1: szWEP2 = EditEncryptionKey1.Text; break;
+			case 2: szWEP3 = EditEncryptionKey1.Text; break;
+			case 3: szWEP4 = EditEncryptionKey1.Text; break;
+			}
+		}
+
+		private void EditEncryptionKey2_TextChanged(object sender, EventArgs e)
+		{
+			m_szWPAKey = EditEncryptionKey2.Text;
+		}
+
+		/// <summary>
+		/// Picks a certificate from the user's store; the three labels, when given, show whom it
+		/// was issued to, by whom, and until when.
+		/// </summary>
+		private X509Certificate selectCert(System.Windows.Forms.Label to, System.Windows.Forms.Label by, System.Windows.Forms.Label until)
+		{
+			X509Certificate cert = CertMgr.getCertificate(CertUtility.CERT_SYSTEM_STORE_CURRENT_USER, "MY");
+			if (cert != null)
+			{
+				m_szClientCert = cert.Subject;
+				if (to != null)
+				{
+					to.Text = cert.Subject;
+					by.Text = cert.Issuer;
+					until.Text = cert.GetExpirationDateString();
+				}
+			}
+			return cert;
+		}
+
+		private void btnSelectCA1_Click(object sender, EventArgs e)
+		{
+			selectCert(null, null, null);
+		}
+
+		private void btnSelectCA2_Click(object sender, EventArgs e)
+		{
+			selectCert(lbl1, lbl2, lbl3);
+		}
+
+		private void btnSelectCA3_Click(object sender, EventArgs e)
+		{
+			selectCert(lbl4, lbl5, lbl6);
+		}
+
+		private void btnUseCert_Click(object sender, EventArgs e)
+		{
+			selectCert(null, null, null);
+		}
+
+		/// <summary>
+		/// Asks the user to accept the AP's PAC (authority A-ID, issued to I-ID).
+		/// </summary>
+		private bool selectPAC(System.Windows.Forms.Label shown)
+		{
+			PACProvisioningForm form = new PACProvisioningForm();
+			form.setData(m_selectedAPName, m_selectPACAid, m_selectPACIid);
+			form.ShowDialog(this);
+			bool ok = form.isOKPressed();
+			form.Dispose();
+			if (ok)
+			{
+				shown.Text = m_selectPACAid;
+			}
+			return ok;
+		}
+
+		private void btnSelect_Click(object sender, EventArgs e)
+		{
+			if (selectPAC(lblSelectPAC))
+			{
+				CBPAC.Checked = true;
+			}
+		}
+
+		private void btnSelectServer_Click(object sender, EventArgs e)
+		{
+			selectPAC(lblSelectedServer);
+		}
+
+		/// <summary>
+		/// Returns false, focusing the confirm box, when the two passwords differ.
+		/// </summary>
+		private static bool checkConfirm(System.Windows.Forms.TextBox pwd, System.Windows.Forms.TextBox confirm)
+		{
+			if (pwd.Enabled && pwd.Text != confirm.Text)
+			{
+				confirm.Text = "";
+				confirm.Focus();
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// On the first page of TLS, TTLS/PEAP and EAP-FAST, OK goes on to the second page; on the
+		/// last page it writes the settings back into the caller's structure.
+		/// </summary>
+		private unsafe void btnOK_Click(object sender, EventArgs e)
+		{
+			int page = dot11Settings.SelectedIndex;
+			if (page == PAGE_NUM_TLS_1 || page == PAGE_NUM_TTLS_PEAP_1 || page == PAGE_NUM_EAP_FAST_1)
+			{
+				if (page == PAGE_NUM_TTLS_PEAP_1 && TunPageControl.SelectedIndex == PAGE_NUM_OTHERS && !checkConfirm(EditPassword1, EditConfirmPassword1))
+				{
+					return;
+				}
+				dot11Settings.SelectedIndex = (page == PAGE_NUM_EAP_FAST_1) ? PAGE_NUM_EAP_FAST_2 : PAGE_NUM_TLS_TTLS_PEAP_2;
+				return;
+			}
+			int eap = shiftAuthAlgIndex(ComboB1xAuthAlg.SelectedIndex + 1);
+			System.Windows.Forms.TextBox user = EditUserName2, domain = EditDomain2, pwd = EditPassword2;
+			if (eap == 4 || eap == 5)
+			{
+				user = EditUserName1; domain = EditDomain1; pwd = EditPassword1;
+			}
+			else if (eap == 7)
+			{
+				user = EditUserName; domain = EditDomain; pwd = EditPwd;
+				if (!checkConfirm(EditPwd, EditConfirmPwd))
+				{
+					return;
+				}
+			}
+			else if (eap == 3)
+			{
+				user = EditUserName3;
+			}
+			else if (page == PAGE_NUM_MD5_LEAP_EAPFAST && !checkConfirm(EditPassword2, EditConfirmPassword2))
+			{
+				return;
+			}
+			ALRIRIO_ENM_WLAN_AP_SETTINGS* ap = m_pAPSettings;
+			ap->AuthMode = ComboBNetworkAuth.SelectedIndex + 1;
+			ap->Encryption = shiftSecurityIndex(ComboBSecurity.SelectedIndex + 1);
+			ap->Enable8021x = CBenable1xAuth.Checked ? 1 : 0;
+			ap->EAPMethod = CBenable1xAuth.Checked ? eap : 0;
+			ap->TunMethod = (eap == 7) ? (ComboBAuthProtocol.SelectedIndex == 1 ? 6 : 4) : shiftAuthTunAlgIndex(ComboBAuthTunAlg.SelectedIndex + 1);
+			ap->KeyIndex = ComboBKeyIndex.SelectedIndex < 0 ? 0 : ComboBKeyIndex.SelectedIndex;
+			setString(ap->WEPKey, 27, szWEP1);
+			setString(ap->WEPKey + 27, 27, szWEP2);
+			setString(ap->WEPKey + 54, 27, szWEP3);
+			setString(ap->WEPKey + 81, 27, szWEP4);
+			setString(ap->WPAKey, 65, m_szWPAKey);
+			setString(ap->UserName, 61, user.Text);
+			setString(ap->Domain, 21, (eap == 3) ? "" : domain.Text);
+			setString(ap->Password, 101, (eap == 3) ? "" : pwd.Text);
+			setString(ap->ClientCert, 256, m_szClientCert);
+			setString(ap->PACAid, 65, m_selectPACAid);
+			setString(ap->PACIid, 65, m_selectPACIid);
+			ap->CCXFeature = m_dwCCXFeature;
+			m_isOKPressed = true;
+			Close();
+		}
+
+		/// <summary>
+		/// From a second page, back to the first; otherwise back to the caller without saving.
+		/// </summary>
+		private void btnPrevious_Click(object sender, EventArgs e)
+		{
+			int page = dot11Settings.SelectedIndex;
+			if (page == PAGE_NUM_TLS_TTLS_PEAP_2 || page == PAGE_NUM_EAP_FAST_2)
+			{
+				setActivePage();
+				return;
+			}
+			m_isPreviousPressed = true;
+			Close();
+		}
+	}
+}

@@ -1,0 +1,200 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using eNMWirelessMgrUI;
+using Xunit;
+
+[Collection("native")]
+public unsafe class Issue4WlanDetailTests : IDisposable
+{
+    // A self-signed certificate for "CN=Test User", DER.
+    const string Cert = "MIIBfjCCASOgAwIBAgIUZFigRRTkomE6SczKOYV9CtbGCPIwCgYIKoZIzj0EAwIwFDESMBAGA1UEAwwJVGVzdCBVc2VyMB4XDTI2MTIxMzIxMTEyMloXDTM2MTIxMDIxMTEyMlowFDESMBAGA1UEAwwJVGVzdCBVc2VyMFkwEwYHKoZIzj0CAQYIKoZIzj0DAQcDQgAE3QEUw9cDup0mtbJKgPEi8SkYe4xRiDOFD1i2yOHgCgyAkAsK7r76D9kjwXKuewxdffECLGXdQc1Q927ZYmo6yKNTMFEwHQYDVR0OBBYEFAtAar1IJol1WlkknDrSI0muAs9xMB8GA1UdIwQYMBaAFAtAar1IJol1WlkknDrSI0muAs9xMA8GA1UdEwEB/wQFMAMBAf8wCgYIKoZIzj0EAwIDSQAwRgIhAOCAnPqCpfLImEkCOJTorRlIt0U10fGRVMcgg+qF+sdwAiEA9/6KXXCJEV9/6fZomBf140F9uXfCj3lQFzFsEvftVLM=";
+
+    readonly string dir = Path.Combine(Path.GetTempPath(), "enet-i4-" + Guid.NewGuid().ToString("N"));
+    readonly IntPtr mem = System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
+    ALRIRIO_ENM_WLAN_AP_SETTINGS* ap;
+    FrmWlanDetailSetting form;
+
+    public Issue4WlanDetailTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
+        ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)mem;
+        *ap = default(ALRIRIO_ENM_WLAN_AP_SETTINGS);
+    }
+
+    public void Dispose()
+    {
+        if (form != null) form.Dispose();
+        System.Runtime.InteropServices.Marshal.FreeHGlobal(mem);
+        Directory.Delete(dir, true);
+    }
+
+    static void Put(sbyte* p, string s) { for (int i = 0; i < s.Length; i++) p[i] = (sbyte)s[i]; p[s.Length] = 0; }
+    T Get<T>(string name) { return (T)typeof(FrmWlanDetailSetting).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form); }
+    object Call(string name, params object[] args) { return typeof(FrmWlanDetailSetting).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args); }
+    ComboBox Combo(string name) { return Get<ComboBox>(name); }
+    void Click(string button) { Get<Button>(button).PerformClick(); Application.DoEvents(); }
+
+    void Open()
+    {
+        form = new FrmWlanDetailSetting();
+        form.SetCurrentAP(ap);
+        form.setSelectedAPName("Office");
+        form.Show();
+        Application.DoEvents();
+    }
+
+    [Fact]
+    public void ShowsTheAPSettings()
+    {
+        ap->AuthMode = 5; ap->Enable8021x = 1; ap->EAPMethod = 5; ap->TunMethod = 6;
+        Put(ap->UserName, "alice");
+        Open();
+        Assert.Equal("Office", Get<Label>("lblSSID").Text);
+        Assert.Equal("WPA2", Combo("ComboBNetworkAuth").Text);
+        Assert.Equal("PEAP", Combo("ComboB1xAuthAlg").Text);
+        Assert.Equal("GTC", Combo("ComboBAuthTunAlg").Text);
+        Assert.Equal(7, Get<TabControl>("dot11Settings").SelectedIndex);
+        Assert.Equal("alice", Get<TextBox>("EditUserName1").Text);
+    }
+
+    [Fact]
+    public void OkWritesTheEditsBack()
+    {
+        ap->AuthMode = 1; ap->Encryption = 2;
+        Open();
+        Assert.Equal(1, Get<TabControl>("dot11Settings").SelectedIndex);
+        Combo("ComboBNetworkAuth").SelectedIndex = 4;       // WPA2: 802.1x on
+        Assert.True(Get<CheckBox>("CBenable1xAuth").Checked);
+        Assert.True(Combo("ComboB1xAuthAlg").Enabled);
+        Combo("ComboB1xAuthAlg").SelectedIndex = 1;          // TLS
+        Combo("ComboBSecurity").SelectedIndex = 2;           // AES
+        Assert.Equal(5, Get<TabControl>("dot11Settings").SelectedIndex);
+        Click("btnOK");                                       // on to the second page
+        Assert.False(form.isOKPressed());
+        Click("btnOK");
+        Assert.True(form.isOKPressed());
+        Assert.Equal(5, ap->AuthMode);
+        Assert.Equal(3, ap->EAPMethod);
+        Assert.Equal(5, ap->Encryption);
+        Assert.Equal(1, ap->Enable8021x);
+    }
+
+    [Fact]
+    public void CancelAndPreviousLeaveTheSettings()
+    {
+        ap->AuthMode = 2; ap->Encryption = 2;
+        Open();
+        Combo("ComboBNetworkAuth").SelectedIndex = 3;
+        Click("btnCancel");
+        Assert.False(form.isOKPressed());
+        Assert.Equal(2, ap->AuthMode);
+        form.Dispose();
+        Open();
+        Combo("ComboBNetworkAuth").SelectedIndex = 3;
+        Click("btnPrevious");
+        Assert.True(form.isPreviousPressed());
+        Assert.False(form.isOKPressed());
+        Assert.Equal(2, ap->AuthMode);
+    }
+
+    [Fact]
+    public void ListPositionsAndCodesMatch()
+    {
+        string[] eap = { null, "MD5", "LEAP", "TLS", "TTLS", "PEAP", null, "EAP-FAST" };
+        string[] sec = { null, "Disabled", "WEP", "CKIP", "TKIP", "AES" };
+        Open();
+        for (int mode = 0; mode < 6; mode++)
+        {
+            Combo("ComboBNetworkAuth").SelectedIndex = mode;
+            for (int i = 1; i <= Combo("ComboB1xAuthAlg").Items.Count; i++)
+            {
+                int code = (int)Call("shiftAuthAlgIndex", i);
+                Assert.Equal(eap[code], Combo("ComboB1xAuthAlg").Items[i - 1]);
+                Assert.Equal(i, (int)Call("shiftAuthAlgIndex2", code));
+            }
+            for (int i = 1; i <= Combo("ComboBSecurity").Items.Count; i++)
+            {
+                int code = (int)Call("shiftSecurityIndex", i);
+                Assert.Equal(sec[code], Combo("ComboBSecurity").Items[i - 1]);
+                Assert.Equal(i, (int)Call("shiftSecurityIndex2", code));
+            }
+        }
+    }
+
+    [Fact]
+    public void MismatchedConfirmPasswordKeepsTheDialog()
+    {
+        ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 1;
+        Open();
+        Assert.Equal(3, Get<TabControl>("dot11Settings").SelectedIndex);
+        Get<TextBox>("EditUserName2").Text = "bob";
+        Get<TextBox>("EditPassword2").Text = "secret";
+        Get<TextBox>("EditConfirmPassword2").Text = "secreT";
+        Click("btnOK");
+        Assert.False(form.isOKPressed());
+        Assert.Equal("", new string(ap->UserName));
+        Get<TextBox>("EditConfirmPassword2").Text = "secret";
+        Click("btnOK");
+        Assert.True(form.isOKPressed());
+        Assert.Equal("bob", new string(ap->UserName));
+        Assert.Equal("secret", new string(ap->Password));
+    }
+
+    [Fact]
+    public void WepKeyIsKeptPerIndex()
+    {
+        ap->AuthMode = 1; ap->Encryption = 2; ap->KeyIndex = 1;
+        Put(ap->WEPKey + 27, "22222");
+        Open();
+        Assert.Equal("22222", Get<TextBox>("EditEncryptionKey1").Text);
+        Combo("ComboBKeyIndex").SelectedIndex = 3;
+        Assert.Equal("", Get<TextBox>("EditEncryptionKey1").Text);
+        Get<TextBox>("EditEncryptionKey1").Text = "44444";
+        Combo("ComboBKeyIndex").SelectedIndex = 1;
+        Assert.Equal("22222", Get<TextBox>("EditEncryptionKey1").Text);
+        Click("btnOK");
+        Assert.Equal(1, ap->KeyIndex);
+        Assert.Equal("22222", new string(ap->WEPKey + 27));
+        Assert.Equal("44444", new string(ap->WEPKey + 81));
+    }
+
+    [Fact]
+    public void TlsCertificateIsPickedFromTheStore()
+    {
+        Directory.CreateDirectory(Path.Combine(dir, "certs", "MY"));
+        File.WriteAllBytes(Path.Combine(dir, "certs", "MY", "user.cer"), Convert.FromBase64String(Cert));
+        ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 3;
+        Open();
+        Click("btnSelectCA2");
+        Assert.Equal("CN=Test User", Get<Label>("lbl1").Text);
+        Click("btnOK");
+        Click("btnOK");
+        Assert.Equal("CN=Test User", new string(ap->ClientCert));
+    }
+
+    [Fact]
+    public void CcxSettingsKeepTheFeatureBits()
+    {
+        ap->AuthMode = 1; ap->CCXFeature = 0x7f | 0x200 | 0x80;
+        Open();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is CCXSetting)
+                {
+                    timer.Stop();
+                    ((CheckBox)typeof(CCXSetting).GetField("enableRadioMgrCheckBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Checked = true;
+                    typeof(CCXSetting).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
+                    return;
+                }
+        };
+        timer.Start();
+        Click("btnCCXsetting");
+        Click("btnOK");
+        Assert.Equal((uint)(0x7f | 0x104 | 0x200 | 0x80), ap->CCXFeature);
+    }
+}
