@@ -26,7 +26,7 @@ namespace eNMWirelessMgrUI
                 hPreCertCtx = new IntPtr(CertUtility.CryptUIDlgSelectCertificateFromStore(hStore, IntPtr.Zero, null, null, CertUtility.CRYPTUI_SELECT_LOCATION_COLUMN , 0, IntPtr.Zero));
                 if(hPreCertCtx != IntPtr.Zero)
                 {
-                    Cert = new X509Certificate(hPreCertCtx);
+                    Cert = CertUtility.CertFromContext(hPreCertCtx);
                     // The certificate is wrapped first, and the selected context is released only
                     // afterwards.
                     CertUtility.CertFreeCertificateContext(hPreCertCtx);

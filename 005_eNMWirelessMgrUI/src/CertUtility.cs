@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
 
 namespace eNMWirelessMgrUI
 {
@@ -74,6 +75,17 @@ namespace eNMWirelessMgrUI
 																IntPtr storeProvider,
 																IntPtr prevCertContext
 																);
+
+		/// <summary>
+		/// Builds the certificate from a CERT_CONTEXT's encoded bytes (dwCertEncodingType,
+		/// pbCertEncoded, cbCertEncoded); Mono cannot wrap the native handle itself.
+		/// </summary>
+		public static X509Certificate CertFromContext(IntPtr pCertContext)
+		{
+			byte[] data = new byte[Marshal.ReadInt32(pCertContext, 2 * IntPtr.Size)];
+			Marshal.Copy(Marshal.ReadIntPtr(pCertContext, IntPtr.Size), data, 0, data.Length);
+			return new X509Certificate(data);
+		}
 
 		[DllImport("CRYPT32", CharSet=CharSet.Unicode, SetLastError=true)]
 		public static extern bool CertCloseStore(

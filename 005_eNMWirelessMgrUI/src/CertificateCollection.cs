@@ -48,7 +48,7 @@ namespace eNMWirelessMgrUI
 				while(hPreCertCtx !=0)
 				{
 					// Inserting at an increasing index keeps the store's enumeration order.
-					base.Insert(certIndex,new X509Certificate(new IntPtr(hPreCertCtx)));
+					base.Insert(certIndex,CertUtility.CertFromContext(new IntPtr(hPreCertCtx)));
 
 					certIndex ++;
 					hPreCertCtx = CertUtility.CertEnumCertificatesInStore(new IntPtr(hStore),new IntPtr(hPreCertCtx));

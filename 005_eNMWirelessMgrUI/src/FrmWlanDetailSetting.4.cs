@@ -18,7 +18,7 @@ namespace  eNMWirelessMgrUI
 		private void InitializeComponentPart3()
 		{
 			ResourceManager resourceManager = new ResourceManager(typeof(FrmWlanDetailSetting));
-			this.lblUserName1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblUserName1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblUserName1.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblUserName1.Image2 = null;
 			this.lblUserName1.ImageCount = 0;
@@ -31,7 +31,7 @@ namespace  eNMWirelessMgrUI
 			this.RBUser1.AutoResize = false;
 			this.RBUser1.BackColor = Color.FromArgb(194, 207, 218);
 			this.RBUser1.Checked = true;
-			this.RBUser1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.RBUser1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.RBUser1.ForeColor = Color.FromArgb(3, 62, 104);
 			this.RBUser1.Location = new Point(8, 27);
 			this.RBUser1.Name = "RBUser1";
@@ -42,7 +42,7 @@ namespace  eNMWirelessMgrUI
 			this.RBUser1.CheckedChanged += new EventHandler(this.RBUser1_CheckedChanged);
 			this.RBOTP.AutoResize = false;
 			this.RBOTP.BackColor = Color.FromArgb(194, 207, 218);
-			this.RBOTP.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.RBOTP.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.RBOTP.ForeColor = Color.FromArgb(3, 62, 104);
 			this.RBOTP.Location = new Point(8, 7);
 			this.RBOTP.Name = "RBOTP";
@@ -64,13 +64,13 @@ namespace  eNMWirelessMgrUI
 			this.TLS.Controls.Add(this.lblUserName4);
 			this.TLS.Controls.Add(this.RBUseCA2);
 			this.TLS.Controls.Add(this.btnSelectCA3);
-			this.TLS.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.TLS.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.TLS.Location = new Point(0, 30);
 			this.TLS.Name = "TLS";
 			this.TLS.Size = new Size(422, 218);
 			this.TLS.TabIndex = 1;
 			this.TLS.TabName = "0";
-			this.EditUserName4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.EditUserName4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.EditUserName4.ForeColor = Color.FromArgb(3, 62, 104);
 			this.EditUserName4.Location = new Point(124, 35);
 			this.EditUserName4.MaxLength = 60;
@@ -78,7 +78,7 @@ namespace  eNMWirelessMgrUI
 			this.EditUserName4.Size = new Size(152, 21);
 			this.EditUserName4.TabIndex = 12;
 			this.EditUserName4.Text = "";
-			this.EditRoamingID2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.EditRoamingID2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.EditRoamingID2.ForeColor = Color.FromArgb(3, 62, 104);
 			this.EditRoamingID2.Location = new Point(110, 187);
 			this.EditRoamingID2.MaxLength = 64;
@@ -88,7 +88,7 @@ namespace  eNMWirelessMgrUI
 			this.EditRoamingID2.Text = "textBox6";
 			this.lbl4.AutoSize = true;
 			this.lbl4.BackColor = Color.FromArgb(194, 207, 218);
-			this.lbl4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lbl4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lbl4.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lbl4.Image2 = null;
 			this.lbl4.ImageCount = 0;
@@ -100,7 +100,7 @@ namespace  eNMWirelessMgrUI
 			this.lbl4.TextAlign = ContentAlignment.MiddleLeft;
 			this.GBCAInfo2.AutoSize = true;
 			this.GBCAInfo2.BackColor = Color.FromArgb(194, 207, 218);
-			this.GBCAInfo2.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.GBCAInfo2.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Pixel, 0);
 			this.GBCAInfo2.ForeColor = Color.FromArgb(3, 62, 104);
 			this.GBCAInfo2.Image2 = null;
 			this.GBCAInfo2.ImageCount = 0;
@@ -112,7 +112,7 @@ namespace  eNMWirelessMgrUI
 			this.GBCAInfo2.TextAlign = ContentAlignment.MiddleLeft;
 			this.lbl6.AutoSize = true;
 			this.lbl6.BackColor = Color.FromArgb(194, 207, 218);
-			this.lbl6.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lbl6.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lbl6.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lbl6.Image2 = null;
 			this.lbl6.ImageCount = 0;
@@ -124,7 +124,7 @@ namespace  eNMWirelessMgrUI
 			this.lbl6.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblCAInfo6.AutoSize = true;
 			this.lblCAInfo6.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblCAInfo6.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblCAInfo6.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblCAInfo6.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblCAInfo6.Image2 = null;
 			this.lblCAInfo6.ImageCount = 0;
@@ -136,7 +136,7 @@ namespace  eNMWirelessMgrUI
 			this.lblCAInfo6.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblCAInfo4.AutoSize = true;
 			this.lblCAInfo4.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblCAInfo4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblCAInfo4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblCAInfo4.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblCAInfo4.Image2 = null;
 			this.lblCAInfo4.ImageCount = 0;
@@ -148,7 +148,7 @@ namespace  eNMWirelessMgrUI
 			this.lblCAInfo4.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblRoamingID2.AutoSize = true;
 			this.lblRoamingID2.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblRoamingID2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblRoamingID2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblRoamingID2.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblRoamingID2.Image2 = null;
 			this.lblRoamingID2.ImageCount = 0;
@@ -160,7 +160,7 @@ namespace  eNMWirelessMgrUI
 			this.lblRoamingID2.TextAlign = ContentAlignment.MiddleLeft;
 			this.lbl5.AutoSize = true;
 			this.lbl5.BackColor = Color.FromArgb(194, 207, 218);
-			this.lbl5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lbl5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lbl5.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lbl5.Image2 = null;
 			this.lbl5.ImageCount = 0;
@@ -172,7 +172,7 @@ namespace  eNMWirelessMgrUI
 			this.lbl5.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblCAInfo5.AutoSize = true;
 			this.lblCAInfo5.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblCAInfo5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblCAInfo5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblCAInfo5.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblCAInfo5.Image2 = null;
 			this.lblCAInfo5.ImageCount = 0;
@@ -184,7 +184,7 @@ namespace  eNMWirelessMgrUI
 			this.lblCAInfo5.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblUserName4.AutoSize = true;
 			this.lblUserName4.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblUserName4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblUserName4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblUserName4.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblUserName4.Image2 = null;
 			this.lblUserName4.ImageCount = 0;
@@ -197,7 +197,7 @@ namespace  eNMWirelessMgrUI
 			this.RBUseCA2.AutoResize = false;
 			this.RBUseCA2.BackColor = Color.FromArgb(194, 207, 218);
 			this.RBUseCA2.Checked = true;
-			this.RBUseCA2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.RBUseCA2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.RBUseCA2.ForeColor = Color.FromArgb(3, 62, 104);
 			this.RBUseCA2.Location = new Point(8, 7);
 			this.RBUseCA2.Name = "RBUseCA2";
@@ -208,7 +208,7 @@ namespace  eNMWirelessMgrUI
 			this.btnSelectCA3.AutoResizeWithText = true;
 			this.btnSelectCA3.BackColor = Color.Transparent;
 			this.btnSelectCA3.DisableTextColor = Color.FromArgb(168, 168, 168);
-			this.btnSelectCA3.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.btnSelectCA3.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Pixel, 0);
 			this.btnSelectCA3.ForeColor = Color.FromArgb(255, 255, 255);
 			this.btnSelectCA3.Location = new Point(309, 156);
 			this.btnSelectCA3.Name = "btnSelectCA3";
@@ -218,7 +218,7 @@ namespace  eNMWirelessMgrUI
 			this.btnSelectCA3.TextRendering = TextRenderingHint.SystemDefault;
 			this.btnSelectCA3.Click += new EventHandler(this.btnSelectCA3_Click);
 			this.ComboBAuthTunAlg.DroppedDown = false;
-			this.ComboBAuthTunAlg.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.ComboBAuthTunAlg.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.ComboBAuthTunAlg.ForeColor = Color.FromArgb(3, 62, 104);
 			this.ComboBAuthTunAlg.ImageCount = 0;
 			this.ComboBAuthTunAlg.Location = new Point(148, 9);
@@ -232,7 +232,7 @@ namespace  eNMWirelessMgrUI
 			this.ComboBAuthTunAlg.SelectedIndexChanged += new EventHandler(this.ComboBAuthTunAlg_SelectedIndexChanged);
 			this.lblAuthAlg.AutoSize = true;
 			this.lblAuthAlg.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblAuthAlg.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.lblAuthAlg.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.lblAuthAlg.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblAuthAlg.Image2 = null;
 			this.lblAuthAlg.ImageCount = 0;
@@ -259,13 +259,13 @@ namespace  eNMWirelessMgrUI
 			this.pageEAPFAST_1.Controls.Add(this.pictureBox4);
 			this.pageEAPFAST_1.Controls.Add(this.lblGroupBox1);
 			this.pageEAPFAST_1.Controls.Add(this.CBDisableCCXv4enha);
-			this.pageEAPFAST_1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.pageEAPFAST_1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.pageEAPFAST_1.Location = new Point(0, 30);
 			this.pageEAPFAST_1.Name = "pageEAPFAST_1";
 			this.pageEAPFAST_1.Size = new Size(429, 250);
 			this.pageEAPFAST_1.TabIndex = 8;
 			this.pageEAPFAST_1.TabName = "8";
-			this.EditUserName5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.EditUserName5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.EditUserName5.ForeColor = Color.FromArgb(3, 62, 104);
 			this.EditUserName5.Location = new Point(104, 219);
 			this.EditUserName5.Name = "EditUserName5";
@@ -274,7 +274,7 @@ namespace  eNMWirelessMgrUI
 			this.EditUserName5.Text = "textBox1";
 			this.lblUserName5.AutoSize = true;
 			this.lblUserName5.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblUserName5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.lblUserName5.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblUserName5.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblUserName5.Image2 = null;
 			this.lblUserName5.ImageCount = 0;
@@ -287,7 +287,7 @@ namespace  eNMWirelessMgrUI
 			this.btnUseCert.AutoResizeWithText = false;
 			this.btnUseCert.BackColor = Color.Transparent;
 			this.btnUseCert.DisableTextColor = Color.FromArgb(231, 242, 247);
-			this.btnUseCert.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point);
+			this.btnUseCert.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.btnUseCert.ForeColor = Color.FromArgb(255, 255, 255);
 			this.btnUseCert.Location = new Point(297, 190);
 			this.btnUseCert.Name = "btnUseCert";
@@ -297,7 +297,7 @@ namespace  eNMWirelessMgrUI
 			this.btnUseCert.TextRendering = TextRenderingHint.SystemDefault;
 			this.btnUseCert.Click += new EventHandler(this.btnUseCert_Click);
 			this.ComboBUseCert.DroppedDown = false;
-			this.ComboBUseCert.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.ComboBUseCert.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.ComboBUseCert.ForeColor = Color.FromArgb(3, 62, 104);
 			this.ComboBUseCert.ImageCount = 0;
 			this.ComboBUseCert.Location = new Point(25, 190);
@@ -311,7 +311,7 @@ namespace  eNMWirelessMgrUI
 			this.ComboBUseCert.SelectedIndexChanged += new EventHandler(this.ComboBUseCert_SelectedIndexChanged);
 			this.CBIDPro.AutoResize = true;
 			this.CBIDPro.BackColor = Color.FromArgb(194, 207, 218);
-			this.CBIDPro.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.CBIDPro.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.CBIDPro.ForeColor = Color.FromArgb(3, 62, 104);
 			this.CBIDPro.Location = new Point(25, 168);
 			this.CBIDPro.Name = "CBIDPro";
@@ -320,7 +320,7 @@ namespace  eNMWirelessMgrUI
 			this.CBIDPro.Text = "Identity Protection";
 			this.CBUseTLS.AutoResize = true;
 			this.CBUseTLS.BackColor = Color.FromArgb(194, 207, 218);
-			this.CBUseTLS.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.CBUseTLS.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.CBUseTLS.ForeColor = Color.FromArgb(3, 62, 104);
 			this.CBUseTLS.Location = new Point(25, 148);
 			this.CBUseTLS.Name = "CBUseTLS";
@@ -329,7 +329,7 @@ namespace  eNMWirelessMgrUI
 			this.CBUseTLS.Text = "Use a certificate (TLS Authentication)";
 			this.CBUseTLS.CheckedChanged += new EventHandler(this.CBUseTLS_CheckedChanged);
 			this.ComboBServerGroup.DroppedDown = false;
-			this.ComboBServerGroup.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.ComboBServerGroup.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.ComboBServerGroup.ForeColor = Color.FromArgb(3, 62, 104);
 			this.ComboBServerGroup.ImageCount = 0;
 			this.ComboBServerGroup.Location = new Point(104, 121);
@@ -342,7 +342,7 @@ namespace  eNMWirelessMgrUI
 			this.ComboBServerGroup.TabIndex = 17;
 			this.lblServerGroup.AutoSize = true;
 			this.lblServerGroup.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblServerGroup.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.lblServerGroup.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblServerGroup.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblServerGroup.Image2 = null;
 			this.lblServerGroup.ImageCount = 0;
@@ -355,7 +355,7 @@ namespace  eNMWirelessMgrUI
 			this.btnSelectServer.AutoResizeWithText = false;
 			this.btnSelectServer.BackColor = Color.Transparent;
 			this.btnSelectServer.DisableTextColor = Color.FromArgb(231, 242, 247);
-			this.btnSelectServer.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point);
+			this.btnSelectServer.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.btnSelectServer.ForeColor = Color.FromArgb(255, 255, 255);
 			this.btnSelectServer.Location = new Point(276, 90);
 			this.btnSelectServer.Name = "btnSelectServer";
@@ -366,7 +366,7 @@ namespace  eNMWirelessMgrUI
 			this.btnSelectServer.Click += new EventHandler(this.btnSelectServer_Click);
 			this.lblSelectedServer.AutoSize = true;
 			this.lblSelectedServer.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblSelectedServer.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.lblSelectedServer.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblSelectedServer.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblSelectedServer.Image2 = null;
 			this.lblSelectedServer.ImageCount = 0;
@@ -378,7 +378,7 @@ namespace  eNMWirelessMgrUI
 			this.lblSelectedServer.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblDefaultServer.AutoSize = true;
 			this.lblDefaultServer.BackColor = Color.FromArgb(194, 207, 218);
-			this.lblDefaultServer.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.lblDefaultServer.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.lblDefaultServer.ForeColor = Color.FromArgb(3, 62, 104);
 			this.lblDefaultServer.Image2 = null;
 			this.lblDefaultServer.ImageCount = 0;
@@ -390,7 +390,7 @@ namespace  eNMWirelessMgrUI
 			this.lblDefaultServer.TextAlign = ContentAlignment.MiddleLeft;
 			this.CBAllowAuth.AutoResize = true;
 			this.CBAllowAuth.BackColor = Color.FromArgb(194, 207, 218);
-			this.CBAllowAuth.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.CBAllowAuth.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.CBAllowAuth.ForeColor = Color.FromArgb(3, 62, 104);
 			this.CBAllowAuth.Location = new Point(25, 68);
 			this.CBAllowAuth.Name = "CBAllowAuth";
@@ -399,7 +399,7 @@ namespace  eNMWirelessMgrUI
 			this.CBAllowAuth.Text = "checkBox2";
 			this.CBAllowunAuth.AutoResize = true;
 			this.CBAllowunAuth.BackColor = Color.FromArgb(194, 207, 218);
-			this.CBAllowunAuth.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.CBAllowunAuth.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.CBAllowunAuth.ForeColor = Color.FromArgb(3, 62, 104);
 			this.CBAllowunAuth.Location = new Point(25, 48);
 			this.CBAllowunAuth.Name = "CBAllowunAuth";
@@ -407,7 +407,7 @@ namespace  eNMWirelessMgrUI
 			this.CBAllowunAuth.TabIndex = 11;
 			this.CBAllowunAuth.Text = "checkBox1";
 			this.pictureBox4.BackColor = Color.Transparent;
-			this.pictureBox4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			this.pictureBox4.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0);
 			this.pictureBox4.Image = (Image)resourceManager.GetObject("pictureBox4.Image");
 			this.pictureBox4.Location = new Point(312, 40);
 			this.pictureBox4.Name = "pictureBox4";
@@ -423,7 +423,7 @@ namespace  eNMWirelessMgrUI
 			this.lblGroupBox1.Text = "Provisioning of Peotected Access Credentials (PAC)";
 			this.CBDisableCCXv4enha.AutoResize = false;
 			this.CBDisableCCXv4enha.BackColor = Color.FromArgb(194, 207, 218);
-			this.CBDisableCCXv4enha.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.CBDisableCCXv4enha.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.CBDisableCCXv4enha.ForeColor = Color.FromArgb(3, 62, 104);
 			this.CBDisableCCXv4enha.Location = new Point(8, 3);
 			this.CBDisableCCXv4enha.Name = "CBDisableCCXv4enha";
@@ -437,7 +437,7 @@ namespace  eNMWirelessMgrUI
 			this.pageEAPFAST_2.Controls.Add(this.lblAuthProtocol);
 			this.pageEAPFAST_2.Controls.Add(this.ComboBUserCred);
 			this.pageEAPFAST_2.Controls.Add(this.ComboBAuthProtocol);
-			this.pageEAPFAST_2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.pageEAPFAST_2.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.pageEAPFAST_2.Location = new Point(0, 30);
 			this.pageEAPFAST_2.Name = "pageEAPFAST_2";
 			this.pageEAPFAST_2.Size = new Size(429, 250);
@@ -452,7 +452,7 @@ namespace  eNMWirelessMgrUI
 			this.PageControl1.Controls.Add(this.UserCret1);
 			this.PageControl1.Controls.Add(this.UserCret2);
 			this.PageControl1.Controls.Add(this.NoInfo);
-			this.PageControl1.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Point);
+			this.PageControl1.Font = new Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Pixel);
 			this.PageControl1.Location = new Point(0, 32);
 			this.PageControl1.Name = "PageControl1";
 			this.PageControl1.SelectedIndex = 0;
@@ -470,20 +470,20 @@ namespace  eNMWirelessMgrUI
 			this.UserCret1.Controls.Add(this.lblPwd);
 			this.UserCret1.Controls.Add(this.lblDomain);
 			this.UserCret1.Controls.Add(this.lblUserName);
-			this.UserCret1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.UserCret1.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.UserCret1.Location = new Point(0, 30);
 			this.UserCret1.Name = "UserCret1";
 			this.UserCret1.Size = new Size(430, 180);
 			this.UserCret1.TabIndex = 0;
 			this.UserCret1.TabName = "0";
-			this.EditRoamingID3.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.EditRoamingID3.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.EditRoamingID3.ForeColor = Color.FromArgb(3, 62, 104);
 			this.EditRoamingID3.Location = new Point(144, 131);
 			this.EditRoamingID3.Name = "EditRoamingID3";
 			this.EditRoamingID3.Size = new Size(256, 21);
 			this.EditRoamingID3.TabIndex = 19;
 			this.EditRoamingID3.Text = "";
-			this.EditConfirmPwd.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point);
+			this.EditConfirmPwd.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
 			this.EditConfirmPwd.ForeColor = Color.FromArgb(3, 62, 104);
 			this.EditConfirmPwd.Location = new Point(176, 83);
 		}
