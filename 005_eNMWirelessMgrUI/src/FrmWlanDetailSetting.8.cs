@@ -55,16 +55,6 @@ namespace eNMWirelessMgrUI
 			}
 		}
 
-		private static unsafe void setString(sbyte* p, int size, string s)
-		{
-			int i = 0;
-			for (; s != null && i < s.Length && i < size - 1; i++)
-			{
-				p[i] = (sbyte)s[i];
-			}
-			p[i] = 0;
-		}
-
 		private unsafe void FrmWlanDetailSetting_Load(object sender, EventArgs e)
 		{
 			ALRIRIO_ENM_WLAN_AP_SETTINGS* ap = m_pAPSettings;
@@ -87,7 +77,7 @@ namespace eNMWirelessMgrUI
 			ComboBNetworkAuth_Load(ComboBNetworkAuth, e);
 			selectItem(ComboBNetworkAuth, Math.Max(ap->AuthMode, 1) - 1);
 			CBenable1xAuth.Checked = ap->Enable8021x != 0;
-			selectItem(ComboBSecurity, shiftSecurityIndex2(ap->Encryption) - 1);
+			selectItem(ComboBSecurity, shiftSecurityIndex2(ap->DataSecurity) - 1);
 			selectItem(ComboB1xAuthAlg, shiftAuthAlgIndex2(ap->EAPMethod) - 1);
 			if (ap->EAPMethod == 7)
 			{
@@ -350,22 +340,22 @@ namespace eNMWirelessMgrUI
 			}
 			ALRIRIO_ENM_WLAN_AP_SETTINGS* ap = m_pAPSettings;
 			ap->AuthMode = ComboBNetworkAuth.SelectedIndex + 1;
-			ap->Encryption = shiftSecurityIndex(ComboBSecurity.SelectedIndex + 1);
+			ap->DataSecurity = shiftSecurityIndex(ComboBSecurity.SelectedIndex + 1);
 			ap->Enable8021x = CBenable1xAuth.Checked ? 1 : 0;
 			ap->EAPMethod = CBenable1xAuth.Checked ? eap : 0;
 			ap->TunMethod = (eap == 7) ? (ComboBAuthProtocol.SelectedIndex == 1 ? 6 : 4) : shiftAuthTunAlgIndex(ComboBAuthTunAlg.SelectedIndex + 1);
 			ap->KeyIndex = ComboBKeyIndex.SelectedIndex < 0 ? 0 : ComboBKeyIndex.SelectedIndex;
-			setString(ap->WEPKey, 27, szWEP1);
-			setString(ap->WEPKey + 27, 27, szWEP2);
-			setString(ap->WEPKey + 54, 27, szWEP3);
-			setString(ap->WEPKey + 81, 27, szWEP4);
-			setString(ap->WPAKey, 65, m_szWPAKey);
-			setString(ap->UserName, 61, user.Text);
-			setString(ap->Domain, 21, (eap == 3) ? "" : domain.Text);
-			setString(ap->Password, 101, (eap == 3) ? "" : pwd.Text);
-			setString(ap->ClientCert, 256, m_szClientCert);
-			setString(ap->PACAid, 65, m_selectPACAid);
-			setString(ap->PACIid, 65, m_selectPACIid);
+			AnsiText.Put(ap->WEPKey, 27, szWEP1);
+			AnsiText.Put(ap->WEPKey + 27, 27, szWEP2);
+			AnsiText.Put(ap->WEPKey + 54, 27, szWEP3);
+			AnsiText.Put(ap->WEPKey + 81, 27, szWEP4);
+			AnsiText.Put(ap->WPAKey, 65, m_szWPAKey);
+			AnsiText.Put(ap->UserName, 61, user.Text);
+			AnsiText.Put(ap->Domain, 21, (eap == 3) ? "" : domain.Text);
+			AnsiText.Put(ap->Password, 101, (eap == 3) ? "" : pwd.Text);
+			AnsiText.Put(ap->ClientCert, 256, m_szClientCert);
+			AnsiText.Put(ap->PACAid, 65, m_selectPACAid);
+			AnsiText.Put(ap->PACIid, 65, m_selectPACIid);
 			ap->CCXFeature = m_dwCCXFeature;
 			m_isOKPressed = true;
 			Close();

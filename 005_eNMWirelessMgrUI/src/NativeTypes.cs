@@ -11,13 +11,20 @@ public struct FileHeaderMgrAPI { }
 public unsafe struct ALRIRIO_ENM_WLAN_AP_SETTINGS
 {
     public fixed sbyte AP[33];
+    // wireless manager dialogs (issue 5)
+    public fixed sbyte NetworkKey[27];
+    public int KeyIsHex;
+    public int KeyIndex;
+    public int Encryption;
+    public fixed sbyte IPAddr[16];
+    public fixed sbyte SubnetMask[16];
+    public fixed sbyte Gateway[16];
     // AP security settings (FrmWlanDetailSetting)
     public int AuthMode;            // 1 Open, 2 Shared, 3 WPA, 4 WPA-PSK, 5 WPA2, 6 WPA2-PSK
-    public int Encryption;          // 1 disabled, 2 WEP, 3 CKIP, 4 TKIP, 5 AES
+    public int DataSecurity;        // 1 disabled, 2 WEP, 3 CKIP, 4 TKIP, 5 AES
     public int Enable8021x;
     public int EAPMethod;           // 1 MD5, 2 LEAP, 3 TLS, 4 TTLS, 5 PEAP, 7 EAP-FAST
     public int TunMethod;           // 1 CHAP, 2 MD5, 3 MS-CHAP, 4 MS-CHAPv2, 5 PAP, 6 GTC, 7 TLS
-    public int KeyIndex;            // 0-3
     public fixed sbyte WEPKey[4 * 27];
     public fixed sbyte WPAKey[65];
     public fixed sbyte UserName[61];
@@ -32,9 +39,28 @@ public unsafe struct ALRIRIO_ENM_WLAN_AP_SETTINGS
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_IEEE8021XAUTHINFO
 {
+    // wireless manager dialogs (issue 5): OTPSetting's three boxes, 65 characters each
+    public fixed sbyte UserName[66];
+    public fixed sbyte Domain[66];
+    public fixed sbyte Password[66];
+}
+
+// One network in range, as the wireless card stand-in lists it (CWLAN_GetBSSList). Security:
+// 0 open, 1 WEP, 2 WPA. Mode: 1 infrastructure, 2 ad hoc (ManualAddAP.getOperationMode).
+[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+public unsafe struct ALRIRIO_SCAN_LIST
+{
+    public fixed sbyte SSID[33];
+    public fixed byte MAC[6];
+    public int Signal;
+    public int Security;
+    public int Mode;
+    public int Channel;
 }
 
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_PROFILE
 {
+    // wireless manager dialogs (issue 5): the name FrmSaveProfile shows and gives back
+    public fixed sbyte ProfileName[65];
 }
