@@ -23,6 +23,14 @@ namespace eNet
 		private string Default_LAN_Card;
 		private string Default_WLAN_Card;
 		private unsafe CWLAN* pWLAN;
+		public FrmNetInfo() {
+			this.components = new System.ComponentModel.Container();
+			this.m_pMultiLang = new CMultiLang();
+			InitializeComponent();
+			initText();
+			initUI();
+			showNetInfo();
+		}
 		public void ClosePage() {
 			Dispose(true);
 		}
@@ -146,6 +154,53 @@ namespace eNet
 		}
 		private void btnCancel_Click(System.Object sender, System.EventArgs e) {
 			this.Close();
+		}
+		private void initText() {
+			this.Text = getText("TAG_NETINFO_TITLE");
+			this.lblDetailInfo.Text = getText("TAG_NETINFO_DETAIL");
+			this.btnCancel.Text = getText("TAG_CLOSE");
+		}
+		private void addLine(string tag, string value) {
+			this.RichEdit1.AppendText(getText(tag) + "\t" + value + "\n");
+		}
+		/// <summary>
+		/// Writes the computer name, then each adapter in bold with its details under it. The first
+		/// wired (type 6) and wireless (type 71) adapters are the default cards.
+		/// </summary>
+		private unsafe void showNetInfo() {
+			sbyte* text = stackalloc sbyte[260];
+			text[0] = 0;
+			Module.GetComputersName(text);
+			addLine("TAG_NETINFO_COMPUTER", new string(text));
+			_ALRIRIO_IP_ADAPTER_INFO info = new _ALRIRIO_IP_ADAPTER_INFO();
+			while(Module.GetAdapterInfo(null, &info) != 0) {
+				string card = new string(info.AdapterName);
+				if(info.Type == 6 && this.Default_LAN_Card == null) {
+					this.Default_LAN_Card = card;
+				}
+				if(info.Type == 71 && this.Default_WLAN_Card == null) {
+					this.Default_WLAN_Card = card;
+				}
+				this.RichEdit1.AppendText("\n");
+				this.RichEdit1.Select(this.RichEdit1.TextLength, 0);
+				changeFont();
+				this.RichEdit1.AppendText(new string(info.Description) + "\n");
+				changeFont();
+				text[0] = 0;
+				Module.GetAdapterGuid(info.AdapterName, text);
+				addLine("TAG_NETINFO_GUID", new string(text));
+				addLine("TAG_NETINFO_MAC", new string(info.Address));
+				addLine("TAG_NETINFO_IP", new string(info.IpAddress));
+				addLine("TAG_NETINFO_MASK", new string(info.IpMask));
+				addLine("TAG_NETINFO_GATEWAY", new string(info.Gateway));
+				addLine("TAG_NETINFO_DHCP", getText(info.DhcpEnabled != 0 ? "TAG_NETINFO_YES" : "TAG_NETINFO_NO"));
+				int value = 0;
+				Module.GetAdapterMediaStatus(info.AdapterName, &value);
+				addLine("TAG_NETINFO_MEDIA", getText(value != 0 ? "TAG_NETINFO_CONNECTED" : "TAG_NETINFO_DISCONNECTED"));
+				value = 0;
+				Module.GetAdapterLinkSpeed(info.AdapterName, &value);
+				addLine("TAG_NETINFO_SPEED", value + " Mbps");
+			}
 		}
 		private string getText(string tag) {
 			return this.m_pMultiLang.getText(tag);

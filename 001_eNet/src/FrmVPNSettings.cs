@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using System.ComponentModel;
 using Alririo.Empowering.Windows.Forms;
-using WirelessMgr_Wrapper;
-using GlobalData;
-using ControlsLib;
 
 namespace eNet
 {
@@ -545,6 +542,81 @@ namespace eNet
 			btnVPNEdit.Enabled = false ;
 			btnVPNRemove.Enabled = false ;
 		}
-		
+
+		// Where the VPN choice is kept: the product's key, beside the settings page's options.
+		private const string VPN_KEY = @"Software\Alririo\eNet Management";
+
+		private void initText()
+		{
+			this.Text = getText("TAG_VPN_TITLE");
+			lblRASVPN.Text = getText("TAG_VPN_DESCRIPTION");
+			CBenableVPN.Text = getText("TAG_VPN_ENABLE");
+			RBMSVPNProgram.Text = getText("TAG_VPN_MS");
+			RBVPNProgram.Text = getText("TAG_VPN_PROGRAM");
+			lblVPNLocation.Text = getText("TAG_VPN_LOCATION");
+			btnVPNAdd.Text = getText("TAG_VPN_ADD");
+			btnVPNEdit.Text = getText("TAG_VPN_EDIT");
+			btnVPNRemove.Text = getText("TAG_VPN_REMOVE");
+			btnSelectVPN.Text = getText("TAG_VPN_BROWSE");
+			btnOK.Text = getText("TAG_OK");
+			btnCancel.Text = getText("TAG_CANCEL");
+		}
+
+		/// <summary>
+		/// Lists the phone book's VPN entries and shows the stored choice: VPN on or off, and the
+		/// RAS list or the VPN program at its path.
+		/// </summary>
+		private void initPage()
+		{
+			initVPNList();
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(VPN_KEY);
+			VPNProgram.Text = (string)key.GetValue("VPNProgram", "");
+			CBenableVPN.Checked = (int)key.GetValue("EnableVPN", 0) != 0;
+			if (CBenableVPN.Checked && (int)key.GetValue("UseVPNProgram", 0) != 0)
+			{
+				RBMSVPNProgram.Checked = false;
+				RBVPNProgram.Checked = true;
+			}
+			key.Close();
+		}
+
+		private unsafe void initVPNList()
+		{
+			int count = 0;
+			Module.GetRasConnectionList(2, null, &count);
+			sbyte* names = stackalloc sbyte[257 * count + 1];
+			Module.GetRasConnectionList(2, names, &count);
+			VPNList.Items.Clear();
+			for (int i = 0; i < count; i++)
+				VPNList.Items.Add(new string(names + 257 * i));
+			VPNList.SelectedIndex = -1;
+		}
+
+		private unsafe void btnVPNRemove_Click(object sender, System.EventArgs e)
+		{
+			if (VPNList.SelectedIndex > -1)
+			{
+				IntPtr name = Marshal.StringToHGlobalAnsi(VPNList.IndexOf(VPNList.SelectedIndex));
+				Module.DeleteRasConnection((sbyte*)name.ToPointer());
+				Marshal.FreeHGlobal(name);
+				initVPNList();
+			}
+		}
+
+		private void btnSelectVPN_Click(object sender, System.EventArgs e)
+		{
+			if (OpenDialog_Program1.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+				VPNProgram.Text = OpenDialog_Program1.FileName;
+		}
+
+		private void btnOK_Click(object sender, System.EventArgs e)
+		{
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(VPN_KEY);
+			key.SetValue("EnableVPN", CBenableVPN.Checked ? 1 : 0);
+			key.SetValue("UseVPNProgram", RBVPNProgram.Checked ? 1 : 0);
+			key.SetValue("VPNProgram", VPNProgram.Text);
+			key.Close();
+			this.Close();
+		}
 	}
 }

@@ -108,7 +108,7 @@ namespace eNet
 		protected FrmMessage			m_pMessageForm;
 		protected FrmVPNSettings		m_pVPNSetting;
 		protected FrmNetInfo            m_pFrmNetInfo;	
-		protected FrmCCXv4Settings		m_pfrmCCXv4Settings;
+		protected eNMWirelessMgrUI.CCXSetting	m_pfrmCCXv4Settings;
 		protected FrmAIDGroups			m_pfrmAIDGroups;
 
 		protected bool reverse;
@@ -815,7 +815,7 @@ namespace eNet
 		#region CCXv4 Function
 		private void btnCCXv4Settings_Click(object sender, System.EventArgs e)
 		{
-			m_pfrmCCXv4Settings = new FrmCCXv4Settings();
+			m_pfrmCCXv4Settings = CCXv4Settings.Open(m_pMultiLang.getHandle());
 			m_pfrmCCXv4Settings.StartPosition = FormStartPosition.CenterScreen;
 			// This dialog is centred on the screen and has no owner, unlike the VPN and net info
 			// dialogs.

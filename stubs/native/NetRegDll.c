@@ -10,5 +10,204 @@
 /* ---- profile database (PFMgrAPI_*) and file-header store (FileHeaderMgrAPI_*) ---- */
 
 /* ---- adapters, RAS phone book, PAC (settings dialogs) ---- */
+/* Files in the stand-in folder ($ENET_STANDIN_DIR): "device.txt" describes the machine, one
+   thing a line; this section reads its "adapter" and "pac" lines:
+     adapter NAME|DESCRIPTION|TYPE(6 LAN, 71 WLAN)|MAC|IP|MASK|GATEWAY|DHCP 0/1|MEDIA 1 connected|SPEED Mbps|GUID
+     pac A-ID|A-ID INFO|GROUP
+   "rasphone.pbk" is the RAS phone book: one entry a line, TYPE|NAME|HOST|USER|PASSWORD. */
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <unistd.h>
+
+#define RAS_FIELDS 5
+#define RAS_MAX 64
+#define RAS_LEN 257
+
+static void st7_path(const char *file, char *out)
+{
+    const char *dir = getenv("ENET_STANDIN_DIR");
+    snprintf(out, 1024, "%s/%s", dir ? dir : ".", file);
+}
+
+/* Splits s at '|' into at most n fields (in place); returns how many. */
+static int st7_split(char *s, char **f, int n)
+{
+    int k = 0;
+    s[strcspn(s, "\r\n")] = 0;
+    while (k < n) { f[k++] = s; s = strchr(s, '|'); if (!s) break; *s++ = 0; }
+    return k;
+}
+
+static void st7_copy(char *dst, const char *src, size_t n) { strncpy(dst, src ? src : "", n - 1); dst[n - 1] = 0; }
+
+/* Finds the device line "KIND ..." whose first field is key (or, with key NULL, the one after
+   the line whose first field is after; after "" means the first). Fills f; returns the field count. */
+static char st7_line[2048];
+static int st7_find(const char *kind, const char *key, const char *after, char **f, int n)
+{
+    char path[1024]; size_t kl = strlen(kind); int take = after && !*after;
+    st7_path("device.txt", path);
+    FILE *fp = fopen(path, "r");
+    if (!fp) return 0;
+    while (fgets(st7_line, sizeof st7_line, fp)) {
+        if (strncmp(st7_line, kind, kl) || st7_line[kl] != ' ') continue;
+        int k = st7_split(st7_line + kl + 1, f, n);
+        if ((key && !strcmp(f[0], key)) || (!key && take)) { fclose(fp); return k; }
+        if (!key && !strcmp(f[0], after)) take = 1;
+    }
+    fclose(fp);
+    return 0;
+}
+
+typedef struct {
+    unsigned int Type; int DhcpEnabled;
+    char AdapterName[260], Description[132], Address[20], IpAddress[16], IpMask[16], Gateway[16];
+} ALRIRIO_IP_ADAPTER_INFO;
+
+/* With a name, fills info for that adapter; without one, for the adapter after info->AdapterName
+   (an empty name gives the first). Returns 1 when filled, 0 when there is none. */
+int GetAdapterInfo(const char *name, ALRIRIO_IP_ADAPTER_INFO *info)
+{
+    char *f[11];
+    if (st7_find("adapter", name && *name ? name : NULL, info->AdapterName, f, 11) < 8) return 0;
+    st7_copy(info->AdapterName, f[0], 260); st7_copy(info->Description, f[1], 132);
+    info->Type = atoi(f[2]); st7_copy(info->Address, f[3], 20); st7_copy(info->IpAddress, f[4], 16);
+    st7_copy(info->IpMask, f[5], 16); st7_copy(info->Gateway, f[6], 16); info->DhcpEnabled = atoi(f[7]);
+    return 1;
+}
+
+int GetAdapterMediaStatus(const char *name, int *status)
+{
+    char *f[11];
+    if (st7_find("adapter", name, NULL, f, 11) < 9) return 0;
+    *status = atoi(f[8]);
+    return 1;
+}
+
+int GetAdapterLinkSpeed(const char *name, int *speed)
+{
+    char *f[11];
+    if (st7_find("adapter", name, NULL, f, 11) < 10) return 0;
+    *speed = atoi(f[9]);
+    return 1;
+}
+
+int GetAdapterGuid(const char *name, char *guid)
+{
+    char *f[11];
+    if (st7_find("adapter", name, NULL, f, 11) < 11) return 0;
+    strcpy(guid, f[10]);
+    return 1;
+}
+
+int GetComputersName(char *name)
+{
+    return gethostname(name, 16) == 0;
+}
+
+typedef struct { char AID[64], AIDInfo[64], Group[64]; } ALRIRIO_PAC;
+
+/* The card's PACs: *list points at this stand-in's copy, valid until the next call. */
+int CWLAN_GetPAC(void *wlan, ALRIRIO_PAC **list)
+{
+    static ALRIRIO_PAC pacs[64];
+    char *f[3], last[64] = "";
+    int n = 0;
+    while (n < 64 && st7_find("pac", NULL, last, f, 3) == 3) {
+        st7_copy(last, f[0], 64);
+        st7_copy(pacs[n].AID, f[0], 64); st7_copy(pacs[n].AIDInfo, f[1], 64); st7_copy(pacs[n].Group, f[2], 64);
+        n++;
+    }
+    *list = pacs;
+    return n;
+}
+
+/* The phone book, read whole; returns the entry count. */
+static char st7_ras[RAS_MAX][RAS_FIELDS][RAS_LEN];
+static int st7_ras_load(void)
+{
+    char path[1024], line[RAS_FIELDS * RAS_LEN]; char *f[RAS_FIELDS]; int n = 0;
+    st7_path("rasphone.pbk", path);
+    FILE *fp = fopen(path, "r");
+    if (!fp) return 0;
+    while (n < RAS_MAX && fgets(line, sizeof line, fp))
+        if (st7_split(line, f, RAS_FIELDS) == RAS_FIELDS) {
+            for (int i = 0; i < RAS_FIELDS; i++) st7_copy(st7_ras[n][i], f[i], RAS_LEN);
+            n++;
+        }
+    fclose(fp);
+    return n;
+}
+
+static void st7_ras_save(int n)
+{
+    char path[1024];
+    st7_path("rasphone.pbk", path);
+    FILE *fp = fopen(path, "w");
+    if (!fp) return;
+    for (int i = 0; i < n; i++)
+        fprintf(fp, "%s|%s|%s|%s|%s\n", st7_ras[i][0], st7_ras[i][1], st7_ras[i][2], st7_ras[i][3], st7_ras[i][4]);
+    fclose(fp);
+}
+
+static int st7_ras_index(int n, const char *name)
+{
+    for (int i = 0; i < n; i++) if (!strcmp(st7_ras[i][1], name)) return i;
+    return -1;
+}
+
+/* Names of the entries of this type, RAS_LEN bytes each; names may be NULL to ask the count. */
+void GetRasConnectionList(int type, char *names, int *count)
+{
+    int n = st7_ras_load(), k = 0;
+    for (int i = 0; i < n; i++)
+        if (atoi(st7_ras[i][0]) == type) { if (names && k < *count) st7_copy(names + k * RAS_LEN, st7_ras[i][1], RAS_LEN); k++; }
+    *count = k;
+}
+
+/* RASENTRYA: szLocalPhoneNumber at +27. RASCREDENTIALSA: szUserName at +8, szPassword at +265. */
+int GetRasConnectionData(const char *name, char *entry, char *cred)
+{
+    int n = st7_ras_load(), i = st7_ras_index(n, name);
+    if (i < 0) return 623; /* ERROR_CANNOT_FIND_PHONEBOOK_ENTRY */
+    *(unsigned int *)entry = 2884; st7_copy(entry + 27, st7_ras[i][2], 129);
+    *(unsigned int *)cred = 540; *(unsigned int *)(cred + 4) = 3;
+    st7_copy(cred + 8, st7_ras[i][3], RAS_LEN); st7_copy(cred + 265, st7_ras[i][4], RAS_LEN);
+    return 0;
+}
+
+/* The buffers come from KERNEL32's HeapAlloc, whose stand-in hands out calloc memory. */
+void FreeRasEntry(void *entry) { free(entry); }
+void FreeRasCredentails(void *cred) { free(cred); }
+
+/* Creates the entry, or replaces the one of that name. */
+void AddRasConnection(int type, const char *name, const char *host, const char *user, const char *password)
+{
+    int n = st7_ras_load(), i = st7_ras_index(n, name);
+    if (i < 0) { if (n == RAS_MAX) return; i = n++; }
+    snprintf(st7_ras[i][0], RAS_LEN, "%d", type);
+    st7_copy(st7_ras[i][1], name, RAS_LEN); st7_copy(st7_ras[i][2], host, RAS_LEN);
+    st7_copy(st7_ras[i][3], user, RAS_LEN); st7_copy(st7_ras[i][4], password, RAS_LEN);
+    st7_ras_save(n);
+}
+
+/* Renames the entry and sets its host; its credentials stay. */
+void UpdateRasConnection(const char *name, const char *newName, const char *host)
+{
+    int n = st7_ras_load(), i = st7_ras_index(n, name);
+    if (i < 0) return;
+    st7_copy(st7_ras[i][1], newName, RAS_LEN); st7_copy(st7_ras[i][2], host, RAS_LEN);
+    st7_ras_save(n);
+}
+
+void DeleteRasConnection(const char *name)
+{
+    int n = st7_ras_load(), i = st7_ras_index(n, name);
+    if (i < 0) return;
+    memmove(st7_ras[i], st7_ras[i + 1], (size_t)(n - i - 1) * sizeof st7_ras[0]);
+    st7_ras_save(n - 1);
+}
+
 
 /* ---- repair connection, DHCP mode ---- */
