@@ -83,7 +83,7 @@ namespace eNet
 		/// </summary>
 		private unsafe void initAIDGroups()
 		{
-			CWLAN* pWLAN = Module.NewWLAN();
+			CWLAN* pWLAN = (CWLAN*)Module.@new(4u);
 			ALRIRIO_PAC* pacs = null;
 			int count = Module.arh(pWLAN, &pacs);
 			System.Collections.Specialized.OrderedDictionary groups = new System.Collections.Specialized.OrderedDictionary();
@@ -94,7 +94,6 @@ namespace eNet
 					groups.Add(group, new System.Collections.ArrayList());
 				((System.Collections.ArrayList)groups[group]).Add(new string(pacs[i].AID) + "  " + new string(pacs[i].AIDInfo));
 			}
-			Module.DestroyWLAN(pWLAN);
 			Module.delete((void*)pWLAN);
 			foreach (System.Collections.DictionaryEntry entry in groups)
 			{

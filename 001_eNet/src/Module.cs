@@ -629,7 +629,7 @@ internal partial class Module
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_PacketStatisticsInfo", CallingConvention = CallingConvention.StdCall)]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
 	public unsafe static extern int arh([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
 
 	[SuppressUnmanagedCodeSecurity]

@@ -40,9 +40,13 @@ public struct ALRIRIO_AP_LIST { }
 public struct ALRIRIO_SCAN_LIST { }
 public struct ALRIRIO_SIGNAL_PARAMETERS { }
 public struct ALRIRIO_ASSOCIATION_INFO { }
-public struct ALRIRIO_PAC { }
+// The card's PACs (CWLAN_GetPAC): A-ID, its description, and the A-ID group.
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct ALRIRIO_PAC { public fixed sbyte AID[64]; public fixed sbyte AIDInfo[64]; public fixed sbyte Group[64]; }
 public struct ALRIRIO_ENM_PROXY_SETTINGS { }
-public struct _ALRIRIO_IP_ADAPTER_INFO { }
+// One adapter (GetAdapterInfo): Type 6 wired, 71 wireless; the addresses as text.
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct _ALRIRIO_IP_ADAPTER_INFO { public uint Type; public int DhcpEnabled; public fixed sbyte AdapterName[260]; public fixed sbyte Description[132]; public fixed sbyte Address[20]; public fixed sbyte IpAddress[16]; public fixed sbyte IpMask[16]; public fixed sbyte Gateway[16]; }
 
 // The C++ runtime's exception object: vptr, what, doFree.
 [StructLayout(LayoutKind.Sequential, Size = 12)]

@@ -10,8 +10,8 @@
 /* ---- profile database (PFMgrAPI_*) and file-header store (FileHeaderMgrAPI_*) ---- */
 
 /* ---- adapters, RAS phone book, PAC (settings dialogs) ---- */
-/* Files in the stand-in folder ($ENET_STANDIN_DIR): "device.txt" describes the machine, one
-   thing a line; this section reads its "adapter" and "pac" lines:
+/* Files in the stand-in folder ($ENET_STANDIN_DIR): the device state file "wlan.txt" (see the
+   wireless card section) also holds the adapters and the card's PACs, one a line:
      adapter NAME|DESCRIPTION|TYPE(6 LAN, 71 WLAN)|MAC|IP|MASK|GATEWAY|DHCP 0/1|MEDIA 1 connected|SPEED Mbps|GUID
      pac A-ID|A-ID INFO|GROUP
    "rasphone.pbk" is the RAS phone book: one entry a line, TYPE|NAME|HOST|USER|PASSWORD. */
@@ -47,7 +47,7 @@ static char st7_line[2048];
 static int st7_find(const char *kind, const char *key, const char *after, char **f, int n)
 {
     char path[1024]; size_t kl = strlen(kind); int take = after && !*after;
-    st7_path("device.txt", path);
+    st7_path("wlan.txt", path);
     FILE *fp = fopen(path, "r");
     if (!fp) return 0;
     while (fgets(st7_line, sizeof st7_line, fp)) {
@@ -107,6 +107,7 @@ int GetComputersName(char *name)
 }
 
 typedef struct { char AID[64], AIDInfo[64], Group[64]; } ALRIRIO_PAC;
+
 
 /* The card's PACs: *list points at this stand-in's copy, valid until the next call. */
 int CWLAN_GetPAC(void *wlan, ALRIRIO_PAC **list)
