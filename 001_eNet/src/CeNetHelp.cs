@@ -1,9 +1,12 @@
 namespace eNet
 {
     using eNet;
+    using System;
+    using System.Diagnostics;
+    using System.IO;
 
     /// <summary>
-    /// Holds only a help process id, which construction sets to zero.
+    /// Starts the help viewer and keeps its process id, so that a viewer still open is used again.
     /// </summary>
     public class CeNetHelp
     {
@@ -12,6 +15,29 @@ namespace eNet
         public CeNetHelp()
         {
             this.helpPID = 0;
+        }
+
+        /// <summary>
+        /// A viewer started before and still running is kept instead of starting another.
+        /// </summary>
+        public void ShowHelp()
+        {
+            if (this.helpPID != 0)
+            {
+                try
+                {
+                    if (!Process.GetProcessById((int)this.helpPID).HasExited)
+                        return;
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            string dir = Path.GetDirectoryName(typeof(CeNetHelp).Assembly.Location);
+            ProcessStartInfo info = new ProcessStartInfo(Path.Combine(dir, "hh"), Path.Combine(dir, "eNet.chm"));
+            info.UseShellExecute = false;
+            Process help = Process.Start(info);
+            this.helpPID = (uint)help.Id;
         }
     }
 }

@@ -6,8 +6,8 @@ namespace eNet
 	using System.Windows.Forms;
 	using Alririo.Empowering.Windows.Forms;
 	using eNet.MultiLang;
-	using eNMWidget;
 	using System.IO;
+	using System.Diagnostics;
 
 	using Microsoft.VisualC;
 
@@ -247,6 +247,57 @@ namespace eNet
 		}
 		private string getText(string tag){
 			return this.m_pMultiLang.getText(tag);
+		}
+		public FrmDiagnosticTools() {
+			this.m_pMultiLang = new CMultiLang();
+			InitializeComponent();
+			initText();
+			// The commands run from the program's own folder.
+			this.m_currentDir = Path.GetDirectoryName(typeof(FrmDiagnosticTools).Assembly.Location);
+		}
+		private void initText() {
+			this.Text = getText("TAG_DIAG_TITLE");
+			this.lblName.Text = getText("TAG_DIAG_TARGET");
+			this.btnRun.Text = getText("TAG_DIAG_RUN");
+			this.btnSave.Text = getText("TAG_DIAG_SAVE");
+			this.btnClose.Text = getText("TAG_DIAG_CLOSE");
+		}
+		private void FrmDiagnosticTools_VisibleChanged(object sender, System.EventArgs e) {
+			if (this.Visible)
+				initUI();
+		}
+		private void cboMethod_SelectedIndexChanged(object sender, System.EventArgs e) {
+			// Only "Ping Remote Host" takes a target.
+			this.lblName.Enabled = (cboMethod.SelectedIndex == 2);
+			this.editTarget.Enabled = (cboMethod.SelectedIndex == 2);
+		}
+		/// <summary>
+		/// Runs the chosen method's command and shows what it wrote, its errors included.
+		/// </summary>
+		private void btnRun_Click(object sender, System.EventArgs e) {
+			string[] szFile = { "ipconfig", "route", "ping" };
+			string[] szArgs = { "/all", "print", this.editTarget.Text };
+			int i = cboMethod.SelectedIndex;
+			ProcessStartInfo info = new ProcessStartInfo(Path.Combine(m_currentDir, szFile[i]), szArgs[i]);
+			info.UseShellExecute = false;
+			info.CreateNoWindow = true;
+			info.RedirectStandardOutput = true;
+			info.RedirectStandardError = true;
+			Process proc = Process.Start(info);
+			string szErr = "";
+			proc.ErrorDataReceived += delegate(object s, DataReceivedEventArgs d) { if (d.Data != null) szErr += d.Data + "\r\n"; };
+			proc.BeginErrorReadLine();
+			string szOut = proc.StandardOutput.ReadToEnd();
+			proc.WaitForExit();
+			this.Memo1.Text = (szOut + szErr).Replace("\r\n", "\n").Replace("\n", "\r\n");
+			this.btnSave.Enabled = true;
+		}
+		private void btnSave_Click(object sender, System.EventArgs e) {
+			if (SaveDialog1.ShowDialog(this) == DialogResult.OK) {
+				StreamWriter writer = new StreamWriter(SaveDialog1.FileName);
+				writer.Write(this.Memo1.Text);
+				writer.Close();
+			}
 		}
 	}
 }

@@ -11,10 +11,8 @@ using System.Resources;
 
 namespace eNet
 {
-	using eNet.Setting;
-	using eNet.Include;
-	using eNet.CPL;
 	using eNet.MultiLang;
+	using System.Threading;
 
 	public partial class FrmNetworkAdvisor : Dialog
 	{
@@ -42,7 +40,7 @@ namespace eNet
 
 		public FrmNetworkAdvisor(IntPtr main)
 		{
-			// Kept for later use by this form. Nothing in this form reads it.
+			// The main page: the repair and DHCP links run on it.
 			hwd_Main = main;
 			// Created before InitializeComponent and initText so text lookups through getText have
 			// an instance to use.
@@ -65,6 +63,47 @@ namespace eNet
 		public string getText(string tag)
 		{
 			return m_pMultiLang.getText(tag);
+		}
+
+		public void initText()
+		{
+			this.Text = getText("TAG_ADVISOR_TITLE");
+			this.lblTitle.Text = getText("TAG_ADVISOR_DISCONNECTED");
+			this.lblDescription.Text = getText("TAG_ADVISOR_DESCRIPTION");
+			this.btnDiagnosticTools.Text = getText("TAG_ADVISOR_DIAGTOOLS");
+			this.btnNetworkInformation.Text = getText("TAG_ADVISOR_NETINFO");
+			this.btnClose.Text = getText("TAG_ADVISOR_CLOSE");
+			szWLAN = getText("TAG_ADVISOR_WLAN");
+			szLAN = getText("TAG_ADVISOR_LAN");
+			szTopic1 = getText("TAG_ADVISOR_TOPIC1");
+			szTopic2 = getText("TAG_ADVISOR_TOPIC2");
+			szTopic3 = getText("TAG_ADVISOR_TOPIC3");
+			nIndent = 10;
+		}
+
+		/// <summary>
+		/// A link does what its text says: repair the connection or switch to DHCP on the main
+		/// page's worker threads, or open the diagnostic tools or the network information.
+		/// </summary>
+		public void richTextBox1_LinkClicked(object sender, System.Windows.Forms.LinkClickedEventArgs e)
+		{
+			eNetControlInterface owner = System.Windows.Forms.Control.FromHandle(hwd_Main) as eNetControlInterface;
+			if (e.LinkText == getText("TAG_ADVISOR_LINK_REPAIR"))
+			{
+				new Thread(new ThreadStart(new RepairConnectionThread(owner).ThreadProc)).Start();
+			}
+			else if (e.LinkText == getText("TAG_ADVISOR_LINK_DHCP"))
+			{
+				new Thread(new ThreadStart(new SetDHCPModeThread(owner).ThreadProc)).Start();
+			}
+			else if (e.LinkText == getText("TAG_ADVISOR_LINK_DIAGTOOLS"))
+			{
+				btnDiagnosticTools_Click(sender, e);
+			}
+			else if (e.LinkText == getText("TAG_ADVISOR_LINK_NETINFO"))
+			{
+				btnNetworkInformation_Click(sender, e);
+			}
 		}
 
 		protected override void Dispose(bool disposing)
