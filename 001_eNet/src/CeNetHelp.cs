@@ -33,7 +33,7 @@ namespace eNet
                 {
                 }
             }
-            string dir = Path.GetDirectoryName(typeof(CeNetHelp).Assembly.Location);
+            string dir = Module.aoy();
             ProcessStartInfo info = new ProcessStartInfo(Path.Combine(dir, "hh"), Path.Combine(dir, "eNet.chm"));
             info.UseShellExecute = false;
             Process help = Process.Start(info);

@@ -253,7 +253,7 @@ namespace eNet
 			InitializeComponent();
 			initText();
 			// The commands run from the program's own folder.
-			this.m_currentDir = Path.GetDirectoryName(typeof(FrmDiagnosticTools).Assembly.Location);
+			this.m_currentDir = this.m_pMultiLang.getInstallPath();
 		}
 		private void initText() {
 			this.Text = getText("TAG_DIAG_TITLE");

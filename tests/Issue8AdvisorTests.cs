@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using eNet;
+using Xunit;
+
+[Collection("native")]
+public class Issue8AdvisorTests
+{
+    /// <summary>The page as the advisor reaches it through its window handle.</summary>
+    class Page : Control, eNetControlInterface
+    {
+        public readonly ManualResetEvent Repaired = new ManualResetEvent(false);
+        public void updateAssocInfo() { }
+        public unsafe void getScanAPList(HWND__* hwdPfMgr) { }
+        public string get_ActiveProfileName() { return ""; }
+        public string getText(string tag) { return tag; }
+        public void RepairConn() { Repaired.Set(); }
+        public void toSetDHCPMode() { }
+    }
+
+    static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .Invoke(target, args);
+    }
+
+    static T Field<T>(object target, string name, Type type = null)
+    {
+        return (T)(type ?? target.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .GetValue(target);
+    }
+
+    [Fact]
+    public void AdvisorShowsFailedWlanDiagnosisAndItsRepairLinkRepairs()
+    {
+        var page = new Page();
+        var advisor = new FrmNetworkAdvisor(page.Handle);
+        advisor.ShowResult(
+            new[] { advisor.getText("TAG_ADVISOR_WLAN_ERR1_1") }, new[] { advisor.getText("TAG_ADVISOR_WLAN_ERR1_2") },
+            new[] { advisor.getText("TAG_ADVISOR_WLAN_ERR1_3") },
+            new[] { advisor.getText("TAG_ADVISOR_OK") }, new string[0], new string[0]);
+
+        string text = advisor.richTextBox1.Text;
+        string link = advisor.getText("TAG_ADVISOR_LINK_REPAIR");
+        Assert.Contains(advisor.getText("TAG_ADVISOR_WLAN_ERR1_1"), text);
+        Assert.Contains("and " + link + ".", text);
+        Assert.DoesNotContain("<a>", text);
+
+        advisor.richTextBox1_LinkClicked(advisor.richTextBox1, new LinkClickedEventArgs(link));
+        Assert.True(page.Repaired.WaitOne(5000));
+        advisor.ClosePage();
+        page.Dispose();
+    }
+
+    static void Run(FrmDiagnosticTools tools, int method, string target)
+    {
+        Field<ComboBox>(tools, "cboMethod").SelectedIndex = method;
+        Field<TextBox>(tools, "editTarget").Text = target;
+        Call(tools, "btnRun_Click", tools, EventArgs.Empty);
+    }
+
+    [Fact]
+    public void DiagnosticToolsRunShowsRouteTableAndSaveWritesIt()
+    {
+        var tools = new FrmDiagnosticTools();
+        tools.Show();
+        Run(tools, 1, "");
+        var memo = Field<TextBox>(tools, "Memo1");
+        Assert.Contains("dev lo", memo.Text);
+        Assert.True(Field<Control>(tools, "btnSave").Enabled);
+
+        string dir = Path.Combine(Path.GetTempPath(), "i8-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        var dialog = Field<SaveFileDialog>(tools, "SaveDialog1");
+        string log = Path.Combine(dir, dialog.FileName + ".log");
+        var timer = new System.Windows.Forms.Timer { Interval = 500 };
+        timer.Tick += delegate
+        {
+            timer.Stop();
+            Field<ComboBox>(dialog, "fileNameComboBox", typeof(FileDialog)).Text = log;
+            Field<Button>(dialog, "openSaveButton", typeof(FileDialog)).PerformClick();
+        };
+        timer.Start();
+        Call(tools, "btnSave_Click", tools, EventArgs.Empty);
+        Assert.Equal(memo.Text, File.ReadAllText(log));
+        tools.ClosePage();
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void PingWithEmptyAddressShowsWhatPingSays()
+    {
+        var tools = new FrmDiagnosticTools();
+        tools.Show();
+        Run(tools, 2, "");
+        Assert.True(Field<Control>(tools, "editTarget").Enabled);
+        Assert.StartsWith("ping", Field<TextBox>(tools, "Memo1").Text);
+        tools.ClosePage();
+    }
+
+    [Fact]
+    public void SecondShowHelpKeepsTheRunningViewer()
+    {
+        var help = new CeNetHelp();
+        help.ShowHelp();
+        uint first = Field<uint>(help, "helpPID");
+        help.ShowHelp();
+        Assert.Equal(first, Field<uint>(help, "helpPID"));
+        Assert.False(Process.GetProcessById((int)first).HasExited);
+
+        // Once the viewer is closed, the next call starts a new one.
+        Process.GetProcessById((int)first).Kill();
+        Process.GetProcessById((int)first).WaitForExit();
+        help.ShowHelp();
+        uint second = Field<uint>(help, "helpPID");
+        Assert.NotEqual(first, second);
+        Process.GetProcessById((int)second).Kill();
+    }
+}
