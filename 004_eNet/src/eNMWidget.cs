@@ -7,6 +7,7 @@ using Alririo.Empowering.Windows.Forms;
 using Alririo.Empowering.DrawingTools;
 using System.Runtime.InteropServices;
 using System.Threading;
+using Label = System.Windows.Forms.Label;
 
 namespace eNet
 {
@@ -42,6 +43,7 @@ namespace eNet
 			CONNECTING,
 			DISCONNECTED,
 			APPUNEXEC,
+			STATE_APPLYING,
 		}
 
 		ItemInTransDropDownFormArray lstAP = new ItemInTransDropDownFormArray();
@@ -423,6 +425,7 @@ namespace eNet
 						pictureIcon.Image = Resources.eNMWidget.IconConnect;
 						break;
 					case WidgetState.CONNECTING:
+					case WidgetState.STATE_APPLYING:
 						// The animation restarts only when it is not already running, so setting
 						// CONNECTING again does not reset the frame.
 						if (!timerIcon.Enabled)
@@ -542,6 +545,7 @@ namespace eNet
 
                 if ( newLocation.X == this.previousLocation.X && newLocation.Y == this.previousLocation.Y)
                 {                    
+                    dragMutex.ReleaseMutex();
                     return;
                 }
                 // Moves the widget by the cursor delta. For example, previous (300, 200) and new
@@ -813,9 +817,9 @@ namespace eNet
 
 		private void timerIcon_Tick(object sender, EventArgs e)
 		{
-			// The timer stops itself once the state is no longer CONNECTING, in case a state
-			// change did not stop it.
-			if (m_nStatus != WidgetState.CONNECTING)
+			// The timer stops itself once the state is no longer CONNECTING or STATE_APPLYING, in
+			// case a state change did not stop it.
+			if (m_nStatus != WidgetState.CONNECTING && m_nStatus != WidgetState.STATE_APPLYING)
 			{
 				timerIcon.Stop();
 				return;

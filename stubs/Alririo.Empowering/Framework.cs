@@ -353,6 +353,109 @@ namespace Alririo.Empowering.Windows.Forms
         }
     }
 
+    /// <summary>One entry of the widget's drop-down: a text and two small pictures.</summary>
+    public class ItemInTransDropDownForm
+    {
+        public ItemInTransDropDownForm(string item, Bitmap pic1, Bitmap pic2)
+        {
+            m_strItem = item; m_bmPic1 = pic1; m_bmPic2 = pic2;
+        }
+
+        public string m_strItem;
+        public Bitmap m_bmPic1;
+        public Bitmap m_bmPic2;
+    }
+
+    /// <summary>The entries of a drop-down; ItemChanged is raised whenever the list changes.</summary>
+    public class ItemInTransDropDownFormArray : CollectionBase
+    {
+        public event EventHandler ItemChanged;
+
+        public int Add(ItemInTransDropDownForm item) { return List.Add(item); }
+        public object this[int index] { get { return List[index]; } }
+
+        protected override void OnInsertComplete(int index, object value) { ItemChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnRemoveComplete(int index, object value) { ItemChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnClearComplete() { ItemChanged?.Invoke(this, EventArgs.Empty); }
+    }
+
+    /// <summary>
+    /// A borderless list that drops down under a control. A click on an entry selects it, raises
+    /// SelectedIndexChanged and closes the list; so does leaving it.
+    /// </summary>
+    public class TransDropDownForm : Form
+    {
+        private ItemInTransDropDownFormArray items;
+        private int selectedIndex = -1;
+        private int pictures;
+        private const int RowHeight = 20;
+
+        public TransDropDownForm()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            TopMost = true;
+            BackColor = Color.White;
+        }
+
+        public event EventHandler SelectedIndexChanged;
+
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                if (selectedIndex == value) return;
+                selectedIndex = value;
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Shows the items under owner at screenPt, width wide; each row has pictures pictures.</summary>
+        public void Show(Control owner, ItemInTransDropDownFormArray items, Point screenPt, int width, int pictures)
+        {
+            this.items = items;
+            this.pictures = pictures;
+            Owner = owner.FindForm();
+            Location = screenPt;
+            Size = new Size(width, Math.Max(1, items.Count) * RowHeight);
+            Show();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            for (int i = 0; items != null && i < items.Count; i++)
+            {
+                ItemInTransDropDownForm item = items[i] as ItemInTransDropDownForm;
+                if (item == null) continue;
+                Rectangle row = new Rectangle(0, i * RowHeight, Width, RowHeight);
+                if (i == selectedIndex) e.Graphics.FillRectangle(SystemBrushes.Highlight, row);
+                Bitmap[] pics = { item.m_bmPic1, item.m_bmPic2 };
+                for (int p = 0; p < pictures && p < pics.Length; p++)
+                    if (pics[p] != null) e.Graphics.DrawImage(pics[p], new Rectangle(Width - (pictures - p) * RowHeight, row.Y + 3, 14, 14));
+                TextRenderer.DrawText(e.Graphics, item.m_strItem, Font, new Rectangle(4, row.Y, Width - pictures * RowHeight - 4, RowHeight), ForeColor,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            int index = e.Y / RowHeight;
+            if (items != null && index >= 0 && index < items.Count)
+                SelectedIndex = index;
+            Close();
+        }
+
+        protected override void OnDeactivate(EventArgs e)
+        {
+            base.OnDeactivate(e);
+            Close();
+        }
+    }
+
     /// <summary>
     /// A borderless desktop widget. Its "post" controls are not child windows: they are painted
     /// over the background, in the order they were added.
