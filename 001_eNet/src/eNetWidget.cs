@@ -6,7 +6,6 @@ using System.Threading;
 using Microsoft.Win32;
 using enm_fml_alririo;
 using enm_pvl_alririo;
-using eNMWidget;
 using eNMWirelessMgrUI;
 using eNet.MultiLang;
 
@@ -249,10 +248,10 @@ namespace eNet
         //SAC interface
                 #region Abstract member functions
 
-        public override void RepairConn()
+        public void RepairConn()
         { 
         }
-        public override void toSetDHCPMode()
+        public void toSetDHCPMode()
         { 
         }
         #endregion
@@ -401,7 +400,7 @@ namespace eNet
             }
         }
 
-        public override void updateAssocInfo()
+        public void updateAssocInfo()
         {
             // use invoke to solve cross thread problem
             MethodInvoker getAssocInfoInvoker = new MethodInvoker(getAssocInfo);
@@ -410,11 +409,11 @@ namespace eNet
             // if the window handle does not exist yet.
             this.Invoke( getAssocInfoInvoker );
         }//updateAssocInfo
-        public override string getText(string tag)
+        public string getText(string tag)
         {
             return this.m_pMultiLang.getText(tag);
         }
-        public override string get_ActiveProfileName()
+        public string get_ActiveProfileName()
         {
             return this.m_activeProfileName;
         }

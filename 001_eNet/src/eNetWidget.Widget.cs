@@ -1,0 +1,215 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using enm_pvl_alririo;
+using eNMWirelessMgrUI;
+using eNet.MultiLang;
+
+namespace eNet
+{
+    /// <summary>
+    /// The half of eNetWidget that makes it run: construction, the wireless card, the AP list,
+    /// the association poll and the window messages.
+    /// </summary>
+    public partial class eNetWidget
+    {
+        // Posted by getScanAPList to the window it is given once the scan list is read.
+        const int WM_WIDGET_SCANLIST = 0x0400 + 0x150;
+
+        int m_ScanCount = 0;
+
+        public unsafe eNetWidget(IntPtr hwd_plugin, bool isMainAlive)
+        {
+            InitializeComponent();
+            this.hwd_Plugin = (HWND__*)hwd_plugin.ToPointer();
+            this.isMainAlive = isMainAlive;
+
+            this.m_pMultiLang = new CMultiLang();
+            this.sz_ConnStatusStr = getText("TAG_WIDGET_CONNECTED");
+            this.sz_DisconnStatusStr = getText("TAG_WIDGET_DISCONNECTED");
+            this.sz_SpeedStr = getText("TAG_WIDGET_SPEED");
+            this.sz_ProfileNameStr = getText("TAG_WIDGET_PROFILE");
+
+            this.toolTip = new ToolTip();
+            this.imageBtnAP.MouseDown += new MouseEventHandler(imageBtnAP_MouseDown);
+            this.imageBtnAP.MouseEnter += new EventHandler(imageBtnAP_MouseEnter);
+            this.SelectedIndexChanged += new EventHandler(eNetWidget_SelectedIndexChanged);
+
+            this.m_pWlanObj = (CWLAN*)Module.@new((uint)sizeof(CWLAN));
+            Module.apo(this.m_pWlanObj);
+            this.i_monitorAdapter = new monitorAdapter_Thread(this);
+
+            getAssocInfo();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        public void showWidget()
+        {
+            this.Show();
+            getAssocInfo();
+        }
+
+        /// <summary>
+        /// Reads the scan list now and puts it in the drop-down: the SSID, a key for a secured
+        /// network, and the band.
+        /// </summary>
+        public unsafe void refreshAPList()
+        {
+            getScanAPList(null);
+            fillAPList();
+        }
+
+        unsafe void fillAPList()
+        {
+            this.AP.Clear();
+            for (int i = 0; i < this.m_ScanCount; i++)
+            {
+                ALRIRIO_SCAN_LIST* ap = this.m_pScanList + i;
+                this.AP.Add(new ItemInTransDropDownForm(new string(ap->SSID),
+                    ap->Security != 0 ? (Bitmap)this.imgKey.Image : null, (Bitmap)this.imgBandG.Image));
+            }
+        }
+
+        /// <summary>
+        /// Reads the card's scan list into m_pScanList; a window given is told when it is there.
+        /// The AP list thread calls this off the UI thread.
+        /// </summary>
+        public unsafe void getScanAPList(HWND__* hwdPfMgr)
+        {
+            ALRIRIO_SCAN_LIST* list = null;
+            int count = 0;
+            lock (this)
+            {
+                if (this.m_pScanList != null)
+                {
+                    Module.apz(this.m_pWlanObj, this.m_pScanList);
+                }
+                Module.aqa(this.m_pWlanObj, &list, &count);
+                this.m_pScanList = list;
+                this.m_ScanCount = count;
+            }
+            if (hwdPfMgr != null)
+            {
+                Module.PostMessageA(hwdPfMgr, WM_WIDGET_SCANLIST, (uint)count, 0);
+            }
+        }
+
+        /// <summary>
+        /// Shows what the card is associated with. While the main page is not running the widget
+        /// shows its "turned off" layout instead.
+        /// </summary>
+        public unsafe void getAssocInfo()
+        {
+            if (!this.isMainAlive)
+            {
+                this.eNetStatus = WidgetState.APPUNEXEC;
+                return;
+            }
+            ALRIRIO_ASSOCIATION_INFO info;
+            if (Module.apn(this.m_pWlanObj, &info) != 0)
+            {
+                this.m_WLANMediaState = true;
+                this.m_WLANdiagnosisResult = true;
+                this.m_activeAPname = new string(info.SSID);
+                this.m_signalLevel = getSignalLevel(info.Rssi);
+                this.eNetStatus = WidgetState.CONNECTED;
+                SetAPItem(this.m_activeAPname, info.Security != 0 ? (Bitmap)this.imgKey.Image : null, (Bitmap)this.imgBandG.Image);
+            }
+            else
+            {
+                this.m_WLANMediaState = false;
+                this.m_activeAPname = "";
+                this.m_signalLevel = 0;
+                if (this.eNetStatus != WidgetState.CONNECTING)
+                {
+                    this.eNetStatus = WidgetState.DISCONNECTED;
+                }
+                SetAPItem("", null, null);
+            }
+            this.SignalStrength = this.m_signalLevel;
+            setWLANStatusStr(null);
+            setLANStatusStr(null);
+            this.labelProfile.Text = string.Format(this.sz_ProfileNameStr, this.m_activeProfileName);
+        }
+
+        /// <summary>
+        /// Each tick hands the association poll to the monitor thread, unless the last one runs.
+        /// </summary>
+        private void m_monitorAdapterTimer_Tick(object sender, EventArgs e)
+        {
+            if (this.t_monitorAdapterThread == null || !this.t_monitorAdapterThread.IsAlive)
+            {
+                this.t_monitorAdapterThread = new Thread(new ThreadStart(this.i_monitorAdapter.ThreadProc));
+                this.t_monitorAdapterThread.IsBackground = true;
+                this.t_monitorAdapterThread.Start();
+            }
+        }
+
+        /// <summary>
+        /// A network chosen in the drop-down is associated; a secured one asks its key first.
+        /// The state animates as connecting until the next poll sees the association.
+        /// </summary>
+        private unsafe void eNetWidget_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int index = this.SelectedIndex;
+            if (index < 0 || index >= this.m_ScanCount)
+            {
+                return;
+            }
+            ALRIRIO_SCAN_LIST* ap = this.m_pScanList + index;
+            if (ap->Security != 0)
+            {
+                ALRIRIO_ENM_WLAN_AP_SETTINGS settings = new ALRIRIO_ENM_WLAN_AP_SETTINGS();
+                for (int i = 0; i < 32 && ap->SSID[i] != 0; i++)
+                {
+                    settings.AP[i] = ap->SSID[i];
+                }
+                this.m_pFrmSimpleSecure = new FrmSimpleSecure();
+                this.m_pFrmSimpleSecure.SetCurrentAP(&settings);
+                this.m_pFrmSimpleSecure.ShowDialog(this);
+                bool ok = this.m_pFrmSimpleSecure != null && this.m_pFrmSimpleSecure.isOKPressed();
+                this.m_pFrmSimpleSecure = null;
+                if (!ok)
+                {
+                    return;
+                }
+            }
+            this.m_isManualAssoc = true;
+            this.eNetStatus = WidgetState.CONNECTING;
+            if (Module.apt(this.m_pWlanObj, index) == 0)
+            {
+                this.eNetStatus = WidgetState.DISCONNECTED;
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            switch (m.Msg)
+            {
+                case eNetMSG.WM_ND_MAINUIALIVE:
+                    this.isMainAlive = true;
+                    getAssocInfo();
+                    break;
+                case eNetMSG.WM_ND_MAINDISPOSED:
+                    this.isMainAlive = false;
+                    this.m_FirstSync = true;
+                    getAssocInfo();
+                    break;
+                case WM_WIDGET_SCANLIST:
+                    fillAPList();
+                    break;
+            }
+            base.WndProc(ref m);
+        }
+    }
+}
