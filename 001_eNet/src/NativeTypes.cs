@@ -37,9 +37,11 @@ public struct _s__ThrowInfo { public uint attributes; public int pmfnUnwind; pub
 
 // ---- ALRIRIO_* structs only eNet uses (the issues that read them fill their fields)
 public struct ALRIRIO_AP_LIST { }
-public struct ALRIRIO_SCAN_LIST { }
 public struct ALRIRIO_SIGNAL_PARAMETERS { }
-public struct ALRIRIO_ASSOCIATION_INFO { }
+// The network the card is associated with (CWLAN_Association_Info): its SSID, its signal in dBm
+// and its security as in the scan list (0 open).
+[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+public unsafe struct ALRIRIO_ASSOCIATION_INFO { public fixed sbyte SSID[33]; public int Rssi; public int Security; public int Channel; }
 public struct ALRIRIO_PAC { }
 public struct ALRIRIO_ENM_PROXY_SETTINGS { }
 public struct _ALRIRIO_IP_ADAPTER_INFO { }
@@ -158,4 +160,11 @@ public enum MOUSE_CLICK { WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202 }
 public class enmProfile
 {
 	public enum SWITCH_POLICY { EXTENDED_AREA_ONLY, LAN_FIRE_WLAN, WLAN_FIRE_LAN, OUT_OF_RANGE_ONLY }
+}
+
+// ---- widget (issue 11): the authentication and cipher bits of an AP (eNetWidget.isOpenedAP)
+public struct tag_AE
+{
+	public enum GET_INFO_ATTRIB_AUTH_TYPE { AUTH_TYPE_WPA = 1, AUTH_TYPE_RSNA = 2, AUTH_TYPE_RSNA_PSK = 4, AUTH_TYPE_WPANone = 8, AUTH_TYPE_WPA2 = 16, AUTH_TYPE_WPA2PSK = 32, AUTH_TYPE_WPA1AUTO = 64 }
+	public enum GET_INFO_ATTRIB_ENCRYPTION_TYPE { ENCRYPTION_TYPE_ENCRYPTION_DISABLED = 1, ENCRYPTION_TYPE_WEP = 2, ENCRYPTION_TYPE_TKIP = 4, ENCRYPTION_TYPE_AES_CCMP = 8, ENCRYPTION_TYPE_CKIP = 16, ENCRYPTION_TYPE_KRK = 32, ENCRYPTION_TYPE_TRANSITION_MODE = 64 }
 }
