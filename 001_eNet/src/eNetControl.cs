@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using Alririo.Empowering.Windows.Forms;
-using DefaultHotKeys;
-using eNMWidget;
 
 namespace eNet
 {
@@ -922,7 +920,7 @@ namespace eNet
         #endregion UI event functions
 
         #region eNetControlInterface functions
-        public override string getText(string Tag)
+        public string getText(string Tag)
         {
             return m_pMultiLang.getText(Tag);
         }
@@ -993,16 +991,16 @@ namespace eNet
             }
         }
 
-        public override string get_ActiveProfileName()
+        public string get_ActiveProfileName()
         {
             return m_activeProfileName;
         }
 
-        public override unsafe void RepairConn()
+        public unsafe void RepairConn()
         {
             Module.RepairConnection(szAppRoot);
         }
-        public override unsafe void toSetDHCPMode()
+        public unsafe void toSetDHCPMode()
         {
             Module.SetDHCPMode(Default_WLAN_Card, szAppRoot);
         }
@@ -1011,7 +1009,7 @@ namespace eNet
         /// Invoke runs getAssocInfo on the UI thread and blocks the calling thread until it
         /// finishes, so a caller already holding the UI thread must not wait on this.
         /// </summary>
-        public override void updateAssocInfo()
+        public void updateAssocInfo()
         {
             MethodInvoker m = new MethodInvoker(getAssocInfo);
             Invoke(m);

@@ -263,3 +263,116 @@ unsigned char FileHeaderMgrAPI_DeleteKey(char *mgr, const char *key)
 /* ---- adapters, RAS phone book, PAC (settings dialogs) ---- */
 
 /* ---- repair connection, DHCP mode ---- */
+
+/* ---- VPN dial state (issue 9) ---- */
+/* The main page's reads of the card and the RAS dial state, from the device state in
+   $ENET_STANDIN_DIR: wlan.txt (the wireless card's file, see above: its "ap" lines and the
+   "assoc <SSID>" line; no wlan.txt means there is no WLAN card, a line "radio off" that its radio
+   is off) and vpn.txt ("<entry name>" while that entry is dialled). */
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+
+typedef struct { char SSID[33]; int Rssi, Security, Channel; } st9_ASSOCIATION_INFO;
+
+static FILE *st9_open(const char *file, const char *mode)
+{
+    char path[1024];
+    const char *dir = getenv("ENET_STANDIN_DIR");
+    snprintf(path, sizeof path, "%s/%s", dir ? dir : ".", file);
+    return fopen(path, mode);
+}
+
+/* finds the line "key rest" of wlan.txt; -1 when there is no wlan.txt */
+static int st9_line(const char *key, char *rest, size_t n)
+{
+    char line[512];
+    size_t k = strlen(key);
+    int found = 0;
+    FILE *f = st9_open("wlan.txt", "r");
+    if (!f) return -1;
+    while (!found && fgets(line, sizeof line, f)) {
+        line[strcspn(line, "\r\n")] = 0;
+        if (strncmp(line, key, k) == 0 && (line[k] == ' ' || line[k] == 0)) {
+            found = 1;
+            if (rest) snprintf(rest, n, "%s", line[k] ? line + k + 1 : "");
+        }
+    }
+    fclose(f);
+    return found;
+}
+
+/* *state: 1 radio on, 0 off; returns non-zero when there is no card */
+int CWLAN_Get_CardStatus(void *wlan, int *state)
+{
+    int off = st9_line("radio off", NULL, 0);
+    if (off < 0) return 1;
+    *state = !off;
+    return 0;
+}
+
+/* the associated network ("ap <signal 0-100> <security> <mode> <channel> <MAC> <SSID>");
+   returns 0 while associated */
+int CWLAN_Association_Info(void *wlan, st9_ASSOCIATION_INFO *info)
+{
+    char ssid[64], line[512];
+    int ret = 1;
+    FILE *f;
+    if (st9_line("radio off", NULL, 0) != 0 || st9_line("assoc", ssid, sizeof ssid) != 1) return 1;
+    if (!(f = st9_open("wlan.txt", "r"))) return 1;
+    while (ret && fgets(line, sizeof line, f)) {
+        int signal, security, mode, channel, used = 0;
+        line[strcspn(line, "\r\n")] = 0;
+        if (sscanf(line, "ap %d %d %d %d %*s %n", &signal, &security, &mode, &channel, &used) < 4 || !used) continue;
+        if (strcmp(line + used, ssid)) continue;
+        memset(info, 0, sizeof *info);
+        snprintf(info->SSID, sizeof info->SSID, "%s", ssid);
+        info->Rssi = signal / 2 - 100;
+        info->Security = security;
+        info->Channel = channel;
+        ret = 0;
+    }
+    fclose(f);
+    return ret;
+}
+
+/* signal of the associated network in dBm */
+int CWLAN_Get_SignalStrength(void *wlan, double *dbm)
+{
+    st9_ASSOCIATION_INFO info;
+    if (CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
+    *dbm = info.Rssi;
+    return 0;
+}
+
+int DialRasConnection(const char *name)
+{
+    FILE *f = st9_open("vpn.txt", "w");
+    if (!f) return 1;
+    fprintf(f, "%s\n", name ? name : "");
+    fclose(f);
+    return 0;
+}
+
+int HangUpRasConnection(const char *name)
+{
+    char path[1024];
+    const char *dir = getenv("ENET_STANDIN_DIR");
+    snprintf(path, sizeof path, "%s/vpn.txt", dir ? dir : ".");
+    remove(path);
+    return 0;
+}
+
+/* the dialled entry and whether it is connected */
+void GetCurrentRASConnection(int size, char *name, int *connected)
+{
+    char line[512] = "";
+    FILE *f = st9_open("vpn.txt", "r");
+    *connected = 0;
+    if (size > 0) name[0] = 0;
+    if (!f) return;
+    if (fgets(line, sizeof line, f)) line[strcspn(line, "\r\n")] = 0;
+    fclose(f);
+    *connected = 1;
+    if (size > 0) snprintf(name, size, "%s", line);
+}

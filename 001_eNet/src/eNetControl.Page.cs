@@ -1,0 +1,489 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Threading;
+using enm_pvl_alririo;
+
+namespace eNet
+{
+    /// <summary>
+    /// The main page's other half: construction, the window procedure, the attached handlers and
+    /// the routines that read the device and the profile store.
+    /// </summary>
+    public partial class eNetControl
+    {
+        // the listener's handler as the service calls it: handler(listener, message)
+        unsafe delegate void IPCListenerHandler(CIPCListener* self, _ENM_MSG* msg);
+        static IPCListenerHandler m_IPCHandler;
+
+        // service event: the network state changed (family 16, event 0)
+        const int WM_NETWORK_STATE_CHANGED = 1234;
+
+        // the VPN connection the page dials
+        string m_VPNName = "";
+
+        public unsafe eNetControl(IntPtr hwd_plugin, IntPtr hwd_settings, bool isWidgetAlive)
+        {
+            hwd_Plugin = (HWND__*)hwd_plugin.ToPointer();
+            m_activeHandle = hwd_Plugin;
+            hwd_Settings = (HWND__*)hwd_settings.ToPointer();
+            this.isWidgetAlive = isWidgetAlive;
+
+            InitializeComponent();
+            initUI();
+            initText();
+
+            InstallPath = m_pMultiLang.getInstallPath();
+            szAppRoot = (sbyte*)Marshal.StringToHGlobalAnsi(InstallPath).ToPointer();
+            // the adapters are read by their connection names
+            Default_WLAN_Card = (sbyte*)Marshal.StringToHGlobalAnsi("Wireless Network Connection").ToPointer();
+            Default_LAN_Card = (sbyte*)Marshal.StringToHGlobalAnsi("Local Area Connection").ToPointer();
+            m_WLANGuid = Default_WLAN_Card;
+            m_LANGuid = Default_LAN_Card;
+
+            m_pWlanObj = (CWLAN*)Module.@new(64);
+            Module.apo(m_pWlanObj);
+
+            // the service's events reach WndProc through the listener (Module.aow)
+            if (m_IPCHandler == null)
+                m_IPCHandler = new IPCListenerHandler(Module.aow);
+            int* handlers = (int*)Module.@new(8);
+            *(IntPtr*)handlers = Marshal.GetFunctionPointerForDelegate(m_IPCHandler);
+            m_pIPCListener = (CIPCListener*)Module.@new(8);
+            m_pIPCListener->vptr = (int)handlers;
+            m_pIPCListener->hWnd = Handle.ToInt32();
+            m_pCeNMIPCmm = (CeNMIPCmm*)Module.@new(16);
+            sbyte* channel = (sbyte*)Marshal.StringToHGlobalAnsi("eNetMain").ToPointer();
+            Module.aqo(m_pCeNMIPCmm, channel, (IeNMListener*)m_pIPCListener);
+            Marshal.FreeHGlobal((IntPtr)channel);
+            Module.aqd(m_pCeNMIPCmm);
+
+            refreshProfileList();
+            setActiveProfileItem();
+            getAssocInfo();
+            getVPNStatus();
+
+            // the wireless manager is closed at start, so the 30 s AP refresh runs
+            bisWirelessMgrClosed = true;
+            m_monitorFreeAPsTimer.Enabled = true;
+            m_monitorVPNTimer.Enabled = true;
+            i_monitorAdapter = new monitorAdapter_Thread(this);
+            t_monitorAdapterThread = new Thread(new ThreadStart(i_monitorAdapter.ThreadProc));
+            t_monitorAdapterThread.Name = "monitorAdapter";
+            t_monitorAdapterThread.IsBackground = true;
+            t_monitorAdapterThread.Start();
+        }
+
+        protected override unsafe void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_monitorAdapterTimer.Enabled = false;
+                m_monitorFreeAPsTimer.Enabled = false;
+                m_monitorVPNTimer.Enabled = false;
+                ClosePage();
+                if (components != null)
+                    components.Dispose();
+            }
+            if (m_pCeNMIPCmm != null)
+            {
+                Module.aqs(m_pCeNMIPCmm);
+                m_pCeNMIPCmm = null;
+            }
+            base.Dispose(disposing);
+        }
+
+        private void initText()
+        {
+            ConnStatusStr1 = getText("TAG_MAIN_CONNSTATUS1");
+            ConnStatusStr2 = getText("TAG_MAIN_CONNSTATUS2");
+            ConnStatusStr3 = getText("TAG_MAIN_CONNSTATUS3");
+            ConnStatusStr4 = getText("TAG_MAIN_CONNSTATUS4");
+            ConnStatusStr5 = getText("TAG_MAIN_CONNSTATUS5");
+            ConnStatusStr6 = getText("TAG_MAIN_CONNSTATUS6");
+            ConnectStr = getText("TAG_MAIN_CONNECT");
+            DisconnectStr = getText("TAG_MAIN_DISCONNECT");
+            EditStr = getText("TAG_MAIN_EDIT");
+            StopStr = getText("TAG_MAIN_STOP");
+            SaveStr = getText("TAG_MAIN_SAVE");
+            AvailableWlanStr = getText("TAG_MAIN_AVAILABLE_WLAN");
+
+            lblCurrProfile.Text = getText("TAG_MAIN_CURRENT_PROFILE");
+            lblWLAN.Text = getText("TAG_MAIN_WLAN");
+            lblLAN.Text = getText("TAG_MAIN_LAN");
+            lblWiFi.Text = getText("TAG_MAIN_WIFI");
+            lblWiFiNetwork.Text = getText("TAG_MAIN_WIFI_NETWORK");
+            lblSpeed.Text = getText("TAG_MAIN_SPEED");
+            lblSignalStrength.Text = getText("TAG_MAIN_SIGNAL");
+            lblWLANConn.Text = ConnStatusStr1;
+            lblWLANDisconn.Text = ConnStatusStr2;
+            lblLANConn.Text = ConnStatusStr1;
+            lblLANDisconn.Text = ConnStatusStr2;
+            btnWirelessState.Text = DisconnectStr;
+            btnWirelessState_1.Text = ConnectStr;
+            btnSave.Text = SaveStr;
+        }
+
+        /// <summary>
+        /// Starts the tray program unless a window of its class is already there.
+        /// </summary>
+        public unsafe void LaunchTray()
+        {
+            sbyte* className = (sbyte*)Marshal.StringToHGlobalAnsi("Alririo eNet Management").ToPointer();
+            hwd_Tray = Module.FindWindowA(className, null);
+            Marshal.FreeHGlobal((IntPtr)className);
+            if (hwd_Tray != null)
+                return;
+            _STARTUPINFOA si = new _STARTUPINFOA();
+            si.cb = (uint)sizeof(_STARTUPINFOA);
+            _PROCESS_INFORMATION pi = new _PROCESS_INFORMATION();
+            sbyte* cmd = (sbyte*)Marshal.StringToHGlobalAnsi(InstallPath + "\\eNetTray.exe").ToPointer();
+            Module.CreateProcessA(null, cmd, null, null, 0, 0, null, szAppRoot, &si, &pi);
+            Marshal.FreeHGlobal((IntPtr)cmd);
+        }
+
+        protected override unsafe void WndProc(ref Message pMsg)
+        {
+            switch (pMsg.Msg)
+            {
+                case 1301:
+                    // the profile page asks first, from its constructor: its handle is kept
+                    if (hwd_PfMgr == null)
+                        hwd_PfMgr = (HWND__*)pMsg.LParam.ToPointer();
+                    Module.SendMessageA((HWND__*)pMsg.LParam.ToPointer(), 1300u, 0u, (int)c_activeProfileName);
+                    break;
+                case 1279:
+                    refreshProfileList();
+                    setActiveProfileItem();
+                    EditProfileClosed(this, EventArgs.Empty);
+                    break;
+                case eNetMSG.WM_ND_WIDGETALIVE:
+                    isWidgetAlive = true;
+                    break;
+                case eNetMSG.WM_ND_WIDGETDISPOSED:
+                    isWidgetAlive = false;
+                    break;
+                case eNetMSG.WM_CMD_DISABLE:
+                    DisableMainUI();
+                    break;
+                case WM_NETWORK_STATE_CHANGED:
+                    getAssocInfo();
+                    if (m_isApplied && !m_applyComplete)
+                        applyFinished();
+                    break;
+                default:
+                    base.WndProc(ref pMsg);
+                    break;
+            }
+        }
+
+        #region status
+        /// <summary>
+        /// Reads the radio, the association, the signal, the media state and speed of both adapters
+        /// and shows them.
+        /// </summary>
+        private unsafe void getAssocInfo()
+        {
+            int radio = 0;
+            if (Module.aqc(m_pWlanObj, &radio) != 0)
+            {
+                // no WLAN card
+                WLANAdapterState = m_WLANAdapterState = (int)NIC_STATE.NIC_UNKNOWN;
+                m_WLANMediaState = false;
+                hideStatusInfo((int)ENM_MODE.VM_WLAN);
+                btnWirelessState.Enabled = false;
+                btnWirelessState_1.Enabled = false;
+                disableAPList();
+            }
+            else
+            {
+                m_hwAntennaState = m_swAntennaState = (radio != 0) ? (int)WLAN_RADIO_STATE.WRS_ON : (int)WLAN_RADIO_STATE.WRS_OFF;
+                bool radioOn = radio != 0;
+                btnWirelessState.Enabled = radioOn && ProfileList.Enabled;
+                btnWirelessState_1.Enabled = radioOn && ProfileList.Enabled;
+
+                ALRIRIO_ASSOCIATION_INFO info = new ALRIRIO_ASSOCIATION_INFO();
+                m_WLANMediaState = radioOn && Module.apn(m_pWlanObj, &info) == 0;
+                if (m_WLANMediaState)
+                {
+                    m_activeAPname = new string(info.SSID);
+                    m_activeAPBand = (info.Channel > 14) ? (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_A : (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_G;
+                    m_activeAPisOpen = info.Security == 0;
+                    double rssi = info.Rssi;
+                    Module.apm(m_pWlanObj, &rssi);
+                    m_signalLevel = getSignalLevel((int)rssi);
+                    showSignal(m_signalLevel);
+                    setSignalStrength((int)rssi);
+                    changeConnectState(1);
+                }
+                else
+                {
+                    m_activeAPname = "";
+                    m_activeAPBand = 0;
+                    m_activeAPisOpen = true;
+                    showSignal((int)UI_SIGNAL_LEVEL.LEVEL_0);
+                    setSignalStrength(0);
+                    changeConnectState((int)UI_MODE.DISCONNECT_MODE);
+                }
+                showAPInfo();
+            }
+
+            int media = 0, speed = 0;
+            Module.GetAdapterMediaStatus(m_WLANGuid, &media);
+            m_WLANMediaState = m_WLANMediaState && media != 0;
+            WLANAdapterState = m_WLANAdapterState = media;
+            Module.GetAdapterLinkSpeed(m_WLANGuid, &speed);
+            m_Speed = (uint)speed;
+            lblWLANSpeed.Text = m_WLANMediaState ? (speed + " Mbps") : "";
+            lblWLANConn.Visible = m_WLANMediaState;
+            lblWLANDisconn.Visible = !m_WLANMediaState;
+
+            media = 0;
+            Module.GetAdapterMediaStatus(m_LANGuid, &media);
+            m_LANMediaState = media != 0;
+            LANAdapterState = m_LANAdapterState = media;
+            lblLANConn.Visible = m_LANMediaState;
+            lblLANDisconn.Visible = !m_LANMediaState;
+        }
+
+        private void setSignalStrength(int Rssi)
+        {
+            lblSignalStrength.Text = getText("TAG_MAIN_SIGNAL") + " " + Rssi + " dBm";
+        }
+
+        private void setActiveAPName(string APName)
+        {
+            lblWLANAPName.Text = APName;
+        }
+
+        private void setBand(uint Band)
+        {
+            imgBandA.Visible = Band == (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_A;
+            imgBandB.Visible = Band == (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_B;
+            imgBandG.Visible = Band == (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_G;
+        }
+
+        private void m_monitorAdapterTimer_Tick(object sender, System.EventArgs e)
+        {
+            getAssocInfo();
+        }
+
+        private unsafe void getVPNStatus()
+        {
+            sbyte* name = stackalloc sbyte[257];
+            int connected = 0;
+            Module.GetCurrentRASConnection(257, name, &connected);
+            if (connected != 0)
+                m_VPNName = new string(name);
+            m_isVPNConnected = connected != 0;
+            btnVPNOn.Visible = !m_isVPNConnected;
+            btnVPNOff.Visible = m_isVPNConnected;
+        }
+
+        private unsafe void btnVPN_Click(object sender, System.EventArgs e)
+        {
+            m_bConnectingVPN = true;
+            changeButtonsState1();
+            sbyte* name = (sbyte*)Marshal.StringToHGlobalAnsi(m_VPNName).ToPointer();
+            if (m_isVPNConnected)
+                Module.HangUpRasConnection(name);
+            else
+                Module.DialRasConnection(name);
+            Marshal.FreeHGlobal((IntPtr)name);
+            m_bConnectingVPN = false;
+            getVPNStatus();
+            changeButtonsState2();
+        }
+        #endregion status
+
+        #region wireless
+        private unsafe void btnWirelessState_Click(object sender, System.EventArgs e)
+        {
+            Module.apu(m_pWlanObj, 0);
+            getAssocInfo();
+        }
+
+        private unsafe void btnWirelessState_1_Click(object sender, System.EventArgs e)
+        {
+            Module.apt(m_pWlanObj, 0);
+            getAssocInfo();
+        }
+
+        private unsafe int getAPCount()
+        {
+            ALRIRIO_SCAN_LIST* list = null;
+            int count = 0;
+            Module.aqz(m_pWlanObj, &list, &count);
+            m_CurrentAPCount = count;
+            lblWiFiNumber.Text = count + " " + AvailableWlanStr;
+            return count;
+        }
+
+        private unsafe void refreshAPList()
+        {
+            Scan((HWND__*)Handle.ToPointer());
+            m_pGetAPListThread.Join();
+        }
+
+        /// <summary>
+        /// Runs on the AP list thread: takes the card's scan list and fills the AP list on the UI
+        /// thread.
+        /// </summary>
+        public unsafe void getScanAPList(HWND__* hwdPfMgr)
+        {
+            ALRIRIO_SCAN_LIST* list = null;
+            int count = 0;
+            Module.aqz(m_pWlanObj, &list, &count);
+            m_pScanList = list;
+            m_CurrentAPCount = count;
+            Invoke(new MethodInvoker(fillAPList));
+        }
+
+        private unsafe void fillAPList()
+        {
+            APList.SelectedIndexChanged -= new System.EventHandler(APList_SelectedIndexChanged);
+            APList.Items.Clear();
+            for (int i = 0; i < m_CurrentAPCount; i++)
+            {
+                ALRIRIO_SCAN_LIST* ap = m_pScanList + i;
+                string name = new string(ap->SSID);
+                uint auth, encryption;
+                scanSecurity(ap, out auth, out encryption);
+                AddAPList(name, (ap->Channel > 14) ? (int)ALRIRIO_WLAN_NIC_TYPE.WNT_A : (int)ALRIRIO_WLAN_NIC_TYPE.WNT_G,
+                    isOpenedAP(encryption, auth), name == m_activeAPname);
+            }
+            lblWiFiNumber.Text = m_CurrentAPCount + " " + AvailableWlanStr;
+            APList.SelectedIndexChanged += new System.EventHandler(APList_SelectedIndexChanged);
+        }
+
+        // the card reports 0 open, 1 WEP, 2 WPA
+        private unsafe void scanSecurity(ALRIRIO_SCAN_LIST* ap, out uint auth, out uint encryption)
+        {
+            switch (ap->Security)
+            {
+                case 0:
+                    auth = (uint)WLAN_AUTHLEVEL.NDISUSERAUTHMODEOPEN;
+                    encryption = 0;
+                    break;
+                case 1:
+                    auth = (uint)WLAN_AUTHLEVEL.NDISUSERAUTHMODESHARE;
+                    encryption = (uint)WLAN_ENCRYPTIONLEVEL.NDISUSEREDENCRYPTION1Enabled;
+                    break;
+                default:
+                    auth = (uint)WLAN_AUTHLEVEL.NDISUSERAUTHMODEWPAPSK;
+                    encryption = (uint)WLAN_ENCRYPTIONLEVEL.NDISUSEREDENCRYPTION2Enabled;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Associates the chosen network; a secured one first asks for its key.
+        /// </summary>
+        private unsafe void APList_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            int index = APList.SelectedIndex;
+            if (index < 0 || index >= m_CurrentAPCount)
+                return;
+            ALRIRIO_SCAN_LIST* ap = m_pScanList + index;
+            if (ap->Security != 0)
+            {
+                ALRIRIO_ENM_WLAN_AP_SETTINGS* settings = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Module.@new((uint)sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
+                *settings = new ALRIRIO_ENM_WLAN_AP_SETTINGS();
+                Module.memmove(settings->AP, ap->SSID, 33);
+                m_pFrmSimpleSecure = new eNMWirelessMgrUI.FrmSimpleSecure();
+                m_pFrmSimpleSecure.SetCurrentAP(settings);
+                m_pFrmSimpleSecure.ShowDialog(this);
+                bool ok = m_pFrmSimpleSecure != null && m_pFrmSimpleSecure.isOKPressed();
+                bool other = m_pFrmSimpleSecure != null && m_pFrmSimpleSecure.isOtherSettingsPressed();
+                m_pFrmSimpleSecure = null;
+                if (other)
+                {
+                    m_pFrmWlanDetailSetting = new eNMWirelessMgrUI.FrmWlanDetailSetting();
+                    m_pFrmWlanDetailSetting.ShowDialog(this);
+                    ok = m_pFrmWlanDetailSetting != null && m_pFrmWlanDetailSetting.DialogResult == DialogResult.OK;
+                    m_pFrmWlanDetailSetting = null;
+                }
+                if (ok)
+                    Module.apt(m_pWlanObj, index);
+                Module.delete(settings);
+            }
+            else
+            {
+                Module.apt(m_pWlanObj, index);
+            }
+            getAssocInfo();
+        }
+        #endregion wireless
+
+        #region profiles
+        private void refreshProfileList()
+        {
+        }
+
+        private unsafe void setActiveProfileItem()
+        {
+            noSwitchProfile = true;
+            ProfileList.SelectedIndex = ProfileList.Items.IndexOf(m_activeProfileName);
+            noSwitchProfile = false;
+            if (c_activeProfileName != null)
+                Module.delete(c_activeProfileName);
+            IntPtr name = Marshal.StringToHGlobalAnsi(m_activeProfileName);
+            uint length = Module.strlen((sbyte*)name.ToPointer());
+            c_activeProfileName = (sbyte*)Module.@new(length + 1);
+            Module.memmove(c_activeProfileName, name.ToPointer(), length + 1);
+            Marshal.FreeHGlobal(name);
+        }
+
+        private void ProfileList_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            if (noSwitchProfile || ProfileList.SelectedIndex < 0)
+                return;
+            m_isManualSwitch = true;
+            m_isApplied = true;
+            m_applyComplete = false;
+            changeButtonsState1();
+            playAnimater();
+            applyProfile(ProfileList.SelectedItem.ToString());
+        }
+
+        private void applyProfile(string name)
+        {
+        }
+
+        private unsafe void applyFinished()
+        {
+            m_applyComplete = true;
+            stopAnimater();
+            changeButtonsState2();
+            m_isSaveState = true;
+            showComputerGraph(0);
+            setActiveProfileItem();
+            Module.PostMessageA(hwd_PfMgr, 1296u, 0u, 0);
+            Module.PostMessageA(hwd_Settings, 1267u, 0u, 0);
+        }
+
+        private void btnSave_Click(object sender, System.EventArgs e)
+        {
+            if (m_isApplied && !m_applyComplete)
+            {
+                // Stop
+                m_isApplied = false;
+                stopAnimater();
+                changeButtonsState2();
+                btnSave.Text = m_isSaveState ? EditStr : SaveStr;
+                return;
+            }
+        }
+        #endregion profiles
+    }
+}
+
+internal partial class Module
+{
+    // VPN dial state (issue 9): dial and hang up a RAS phone-book entry
+    [DllImport("NetRegDll.dll", EntryPoint = "DialRasConnection", CallingConvention = CallingConvention.StdCall)]
+    public unsafe static extern int DialRasConnection([In] sbyte* p0);
+
+    [DllImport("NetRegDll.dll", EntryPoint = "HangUpRasConnection", CallingConvention = CallingConvention.StdCall)]
+    public unsafe static extern int HangUpRasConnection([In] sbyte* p0);
+}
