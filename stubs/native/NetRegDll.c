@@ -516,6 +516,7 @@ int SetDHCPMode(const char *card, const char *appRoot)
     int repairs = conn_read(old, sizeof old);
     if (card == NULL || card[0] == 0) return 0;
     return conn_write(repairs, card);
+}
 
 /* ---- VPN dial state (issue 9) ---- */
 /* The main page's reads of the card and the RAS dial state, from the device state in
