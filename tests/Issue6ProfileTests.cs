@@ -184,6 +184,7 @@ public class Issue6ProfileTests
 
     unsafe void Seed(string name, int policy)
     {
+        Directory.CreateDirectory(Path.GetDirectoryName(Db));
         fixed (byte* f = Encoding.Default.GetBytes(Db + "\0"))
             ModuleType.GetMethod("apv").Invoke(null, new object[] { P(null, typeof(PfMgrAPI*)), P(f, typeof(sbyte*)), Profile(name, policy, "AP-" + name) });
     }

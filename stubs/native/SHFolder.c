@@ -1,5 +1,6 @@
 /* Stand-in for SHFolder.dll: SHGetFolderPathA gives, for each folder id, a folder inside the
-   stand-in folder (environment variable ENET_STANDIN_DIR), made if missing. */
+   stand-in folder (environment variable ENET_STANDIN_DIR, default ~/.enet-standin), made
+   if missing. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <sys/stat.h>
@@ -7,7 +8,12 @@
 int SHGetFolderPathA(void *hwnd, int csidl, void *token, unsigned int flags, char *path)
 {
     const char *dir = getenv("ENET_STANDIN_DIR");
-    if (!dir) return (int)0x80004005; /* E_FAIL */
+    char home[260];
+    if (!dir || !*dir) {
+        snprintf(home, sizeof home, "%s/.enet-standin", getenv("HOME") ? getenv("HOME") : ".");
+        mkdir(home, 0777);
+        dir = home;
+    }
     snprintf(path, 260, "%s/folder%d", dir, csidl & 0xff);
     mkdir(path, 0777);
     return 0;
