@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using Alririo.Empowering.Windows.Forms;
 using enm_pvl_alririo;
 using eNMWirelessMgrUI;
 using eNet.MultiLang;

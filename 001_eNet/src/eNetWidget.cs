@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using Microsoft.Win32;
-using enm_fml_alririo;
 using enm_pvl_alririo;
 using eNMWirelessMgrUI;
 using eNet.MultiLang;

@@ -100,6 +100,39 @@ int CWLAN_Connect(void *wlan, int index)
 
 int CWLAN_Disconnect(void *wlan, int flag) { (void)flag; return wlan_set_assoc(NULL); }
 
+/* The association (widget, issue 11): the network of the "assoc" line while it is in range, with
+   its signal turned into dBm (100% is -50, 0% is -100) and its security. */
+typedef struct { char SSID[33]; int Rssi, Security, Channel; } ALRIRIO_ASSOCIATION_INFO;
+
+int CWLAN_Association_Info(void *wlan, ALRIRIO_ASSOCIATION_INFO *info)
+{
+    ALRIRIO_SCAN_LIST *list;
+    char path[1024], line[512], assoc[33] = "";
+    int n, ok = 0;
+    FILE *f;
+    memset(info, 0, sizeof *info);
+    wlan_path(path, sizeof path);
+    if ((f = fopen(path, "r"))) {
+        while (fgets(line, sizeof line, f))
+            if (strncmp(line, "assoc ", 6) == 0) {
+                line[strcspn(line, "\r\n")] = 0;
+                snprintf(assoc, sizeof assoc, "%s", line + 6);
+            }
+        fclose(f);
+    }
+    n = wlan_read(&list);
+    for (int i = 0; i < n && !ok; i++)
+        if (assoc[0] && strcmp(list[i].SSID, assoc) == 0) {
+            snprintf(info->SSID, sizeof info->SSID, "%s", assoc);
+            info->Rssi = list[i].Signal / 2 - 100;
+            info->Security = list[i].Security;
+            info->Channel = list[i].Channel;
+            ok = 1;
+        }
+    free(list);
+    return ok;
+}
+
 /* ---- profile database (PFMgrAPI_*) and file-header store (FileHeaderMgrAPI_*) ---- */
 
 /* ---- adapters, RAS phone book, PAC (settings dialogs) ---- */
