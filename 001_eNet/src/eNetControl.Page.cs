@@ -203,7 +203,7 @@ namespace eNet
                 btnWirelessState_1.Enabled = radioOn && ProfileList.Enabled;
 
                 ALRIRIO_ASSOCIATION_INFO info = new ALRIRIO_ASSOCIATION_INFO();
-                m_WLANMediaState = radioOn && Module.apn(m_pWlanObj, &info) == 0;
+                m_WLANMediaState = radioOn && Module.apn(m_pWlanObj, &info) != 0;
                 if (m_WLANMediaState)
                 {
                     m_activeAPname = new string(info.SSID);

@@ -100,6 +100,39 @@ int CWLAN_Connect(void *wlan, int index)
 
 int CWLAN_Disconnect(void *wlan, int flag) { (void)flag; return wlan_set_assoc(NULL); }
 
+/* The association (widget, issue 11): the network of the "assoc" line while it is in range, with
+   its signal turned into dBm (100% is -50, 0% is -100) and its security. */
+typedef struct { char SSID[33]; int Rssi, Security, Channel; } ALRIRIO_ASSOCIATION_INFO;
+
+int CWLAN_Association_Info(void *wlan, ALRIRIO_ASSOCIATION_INFO *info)
+{
+    ALRIRIO_SCAN_LIST *list;
+    char path[1024], line[512], assoc[33] = "";
+    int n, ok = 0;
+    FILE *f;
+    memset(info, 0, sizeof *info);
+    wlan_path(path, sizeof path);
+    if ((f = fopen(path, "r"))) {
+        while (fgets(line, sizeof line, f))
+            if (strncmp(line, "assoc ", 6) == 0) {
+                line[strcspn(line, "\r\n")] = 0;
+                snprintf(assoc, sizeof assoc, "%s", line + 6);
+            }
+        fclose(f);
+    }
+    n = wlan_read(&list);
+    for (int i = 0; i < n && !ok; i++)
+        if (assoc[0] && strcmp(list[i].SSID, assoc) == 0) {
+            snprintf(info->SSID, sizeof info->SSID, "%s", assoc);
+            info->Rssi = list[i].Signal / 2 - 100;
+            info->Security = list[i].Security;
+            info->Channel = list[i].Channel;
+            ok = 1;
+        }
+    free(list);
+    return ok;
+}
+
 /* ---- profile database (PFMgrAPI_*) and file-header store (FileHeaderMgrAPI_*) ---- */
 
 /* One file serves as profile database or export file: a head (magic, a small table of header
@@ -523,7 +556,6 @@ int SetDHCPMode(const char *card, const char *appRoot)
    $ENET_STANDIN_DIR: wlan.txt (the wireless card's file, see above: its "ap" lines and the
    "assoc <SSID>" line; no wlan.txt means there is no WLAN card, a line "radio off" that its radio
    is off) and vpn.txt ("<entry name>" while that entry is dialled). */
-typedef struct { char SSID[33]; int Rssi, Security, Channel; } st9_ASSOCIATION_INFO;
 
 static FILE *st9_open(const char *file, const char *mode)
 {
@@ -561,36 +593,11 @@ int CWLAN_Get_CardStatus(void *wlan, int *state)
     return 0;
 }
 
-/* the associated network ("ap <signal 0-100> <security> <mode> <channel> <MAC> <SSID>");
-   returns 0 while associated */
-int CWLAN_Association_Info(void *wlan, st9_ASSOCIATION_INFO *info)
-{
-    char ssid[64], line[512];
-    int ret = 1;
-    FILE *f;
-    if (st9_line("radio off", NULL, 0) != 0 || st9_line("assoc", ssid, sizeof ssid) != 1) return 1;
-    if (!(f = st9_open("wlan.txt", "r"))) return 1;
-    while (ret && fgets(line, sizeof line, f)) {
-        int signal, security, mode, channel, used = 0;
-        line[strcspn(line, "\r\n")] = 0;
-        if (sscanf(line, "ap %d %d %d %d %*s %n", &signal, &security, &mode, &channel, &used) < 4 || !used) continue;
-        if (strcmp(line + used, ssid)) continue;
-        memset(info, 0, sizeof *info);
-        snprintf(info->SSID, sizeof info->SSID, "%s", ssid);
-        info->Rssi = signal / 2 - 100;
-        info->Security = security;
-        info->Channel = channel;
-        ret = 0;
-    }
-    fclose(f);
-    return ret;
-}
-
 /* signal of the associated network in dBm */
 int CWLAN_Get_SignalStrength(void *wlan, double *dbm)
 {
-    st9_ASSOCIATION_INFO info;
-    if (CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
+    ALRIRIO_ASSOCIATION_INFO info;
+    if (st9_line("radio off", NULL, 0) != 0 || !CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
     *dbm = info.Rssi;
     return 0;
 }
