@@ -8,10 +8,6 @@ using Xunit;
 [Collection("native")]
 public unsafe class Issue4WlanDetailTests : IDisposable
 {
-    // The dialog takes a language handle from the MultiLangDll stand-in (issue 3, branch i3);
-    // these tests pass with it and are skipped until it lands.
-    const string NeedsMultiLang = "needs the MultiLangDll stand-in of issue 3";
-
     // A self-signed certificate for "CN=Test User", DER.
     const string Cert = "MIIBfjCCASOgAwIBAgIUZFigRRTkomE6SczKOYV9CtbGCPIwCgYIKoZIzj0EAwIwFDESMBAGA1UEAwwJVGVzdCBVc2VyMB4XDTI2MTIxMzIxMTEyMloXDTM2MTIxMDIxMTEyMlowFDESMBAGA1UEAwwJVGVzdCBVc2VyMFkwEwYHKoZIzj0CAQYIKoZIzj0DAQcDQgAE3QEUw9cDup0mtbJKgPEi8SkYe4xRiDOFD1i2yOHgCgyAkAsK7r76D9kjwXKuewxdffECLGXdQc1Q927ZYmo6yKNTMFEwHQYDVR0OBBYEFAtAar1IJol1WlkknDrSI0muAs9xMB8GA1UdIwQYMBaAFAtAar1IJol1WlkknDrSI0muAs9xMA8GA1UdEwEB/wQFMAMBAf8wCgYIKoZIzj0EAwIDSQAwRgIhAOCAnPqCpfLImEkCOJTorRlIt0U10fGRVMcgg+qF+sdwAiEA9/6KXXCJEV9/6fZomBf140F9uXfCj3lQFzFsEvftVLM=";
 
@@ -50,7 +46,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Application.DoEvents();
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void ShowsTheAPSettings()
     {
         ap->AuthMode = 5; ap->Enable8021x = 1; ap->EAPMethod = 5; ap->TunMethod = 6;
@@ -64,7 +60,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal("alice", Get<TextBox>("EditUserName1").Text);
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void OkWritesTheEditsBack()
     {
         ap->AuthMode = 1; ap->DataSecurity = 2;
@@ -86,7 +82,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal(1, ap->Enable8021x);
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void CancelAndPreviousLeaveTheSettings()
     {
         ap->AuthMode = 2; ap->DataSecurity = 2;
@@ -104,7 +100,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal(2, ap->AuthMode);
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void ListPositionsAndCodesMatch()
     {
         string[] eap = { null, "MD5", "LEAP", "TLS", "TTLS", "PEAP", null, "EAP-FAST" };
@@ -128,7 +124,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         }
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void MismatchedConfirmPasswordKeepsTheDialog()
     {
         ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 1;
@@ -147,7 +143,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal("secret", new string(ap->Password));
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void WepKeyIsKeptPerIndex()
     {
         ap->AuthMode = 1; ap->DataSecurity = 2; ap->KeyIndex = 1;
@@ -165,7 +161,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal("44444", new string(ap->WEPKey + 81));
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void TlsCertificateIsPickedFromTheStore()
     {
         Directory.CreateDirectory(Path.Combine(dir, "certs", "MY"));
@@ -179,7 +175,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal("CN=Test User", new string(ap->ClientCert));
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void CcxSettingsKeepTheFeatureBits()
     {
         ap->AuthMode = 1; ap->CCXFeature = 0x7f | 0x200 | 0x80;
