@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using eNet;
+using RadioListBox = Alririo.Empowering.Windows.Forms.RadioListBox;
+using Xunit;
+
+// The settings dialogs, opened the way the settings page opens them (eNetSettingsControl.cs),
+// against a fresh stand-in folder.
+[Collection("native")]
+public class Issue7SettingsDialogTests : IDisposable
+{
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "enet7-" + Guid.NewGuid().ToString("N"));
+
+    public Issue7SettingsDialogTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(dir, true);
+    }
+
+    private static object Field(object o, string name)
+    {
+        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    private static void Click(object o, string handler)
+    {
+        o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, EventArgs.Empty });
+    }
+
+    private string PhoneBook()
+    {
+        string path = Path.Combine(dir, "rasphone.pbk");
+        return File.Exists(path) ? File.ReadAllText(path) : "";
+    }
+
+    [Fact]
+    public void NetInfoShowsTheAdaptersOfTheStateFile()
+    {
+        File.WriteAllText(Path.Combine(dir, "wlan.txt"),
+            "adapter eth0|Wired Card|6|00-11-22-33-44-55|192.168.5.20|255.255.255.0|192.168.5.1|1|1|100|{AAAA-1}\n" +
+            "scan something else\n" +
+            "adapter wlan0|Wireless Card|71|66-77-88-99-AA-BB|10.1.2.3|255.0.0.0|10.0.0.1|0|0|54|{BBBB-2}\n");
+        FrmNetInfo form = new FrmNetInfo();
+        string text = ((RichTextBox)Field(form, "RichEdit1")).Text;
+        string[] wired = { "Wired Card", "{AAAA-1}", "00-11-22-33-44-55", "192.168.5.20", "192.168.5.1", "Connected", "100 Mbps" };
+        string[] wireless = { "Wireless Card", "{BBBB-2}", "10.1.2.3", "255.0.0.0", "Disconnected", "54 Mbps" };
+        foreach (string s in wired.Concat(wireless))
+            Assert.Contains(s, text);
+        Assert.True(text.IndexOf("Wired Card") < text.IndexOf("Wireless Card"));
+        Assert.Equal("eth0", Field(form, "Default_LAN_Card"));
+        Assert.Equal("wlan0", Field(form, "Default_WLAN_Card"));
+        form.ClosePage();
+    }
+
+    // Fills the RAS dialog that the VPN dialog opens modally, then presses its OK.
+    private static void AnswerRasDialog(Action<FrmAddRASConn> answer)
+    {
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            FrmAddRASConn dlg = Application.OpenForms.OfType<FrmAddRASConn>().FirstOrDefault();
+            if (dlg == null || !dlg.Visible) return;
+            timer.Stop();
+            answer(dlg);
+            Click(dlg, "btnOK_Click");
+        };
+        timer.Start();
+    }
+
+    [Fact]
+    public void VpnAddEditRemoveReachTheListAndThePhoneBook()
+    {
+        FrmVPNSettings form = new FrmVPNSettings();
+        form.Show();
+        RadioListBox list = (RadioListBox)Field(form, "VPNList");
+        Assert.Equal(0, list.Count);
+
+        AnswerRasDialog(dlg =>
+        {
+            ((TextBox)Field(dlg, "txtName")).Text = "Office";
+            ((TextBox)Field(dlg, "txtHost")).Text = "vpn1.example";
+            ((TextBox)Field(dlg, "txtUser")).Text = "ann";
+            ((TextBox)Field(dlg, "txtPassword")).Text = "secret";
+        });
+        Click(form, "btnVPNAdd_Click");
+        Assert.Equal(1, list.Count);
+        Assert.Equal("Office", list.IndexOf(list.SelectedIndex));
+        Assert.Equal("2|Office|vpn1.example|ann|secret\n", PhoneBook());
+
+        string shownHost = null, shownUser = null;
+        AnswerRasDialog(dlg =>
+        {
+            shownHost = ((TextBox)Field(dlg, "txtHost")).Text;
+            shownUser = ((TextBox)Field(dlg, "txtUser")).Text;
+            ((TextBox)Field(dlg, "txtHost")).Text = "vpn2.example";
+        });
+        Click(form, "btnVPNEdit_Click");
+        Assert.Equal("vpn1.example", shownHost);
+        Assert.Equal("ann", shownUser);
+        Assert.Equal("Office", list.IndexOf(0));
+        Assert.Equal("2|Office|vpn2.example|ann|secret\n", PhoneBook());
+
+        list.SelectedIndex = 0;
+        Click(form, "btnVPNRemove_Click");
+        Assert.Equal(0, list.Count);
+        Assert.Equal("", PhoneBook());
+        form.ClosePage();
+    }
+
+    [Fact]
+    public void VpnListShowsOnlyVpnEntriesAndOkKeepsTheChoice()
+    {
+        File.WriteAllText(Path.Combine(dir, "rasphone.pbk"), "1|Dial-up|555|a|b\n2|Home|h.example|c|d\n");
+        FrmVPNSettings form = new FrmVPNSettings();
+        RadioListBox list = (RadioListBox)Field(form, "VPNList");
+        Assert.Equal(new[] { "Home" }, list.Items.Cast<object>().Select(o => o.ToString()));
+
+        ((CheckBox)Field(form, "CBenableVPN")).Checked = true;
+        ((RadioButton)Field(form, "RBVPNProgram")).Checked = true;
+        ((TextBox)Field(form, "VPNProgram")).Text = "/opt/vpn/client";
+        Click(form, "btnOK_Click");
+
+        FrmVPNSettings again = new FrmVPNSettings();
+        Assert.True(((CheckBox)Field(again, "CBenableVPN")).Checked);
+        Assert.True(((RadioButton)Field(again, "RBVPNProgram")).Checked);
+        Assert.Equal("/opt/vpn/client", ((TextBox)Field(again, "VPNProgram")).Text);
+        ((CheckBox)Field(again, "CBenableVPN")).Checked = false;
+        Click(again, "btnOK_Click");
+    }
+
+    [Fact]
+    public void AidGroupsListsThePacsOfTheStateFileByGroup()
+    {
+        File.WriteAllText(Path.Combine(dir, "wlan.txt"),
+            "pac A1|Head office|Corp\n" +
+            "pac B7|Lab server|Lab\n" +
+            "pac A2|Branch|Corp\n");
+        FrmAIDGroups form = new FrmAIDGroups();
+        ListBox list = (ListBox)Field(form, "lstAIDGroups");
+        Assert.Equal(new[] { "Corp", "    A1  Head office", "    A2  Branch", "Lab", "    B7  Lab server" },
+            list.Items.Cast<object>().Select(o => o.ToString()));
+        form.ClosePage();
+    }
+}
