@@ -60,7 +60,6 @@ namespace eNMWirelessMgrUI
         /// </summary>
         internal unsafe int OpenAPSetting(ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings)
         {
-#if FRM_WLAN_DETAIL_SETTING
             FrmWlanDetailSetting form = new FrmWlanDetailSetting();
             Close(m_frmAPSetting);
             m_frmAPSetting = form;
@@ -68,10 +67,6 @@ namespace eNMWirelessMgrUI
             form.setSelectedAPName(new string(pAPSettings->AP));
             form.ShowDialog();
             return form.isOKPressed() ? 1 : 0;
-#else
-            // FrmWlanDetailSetting joins the build with issue 4.
-            return 0;
-#endif
         }
 
         public int DeleteAPSettingForm()
