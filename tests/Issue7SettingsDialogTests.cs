@@ -149,4 +149,43 @@ public class Issue7SettingsDialogTests : IDisposable
             list.Items.Cast<object>().Select(o => o.ToString()));
         form.ClosePage();
     }
+
+    // The page: m_pfrmCCXv4Settings = CCXv4Settings.Open(m_pMultiLang.getHandle()); ShowDialog().
+    private static void PressOnCCX(eNMWirelessMgrUI.CCXSetting dlg, string button, Action<eNMWirelessMgrUI.CCXSetting> change)
+    {
+        Timer timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            if (!dlg.Visible) return;
+            timer.Stop();
+            change(dlg);
+            Click(dlg, button);
+        };
+        timer.Start();
+        dlg.ShowDialog();
+        dlg.ClosePage();
+    }
+
+    [Fact]
+    public void CcxV4ChoiceIsKeptOnOkAndReadBack()
+    {
+        eNet.MultiLang.CMultiLang lang = new eNet.MultiLang.CMultiLang();
+        PressOnCCX(CCXv4Settings.Open(lang.getHandle()), "btnOK_Click", dlg =>
+        {
+            ((CheckBox)Field(dlg, "enableCCXCheckBox")).Checked = true;
+            ((CheckBox)Field(dlg, "enableRadioMgrCheckBox")).Checked = false;
+            ((CheckBox)Field(dlg, "enableMixCellCheckBox")).Checked = true;
+        });
+        eNMWirelessMgrUI.CCXSetting again = CCXv4Settings.Open(lang.getHandle());
+        Assert.True(again.isEnableCCXCB());
+        Assert.False(again.isEnableRadioCB());
+        Assert.True(again.isEnableMixCell());
+
+        // Cancel keeps what was stored.
+        PressOnCCX(again, "btnCancel_Click", dlg => ((CheckBox)Field(dlg, "enableCCXCheckBox")).Checked = false);
+        Assert.True(CCXv4Settings.Open(lang.getHandle()).isEnableCCXCB());
+        PressOnCCX(CCXv4Settings.Open(lang.getHandle()), "btnOK_Click", dlg => ((CheckBox)Field(dlg, "enableCCXCheckBox")).Checked = false);
+        Assert.False(CCXv4Settings.Open(lang.getHandle()).isEnableCCXCB());
+        lang.Dispose();
+    }
 }
