@@ -133,6 +133,7 @@ public class Issue7SettingsDialogTests : IDisposable
         Assert.True(((RadioButton)Field(again, "RBVPNProgram")).Checked);
         Assert.Equal("/opt/vpn/client", ((TextBox)Field(again, "VPNProgram")).Text);
         ((CheckBox)Field(again, "CBenableVPN")).Checked = false;
+        ((TextBox)Field(again, "VPNProgram")).Text = "";
         Click(again, "btnOK_Click");
     }
 
