@@ -22,6 +22,12 @@ namespace eNet
         // the VPN connection the page dials
         string m_VPNName = "";
 
+        // the profile being applied, active once the network reports the change
+        string m_applyingProfile = "";
+
+        // the AP settings store the keys of secured networks go to
+        unsafe sbyte* m_APSettingsPath;
+
         public unsafe eNetControl(IntPtr hwd_plugin, IntPtr hwd_settings, bool isWidgetAlive)
         {
             hwd_Plugin = (HWND__*)hwd_plugin.ToPointer();
@@ -44,6 +50,12 @@ namespace eNet
             m_pWlanObj = (CWLAN*)Module.@new(64);
             Module.apo(m_pWlanObj);
 
+            ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
+            m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
+            m_APSettingsPath = (sbyte*)Module.@new(260);
+            Module.SHGetFolderPathA(null, 0x1a, null, 0, m_APSettingsPath);
+            ProfileStore.copy(m_APSettingsPath, 260, new string(m_APSettingsPath) + "\\APSettings.dat");
+
             // the service's events reach WndProc through the listener (Module.aow)
             if (m_IPCHandler == null)
                 m_IPCHandler = new IPCListenerHandler(Module.aow);
@@ -60,7 +72,10 @@ namespace eNet
 
             refreshProfileList();
             setActiveProfileItem();
+            // the designer starts the page busy; it goes idle once the first status is read
+            changeButtonsState2();
             getAssocInfo();
+            getAPCount();
             getVPNStatus();
 
             // the wireless manager is closed at start, so the 30 s AP refresh runs
@@ -90,6 +105,8 @@ namespace eNet
                 Module.aqs(m_pCeNMIPCmm);
                 m_pCeNMIPCmm = null;
             }
+            ProfileStore.close(m_pPfMgrAPI, m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+            m_pPfMgrAPI = null;
             base.Dispose(disposing);
         }
 
@@ -191,6 +208,7 @@ namespace eNet
                 WLANAdapterState = m_WLANAdapterState = (int)NIC_STATE.NIC_UNKNOWN;
                 m_WLANMediaState = false;
                 hideStatusInfo((int)ENM_MODE.VM_WLAN);
+                lblMessage.Text = ConnStatusStr6;
                 btnWirelessState.Enabled = false;
                 btnWirelessState_1.Enabled = false;
                 disableAPList();
@@ -199,8 +217,14 @@ namespace eNet
             {
                 m_hwAntennaState = m_swAntennaState = (radio != 0) ? (int)WLAN_RADIO_STATE.WRS_ON : (int)WLAN_RADIO_STATE.WRS_OFF;
                 bool radioOn = radio != 0;
+                if (!radioOn)
+                    lblMessage.Text = ConnStatusStr5;
+                else if (lblMessage.Text == ConnStatusStr5 || lblMessage.Text == ConnStatusStr6)
+                    lblMessage.Text = "";
                 btnWirelessState.Enabled = radioOn && ProfileList.Enabled;
                 btnWirelessState_1.Enabled = radioOn && ProfileList.Enabled;
+                if (ProfileList.Enabled)
+                    enableApList();
 
                 ALRIRIO_ASSOCIATION_INFO info = new ALRIRIO_ASSOCIATION_INFO();
                 m_WLANMediaState = radioOn && Module.apn(m_pWlanObj, &info) != 0;
@@ -282,6 +306,13 @@ namespace eNet
 
         private unsafe void btnVPN_Click(object sender, System.EventArgs e)
         {
+            if (!m_isVPNConnected)
+            {
+                int count = 1;
+                sbyte* first = stackalloc sbyte[257];
+                Module.GetRasConnectionList(2, first, &count);
+                m_VPNName = count > 0 ? new string(first) : "";
+            }
             m_bConnectingVPN = true;
             changeButtonsState1();
             sbyte* name = (sbyte*)Marshal.StringToHGlobalAnsi(m_VPNName).ToPointer();
@@ -300,13 +331,61 @@ namespace eNet
         private unsafe void btnWirelessState_Click(object sender, System.EventArgs e)
         {
             Module.apu(m_pWlanObj, 0);
+            settingsChanged();
             getAssocInfo();
         }
 
+        /// <summary>
+        /// Connects the active profile's network when it is in range, else the first one listed.
+        /// </summary>
         private unsafe void btnWirelessState_1_Click(object sender, System.EventArgs e)
         {
-            Module.apt(m_pWlanObj, 0);
+            if (associateProfileAP(m_activeProfileName) < 0)
+                associate(0);
+            settingsChanged();
             getAssocInfo();
+        }
+
+        // a failed association (a wrong key) is told on the page
+        private unsafe bool associate(int index)
+        {
+            bool ok = Module.apt(m_pWlanObj, index) != 0;
+            lblMessage.Text = ok ? "" : getText("TAG_MAIN_ASSOC_FAILED");
+            return ok;
+        }
+
+        // the current settings no longer match a profile
+        private void settingsChanged()
+        {
+            m_isSaveState = false;
+            btnSave.Text = SaveStr;
+        }
+
+        /// <summary>
+        /// Associates the first of the profile's networks that is in range; returns its scan
+        /// index, -1 when none is (or the profile cannot be read).
+        /// </summary>
+        private unsafe int associateProfileAP(string name)
+        {
+            ALRIRIO_ENM_PROFILE p;
+            int found = -1;
+            fixed (sbyte* n = ProfileStore.ansi(name))
+                if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, n, &p) == 0)
+                    return -1;
+            m_switchPolicy = p.SwitchPolicy;
+            m_APCountinProfile = p.APCount;
+            ALRIRIO_SCAN_LIST* list = null;
+            int count = 0;
+            Module.aqz(m_pWlanObj, &list, &count);
+            for (int i = 0; i < p.APCount && found < 0; i++)
+                for (int j = 0; j < count && found < 0; j++)
+                    if (new string(p.APList + 33 * i) == new string(list[j].SSID))
+                        found = j;
+            if (list != null)
+                Module.apz(m_pWlanObj, list);
+            if (found >= 0 && !associate(found))
+                found = -1;
+            return found;
         }
 
         private unsafe int getAPCount()
@@ -321,8 +400,8 @@ namespace eNet
 
         private unsafe void refreshAPList()
         {
+            // the thread fills the list on this thread (Invoke), so it is not waited for
             Scan((HWND__*)Handle.ToPointer());
-            m_pGetAPListThread.Join();
         }
 
         /// <summary>
@@ -404,20 +483,29 @@ namespace eNet
                     m_pFrmWlanDetailSetting = null;
                 }
                 if (ok)
-                    Module.apt(m_pWlanObj, index);
+                {
+                    Module.apq(m_pAPMgrAPI, m_APSettingsPath, ap->MAC, *settings, 0);
+                    associate(index);
+                }
                 Module.delete(settings);
             }
             else
             {
-                Module.apt(m_pWlanObj, index);
+                associate(index);
             }
+            settingsChanged();
             getAssocInfo();
         }
         #endregion wireless
 
         #region profiles
-        private void refreshProfileList()
+        private unsafe void refreshProfileList()
         {
+            noSwitchProfile = true;
+            ProfileList.Items.Clear();
+            foreach (string name in ProfileStore.names(m_pFileHeaderMgrAPI))
+                ProfileList.Items.Add(name);
+            noSwitchProfile = false;
         }
 
         private unsafe void setActiveProfileItem()
@@ -446,13 +534,24 @@ namespace eNet
             applyProfile(ProfileList.SelectedItem.ToString());
         }
 
+        /// <summary>
+        /// Associates the profile's network; the profile is active once the network reports the
+        /// change (WndProc), or at once when none of its networks is in range.
+        /// </summary>
         private void applyProfile(string name)
         {
+            m_applyingProfile = name;
+            lblMessage.Text = ConnStatusStr4;
+            if (associateProfileAP(name) < 0)
+                applyFinished();
         }
 
         private unsafe void applyFinished()
         {
             m_applyComplete = true;
+            m_activeProfileName = m_applyingProfile;
+            if (lblMessage.Text == ConnStatusStr4)
+                lblMessage.Text = "";
             stopAnimater();
             changeButtonsState2();
             m_isSaveState = true;
@@ -462,17 +561,71 @@ namespace eNet
             Module.PostMessageA(hwd_Settings, 1267u, 0u, 0);
         }
 
-        private void btnSave_Click(object sender, System.EventArgs e)
+        private unsafe void btnSave_Click(object sender, System.EventArgs e)
         {
             if (m_isApplied && !m_applyComplete)
             {
                 // Stop
                 m_isApplied = false;
+                lblMessage.Text = "";
                 stopAnimater();
                 changeButtonsState2();
                 btnSave.Text = m_isSaveState ? EditStr : SaveStr;
+                setActiveProfileItem();
                 return;
             }
+            string[] before = ProfileStore.names(m_pFileHeaderMgrAPI);
+            if (!m_isSaveState)
+                saveProfile();
+            else
+            {
+                // Edit: the active profile, followed under a new name
+                m_pProfileEdit = new FrmPfEdit(m_activeProfileName);
+                m_pProfileEdit.ShowDialog(this);
+                string[] after = ProfileStore.names(m_pFileHeaderMgrAPI);
+                if (Array.IndexOf(after, m_activeProfileName) < 0)
+                    foreach (string name in after)
+                        if (Array.IndexOf(before, name) < 0)
+                            m_activeProfileName = name;
+                if (m_pProfileEdit != null)
+                    m_pProfileEdit.ClosePage();
+                m_pProfileEdit = null;
+            }
+            refreshProfileList();
+            setActiveProfileItem();
+            Module.PostMessageA(hwd_PfMgr, 1296u, 0u, 0);
+        }
+
+        /// <summary>
+        /// Saves the current settings (the switch policy and the associated network) as the
+        /// active profile or a new one, which becomes active.
+        /// </summary>
+        private unsafe void saveProfile()
+        {
+            ALRIRIO_ENM_PROFILE* current = (ALRIRIO_ENM_PROFILE*)Module.@new((uint)sizeof(ALRIRIO_ENM_PROFILE));
+            *current = new ALRIRIO_ENM_PROFILE();
+            current->SwitchPolicy = m_switchPolicy;
+            if (m_WLANMediaState)
+            {
+                current->APCount = 1;
+                ProfileStore.copy(current->APList, 33, m_activeAPname);
+            }
+            m_pSaveProfileForm = new FrmSaveProfile();
+            m_pSaveProfileForm.setCurrentProfile(current);
+            m_pSaveProfileForm.setActiveProfile(m_activeProfileName);
+            m_pSaveProfileForm.SetMode(ProfileList.Items.IndexOf(m_activeProfileName) < 0 ? 0 : 1);
+            m_pSaveProfileForm.ShowDialog(this);
+            if (m_pSaveProfileForm != null && m_pSaveProfileForm.isOKPressed())
+            {
+                if (m_pSaveProfileForm.getSaveType() == 1)
+                    m_activeProfileName = m_pSaveProfileForm.getProfileName().Trim();
+                m_isSaveState = true;
+                btnSave.Text = EditStr;
+            }
+            if (m_pSaveProfileForm != null)
+                m_pSaveProfileForm.ClosePage();
+            m_pSaveProfileForm = null;
+            Module.delete(current);
         }
         #endregion profiles
     }

@@ -10,6 +10,7 @@
    one entry a line:
      ap <signal 0-100> <security 0 open|1 WEP|2 WPA> <mode 1 infrastructure|2 ad hoc> <channel> <MAC aa:bb:cc:dd:ee:ff> <SSID, rest of the line>
      assoc <SSID>          (present while the card is associated with that network)
+     key <MAC> <key>       (the key a secured network wants; see CWLAN_Connect, issue 9)
    The scan list is the "ap" lines in file order; CWLAN_Connect(i) writes "assoc" with the SSID of
    entry i, CWLAN_Disconnect removes it. Other lines are kept as they are. */
 #include <stdio.h>
@@ -89,11 +90,13 @@ int CWLAN_BSSList(void *wlan, ALRIRIO_SCAN_LIST **list, int *count) { return CWL
 
 void CWLAN_ResetBSSList(void *wlan, ALRIRIO_SCAN_LIST *list) { free(list); }
 
+static int st9_key_ok(const unsigned char *mac);
+
 int CWLAN_Connect(void *wlan, int index)
 {
     ALRIRIO_SCAN_LIST *list;
     int n = wlan_read(&list), ok = 0;
-    if (index >= 0 && index < n) ok = wlan_set_assoc(list[index].SSID);
+    if (index >= 0 && index < n && st9_key_ok(list[index].MAC)) ok = wlan_set_assoc(list[index].SSID);
     free(list);
     return ok;
 }
@@ -604,7 +607,9 @@ int CWLAN_Get_SignalStrength(void *wlan, double *dbm)
 
 int DialRasConnection(const char *name)
 {
-    FILE *f = st9_open("vpn.txt", "w");
+    FILE *f;
+    if (st7_ras_index(st7_ras_load(), name ? name : "") < 0) return 623; /* no such phone-book entry */
+    f = st9_open("vpn.txt", "w");
     if (!f) return 1;
     fprintf(f, "%s\n", name ? name : "");
     fclose(f);
@@ -632,4 +637,55 @@ void GetCurrentRASConnection(int size, char *name, int *connected)
     fclose(f);
     *connected = 1;
     if (size > 0) snprintf(name, size, "%s", line);
+}
+
+/* The AP settings store (APMgrAPI_GetProfile0): the key given for a network, one line
+   "<MAC> <key>" a network in the file at path; the main page keeps it in the application-data
+   folder (SHFolder's folder26/APSettings.dat), where the card looks for it. */
+typedef struct { char AP[33]; char NetworkKey[27]; } st9_ap_settings;
+
+int APMgrAPI_GetProfile0(void *mgr, const char *path, const unsigned char *mac, st9_ap_settings settings, int flag)
+{
+    char p[260], line[512], m[18], *text = NULL;
+    size_t len = 0;
+    FILE *f;
+    pf_unix(path, p);
+    snprintf(m, sizeof m, "%02x:%02x:%02x:%02x:%02x:%02x", mac[0], mac[1], mac[2], mac[3], mac[4], mac[5]);
+    if ((f = fopen(p, "r"))) {
+        while (fgets(line, sizeof line, f)) {
+            size_t l = strlen(line);
+            if (strncasecmp(line, m, 17) == 0) continue;
+            text = realloc(text, len + l + 1);
+            memcpy(text + len, line, l + 1);
+            len += l;
+        }
+        fclose(f);
+    }
+    if (!(f = fopen(p, "w"))) { free(text); return 0; }
+    if (text) fputs(text, f);
+    fprintf(f, "%s %.26s\n", m, settings.NetworkKey);
+    fclose(f);
+    free(text);
+    return 1;
+}
+
+/* A network with a "key" line in wlan.txt takes only that key from the AP settings store. */
+static int st9_key_ok(const unsigned char *mac)
+{
+    char m[18], want[64], given[64] = "", line[512];
+    const char *dir = getenv("ENET_STANDIN_DIR");
+    FILE *f;
+    snprintf(m, sizeof m, "%02x:%02x:%02x:%02x:%02x:%02x", mac[0], mac[1], mac[2], mac[3], mac[4], mac[5]);
+    snprintf(line, sizeof line, "key %s", m);
+    if (st9_line(line, want, sizeof want) != 1) return 1;
+    snprintf(line, sizeof line, "%s/folder26/APSettings.dat", dir ? dir : ".");
+    if ((f = fopen(line, "r"))) {
+        while (fgets(line, sizeof line, f))
+            if (strncasecmp(line, m, 17) == 0 && line[17] == ' ') {
+                line[strcspn(line, "\r\n")] = 0;
+                snprintf(given, sizeof given, "%s", line + 18);
+            }
+        fclose(f);
+    }
+    return strcmp(want, given) == 0;
 }
