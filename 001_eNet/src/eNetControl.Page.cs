@@ -263,11 +263,46 @@ namespace eNet
             lblWLANDisconn.Visible = !m_WLANMediaState;
 
             media = 0;
-            Module.GetAdapterMediaStatus(m_LANGuid, &media);
+            bool hasLAN = Module.GetAdapterMediaStatus(m_LANGuid, &media) != 0;
             m_LANMediaState = media != 0;
             LANAdapterState = m_LANAdapterState = media;
             lblLANConn.Visible = m_LANMediaState;
             lblLANDisconn.Visible = !m_LANMediaState;
+
+            // the diagnosis the advisor shows: an adapter is diagnosed while the other one does not
+            // connect (a LAN only when there is one)
+            WLANDiagnosisErrorCode = m_LANMediaState ? 0 : diagnose(m_WLANGuid, m_WLANMediaState);
+            LANDiagnosisErrorCode = (hasLAN && !m_WLANMediaState) ? diagnose(m_LANGuid, m_LANMediaState) : 0;
+            m_WLANdiagnosisResult = WLANDiagnosisErrorCode == 0;
+            m_LANdiagnosisResult = LANDiagnosisErrorCode == 0;
+            showDiagnosisResult();
+        }
+
+        /// <summary>
+        /// The advisor's error code of an adapter: 1 not connected, 2 no IP address, 3 no default
+        /// gateway, 0 none.
+        /// </summary>
+        private unsafe int diagnose(sbyte* card, bool connected)
+        {
+            if (!connected)
+                return 1;
+            _ALRIRIO_IP_ADAPTER_INFO info = new _ALRIRIO_IP_ADAPTER_INFO();
+            if (Module.GetAdapterInfo(card, &info) == 0)
+                return 0;
+            string ip = new string(info.IpAddress), gateway = new string(info.Gateway);
+            if (ip == "" || ip == "0.0.0.0")
+                return 2;
+            return (gateway == "" || gateway == "0.0.0.0") ? 3 : 0;
+        }
+
+        // repair and DHCP report their result here from their worker threads
+        private void connectionRepaired(int result, string tag)
+        {
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                getAssocInfo();
+                lblMessage.Text = getText(result != 0 ? tag + "_OK" : tag + "_FAILED");
+            }));
         }
 
         private void setSignalStrength(int Rssi)

@@ -998,11 +998,11 @@ namespace eNet
 
         public unsafe void RepairConn()
         {
-            Module.RepairConnection(szAppRoot);
+            connectionRepaired(Module.RepairConnection(szAppRoot), "TAG_MAIN_REPAIR");
         }
         public unsafe void toSetDHCPMode()
         {
-            Module.SetDHCPMode(Default_WLAN_Card, szAppRoot);
+            connectionRepaired(Module.SetDHCPMode(Default_WLAN_Card, szAppRoot), "TAG_MAIN_DHCP");
         }
 
         /// <summary>
