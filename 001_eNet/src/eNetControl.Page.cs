@@ -131,7 +131,6 @@ namespace eNet
             lblWiFi.Text = getText("TAG_MAIN_WIFI");
             lblWiFiNetwork.Text = getText("TAG_MAIN_WIFI_NETWORK");
             lblSpeed.Text = getText("TAG_MAIN_SPEED");
-            lblSignalStrength.Text = getText("TAG_MAIN_SIGNAL");
             lblWLANConn.Text = ConnStatusStr1;
             lblWLANDisconn.Text = ConnStatusStr2;
             lblLANConn.Text = ConnStatusStr1;
@@ -307,7 +306,7 @@ namespace eNet
 
         private void setSignalStrength(int Rssi)
         {
-            lblSignalStrength.Text = getText("TAG_MAIN_SIGNAL") + " " + Rssi + " dBm";
+            lblSignalStrength.Text = Rssi + " dBm";
         }
 
         private void setActiveAPName(string APName)
