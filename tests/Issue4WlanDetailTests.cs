@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using eNMWirelessMgrUI;
@@ -161,18 +162,83 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal("44444", new string(ap->WEPKey + 81));
     }
 
+    void Store(string name)
+    {
+        Directory.CreateDirectory(Path.Combine(dir, "certs", name));
+        File.WriteAllBytes(Path.Combine(dir, "certs", name, "user.cer"), Convert.FromBase64String(Cert));
+    }
+
     [Fact]
     public void TlsCertificateIsPickedFromTheStore()
     {
-        Directory.CreateDirectory(Path.Combine(dir, "certs", "MY"));
-        File.WriteAllBytes(Path.Combine(dir, "certs", "MY", "user.cer"), Convert.FromBase64String(Cert));
+        Store("MY");
         ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 3;
         Open();
         Click("btnSelectCA2");
         Assert.Equal("CN=Test User", Get<Label>("lbl1").Text);
         Click("btnOK");
         Click("btnOK");
-        Assert.Equal("CN=Test User", new string(ap->ClientCert));
+        Assert.Equal(Convert.FromBase64String(Cert).Length, (int)ap->ClientCertLen);
+        Directory.Delete(Path.Combine(dir, "certs"), true);
+        form.Dispose();
+        Open();
+        Assert.Equal("CN=Test User", Get<Label>("lbl1").Text);   // shown from the AP's copy
+    }
+
+    [Fact]
+    public void SecondPageValuesAreWrittenBack()
+    {
+        Store("ROOT");
+        ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 5;
+        Open();
+        Combo("ComboBAuthTunAlg").SelectedIndex = 2;          // inner TLS
+        Get<TextBox>("EditUserName4").Text = "carol";
+        Get<TextBox>("EditRoamingID2").Text = "anon";
+        Click("btnOK");
+        Assert.Equal(6, Get<TabControl>("dot11Settings").SelectedIndex);
+        Combo("ComboBCAIssuer").SelectedIndex = 0;
+        Get<TextBox>("EditServerName").Text = "radius";
+        Click("btnOK");
+        Assert.Equal("CN=Test User", new string(ap->CAIssuer));
+        Assert.Equal("radius", new string(ap->ServerName));
+        Assert.Equal("anon", new string(ap->RoamingID));
+        Assert.Equal("carol", new string(ap->UserName));
+    }
+
+    [Fact]
+    public void ServerIsChosenAmongTheCardsPACs()
+    {
+        File.WriteAllLines(Path.Combine(dir, "wlan.txt"), new[] { "pac A1|first|G1", "pac A2|second|G2", "pac A3|third|G2" });
+        ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 7;
+        Open();
+        Assert.Equal(new object[] { "G1", "G2" }, Combo("ComboBServerGroup").Items.Cast<object>());
+        Combo("ComboBServerGroup").SelectedIndex = 1;
+        var shown = new System.Collections.Generic.List<string>();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is PACProvisioningForm && f.Visible)
+                {
+                    var t = typeof(PACProvisioningForm);
+                    string aid = ((Label)t.GetField("lblstrAuthority", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text;
+                    if (shown.Contains(aid)) return;
+                    shown.Add(aid);
+                    if (aid == "A3") timer.Stop();
+                    t.GetMethod(aid == "A3" ? "btnOK_Click" : "btnCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
+                    return;
+                }
+        };
+        timer.Start();
+        Click("btnSelectServer");
+        Assert.Equal(new[] { "A2", "A3" }, shown);
+        Assert.Equal("A3", Get<Label>("lblSelectedServer").Text);
+        Get<TextBox>("EditRoamingID3").Text = "anon";
+        Click("btnOK");
+        Click("btnOK");
+        Assert.Equal("A3", new string(ap->PACAid));
+        Assert.Equal("G2", new string(ap->PACGroup));
+        Assert.Equal("anon", new string(ap->RoamingID));
     }
 
     [Fact]

@@ -44,9 +44,6 @@ public struct ALRIRIO_SIGNAL_PARAMETERS { }
 // and its security as in the scan list (0 open).
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ASSOCIATION_INFO { public fixed sbyte SSID[33]; public int Rssi; public int Security; public int Channel; }
-// The card's PACs (CWLAN_GetPAC): A-ID, its description, and the A-ID group.
-[StructLayout(LayoutKind.Sequential)]
-public unsafe struct ALRIRIO_PAC { public fixed sbyte AID[64]; public fixed sbyte AIDInfo[64]; public fixed sbyte Group[64]; }
 public struct ALRIRIO_ENM_PROXY_SETTINGS { }
 // One adapter (GetAdapterInfo): Type 6 wired, 71 wireless; the addresses as text.
 [StructLayout(LayoutKind.Sequential)]

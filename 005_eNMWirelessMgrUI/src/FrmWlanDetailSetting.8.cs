@@ -10,7 +10,6 @@ namespace eNMWirelessMgrUI
 	{
 		private bool m_isPreviousPressed = false;
 		private string m_szWPAKey = "";
-		private string m_szClientCert = "";
 
 		public FrmWlanDetailSetting()
 		{
@@ -39,6 +38,42 @@ namespace eNMWirelessMgrUI
 			ComboBUserCred.Items.Add("Use Windows logon");
 			ComboBUserCred.Items.Add("Prompt automatically");
 			ComboBUserCred.Items.Add("Use saved user name and password");
+			ComboBUseCert.Items.Add("Use a certificate on this computer");
+			ComboBUseCert.Items.Add("Use my smart card");
+			foreach (X509Certificate ca in CertMgr.getCertificateCollection(CertUtility.CERT_SYSTEM_STORE_CURRENT_USER, "ROOT"))
+			{
+				ComboBCAIssuer.Items.Add(ca.Subject);
+			}
+			initServerGroup();
+		}
+
+		/// <summary>
+		/// The card's PACs; the list is the card's and stays valid until the next call.
+		/// </summary>
+		private unsafe int getPACs(out ALRIRIO_PAC* pacs)
+		{
+			CWLAN wlan;
+			ALRIRIO_PAC* list = null;
+			int count = Module.arh(&wlan, &list);
+			pacs = list;
+			return count;
+		}
+
+		/// <summary>
+		/// The EAP-FAST server groups: the A-ID groups of the card's PACs.
+		/// </summary>
+		private unsafe void initServerGroup()
+		{
+			ALRIRIO_PAC* pacs;
+			int count = getPACs(out pacs);
+			for (int i = 0; i < count; i++)
+			{
+				string group = new string(pacs[i].Group);
+				if (!ComboBServerGroup.Items.Contains(group))
+				{
+					ComboBServerGroup.Items.Add(group);
+				}
+			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -65,11 +100,23 @@ namespace eNMWirelessMgrUI
 			szWEP4 = new string(ap->WEPKey + 81);
 			EditEncryptionKey2.Text = new string(ap->WPAKey);
 			m_dwCCXFeature = ap->CCXFeature;
-			m_szClientCert = new string(ap->ClientCert);
+			if (ap->ClientCertLen > 0)
+			{
+				setClientCert(ap->ClientCert, ap->ClientCertLen);
+			}
+			showCert(lbl1, lbl2, lbl3);
+			showCert(lbl4, lbl5, lbl6);
 			m_selectPACAid = new string(ap->PACAid);
 			m_selectPACIid = new string(ap->PACIid);
-			lblSelectPAC.Text = m_selectPACAid;
-			EditUserName1.Text = EditUserName2.Text = EditUserName3.Text = EditUserName.Text = new string(ap->UserName);
+			if (m_selectPACAid != "")
+			{
+				lblSelectPAC.Text = lblSelectedServer.Text = m_selectPACAid;
+			}
+			ComboBServerGroup.Text = new string(ap->PACGroup);
+			ComboBCAIssuer.Text = new string(ap->CAIssuer);
+			EditServerName.Text = new string(ap->ServerName);
+			EditRoamingID1.Text = EditRoamingID2.Text = EditRoamingID3.Text = EditRoamingID.Text = EditRoamingID4.Text = new string(ap->RoamingID);
+			EditUserName1.Text = EditUserName2.Text = EditUserName3.Text = EditUserName4.Text = EditUserName5.Text = EditUserName.Text = new string(ap->UserName);
 			EditDomain1.Text = EditDomain2.Text = EditDomain.Text = new string(ap->Domain);
 			EditPassword1.Text = EditPassword2.Text = EditPwd.Text = new string(ap->Password);
 			EditConfirmPassword1.Text = EditConfirmPassword2.Text = EditConfirmPwd.Text = EditPwd.Text;
@@ -217,23 +264,51 @@ namespace eNMWirelessMgrUI
 		}
 
 		/// <summary>
-		/// Picks a certificate from the user's store; the three labels, when given, show whom it
-		/// was issued to, by whom, and until when.
+		/// Keeps a copy of the client certificate (DER) in m_pClientCert.
 		/// </summary>
-		private X509Certificate selectCert(System.Windows.Forms.Label to, System.Windows.Forms.Label by, System.Windows.Forms.Label until)
+		private unsafe void setClientCert(byte* data, uint len)
+		{
+			if (m_pClientCert != null)
+			{
+				Module.vo(m_pClientCert);
+			}
+			m_pClientCert = (byte*)Module.apj(len);
+			Buffer.MemoryCopy(data, m_pClientCert, len, len);
+			m_ClientCertLen = len;
+		}
+
+		/// <summary>
+		/// The three labels, when given, show whom the client certificate was issued to, by whom,
+		/// and until when.
+		/// </summary>
+		private unsafe void showCert(System.Windows.Forms.Label to, System.Windows.Forms.Label by, System.Windows.Forms.Label until)
+		{
+			if (to != null && m_ClientCertLen > 0)
+			{
+				byte[] raw = new byte[m_ClientCertLen];
+				Marshal.Copy((IntPtr)m_pClientCert, raw, 0, raw.Length);
+				X509Certificate cert = new X509Certificate(raw);
+				to.Text = cert.Subject;
+				by.Text = cert.Issuer;
+				until.Text = cert.GetExpirationDateString();
+			}
+		}
+
+		/// <summary>
+		/// Picks the client certificate from the user's store.
+		/// </summary>
+		private unsafe void selectCert(System.Windows.Forms.Label to, System.Windows.Forms.Label by, System.Windows.Forms.Label until)
 		{
 			X509Certificate cert = CertMgr.getCertificate(CertUtility.CERT_SYSTEM_STORE_CURRENT_USER, "MY");
 			if (cert != null)
 			{
-				m_szClientCert = cert.Subject;
-				if (to != null)
+				byte[] raw = cert.GetRawCertData();
+				fixed (byte* p = raw)
 				{
-					to.Text = cert.Subject;
-					by.Text = cert.Issuer;
-					until.Text = cert.GetExpirationDateString();
+					setClientCert(p, (uint)raw.Length);
 				}
+				showCert(to, by, until);
 			}
-			return cert;
 		}
 
 		private void btnSelectCA1_Click(object sender, EventArgs e)
@@ -257,25 +332,37 @@ namespace eNMWirelessMgrUI
 		}
 
 		/// <summary>
-		/// Asks the user to accept the AP's PAC (authority A-ID, issued to I-ID).
+		/// Offers the card's PACs (those of the group, unless it is empty) one by one until the
+		/// user accepts one: its A-ID becomes the AP's PAC.
 		/// </summary>
-		private bool selectPAC(System.Windows.Forms.Label shown)
+		private unsafe bool selectPAC(System.Windows.Forms.Label shown, string group)
 		{
-			PACProvisioningForm form = new PACProvisioningForm();
-			form.setData(m_selectedAPName, m_selectPACAid, m_selectPACIid);
-			form.ShowDialog(this);
-			bool ok = form.isOKPressed();
-			form.Dispose();
-			if (ok)
+			ALRIRIO_PAC* pacs;
+			int count = getPACs(out pacs);
+			for (int i = 0; i < count; i++)
 			{
-				shown.Text = m_selectPACAid;
+				string aid = new string(pacs[i].AID);
+				if (group != "" && group != new string(pacs[i].Group))
+				{
+					continue;
+				}
+				PACProvisioningForm form = new PACProvisioningForm();
+				form.setData(m_selectedAPName, aid, m_selectPACIid);
+				form.ShowDialog(this);
+				bool ok = form.isOKPressed();
+				form.Dispose();
+				if (ok)
+				{
+					m_selectPACAid = shown.Text = aid;
+					return true;
+				}
 			}
-			return ok;
+			return false;
 		}
 
 		private void btnSelect_Click(object sender, EventArgs e)
 		{
-			if (selectPAC(lblSelectPAC))
+			if (selectPAC(lblSelectPAC, ""))
 			{
 				CBPAC.Checked = true;
 			}
@@ -283,7 +370,7 @@ namespace eNMWirelessMgrUI
 
 		private void btnSelectServer_Click(object sender, EventArgs e)
 		{
-			selectPAC(lblSelectedServer);
+			selectPAC(lblSelectedServer, ComboBServerGroup.Text);
 		}
 
 		/// <summary>
@@ -317,14 +404,19 @@ namespace eNMWirelessMgrUI
 				return;
 			}
 			int eap = shiftAuthAlgIndex(ComboB1xAuthAlg.SelectedIndex + 1);
-			System.Windows.Forms.TextBox user = EditUserName2, domain = EditDomain2, pwd = EditPassword2;
+			System.Windows.Forms.TextBox user = EditUserName2, domain = EditDomain2, pwd = EditPassword2, roaming = null;
 			if (eap == 4 || eap == 5)
 			{
-				user = EditUserName1; domain = EditDomain1; pwd = EditPassword1;
+				user = EditUserName1; domain = EditDomain1; pwd = EditPassword1; roaming = EditRoamingID1;
+				if (TunPageControl.SelectedIndex == PAGE_NUM_TLS)
+				{
+					user = EditUserName4; roaming = EditRoamingID2;
+				}
 			}
 			else if (eap == 7)
 			{
 				user = EditUserName; domain = EditDomain; pwd = EditPwd;
+				roaming = new System.Windows.Forms.TextBox[] { EditRoamingID3, EditRoamingID, EditRoamingID4 }[Math.Max(PageControl1.SelectedIndex, 0)];
 				if (!checkConfirm(EditPwd, EditConfirmPwd))
 				{
 					return;
@@ -353,7 +445,12 @@ namespace eNMWirelessMgrUI
 			AnsiText.Put(ap->UserName, 61, user.Text);
 			AnsiText.Put(ap->Domain, 21, (eap == 3) ? "" : domain.Text);
 			AnsiText.Put(ap->Password, 101, (eap == 3) ? "" : pwd.Text);
-			AnsiText.Put(ap->ClientCert, 256, m_szClientCert);
+			Buffer.MemoryCopy(m_pClientCert, ap->ClientCert, 4096, m_ClientCertLen);
+			ap->ClientCertLen = m_ClientCertLen;
+			AnsiText.Put(ap->CAIssuer, 256, ComboBCAIssuer.Text);
+			AnsiText.Put(ap->ServerName, 65, EditServerName.Text);
+			AnsiText.Put(ap->RoamingID, 65, roaming == null ? "" : roaming.Text);
+			AnsiText.Put(ap->PACGroup, 64, ComboBServerGroup.Text);
 			AnsiText.Put(ap->PACAid, 65, m_selectPACAid);
 			AnsiText.Put(ap->PACIid, 65, m_selectPACIid);
 			ap->CCXFeature = m_dwCCXFeature;

@@ -288,9 +288,8 @@ namespace eNMWirelessMgrUI {
                 if (components != null)
                 {
                     components.Dispose();
-                    // The unmanaged buffers are released only on the managed dispose path, and
-                    // only when components is not null. If components was never created, these
-                    // buffers are not freed here.
+                }
+                    // The unmanaged buffers are released on the managed dispose path.
                     if(m_pACAid != null)
                     {
                         // Each pointer is set to null right after it is freed, so running Dispose
@@ -303,7 +302,6 @@ namespace eNMWirelessMgrUI {
                         Module.vo(m_pClientCert);
                         m_pClientCert = null;
                     }
-                }
             }
             // The base Dialog cleanup runs last, after this class's own handles and buffers are
             // released.

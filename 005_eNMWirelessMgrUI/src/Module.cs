@@ -53,6 +53,17 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	public unsafe static extern int apu([In] CWLAN* p0, int p1);
+
+	// The AP security settings dialog: its own copy of the client certificate, the card's PACs.
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
+	public unsafe static extern void* apj(uint p0);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int arh([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
 }
 
 namespace Multi_Lang

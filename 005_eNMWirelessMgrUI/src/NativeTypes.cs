@@ -30,11 +30,20 @@ public unsafe struct ALRIRIO_ENM_WLAN_AP_SETTINGS
     public fixed sbyte UserName[61];
     public fixed sbyte Domain[21];
     public fixed sbyte Password[101];
-    public fixed sbyte ClientCert[256];  // subject of the chosen client certificate
+    public fixed byte ClientCert[4096];  // the chosen client certificate, DER
+    public uint ClientCertLen;
     public fixed sbyte PACAid[65];
     public fixed sbyte PACIid[65];
     public uint CCXFeature;
+    public fixed sbyte CAIssuer[256];   // subject of the CA the server certificate must chain to
+    public fixed sbyte ServerName[65];
+    public fixed sbyte RoamingID[65];
+    public fixed sbyte PACGroup[64];    // EAP-FAST server (A-ID) group
 }
+
+// The card's PACs (CWLAN_GetPAC): A-ID, its description, and the A-ID group.
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct ALRIRIO_PAC { public fixed sbyte AID[64]; public fixed sbyte AIDInfo[64]; public fixed sbyte Group[64]; }
 
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_IEEE8021XAUTHINFO
