@@ -13,7 +13,11 @@ using Xunit;
 [Collection("native")]
 public class Issue11WidgetTests : IDisposable
 {
+    private const string WlanAdapter = "adapter Wireless Network Connection|WLAN card|71|00-11|10.0.0.2|255.0.0.0|10.0.0.1|1|1|54|{W}";
+    private const string LanAdapter = "adapter Local Area Connection|LAN card|6|00-12|10.0.1.2|255.0.0.0|10.0.1.1|1|1|100|{L}";
     private readonly string dir = Path.Combine(Path.GetTempPath(), "enet11-" + Guid.NewGuid().ToString("N"));
+    // the plug-in's window, whose handle eNetPlugin.Widget hands to the widget
+    private readonly Control plugin = new Control();
     private eNetWidget widget;
 
     public Issue11WidgetTests()
@@ -24,7 +28,8 @@ public class Issue11WidgetTests : IDisposable
 
     public void Dispose()
     {
-        if (widget != null) widget.Close();
+        if (widget != null) { widget.Close(); widget.Dispose(); }
+        plugin.Dispose();
         Directory.Delete(dir, true);
     }
 
@@ -37,6 +42,11 @@ public class Issue11WidgetTests : IDisposable
         return type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
     }
 
+    private static void Pump(Func<bool> done)
+    {
+        for (int i = 0; i < 250 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); }
+    }
+
     private void Send(int msg)
     {
         Message m = Message.Create(widget.Handle, msg, IntPtr.Zero, IntPtr.Zero);
@@ -46,21 +56,26 @@ public class Issue11WidgetTests : IDisposable
     [Fact]
     public void ShowsStateSignalAndApOfTheDevice()
     {
-        Device("ap 100 0 1 6 00:11:22:33:44:55 HomeNet", "ap 40 2 1 11 00:11:22:33:44:66 Office", "assoc HomeNet");
-        widget = new eNetWidget(IntPtr.Zero, true);
+        Device("ap 100 0 1 6 00:11:22:33:44:55 HomeNet", "ap 40 2 1 11 00:11:22:33:44:66 Office", "assoc HomeNet", WlanAdapter, LanAdapter);
+        Profile("Home", "HomeNet");
+        widget = new eNetWidget(plugin.Handle, true);
         widget.showWidget();
 
         Assert.Equal(eNMWidget.WidgetState.CONNECTED, widget.eNetStatus);
         Assert.Equal(5, widget.SignalStrength);
         Assert.Equal("HomeNet", widget.labelAP.Text);
-        Assert.Equal("Connected", widget.labelWLAN.Text);
+        Assert.Equal("Connected ( 54 Mbps )", widget.labelWLAN.Text);
+        Assert.Equal("Connected ( 100 Mbps )", widget.labelLAN.Text);
+        Assert.Equal("Profile: Home", widget.labelProfile.Text);
 
-        Device("ap 40 2 1 11 00:11:22:33:44:66 Office", "assoc Office");
+        Device("ap 40 2 1 11 00:11:22:33:44:66 Office", "assoc Office", WlanAdapter, LanAdapter.Replace("|1|1|100|", "|1|0|0|"));
         widget.getAssocInfo();
         Assert.Equal(2, widget.SignalStrength);
         Assert.Equal("Office", widget.labelAP.Text);
+        Assert.Equal("Disconnected", widget.labelLAN.Text);
+        Assert.Equal("Profile: ", widget.labelProfile.Text);
 
-        Device("ap 40 2 1 11 00:11:22:33:44:66 Office");
+        Device("ap 40 2 1 11 00:11:22:33:44:66 Office", WlanAdapter);
         widget.getAssocInfo();
         Assert.Equal(eNMWidget.WidgetState.DISCONNECTED, widget.eNetStatus);
         Assert.Equal(0, widget.SignalStrength);
@@ -71,7 +86,7 @@ public class Issue11WidgetTests : IDisposable
     public void ChoosingAnApInTheDropDownAssociatesIt()
     {
         Device("ap 80 0 1 6 00:11:22:33:44:55 HomeNet", "ap 60 0 1 1 00:11:22:33:44:77 Cafe");
-        widget = new eNetWidget(IntPtr.Zero, true);
+        widget = new eNetWidget(plugin.Handle, true);
         widget.showWidget();
         Assert.Equal(eNMWidget.WidgetState.DISCONNECTED, widget.eNetStatus);
 
@@ -91,6 +106,77 @@ public class Issue11WidgetTests : IDisposable
         Assert.Equal(3, widget.SignalStrength);
     }
 
+    private static void Profile(string name, params string[] aps)
+    {
+        // through the profile wizard, as a user makes one
+        using (FrmPfWizard w = new FrmPfWizard())
+        {
+            SetText(w, "txtName", name);
+            SetText(w, "txtAPList", string.Join("\r\n", aps));
+            Call(w, typeof(FrmPfWizard), "btnOK_Click", w, EventArgs.Empty);
+        }
+    }
+
+    private static void SetText(Form f, string control, string text)
+    {
+        ((Control)f.GetType().GetField(control, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = text;
+    }
+
+    [Fact]
+    public void ASecuredApAsksForItsKeyAndTakesOnlyTheRightOne()
+    {
+        Device("ap 60 2 1 1 00:11:22:33:44:77 Office", "key 00:11:22:33:44:77 secret", WlanAdapter);
+        widget = new eNetWidget(plugin.Handle, true);
+        widget.showWidget();
+        widget.imageBtnAP_MouseDown(widget.imageBtnAP, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        Call(widget, typeof(eNMWidget), "imageBtnAP_Click", widget.imageBtnAP, EventArgs.Empty);
+        TransDropDownForm drop = (TransDropDownForm)typeof(eNMWidget).GetField("frm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget);
+
+        foreach (string key in new[] { "guess", "secret" })
+        {
+            bool asked = false;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                Form f = (Form)typeof(eNetWidget).GetField("m_pFrmSimpleSecure", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget);
+                if (f == null || !f.Visible) return;
+                t.Stop();
+                asked = true;
+                SetText(f, "EditNetworkKkey", key);
+                Call(f, f.GetType(), "btnOK_Click", f, EventArgs.Empty);
+            };
+            t.Start();
+            drop.SelectedIndex = -1;
+            drop.SelectedIndex = 0;
+            Assert.True(asked);
+            if (key == "guess")
+            {
+                Assert.DoesNotContain("assoc", Read());
+                Assert.Equal(eNMWidget.WidgetState.DISCONNECTED, widget.eNetStatus);
+            }
+        }
+        Assert.Contains("assoc Office", Read());
+        widget.getAssocInfo();
+        Assert.Equal(eNMWidget.WidgetState.CONNECTED, widget.eNetStatus);
+    }
+
+    [Fact]
+    public void TheServiceEventOfAStateChangeRefreshesTheWidget()
+    {
+        Device("ap 80 0 1 6 00:11:22:33:44:55 HomeNet", WlanAdapter);
+        widget = new eNetWidget(plugin.Handle, true);
+        widget.showWidget();
+        // no poll: only the service's event can tell the widget
+        ((System.Windows.Forms.Timer)typeof(eNetWidget).GetField("m_monitorAdapterTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget)).Enabled = false;
+        Assert.Equal(eNMWidget.WidgetState.DISCONNECTED, widget.eNetStatus);
+
+        Thread.Sleep(50);
+        Device("ap 80 0 1 6 00:11:22:33:44:55 HomeNet", "assoc HomeNet", WlanAdapter);
+        Pump(() => widget.eNetStatus == eNMWidget.WidgetState.CONNECTED);
+        Assert.Equal(eNMWidget.WidgetState.CONNECTED, widget.eNetStatus);
+        Assert.Equal("HomeNet", widget.labelAP.Text);
+    }
+
     [Fact]
     public void IconClickPostsLaunchToTheHostWindow()
     {
@@ -98,7 +184,7 @@ public class Issue11WidgetTests : IDisposable
         using (HostWindow host = new HostWindow())
         {
             host.Show();
-            widget = new eNetWidget(IntPtr.Zero, true);
+            widget = new eNetWidget(plugin.Handle, true);
             widget.callAP(widget, EventArgs.Empty);
             Stopwatch sw = Stopwatch.StartNew();
             while (host.Launched == 0 && sw.ElapsedMilliseconds < 3000) { Application.DoEvents(); Thread.Sleep(10); }
@@ -121,7 +207,7 @@ public class Issue11WidgetTests : IDisposable
     public void MainPageAliveAndDisposedSwitchTheWidgetOnAndOff()
     {
         Device("ap 100 0 1 6 00:11:22:33:44:55 HomeNet", "assoc HomeNet");
-        widget = new eNetWidget(IntPtr.Zero, false);
+        widget = new eNetWidget(plugin.Handle, false);
         widget.showWidget();
         Assert.Equal(eNMWidget.WidgetState.APPUNEXEC, widget.eNetStatus);
         Assert.False(widget.imageBtnAP.Visible);
@@ -139,7 +225,7 @@ public class Issue11WidgetTests : IDisposable
     public void DraggingMovesTheWidgetAndFreesTheDragLock()
     {
         Device();
-        widget = new eNetWidget(IntPtr.Zero, true);
+        widget = new eNetWidget(plugin.Handle, true);
         widget.Location = new Point(100, 100);
         widget.showWidget();
         Point start = widget.Location;

@@ -19,7 +19,17 @@ namespace eNet
         // Posted by getScanAPList to the window it is given once the scan list is read.
         const int WM_WIDGET_SCANLIST = 0x0400 + 0x150;
 
+        // service event: the network state changed (family 16, event 0), as the main page has it
+        const int WM_NETWORK_STATE_CHANGED = 1234;
+
+        // the listener's handler as the service calls it: handler(listener, message)
+        unsafe delegate void IPCListenerHandler(CIPCListener* self, _ENM_MSG* msg);
+        static IPCListenerHandler m_IPCHandler;
+
         int m_ScanCount = 0;
+
+        // the AP settings store the keys of secured networks go to
+        unsafe sbyte* m_APSettingsPath;
 
         public unsafe eNetWidget(IntPtr hwd_plugin, bool isMainAlive)
         {
@@ -42,15 +52,47 @@ namespace eNet
             Module.apo(this.m_pWlanObj);
             this.i_monitorAdapter = new monitorAdapter_Thread(this);
 
+            // the adapters, the profile store and the AP settings store, as the main page has them
+            this.Default_WLAN_Card = (sbyte*)Marshal.StringToHGlobalAnsi("Wireless Network Connection").ToPointer();
+            this.Default_LAN_Card = (sbyte*)Marshal.StringToHGlobalAnsi("Local Area Connection").ToPointer();
+            this.m_WLANGuid = this.Default_WLAN_Card;
+            this.m_LANGuid = this.Default_LAN_Card;
+            ProfileStore.open(out this.m_pPfMgrAPI, out this.m_pFileHeaderMgrAPI, out this.m_ProfileDatabasePath);
+            this.m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
+            this.m_APSettingsPath = (sbyte*)Module.@new(260);
+            Module.SHGetFolderPathA(null, 0x1a, null, 0, this.m_APSettingsPath);
+            ProfileStore.copy(this.m_APSettingsPath, 260, new string(this.m_APSettingsPath) + "\\APSettings.dat");
+
+            // the service's events reach WndProc through the listener (Module.aow)
+            if (m_IPCHandler == null)
+                m_IPCHandler = new IPCListenerHandler(Module.aow);
+            int* handlers = (int*)Module.@new(8);
+            *(IntPtr*)handlers = Marshal.GetFunctionPointerForDelegate(m_IPCHandler);
+            this.m_pIPCListener = (CIPCListener*)Module.@new(8);
+            this.m_pIPCListener->vptr = (int)handlers;
+            this.m_pIPCListener->hWnd = Handle.ToInt32();
+            this.m_pCeNMIPCmm = (CeNMIPCmm*)Module.@new(16);
+            sbyte* channel = (sbyte*)Marshal.StringToHGlobalAnsi("eNetWidget").ToPointer();
+            Module.aqo(this.m_pCeNMIPCmm, channel, (IeNMListener*)this.m_pIPCListener);
+            Marshal.FreeHGlobal((IntPtr)channel);
+            Module.aqd(this.m_pCeNMIPCmm);
+
             getAssocInfo();
         }
 
-        protected override void Dispose(bool disposing)
+        protected override unsafe void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
+            if (this.m_pCeNMIPCmm != null)
+            {
+                Module.aqs(this.m_pCeNMIPCmm);
+                this.m_pCeNMIPCmm = null;
+            }
+            ProfileStore.close(this.m_pPfMgrAPI, this.m_pFileHeaderMgrAPI, this.m_ProfileDatabasePath);
+            this.m_pPfMgrAPI = null;
             base.Dispose(disposing);
         }
 
@@ -106,8 +148,9 @@ namespace eNet
         }
 
         /// <summary>
-        /// Shows what the card is associated with. While the main page is not running the widget
-        /// shows its "turned off" layout instead.
+        /// Shows what the card is associated with, the media state and speed of both adapters and
+        /// the active profile. While the main page is not running the widget shows its "turned
+        /// off" layout instead.
         /// </summary>
         public unsafe void getAssocInfo()
         {
@@ -120,7 +163,6 @@ namespace eNet
             if (Module.apn(this.m_pWlanObj, &info) != 0)
             {
                 this.m_WLANMediaState = true;
-                this.m_WLANdiagnosisResult = true;
                 this.m_activeAPname = new string(info.SSID);
                 this.m_signalLevel = getSignalLevel(info.Rssi);
                 this.eNetStatus = WidgetState.CONNECTED;
@@ -138,9 +180,54 @@ namespace eNet
                 SetAPItem("", null, null);
             }
             this.SignalStrength = this.m_signalLevel;
-            setWLANStatusStr(null);
-            setLANStatusStr(null);
+
+            int media = 0, speed = 0;
+            Module.GetAdapterMediaStatus(this.m_WLANGuid, &media);
+            this.m_WLANMediaState = this.m_WLANMediaState && media != 0;
+            this.m_WLANdiagnosisResult = this.m_WLANMediaState;
+            Module.GetAdapterLinkSpeed(this.m_WLANGuid, &speed);
+            setWLANStatusStr(speed + " Mbps");
+            media = 0;
+            speed = 0;
+            Module.GetAdapterMediaStatus(this.m_LANGuid, &media);
+            this.m_LANMediaState = this.m_LANdiagnosisResult = media != 0;
+            Module.GetAdapterLinkSpeed(this.m_LANGuid, &speed);
+            setLANStatusStr(speed + " Mbps");
+
+            this.m_activeProfileName = getProfileOfAP(this.m_activeAPname);
             this.labelProfile.Text = string.Format(this.sz_ProfileNameStr, this.m_activeProfileName);
+        }
+
+        /// <summary>
+        /// The profile in the profile store whose networks hold the associated one, "" when none
+        /// does: the profile the main page applied to reach it.
+        /// </summary>
+        unsafe string getProfileOfAP(string ssid)
+        {
+            if (ssid == "")
+            {
+                return "";
+            }
+            foreach (string name in ProfileStore.names(this.m_pFileHeaderMgrAPI))
+            {
+                ALRIRIO_ENM_PROFILE p;
+                fixed (sbyte* n = ProfileStore.ansi(name))
+                {
+                    if (Module.apw(this.m_pPfMgrAPI, this.m_ProfileDatabasePath, n, &p) == 0)
+                    {
+                        continue;
+                    }
+                }
+                this.m_APCountinProfile = p.APCount;
+                for (int i = 0; i < p.APCount; i++)
+                {
+                    if (new string(p.APList + 33 * i) == ssid)
+                    {
+                        return name;
+                    }
+                }
+            }
+            return "";
         }
 
         /// <summary>
@@ -170,16 +257,20 @@ namespace eNet
             ALRIRIO_SCAN_LIST* ap = this.m_pScanList + index;
             if (ap->Security != 0)
             {
-                ALRIRIO_ENM_WLAN_AP_SETTINGS settings = new ALRIRIO_ENM_WLAN_AP_SETTINGS();
-                for (int i = 0; i < 32 && ap->SSID[i] != 0; i++)
-                {
-                    settings.AP[i] = ap->SSID[i];
-                }
+                // the key goes to the AP settings store, where the card looks for it
+                ALRIRIO_ENM_WLAN_AP_SETTINGS* settings = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Module.@new((uint)sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
+                *settings = new ALRIRIO_ENM_WLAN_AP_SETTINGS();
+                Module.memmove(settings->AP, ap->SSID, 33);
                 this.m_pFrmSimpleSecure = new FrmSimpleSecure();
-                this.m_pFrmSimpleSecure.SetCurrentAP(&settings);
+                this.m_pFrmSimpleSecure.SetCurrentAP(settings);
                 this.m_pFrmSimpleSecure.ShowDialog(this);
                 bool ok = this.m_pFrmSimpleSecure != null && this.m_pFrmSimpleSecure.isOKPressed();
                 this.m_pFrmSimpleSecure = null;
+                if (ok)
+                {
+                    Module.apq(this.m_pAPMgrAPI, this.m_APSettingsPath, ap->MAC, *settings, 0);
+                }
+                Module.delete(settings);
                 if (!ok)
                 {
                     return;
@@ -208,6 +299,9 @@ namespace eNet
                     break;
                 case WM_WIDGET_SCANLIST:
                     fillAPList();
+                    break;
+                case WM_NETWORK_STATE_CHANGED:
+                    getAssocInfo();
                     break;
             }
             base.WndProc(ref m);
