@@ -25,7 +25,7 @@ namespace eNet
         public static extern IntPtr FindWindow(String className, String windowName);
 
         [DllImport("User32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern int PostMessage(int hWnd, int msg, int wParam, double lParam);
+        public static extern int PostMessage(int hWnd, int msg, int wParam, int lParam);
 
         [DllImport("User32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern int SendMessage(int hWnd, int msg, int wParam, int lParam);

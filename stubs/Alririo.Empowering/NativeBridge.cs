@@ -1,7 +1,7 @@
 // Stand-in part: the managed side of the USER32 stand-in (stubs/native/USER32.c). Registered
 // before the framework's first window is made; forwards SendMessage (synchronous) and
 // PostMessage (queued) to Mono's own XplatUI by reflection, finds windows of this process by
-// class or title, and sets a window's text.
+// class or title, sets a window's text, and loads a cursor file.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -16,9 +16,10 @@ namespace Alririo.Empowering
         private delegate int PostFn(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam);
         private delegate IntPtr FindFn(IntPtr cls, IntPtr title);
         private delegate int SetTextFn(IntPtr hwnd, IntPtr text);
+        private delegate IntPtr LoadCursorFn(IntPtr file);
 
         [DllImport("USER32.dll")]
-        private static extern void AlririoRegisterBridge(SendFn send, PostFn post, FindFn find, SetTextFn setText);
+        private static extern void AlririoRegisterBridge(SendFn send, PostFn post, FindFn find, SetTextFn setText, LoadCursorFn loadCursor);
 
         private static readonly Assembly swf = typeof(SWF.Control).Assembly;
         private static readonly Type xplatUI = swf.GetType("System.Windows.Forms.XplatUI");
@@ -27,6 +28,8 @@ namespace Alririo.Empowering
         private static readonly PostFn post = Post;
         private static readonly FindFn find = Find;
         private static readonly SetTextFn setText = SetText;
+        private static readonly LoadCursorFn loadCursor = LoadCursor;
+        private static readonly ArrayList cursors = new ArrayList();
         private static bool registered;
 
         internal static void Register()
@@ -34,7 +37,7 @@ namespace Alririo.Empowering
             lock (typeof(NativeBridge))
             {
                 if (registered) return;
-                AlririoRegisterBridge(send, post, find, setText);
+                AlririoRegisterBridge(send, post, find, setText, loadCursor);
                 registered = true;
             }
         }
@@ -82,6 +85,14 @@ namespace Alririo.Empowering
             if (c == null) return 0;
             c.Text = Marshal.PtrToStringUni(text);
             return 1;
+        }
+
+        // the handle stays valid while its Cursor is kept here
+        private static IntPtr LoadCursor(IntPtr file)
+        {
+            SWF.Cursor c = new SWF.Cursor(Marshal.PtrToStringUni(file).Replace('\\', '/'));
+            lock (cursors) cursors.Add(c);
+            return c.Handle;
         }
     }
 }

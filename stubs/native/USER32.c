@@ -1,6 +1,6 @@
-/* Stand-in for USER32.dll: messages between this process's windows. The calls go to the managed
-   bridge (stubs/Alririo.Empowering/NativeBridge.cs), which registers itself here before any
-   window is made and forwards to the Windows Forms message queue. */
+/* Stand-in for USER32.dll: messages between this process's windows, and cursors from files. The
+   calls go to the managed bridge (stubs/Alririo.Empowering/NativeBridge.cs), which registers
+   itself here before any window is made and forwards to the Windows Forms message queue. */
 #include <stdint.h>
 #include <string.h>
 
@@ -8,15 +8,17 @@ typedef intptr_t (*send_fn)(intptr_t hwnd, int msg, intptr_t wParam, intptr_t lP
 typedef int (*post_fn)(intptr_t hwnd, int msg, intptr_t wParam, intptr_t lParam);
 typedef intptr_t (*find_fn)(const uint16_t *cls, const uint16_t *title);
 typedef int (*settext_fn)(intptr_t hwnd, const uint16_t *text);
+typedef intptr_t (*loadcursor_fn)(const uint16_t *file);
 
 static send_fn bridge_send;
 static post_fn bridge_post;
 static find_fn bridge_find;
 static settext_fn bridge_settext;
+static loadcursor_fn bridge_loadcursor;
 
-void AlririoRegisterBridge(send_fn s, post_fn p, find_fn f, settext_fn t)
+void AlririoRegisterBridge(send_fn s, post_fn p, find_fn f, settext_fn t, loadcursor_fn c)
 {
-	bridge_send = s; bridge_post = p; bridge_find = f; bridge_settext = t;
+	bridge_send = s; bridge_post = p; bridge_find = f; bridge_settext = t; bridge_loadcursor = c;
 }
 
 int SendMessageA(intptr_t hwnd, unsigned msg, unsigned wParam, int lParam)
@@ -52,4 +54,9 @@ intptr_t FindWindowA(const char *cls, const char *title)
 int SetWindowTextW(intptr_t hwnd, const uint16_t *text)
 {
 	return bridge_settext ? bridge_settext(hwnd, text) : 0;
+}
+
+intptr_t LoadCursorFromFileW(const uint16_t *file)
+{
+	return bridge_loadcursor ? bridge_loadcursor(file) : 0;
 }
