@@ -243,9 +243,9 @@ namespace Alririo.Empowering.Windows.Forms
         {
             Bitmap bm = !Enabled ? DisabledImage : NormalImage;
             if (bm == null) { base.OnPaint(e); return; }
-            e.Graphics.Clear(BackColor);
+            e.Graphics.Clear(BackColor.A < 255 && Parent != null ? Parent.BackColor : BackColor);
             e.Graphics.DrawImage(bm, Strechable ? ClientRectangle : new Rectangle(Point.Empty, bm.Size));
-            if (TextVisiable) TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor);
+            if (TextVisiable) TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText);
         }
     }
 

@@ -31,7 +31,8 @@ namespace Host
         HostForm()
         {
             Text = "Alririo Empowering Technology";
-            ClientSize = new Size(640, 480);
+            ClientSize = new Size(640, 484);
+            StartPosition = FormStartPosition.CenterScreen;
             KeyPreview = true;
             plugin = new eNet.eNetPlugin();
             plugin.OnUpdateApp += (s, e) => ShowLaunchBar();

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Host
 {
-    class TrayWindow : Form
+    public class TrayWindow : Form
     {
         const int WM_QUERY_TRAY_STATE = 1334, WM_RESULT_TRAY_STATE = 1335;
 
