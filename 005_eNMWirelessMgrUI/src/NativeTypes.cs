@@ -46,6 +46,10 @@ public unsafe struct ALRIRIO_SCAN_LIST
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_PROFILE
 {
+    public fixed sbyte Name[64];
+    public int SwitchPolicy;
+    public int APCount;
+    public fixed sbyte APList[8 * 33];
     // wireless manager dialogs (issue 5): the name FrmSaveProfile shows and gives back
     public fixed sbyte ProfileName[65];
 }
