@@ -226,6 +226,7 @@ namespace eNet
 			lstProfile.VisibleChanged += new System.EventHandler(lstProfile_VisibleChanged);
 			lstProfile.SelectedIndexChanged += new System.EventHandler(lstProfile_SelectedIndexChanged);
 			lstProfile.MouseMove += new System.Windows.Forms.MouseEventHandler(lstProfile_MouseMove);
+			lstProfile.DrawItem += new System.Windows.Forms.DrawItemEventHandler(lstProfile_DrawItem);
 			btnExportProfile.AutoResizeWithText = true;
 			btnExportProfile.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
 			btnExportProfile.DisableTextColor = System.Drawing.Color.FromArgb(168, 168, 168);
