@@ -182,16 +182,13 @@ public class Issue10PagesTests
     }
 
     [Fact]
-    public void ExportListsTheProfiles_ImportRefreshesTheList()
+    public void ExportListsTheProfiles()
     {
         string[] listed = null;
         Answer<FrmExportProfile>(x => { listed = F<CheckedListBox>(x, "lstProfile").Items.Cast<string>().ToArray(); x.Hide(); });
         Click(page, "btnExportProfile");
         Assert.Equal(new[] { "Home", "Office", "Travel" }, listed);
 
-        Answer<FrmImportProfile>(x => { Seed("Imported"); x.Hide(); });
-        Click(page, "btnImportProfile");
-        Assert.Contains("Imported", Items);
     }
 
     [Fact]

@@ -212,10 +212,11 @@ namespace eNet
 		/// </summary>
 		private unsafe void ImportProfileVisibleChanged(object sender, EventArgs e)
 		{
-			if (frmImportProfile == null || frmImportProfile.Visible)
+			FrmImportProfile import = (FrmImportProfile)sender;
+			if (import.Visible)
 				return;
 			refreshProfileList();
-			Module.PostMessageA(hwdMainUI, 1279u, frmImportProfile.isActiveProfileModified() ? 1u : 0u, 0);
+			Module.PostMessageA(hwdMainUI, 1279u, import.isActiveProfileModified() ? 1u : 0u, 0);
 		}
 	}
 }
