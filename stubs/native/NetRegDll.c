@@ -4,6 +4,7 @@
    are a plain device stand-in whose state is read from a text file in that folder. */
 
 /* ---- common helpers ---- */
+#include "standin.h"
 
 /* ---- wireless card (CWLAN_*) and AP store (APMgrAPI_*) ---- */
 /* The card is a plain device: its state is the file wlan.txt in the folder $ENET_STANDIN_DIR,
@@ -21,8 +22,7 @@ typedef struct { char SSID[33]; unsigned char MAC[6]; int Signal, Security, Mode
 
 static void wlan_path(char *buf, size_t n)
 {
-    const char *dir = getenv("ENET_STANDIN_DIR");
-    snprintf(buf, n, "%s/wlan.txt", dir ? dir : ".");
+    standin_path(buf, n, "wlan.txt");
 }
 
 /* Reads the "ap" lines into a new array (caller frees). */
@@ -313,8 +313,7 @@ unsigned char FileHeaderMgrAPI_DeleteKey(char *mgr, const char *key)
 
 static void st7_path(const char *file, char *out)
 {
-    const char *dir = getenv("ENET_STANDIN_DIR");
-    snprintf(out, 1024, "%s/%s", dir ? dir : ".", file);
+    standin_path(out, 1024, file);
 }
 
 /* Splits s at '|' into at most n fields (in place); returns how many. */
@@ -508,10 +507,9 @@ void DeleteRasConnection(const char *name)
 static int conn_read(char *card, size_t n)
 {
     char path[4096], line[512];
-    const char *dir = getenv("ENET_STANDIN_DIR");
     int repairs = 0;
     FILE *f;
-    snprintf(path, sizeof path, "%s/connection.txt", dir ? dir : ".");
+    standin_path(path, sizeof path, "connection.txt");
     card[0] = 0;
     if ((f = fopen(path, "r")) != NULL) {
         while (fgets(line, sizeof line, f)) {
@@ -527,9 +525,8 @@ static int conn_read(char *card, size_t n)
 static int conn_write(int repairs, const char *card)
 {
     char path[4096];
-    const char *dir = getenv("ENET_STANDIN_DIR");
     FILE *f;
-    snprintf(path, sizeof path, "%s/connection.txt", dir ? dir : ".");
+    standin_path(path, sizeof path, "connection.txt");
     if ((f = fopen(path, "w")) == NULL) return 0;
     fprintf(f, "repairs %d\n", repairs);
     if (card[0]) fprintf(f, "dhcp %s\n", card);
@@ -563,8 +560,7 @@ int SetDHCPMode(const char *card, const char *appRoot)
 static FILE *st9_open(const char *file, const char *mode)
 {
     char path[1024];
-    const char *dir = getenv("ENET_STANDIN_DIR");
-    snprintf(path, sizeof path, "%s/%s", dir ? dir : ".", file);
+    standin_path(path, sizeof path, file);
     return fopen(path, mode);
 }
 
@@ -619,8 +615,7 @@ int DialRasConnection(const char *name)
 int HangUpRasConnection(const char *name)
 {
     char path[1024];
-    const char *dir = getenv("ENET_STANDIN_DIR");
-    snprintf(path, sizeof path, "%s/vpn.txt", dir ? dir : ".");
+    standin_path(path, sizeof path, "vpn.txt");
     remove(path);
     return 0;
 }
@@ -673,12 +668,11 @@ int APMgrAPI_GetProfile0(void *mgr, const char *path, const unsigned char *mac, 
 static int st9_key_ok(const unsigned char *mac)
 {
     char m[18], want[64], given[64] = "", line[512];
-    const char *dir = getenv("ENET_STANDIN_DIR");
     FILE *f;
     snprintf(m, sizeof m, "%02x:%02x:%02x:%02x:%02x:%02x", mac[0], mac[1], mac[2], mac[3], mac[4], mac[5]);
     snprintf(line, sizeof line, "key %s", m);
     if (st9_line(line, want, sizeof want) != 1) return 1;
-    snprintf(line, sizeof line, "%s/folder26/APSettings.dat", dir ? dir : ".");
+    standin_path(line, sizeof line, "folder26/APSettings.dat");
     if ((f = fopen(line, "r"))) {
         while (fgets(line, sizeof line, f))
             if (strncasecmp(line, m, 17) == 0 && line[17] == ' ') {

@@ -14,6 +14,7 @@
 #include <pthread.h>
 #include <unistd.h>
 #include <dirent.h>
+#include "standin.h"
 #include <sys/stat.h>
 
 typedef void (*handler_fn)(void *listener, void *msg);
@@ -45,13 +46,14 @@ static service_t *find(void *self, int create)
 /* newest modification time of the files in the stand-in folder */
 static long long folder_stamp(void)
 {
-    const char *dir = getenv("ENET_STANDIN_DIR");
+    char dir[4096];
     long long stamp = 0;
     DIR *d;
     struct dirent *e;
     char path[4096];
     struct stat st;
-    if (!dir || !(d = opendir(dir))) return 0;
+    standin_path(dir, sizeof dir, "");
+    if (!(d = opendir(dir))) return 0;
     while ((e = readdir(d))) {
         if (e->d_name[0] == '.') continue;
         snprintf(path, sizeof path, "%s/%s", dir, e->d_name);

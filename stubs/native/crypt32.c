@@ -4,6 +4,7 @@
    fields, so they are mapped below 2 GB. */
 #define _GNU_SOURCE
 #include <dirent.h>
+#include "standin.h"
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -87,13 +88,13 @@ static CERT_CONTEXT *next_cert(STORE *store, CERT_CONTEXT *prev)
 
 static int32_t open_store(const uint16_t *name)
 {
-	const char *root = getenv("ENET_STANDIN_DIR");
 	STORE *store;
 	int len, i;
-	if (!root || !name || !(store = low_alloc(sizeof *store)))
+	if (!name || !(store = low_alloc(sizeof *store)))
 		return 0;
 	store->next = next_cert;
-	len = snprintf(store->dir, sizeof store->dir - 256, "%s/certs/", root);
+	standin_path(store->dir, sizeof store->dir - 256, "certs/");
+	len = strlen(store->dir);
 	for (i = 0; name[i] && i < 255; i++)
 		store->dir[len + i] = (char)name[i];
 	return (int32_t)(intptr_t)store;
