@@ -5,75 +5,95 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using eNet;
+using Microsoft.Win32;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 /// <summary>
-/// The profile manager page. eNetControl is not in the build yet, so the page is made the way
-/// MainControl makes it, with a main page that answers the page's messages as eNetControl's
-/// WndProc does (1301 answered by 1300 with the active name; 1279 noted).
+/// The profile manager page and the settings page, built as the plug-in builds them
+/// (MainControl: the settings page, the main page given its handle, the profile page given the
+/// main page's), so the pages' messages go to the real main page.
 /// </summary>
 [Collection("native")]
-public class Issue10PagesTests
+public class Issue10PagesTests : IDisposable
 {
     static readonly Type ModuleType = typeof(FrmMessage).Assembly.GetType("Module");
+    const string WlanAdapter = "adapter Wireless Network Connection|WLAN card|71|00-11|10.0.0.2|255.0.0.0|10.0.0.1|1|1|54|{W}";
+    static readonly string[] Options = { "UseSSO", "AutoAssociation", "AutoSwitch", "AutoRun" };
     string dir;
-
-    class MainPage : Alririo.Empowering.Windows.Forms.UserControl, eNetControlInterface
-    {
-        public string Active;
-        public IntPtr PfMgr;
-        public List<int> Got = new List<int>();
-        protected override unsafe void WndProc(ref Message m)
-        {
-            if (m.Msg == 1301)
-            {
-                PfMgr = m.LParam;
-                byte[] b = Encoding.Default.GetBytes(Active + "\0");
-                byte* p = (byte*)Pointer.Unbox(ModuleType.GetMethod("apj").Invoke(null, new object[] { (uint)b.Length }));
-                for (int i = 0; i < b.Length; i++) p[i] = b[i];
-                Send(m.LParam, 1300, (int)(long)p);
-            }
-            else if (m.Msg == 1279) Got.Add(1279);
-            else base.WndProc(ref m);
-        }
-        public void updateAssocInfo() { }
-        public unsafe void getScanAPList(HWND__* h) { }
-        public string get_ActiveProfileName() { return Active; }
-        public string getText(string tag) { return tag; }
-        public void RepairConn() { }
-        public void toSetDHCPMode() { }
-    }
+    object[] saved;
+    Form host = new Form();
+    MainControl control;
+    eNetControl main;
+    eNetPfManagerControl page;
+    eNetSettingsControl settings;
 
     static void Send(IntPtr to, int msg, int lParam) =>
         ModuleType.GetMethod("SendMessageA").Invoke(null, new object[] { to, (uint)msg, 0u, lParam });
 
-    MainPage main;
-    eNetPfManagerControl page;
-
     public Issue10PagesTests()
     {
         dir = Path.Combine(Path.GetTempPath(), "enet10-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
+        Directory.CreateDirectory(Path.Combine(dir, "folder26"));
         Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
-        main = new MainPage { Active = "Office" };
-        page = new eNetPfManagerControl(main, main.Handle);
-        foreach (string n in new[] { "Home", "Office", "Travel" }) Seed(n);
-        Form host = new Form();
-        host.Controls.Add(page);
-        host.Show();
-        Send(page.Handle, 1296, 0);
+        // the options are the user's: kept and put back by Dispose
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(eNetSettingsControl.KEY))
+            saved = Options.Select(o => key.GetValue(o)).ToArray();
+        foreach (string n in new[] { "Home", "Office", "Travel" }) Seed(Db, n, n + "Net");
     }
 
-    unsafe void Seed(string name)
+    // the pages as the plug-in makes them; "Office" chosen on the main page (no network of it in
+    // range, so it is active at once)
+    void Open(params string[] device)
+    {
+        File.WriteAllLines(Path.Combine(dir, "wlan.txt"), device);
+        control = new MainControl(IntPtr.Zero, false);
+        main = control.eNet; page = control.pfMgr; settings = control.Settings;
+        host.ClientSize = control.Size;
+        host.Controls.Add(control);
+        host.Show();
+        MainList.SelectedItem = "Office";
+        Pump(() => main.m_activeProfileName == "Office" && Items.Length == 3);
+    }
+
+    public void Dispose()
+    {
+        host.Dispose();
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(eNetSettingsControl.KEY))
+            for (int i = 0; i < Options.Length; i++)
+                if (saved[i] == null) key.DeleteValue(Options[i], false);
+                else key.SetValue(Options[i], saved[i]);
+        Directory.Delete(dir, true);
+    }
+
+    string Db => Path.Combine(dir, "folder26", "Profile.dat");
+
+    unsafe void Seed(string file, string name, string ap)
     {
         ALRIRIO_ENM_PROFILE p = new ALRIRIO_ENM_PROFILE();
         byte[] b = Encoding.Default.GetBytes(name);
         for (int i = 0; i < b.Length; i++) p.Name[i] = (sbyte)b[i];
-        fixed (byte* f = Encoding.Default.GetBytes(Path.Combine(dir, "folder26", "Profile.dat") + "\0"))
+        b = Encoding.Default.GetBytes(ap);
+        for (int i = 0; i < b.Length; i++) p.APList[i] = (sbyte)b[i];
+        p.APCount = 1;
+        fixed (byte* f = Encoding.Default.GetBytes(file + "\0"))
             ModuleType.GetMethod("apv").Invoke(null, new object[] { IntPtr.Zero, (IntPtr)f, p });
     }
+
+    static void Pump(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); }
+        Application.DoEvents();
+    }
+
+    static object Call(object o, string name, params object[] args) =>
+        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+
+    ComboBox MainList => F<ComboBox>(main, "ProfileList");
+    string[] MainItems => MainList.Items.Cast<string>().ToArray();
 
     static T F<T>(object o, string name) =>
         (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -85,7 +105,7 @@ public class Issue10PagesTests
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
-            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible); // the newest
             if (form == null) return;
             timer.Stop();
             act(form);
@@ -116,11 +136,11 @@ public class Issue10PagesTests
     }
 
     [Fact]
-    public void ListShowsTheProfilesWithTheActiveOneMarked_AndHandsItsHandleToTheMainPage()
+    public void ListShowsTheProfilesWithTheActiveOneMarked()
     {
+        Open();
         Assert.Equal(new[] { "Home", "Office", "Travel" }, Items);
         Assert.Equal(new[] { "Office" }, Marked());
-        Assert.Equal(page.Handle, main.PfMgr);
         Assert.False(F<Button>(page, "btnDeleteProfile").Enabled);
         Select("Home");
         Assert.True(F<Button>(page, "btnDeleteProfile").Enabled && F<Button>(page, "btnEditProfile").Enabled);
@@ -129,10 +149,13 @@ public class Issue10PagesTests
     [Fact]
     public void DeleteRemovesTheProfile_ButNotTheActiveOne()
     {
+        Open();
         Select("Home");
         Answer<FrmMessage>(m => Click(m, "YesOK"));
         Click(page, "btnDeleteProfile");
         Assert.Equal(new[] { "Office", "Travel" }, Items);
+        Pump(() => MainItems.Length == 2);
+        Assert.Equal(new[] { "Office", "Travel" }, MainItems);
 
         Select("Office");
         Answer<FrmMessage>(m => Click(m, "YesOK"));
@@ -141,15 +164,16 @@ public class Issue10PagesTests
     }
 
     [Fact]
-    public void RenameKeepsTheActiveMark_AndAnExistingNameIsRefused()
+    public void RenameKeepsTheActiveProfileActive_AndAnExistingNameIsReplacedOnlyWhenAgreed()
     {
+        Open();
         Select("Office");
         Answer<FrmRename>(r => { r.txtNewProfileName.Text = "Work"; Click(r, "btnOK"); });
         Click(page, "btnRenameProfile");
         Assert.Equal(new[] { "Home", "Travel", "Work" }, Items);
         Assert.Equal(new[] { "Work" }, Marked());
-        Application.DoEvents();
-        Assert.Contains(1279, main.Got);
+        Assert.Equal("Work", main.m_activeProfileName);
+        Assert.Equal("Work", MainList.SelectedItem);
 
         Select("Home");
         Answer<FrmRename>(r =>
@@ -158,45 +182,154 @@ public class Issue10PagesTests
             Answer<FrmMessage>(m => Click(m, "NoCancel"));
             Click(r, "btnOK");
             Assert.True(r.Visible);
-            r.DialogResult = DialogResult.Cancel;
+            Answer<FrmMessage>(m => Click(m, "YesOK"));
+            Click(r, "btnOK");
         });
         Click(page, "btnRenameProfile");
-        Assert.Equal(new[] { "Home", "Travel", "Work" }, Items);
+        Assert.Equal(new[] { "Travel", "Work" }, Items);
     }
 
     [Fact]
-    public void NewAndEditOpenTheirDialogs_AndTellTheMainPage()
+    public void NewAndEditOpenTheirDialogs_AndTheMainPageListsTheResult()
     {
+        Open();
         Answer<FrmPfWizard>(w => { F<TextBox>(w, "txtName").Text = "Cafe"; Click(w, "btnOK"); });
         Click(page, "btnNewProfile");
         Assert.Contains("Cafe", Items);
-        Application.DoEvents();
-        Assert.Single(main.Got);
+        Pump(() => MainItems.Contains("Cafe"));
+        Assert.Contains("Cafe", MainItems);
 
         Select("Cafe");
         Answer<FrmPfEdit>(w => { F<TextBox>(w, "txtName").Text = "Bistro"; Click(w, "btnOK"); });
         Click(page, "btnEditProfile");
         Assert.Equal(new[] { "Bistro", "Home", "Office", "Travel" }, Items);
-        Application.DoEvents();
-        Assert.Equal(2, main.Got.Count);
+        Pump(() => MainItems.Contains("Bistro"));
+        Assert.Contains("Bistro", MainItems);
     }
 
     [Fact]
-    public void ExportListsTheProfiles()
+    public void ImportedProfilesAreListedOnBothPages_ExportListsTheProfiles()
     {
+        Open();
+        string file = Path.Combine(dir, "import.pf");
+        Seed(file, "Cafe", "CafeNet");
+        Answer<FrmImportProfile>(x =>
+        {
+            F<TextBox>(x, "FileName").Text = file;
+            Call(x, "openFile");
+            F<CheckedListBox>(x, "CLB_Profile").SetItemChecked(0, true);
+            Call(x, "btnImport_Click", x, EventArgs.Empty);
+        });
+        Click(page, "btnImportProfile");
+        Assert.Equal(new[] { "Cafe", "Home", "Office", "Travel" }, Items);
+        Pump(() => MainItems.Contains("Cafe"));
+        Assert.Contains("Cafe", MainItems);
+
         string[] listed = null;
         Answer<FrmExportProfile>(x => { listed = F<CheckedListBox>(x, "lstProfile").Items.Cast<string>().ToArray(); x.Hide(); });
-        Click(page, "btnExportProfile");
-        Assert.Equal(new[] { "Home", "Office", "Travel" }, listed);
-
+        // called as a click calls it: under Mono the host window reads disabled after a modal dialog
+        Call(page, "btnExportProfile_Click", page, EventArgs.Empty);
+        Assert.Equal(Items, listed.OrderBy(n => n));
     }
 
     [Fact]
     public void BusyMainPageDisablesThePage()
     {
-        Send(page.Handle, 1337, 0);
+        Open();
+        Call(main, "changeButtonsState1");
+        Pump(() => !List.Enabled);
         Assert.False(F<Button>(page, "btnNewProfile").Enabled || List.Enabled);
-        Send(page.Handle, 1336, 0);
+        Call(main, "changeButtonsState2");
+        Pump(() => List.Enabled);
         Assert.True(F<Button>(page, "btnNewProfile").Enabled && List.Enabled);
+    }
+
+    CheckBox Option(string name) => F<CheckBox>(settings, name);
+
+    [Fact]
+    public void OptionsSurviveRecreatingTheSettingsPage()
+    {
+        bool[] before;
+        using (eNetSettingsControl first = new eNetSettingsControl())
+        {
+            before = Options.Select(o => F<CheckBox>(first, o).Checked).ToArray();
+            foreach (string o in Options) F<CheckBox>(first, o).Checked = !F<CheckBox>(first, o).Checked;
+        }
+        using (eNetSettingsControl second = new eNetSettingsControl())
+            Assert.Equal(before.Select(b => !b), Options.Select(o => F<CheckBox>(second, o).Checked));
+    }
+
+    [Fact]
+    public void AnAppliedProfileReloadsTheSettings()
+    {
+        Open();
+        bool was = Option("AutoRun").Checked;
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(eNetSettingsControl.KEY))
+            key.SetValue("AutoRun", was ? 0 : 1);
+        MainList.SelectedItem = "Home";
+        Pump(() => Option("AutoRun").Checked != was);
+        Assert.NotEqual(was, Option("AutoRun").Checked);
+    }
+
+    [Fact]
+    public void AutoAssociationAndAutoSwitchAreHonouredByTheMainPage()
+    {
+        Open("ap 80 0 1 6 00:11:22:33:44:55 HomeNet", "ap 60 0 1 1 00:11:22:33:44:77 TravelNet", WlanAdapter);
+        Option("AutoAssociation").Checked = false;
+        MainList.SelectedItem = "Home";
+        Pump(() => main.m_activeProfileName == "Home");
+        Assert.DoesNotContain("assoc", File.ReadAllText(Path.Combine(dir, "wlan.txt")));
+
+        Option("AutoAssociation").Checked = true;
+        Option("AutoSwitch").Checked = true;
+        MainList.SelectedItem = "Office";
+        Pump(() => main.m_activeProfileName == "Office");
+        // the card roams to Travel's network: the page switches to Travel
+        File.AppendAllText(Path.Combine(dir, "wlan.txt"), "assoc TravelNet\n");
+        Pump(() => main.m_activeProfileName == "Travel");
+        Assert.Equal("Travel", main.m_activeProfileName);
+
+        Option("AutoSwitch").Checked = false;
+        File.WriteAllLines(Path.Combine(dir, "wlan.txt"), new[] { "ap 80 0 1 6 00:11:22:33:44:55 HomeNet", "assoc HomeNet", WlanAdapter });
+        Pump(() => F<Label>(main, "lblWLANAPName").Text == "HomeNet");
+        Pump(() => main.m_activeProfileName != "Travel");
+        Assert.Equal("Travel", main.m_activeProfileName);
+    }
+
+    void OpensAndClosePageCloses<T>(string button, string field) where T : Form
+    {
+        Form seen = null;
+        Answer<T>(d => { seen = d; Assert.Same(d, F<Form>(settings, field)); settings.ClosePage(); });
+        Call(settings, button, settings, EventArgs.Empty);
+        Assert.True(seen is T && seen.IsDisposed);
+        Assert.Null(F<Form>(settings, field));
+    }
+
+    [Fact]
+    public void SettingsButtonsOpenTheirDialogs()
+    {
+        Open();
+        OpensAndClosePageCloses<FrmNetInfo>("btnNetInfo_Click", "m_pFrmNetInfo");
+        OpensAndClosePageCloses<FrmVPNSettings>("btnVPNSetting_Click", "m_pVPNSetting");
+        OpensAndClosePageCloses<eNMWirelessMgrUI.CCXSetting>("btnCCXv4Settings_Click", "m_pfrmCCXv4Settings");
+        OpensAndClosePageCloses<FrmAIDGroups>("btnAIDGroup_Click", "m_pfrmAIDGroups");
+    }
+
+    [Fact]
+    public void NetworkCardButtonsOpenTheNetworkConnectionsAtTheirCard()
+    {
+        Open();
+        string display = Environment.GetEnvironmentVariable("DISPLAY");
+        Environment.SetEnvironmentVariable("DISPLAY", null); // the stand-in then shows no window
+        try
+        {
+            Call(settings, "btnSetting_Click", settings, EventArgs.Empty);
+            string log = Path.Combine(dir, "control.txt");
+            Pump(() => File.Exists(log) && File.ReadAllText(log).Contains("\n"));
+            Call(settings, "btnSetting1_Click", settings, EventArgs.Empty);
+            Pump(() => File.ReadAllLines(log).Length == 2);
+            Assert.Equal(new[] { "ncpa.cpl Wireless Network Connection", "ncpa.cpl Local Area Connection" }, File.ReadAllLines(log));
+        }
+        finally { Environment.SetEnvironmentVariable("DISPLAY", display); }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
+using Microsoft.Win32;
 using enm_pvl_alririo;
 
 namespace eNet
@@ -186,6 +187,8 @@ namespace eNet
                     getAssocInfo();
                     if (m_isApplied && !m_applyComplete)
                         applyFinished();
+                    else if (m_applyComplete && option("AutoSwitch"))
+                        autoSwitch();
                     break;
                 default:
                     base.WndProc(ref pMsg);
@@ -576,8 +579,44 @@ namespace eNet
         {
             m_applyingProfile = name;
             lblMessage.Text = ConnStatusStr4;
-            if (associateProfileAP(name) < 0)
+            if (!option("AutoAssociation") || associateProfileAP(name) < 0)
                 applyFinished();
+        }
+
+        // an option of the settings page (eNetSettingsControl.LoadRegistry), on when not set
+        private static bool option(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(eNetSettingsControl.KEY))
+                return (int)key.GetValue(name, 1) != 0;
+        }
+
+        /// <summary>
+        /// Auto switch, once a profile is applied (not after Stop): the network now associated is
+        /// not one of the active profile's but another profile's, which becomes the active one.
+        /// </summary>
+        private unsafe void autoSwitch()
+        {
+            string other = null;
+            foreach (string name in m_WLANMediaState ? ProfileStore.names(m_pFileHeaderMgrAPI) : new string[0])
+            {
+                ALRIRIO_ENM_PROFILE p;
+                fixed (sbyte* n = ProfileStore.ansi(name))
+                    if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, n, &p) == 0)
+                        continue;
+                for (int i = 0; i < p.APCount; i++)
+                    if (new string(p.APList + 33 * i) == m_activeAPname)
+                    {
+                        if (name == m_activeProfileName)
+                            return;
+                        if (other == null)
+                            other = name;
+                    }
+            }
+            if (other == null)
+                return;
+            m_isManualSwitch = false;
+            m_applyingProfile = other;
+            applyFinished();
         }
 
         private unsafe void applyFinished()

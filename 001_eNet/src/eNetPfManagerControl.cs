@@ -13,7 +13,7 @@ namespace eNet
 	{
 		private CeNetHelp eNetHelp;
 
-		public unsafe eNetPfManagerControl(eNetControlInterface MainUI, IntPtr hwdMainUI)
+		public unsafe eNetPfManagerControl(eNetControl MainUI, IntPtr hwdMainUI)
 		{
 			this.MainUI = MainUI;
 			this.hwdMainUI = (HWND__*)hwdMainUI.ToPointer();
@@ -172,15 +172,12 @@ namespace eNet
 				deleteSelectedProfile(o);
 				Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, p);
 			}
-			Module.PostMessageA(hwdMainUI, 1279u, 1u, 0);
-			refreshProfileList();
-			// the renamed active profile stays the active one
+			// the renamed active profile stays the active one: the main page takes the new name
+			// on 1279, before the list asks for it again
 			if (string.Compare(oldName, active, true) == 0)
-			{
-				m_activeProfileName = (sbyte*)Module.@new((uint)ProfileStore.ansi(newName).Length);
-				ProfileStore.copy(m_activeProfileName, ProfileStore.ansi(newName).Length, newName);
-				lstProfile.Invalidate();
-			}
+				((eNetControl)MainUI).m_activeProfileName = newName;
+			Module.SendMessageA(hwdMainUI, 1279u, 1u, 0);
+			refreshProfileList();
 		}
 
 		/// <summary>
