@@ -140,12 +140,13 @@ namespace Alririo.Empowering.Windows.Forms
 
     public class CheckBox : SWF.CheckBox
     {
-        public bool AutoResize { get; set; }
+        // the skinned box sizes itself to its text
+        public bool AutoResize { get { return AutoSize; } set { AutoSize = value; } }
     }
 
     public class RadioButton : SWF.RadioButton
     {
-        public bool AutoResize { get; set; }
+        public bool AutoResize { get { return AutoSize; } set { AutoSize = value; } }
     }
 
     public class ListBox : SWF.ListBox
@@ -162,7 +163,8 @@ namespace Alririo.Empowering.Windows.Forms
 
     public class TabPage : SWF.TabPage
     {
-        public string TabName { get; set; }
+        // the tab's header
+        public string TabName { get { return Text; } set { Text = value; } }
     }
 
     public class RichTextBox : SWF.RichTextBox
