@@ -13,10 +13,6 @@ namespace eNet
     /// </summary>
     public partial class eNetControl
     {
-        // the listener's handler as the service calls it: handler(listener, message)
-        unsafe delegate void IPCListenerHandler(CIPCListener* self, _ENM_MSG* msg);
-        static IPCListenerHandler m_IPCHandler;
-
         // service event: the network state changed (family 16, event 0)
         const int WM_NETWORK_STATE_CHANGED = 1234;
 
@@ -58,18 +54,7 @@ namespace eNet
             ProfileStore.copy(m_APSettingsPath, 260, new string(m_APSettingsPath) + "\\APSettings.dat");
 
             // the service's events reach WndProc through the listener (Module.aow)
-            if (m_IPCHandler == null)
-                m_IPCHandler = new IPCListenerHandler(Module.aow);
-            int* handlers = (int*)Module.@new(8);
-            *(IntPtr*)handlers = Marshal.GetFunctionPointerForDelegate(m_IPCHandler);
-            m_pIPCListener = (CIPCListener*)Module.@new(8);
-            m_pIPCListener->vptr = (int)handlers;
-            m_pIPCListener->hWnd = Handle.ToInt32();
-            m_pCeNMIPCmm = (CeNMIPCmm*)Module.@new(16);
-            sbyte* channel = (sbyte*)Marshal.StringToHGlobalAnsi("eNetMain").ToPointer();
-            Module.aqo(m_pCeNMIPCmm, channel, (IeNMListener*)m_pIPCListener);
-            Marshal.FreeHGlobal((IntPtr)channel);
-            Module.aqd(m_pCeNMIPCmm);
+            m_pCeNMIPCmm = Module.startIPC(Handle, "eNetMain", out m_pIPCListener);
 
             refreshProfileList();
             setActiveProfileItem();
@@ -706,6 +691,31 @@ namespace eNet
 
 internal partial class Module
 {
+    // the listener's handler as the service calls it: handler(listener, message)
+    unsafe delegate void IPCListenerHandler(CIPCListener* self, _ENM_MSG* msg);
+    static IPCListenerHandler m_IPCHandler;
+
+    /// <summary>
+    /// Starts the IPC client of the channel: the service's events reach the window through the
+    /// listener (aow). The main page and the widget each have one.
+    /// </summary>
+    public unsafe static CeNMIPCmm* startIPC(IntPtr hWnd, string channel, out CIPCListener* listener)
+    {
+        if (m_IPCHandler == null)
+            m_IPCHandler = new IPCListenerHandler(aow);
+        int* handlers = (int*)@new(8);
+        *(IntPtr*)handlers = Marshal.GetFunctionPointerForDelegate(m_IPCHandler);
+        listener = (CIPCListener*)@new(8);
+        listener->vptr = (int)handlers;
+        listener->hWnd = hWnd.ToInt32();
+        CeNMIPCmm* client = (CeNMIPCmm*)@new(16);
+        sbyte* name = (sbyte*)Marshal.StringToHGlobalAnsi(channel).ToPointer();
+        aqo(client, name, (IeNMListener*)listener);
+        Marshal.FreeHGlobal((IntPtr)name);
+        aqd(client);
+        return client;
+    }
+
     // VPN dial state (issue 9): dial and hang up a RAS phone-book entry
     [DllImport("NetRegDll.dll", EntryPoint = "DialRasConnection", CallingConvention = CallingConvention.StdCall)]
     public unsafe static extern int DialRasConnection([In] sbyte* p0);

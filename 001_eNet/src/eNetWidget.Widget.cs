@@ -22,10 +22,6 @@ namespace eNet
         // service event: the network state changed (family 16, event 0), as the main page has it
         const int WM_NETWORK_STATE_CHANGED = 1234;
 
-        // the listener's handler as the service calls it: handler(listener, message)
-        unsafe delegate void IPCListenerHandler(CIPCListener* self, _ENM_MSG* msg);
-        static IPCListenerHandler m_IPCHandler;
-
         int m_ScanCount = 0;
 
         // the AP settings store the keys of secured networks go to
@@ -63,19 +59,8 @@ namespace eNet
             Module.SHGetFolderPathA(null, 0x1a, null, 0, this.m_APSettingsPath);
             ProfileStore.copy(this.m_APSettingsPath, 260, new string(this.m_APSettingsPath) + "\\APSettings.dat");
 
-            // the service's events reach WndProc through the listener (Module.aow)
-            if (m_IPCHandler == null)
-                m_IPCHandler = new IPCListenerHandler(Module.aow);
-            int* handlers = (int*)Module.@new(8);
-            *(IntPtr*)handlers = Marshal.GetFunctionPointerForDelegate(m_IPCHandler);
-            this.m_pIPCListener = (CIPCListener*)Module.@new(8);
-            this.m_pIPCListener->vptr = (int)handlers;
-            this.m_pIPCListener->hWnd = Handle.ToInt32();
-            this.m_pCeNMIPCmm = (CeNMIPCmm*)Module.@new(16);
-            sbyte* channel = (sbyte*)Marshal.StringToHGlobalAnsi("eNetWidget").ToPointer();
-            Module.aqo(this.m_pCeNMIPCmm, channel, (IeNMListener*)this.m_pIPCListener);
-            Marshal.FreeHGlobal((IntPtr)channel);
-            Module.aqd(this.m_pCeNMIPCmm);
+            // the service's events reach WndProc through the listener, as on the main page
+            this.m_pCeNMIPCmm = Module.startIPC(Handle, "eNetWidget", out this.m_pIPCListener);
 
             getAssocInfo();
         }
