@@ -110,9 +110,8 @@ namespace eNet
                 foreach (object item in lstProfile.CheckedItems)
                 {
                     ALRIRIO_ENM_PROFILE profile;
-                    fixed (sbyte* name = ProfileStore.ansi(item.ToString()))
-                        if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, name, &profile) != 0)
-                            Module.apv(m_pPfMgrAPI, file, profile);
+                    if (ProfileStore.read(m_pPfMgrAPI, m_ProfileDatabasePath, item.ToString(), &profile))
+                        Module.apv(m_pPfMgrAPI, file, profile);
                 }
             }
             Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);

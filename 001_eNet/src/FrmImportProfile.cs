@@ -151,9 +151,8 @@ namespace eNet
 				foreach (object item in CLB_Profile.CheckedItems)
 				{
 					ALRIRIO_ENM_PROFILE profile;
-					fixed (sbyte* name = ProfileStore.ansi(item.ToString()))
-						if (Module.apw(m_pPfMgrAPI, file, name, &profile) == 0)
-							continue;
+					if (!ProfileStore.read(m_pPfMgrAPI, file, item.ToString(), &profile))
+						continue;
 					Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
 					if (string.Compare(item.ToString(), active, true) == 0)
 						isModifyActiveProfile = true;

@@ -16,9 +16,8 @@ namespace eNet
 			m_profileName = profileName;
 			Text = getText("PfEdit_title");
 			ALRIRIO_ENM_PROFILE p;
-			fixed (sbyte* n = ProfileStore.ansi(profileName))
-				if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, n, &p) != 0)
-					showProfile(&p);
+			if (ProfileStore.read(m_pPfMgrAPI, m_ProfileDatabasePath, profileName, &p))
+				showProfile(&p);
 		}
 
 		protected override void btnOK_Click(object sender, EventArgs e)

@@ -166,11 +166,50 @@ namespace eNet
 		{
 			pf = (PfMgrAPI*)Marshal.AllocHGlobal(260);
 			fh = (FileHeaderMgrAPI*)Marshal.AllocHGlobal(260);
-			dbPath = (sbyte*)Marshal.AllocHGlobal(260);
-			Module.SHGetFolderPathA(null, 0x1a, null, 0, dbPath);
-			string path = new string(dbPath) + "\\Profile.dat";
-			copy(dbPath, 260, path);
+			dbPath = path("Profile.dat");
 			Module.app(fh, dbPath);
+		}
+
+		/// <summary>
+		/// The file's path in the application-data folder (the profile database, the AP settings
+		/// store), in a 260-byte buffer.
+		/// </summary>
+		public static sbyte* path(string file)
+		{
+			sbyte* buf = (sbyte*)Marshal.AllocHGlobal(260);
+			Module.SHGetFolderPathA(null, 0x1a, null, 0, buf);
+			copy(buf, 260, new string(buf) + "\\" + file);
+			return buf;
+		}
+
+		/// <summary>
+		/// Reads the named profile from the database (or file) at dbPath; false when it is not there.
+		/// </summary>
+		public static bool read(PfMgrAPI* pf, sbyte* dbPath, string name, ALRIRIO_ENM_PROFILE* p)
+		{
+			fixed (sbyte* n = ansi(name))
+				return Module.apw(pf, dbPath, n, p) != 0;
+		}
+
+		/// <summary>
+		/// The profiles whose networks hold the SSID, in the database's order.
+		/// </summary>
+		public static string[] holding(PfMgrAPI* pf, FileHeaderMgrAPI* fh, sbyte* dbPath, string ssid)
+		{
+			System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+			foreach (string name in names(fh))
+			{
+				ALRIRIO_ENM_PROFILE p;
+				if (!read(pf, dbPath, name, &p))
+					continue;
+				for (int i = 0; i < p.APCount; i++)
+					if (new string(p.APList + 33 * i) == ssid)
+					{
+						list.Add(name);
+						break;
+					}
+			}
+			return list.ToArray();
 		}
 
 		public static void close(PfMgrAPI* pf, FileHeaderMgrAPI* fh, sbyte* dbPath)

@@ -49,9 +49,7 @@ namespace eNet
 
             ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
             m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
-            m_APSettingsPath = (sbyte*)Module.@new(260);
-            Module.SHGetFolderPathA(null, 0x1a, null, 0, m_APSettingsPath);
-            ProfileStore.copy(m_APSettingsPath, 260, new string(m_APSettingsPath) + "\\APSettings.dat");
+            m_APSettingsPath = ProfileStore.path("APSettings.dat");
 
             // the service's events reach WndProc through the listener (Module.aow)
             m_pCeNMIPCmm = Module.startIPC(Handle, "eNetMain", out m_pIPCListener);
@@ -391,9 +389,8 @@ namespace eNet
         {
             ALRIRIO_ENM_PROFILE p;
             int found = -1;
-            fixed (sbyte* n = ProfileStore.ansi(name))
-                if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, n, &p) == 0)
-                    return -1;
+            if (!ProfileStore.read(m_pPfMgrAPI, m_ProfileDatabasePath, name, &p))
+                return -1;
             m_switchPolicy = p.SwitchPolicy;
             m_APCountinProfile = p.APCount;
             ALRIRIO_SCAN_LIST* list = null;
@@ -581,26 +578,12 @@ namespace eNet
         /// </summary>
         private unsafe void autoSwitch()
         {
-            string other = null;
-            foreach (string name in m_WLANMediaState ? ProfileStore.names(m_pFileHeaderMgrAPI) : new string[0])
-            {
-                ALRIRIO_ENM_PROFILE p;
-                fixed (sbyte* n = ProfileStore.ansi(name))
-                    if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, n, &p) == 0)
-                        continue;
-                for (int i = 0; i < p.APCount; i++)
-                    if (new string(p.APList + 33 * i) == m_activeAPname)
-                    {
-                        if (name == m_activeProfileName)
-                            return;
-                        if (other == null)
-                            other = name;
-                    }
-            }
-            if (other == null)
+            string[] holding = m_WLANMediaState
+                ? ProfileStore.holding(m_pPfMgrAPI, m_pFileHeaderMgrAPI, m_ProfileDatabasePath, m_activeAPname) : new string[0];
+            if (holding.Length == 0 || Array.IndexOf(holding, m_activeProfileName) >= 0)
                 return;
             m_isManualSwitch = false;
-            m_applyingProfile = other;
+            m_applyingProfile = holding[0];
             applyFinished();
         }
 

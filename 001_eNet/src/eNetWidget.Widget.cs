@@ -55,9 +55,7 @@ namespace eNet
             this.m_LANGuid = this.Default_LAN_Card;
             ProfileStore.open(out this.m_pPfMgrAPI, out this.m_pFileHeaderMgrAPI, out this.m_ProfileDatabasePath);
             this.m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
-            this.m_APSettingsPath = (sbyte*)Module.@new(260);
-            Module.SHGetFolderPathA(null, 0x1a, null, 0, this.m_APSettingsPath);
-            ProfileStore.copy(this.m_APSettingsPath, 260, new string(this.m_APSettingsPath) + "\\APSettings.dat");
+            this.m_APSettingsPath = ProfileStore.path("APSettings.dat");
 
             // the service's events reach WndProc through the listener, as on the main page
             this.m_pCeNMIPCmm = Module.startIPC(Handle, "eNetWidget", out this.m_pIPCListener);
@@ -193,26 +191,8 @@ namespace eNet
             {
                 return "";
             }
-            foreach (string name in ProfileStore.names(this.m_pFileHeaderMgrAPI))
-            {
-                ALRIRIO_ENM_PROFILE p;
-                fixed (sbyte* n = ProfileStore.ansi(name))
-                {
-                    if (Module.apw(this.m_pPfMgrAPI, this.m_ProfileDatabasePath, n, &p) == 0)
-                    {
-                        continue;
-                    }
-                }
-                this.m_APCountinProfile = p.APCount;
-                for (int i = 0; i < p.APCount; i++)
-                {
-                    if (new string(p.APList + 33 * i) == ssid)
-                    {
-                        return name;
-                    }
-                }
-            }
-            return "";
+            string[] holding = ProfileStore.holding(this.m_pPfMgrAPI, this.m_pFileHeaderMgrAPI, this.m_ProfileDatabasePath, ssid);
+            return holding.Length > 0 ? holding[0] : "";
         }
 
         /// <summary>
