@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Threading;
-using Microsoft.Win32;
 using enm_pvl_alririo;
 
 namespace eNet
@@ -170,7 +169,7 @@ namespace eNet
                     getAssocInfo();
                     if (m_isApplied && !m_applyComplete)
                         applyFinished();
-                    else if (m_applyComplete && option("AutoSwitch"))
+                    else if (m_applyComplete && eNetSettingsControl.option("AutoSwitch", 1))
                         autoSwitch();
                     break;
                 default:
@@ -561,15 +560,8 @@ namespace eNet
         {
             m_applyingProfile = name;
             lblMessage.Text = ConnStatusStr4;
-            if (!option("AutoAssociation") || associateProfileAP(name) < 0)
+            if (!eNetSettingsControl.option("AutoAssociation", 1) || associateProfileAP(name) < 0)
                 applyFinished();
-        }
-
-        // an option of the settings page (eNetSettingsControl.LoadRegistry), on when not set
-        private static bool option(string name)
-        {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(eNetSettingsControl.KEY))
-                return (int)key.GetValue(name, 1) != 0;
         }
 
         /// <summary>

@@ -53,13 +53,21 @@ namespace eNet
 		public void LoadRegistry()
 		{
 			reverse = true;
-			RegistryKey key = Registry.CurrentUser.CreateSubKey(KEY);
-			AutoRun.Checked = (int)key.GetValue("AutoRun", 1) != 0;
-			AutoSwitch.Checked = (int)key.GetValue("AutoSwitch", 1) != 0;
-			AutoAssociation.Checked = (int)key.GetValue("AutoAssociation", 1) != 0;
-			UseSSO.Checked = m_preSSOValue = (int)key.GetValue("UseSSO", 0) != 0;
-			key.Close();
+			AutoRun.Checked = option("AutoRun", 1);
+			AutoSwitch.Checked = option("AutoSwitch", 1);
+			AutoAssociation.Checked = option("AutoAssociation", 1);
+			UseSSO.Checked = m_preSSOValue = option("UseSSO", 0);
 			reverse = false;
+		}
+
+		/// <summary>
+		/// An option as kept under KEY (the main page reads AutoSwitch and AutoAssociation here);
+		/// unset is its value when it was never set.
+		/// </summary>
+		internal static bool option(string name, int unset)
+		{
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KEY))
+				return (int)key.GetValue(name, unset) != 0;
 		}
 
 		private void setOption(string name, bool value)
