@@ -117,8 +117,8 @@ namespace eNet
 			lblHost.Text = m_pMultiLang.getText("TAG_RAS_HOST");
 			lblUser.Text = m_pMultiLang.getText("TAG_RAS_USER");
 			lblPassword.Text = m_pMultiLang.getText("TAG_RAS_PASSWORD");
-			btnOK.Text = m_pMultiLang.getText("TAG_OK");
-			btnCancel.Text = m_pMultiLang.getText("TAG_CANCEL");
+			btnOK.Text = m_pMultiLang.getText("Common_OK");
+			btnCancel.Text = m_pMultiLang.getText("Common_Cancel");
 		}
 
 		private unsafe void btnOK_Click(object sender, System.EventArgs e)

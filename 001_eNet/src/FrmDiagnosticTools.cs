@@ -260,7 +260,7 @@ namespace eNet
 			this.lblName.Text = getText("TAG_DIAG_TARGET");
 			this.btnRun.Text = getText("TAG_DIAG_RUN");
 			this.btnSave.Text = getText("TAG_DIAG_SAVE");
-			this.btnClose.Text = getText("TAG_DIAG_CLOSE");
+			this.btnClose.Text = getText("TAG_CLOSE");
 		}
 		private void FrmDiagnosticTools_VisibleChanged(object sender, System.EventArgs e) {
 			if (this.Visible)

@@ -193,7 +193,7 @@ namespace eNet
 				addLine("TAG_NETINFO_IP", new string(info.IpAddress));
 				addLine("TAG_NETINFO_MASK", new string(info.IpMask));
 				addLine("TAG_NETINFO_GATEWAY", new string(info.Gateway));
-				addLine("TAG_NETINFO_DHCP", getText(info.DhcpEnabled != 0 ? "TAG_NETINFO_YES" : "TAG_NETINFO_NO"));
+				addLine("TAG_NETINFO_DHCP", getText(info.DhcpEnabled != 0 ? "Common_Yes" : "Common_No"));
 				int value = 0;
 				Module.GetAdapterMediaStatus(info.AdapterName, &value);
 				addLine("TAG_NETINFO_MEDIA", getText(value != 0 ? "TAG_NETINFO_CONNECTED" : "TAG_NETINFO_DISCONNECTED"));

@@ -72,7 +72,7 @@ namespace eNet
 			this.lblDescription.Text = getText("TAG_ADVISOR_DESCRIPTION");
 			this.btnDiagnosticTools.Text = getText("TAG_ADVISOR_DIAGTOOLS");
 			this.btnNetworkInformation.Text = getText("TAG_ADVISOR_NETINFO");
-			this.btnClose.Text = getText("TAG_ADVISOR_CLOSE");
+			this.btnClose.Text = getText("TAG_CLOSE");
 			szWLAN = getText("TAG_ADVISOR_WLAN");
 			szLAN = getText("TAG_ADVISOR_LAN");
 			szTopic1 = getText("TAG_ADVISOR_TOPIC1");

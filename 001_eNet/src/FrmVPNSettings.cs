@@ -558,8 +558,8 @@ namespace eNet
 			btnVPNEdit.Text = getText("TAG_VPN_EDIT");
 			btnVPNRemove.Text = getText("TAG_VPN_REMOVE");
 			btnSelectVPN.Text = getText("TAG_VPN_BROWSE");
-			btnOK.Text = getText("TAG_OK");
-			btnCancel.Text = getText("TAG_CANCEL");
+			btnOK.Text = getText("Common_OK");
+			btnCancel.Text = getText("Common_Cancel");
 		}
 
 		/// <summary>
