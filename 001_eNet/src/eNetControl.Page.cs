@@ -285,7 +285,7 @@ namespace eNet
             BeginInvoke(new MethodInvoker(delegate
             {
                 getAssocInfo();
-                lblMessage.Text = getText(result != 0 ? tag + "_OK" : tag + "_FAILED");
+                setlblMessage(result != 0 ? tag + "_OK" : tag + "_FAILED");
             }));
         }
 
