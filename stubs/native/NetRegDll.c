@@ -1,12 +1,78 @@
 /* Stand-in for NetRegDll.dll, the product's network library. The profile database, the AP
    settings store, the file-header store and the RAS phone book do real work on files in the
-   stand-in folder; the wireless card, adapters, RAS dial state, firewall, proxy and printers
-   are a plain device stand-in whose state is read from a text file in that folder. */
+   stand-in folder; the wireless card, adapters and RAS dial state are a plain device stand-in
+   whose state is read from text files in that folder. */
 
 /* ---- common helpers ---- */
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <stddef.h>
+#include <unistd.h>
 #include "standin.h"
 
-/* ---- wireless card (CWLAN_*) and AP store (APMgrAPI_*) ---- */
+/* Opens a file of the stand-in folder. */
+static FILE *standin_open(const char *file, const char *mode)
+{
+    char path[1024];
+    standin_path(path, sizeof path, file);
+    return fopen(path, mode);
+}
+
+/* Reads f on to its next line "key rest" (key a whole word) and returns rest without the line's
+   end; NULL at the end of the file. */
+static char *next_line(FILE *f, const char *key, char *line, int n)
+{
+    size_t k = strlen(key);
+    while (fgets(line, n, f)) {
+        line[strcspn(line, "\r\n")] = 0;
+        if (strncmp(line, key, k) == 0 && (line[k] == ' ' || line[k] == 0)) return line + k + (line[k] != 0);
+    }
+    return NULL;
+}
+
+/* Rewrites the file at path without its lines that begin with drop (any case), ending it with the
+   line add when add is given. */
+static int rewrite_lines(const char *path, const char *drop, const char *add)
+{
+    char line[512], *text = NULL;
+    size_t len = 0, d = strlen(drop);
+    FILE *f;
+    if ((f = fopen(path, "r"))) {
+        while (fgets(line, sizeof line, f)) {
+            size_t l = strlen(line);
+            if (strncasecmp(line, drop, d) == 0) continue;
+            text = realloc(text, len + l + 1);
+            memcpy(text + len, line, l + 1);
+            len += l;
+        }
+        fclose(f);
+    }
+    if (!(f = fopen(path, "w"))) { free(text); return 0; }
+    if (text) fputs(text, f);
+    if (len && text[len - 1] != '\n') fputc('\n', f);
+    if (add) fprintf(f, "%s\n", add);
+    fclose(f);
+    free(text);
+    return 1;
+}
+
+/* A path the code built with '\' as a path with '/'. */
+static void unix_path(const char *in, char *out, size_t n)
+{
+    size_t i;
+    for (i = 0; in[i] && i < n - 1; i++) out[i] = in[i] == '\\' ? '/' : in[i];
+    out[i] = 0;
+}
+
+/* A MAC address as aa:bb:cc:dd:ee:ff. */
+static void mac_text(const unsigned char *mac, char m[18])
+{
+    snprintf(m, 18, "%02x:%02x:%02x:%02x:%02x:%02x", mac[0], mac[1], mac[2], mac[3], mac[4], mac[5]);
+}
+
+/* ---- wireless card (CWLAN_*) ---- */
 /* The card is a plain device: its state is the file wlan.txt in the folder $ENET_STANDIN_DIR,
    one entry a line:
      ap <signal 0-100> <security 0 open|1 WEP|2 WPA> <mode 1 infrastructure|2 ad hoc> <channel> <MAC aa:bb:cc:dd:ee:ff> <SSID, rest of the line>
@@ -14,36 +80,37 @@
      key <MAC> <key>       (the key a secured network wants; see CWLAN_Connect, issue 9)
    The scan list is the "ap" lines in file order; CWLAN_Connect(i) writes "assoc" with the SSID of
    entry i, CWLAN_Disconnect removes it. Other lines are kept as they are. */
-#include <stdio.h>
-#include <stdlib.h>
-#include <string.h>
-
 typedef struct { char SSID[33]; unsigned char MAC[6]; int Signal, Security, Mode, Channel; } ALRIRIO_SCAN_LIST;
 
-static void wlan_path(char *buf, size_t n)
+/* Finds the first line "key rest" of wlan.txt and copies rest; -1 when there is no wlan.txt. */
+static int wlan_line(const char *key, char *rest, size_t n)
 {
-    standin_path(buf, n, "wlan.txt");
+    char line[512], *r;
+    FILE *f = standin_open("wlan.txt", "r");
+    if (!f) return -1;
+    r = next_line(f, key, line, sizeof line);
+    if (r && rest) snprintf(rest, n, "%s", r);
+    fclose(f);
+    return r != NULL;
 }
 
 /* Reads the "ap" lines into a new array (caller frees). */
 static int wlan_read(ALRIRIO_SCAN_LIST **list)
 {
-    char path[1024], line[512];
+    char line[512], *rest;
     int n = 0, cap = 0;
     FILE *f;
     *list = NULL;
-    wlan_path(path, sizeof path);
-    if (!(f = fopen(path, "r"))) return 0;
-    while (fgets(line, sizeof line, f)) {
+    if (!(f = standin_open("wlan.txt", "r"))) return 0;
+    while ((rest = next_line(f, "ap", line, sizeof line))) {
         ALRIRIO_SCAN_LIST e;
         unsigned m[6];
         int used = 0;
-        line[strcspn(line, "\r\n")] = 0;
         memset(&e, 0, sizeof e);
-        if (sscanf(line, "ap %d %d %d %d %x:%x:%x:%x:%x:%x %n", &e.Signal, &e.Security, &e.Mode,
+        if (sscanf(rest, "%d %d %d %d %x:%x:%x:%x:%x:%x %n", &e.Signal, &e.Security, &e.Mode,
                    &e.Channel, &m[0], &m[1], &m[2], &m[3], &m[4], &m[5], &used) < 10 || !used) continue;
         for (int i = 0; i < 6; i++) e.MAC[i] = (unsigned char)m[i];
-        snprintf(e.SSID, sizeof e.SSID, "%s", line + used);
+        snprintf(e.SSID, sizeof e.SSID, "%s", rest + used);
         if (n == cap) *list = realloc(*list, (cap = cap * 2 + 8) * sizeof e);
         (*list)[n++] = e;
     }
@@ -54,28 +121,10 @@ static int wlan_read(ALRIRIO_SCAN_LIST **list)
 /* Rewrites wlan.txt without its "assoc" line, adding "assoc ssid" when ssid is given. */
 static int wlan_set_assoc(const char *ssid)
 {
-    char path[1024], line[512];
-    char *text = NULL;
-    size_t len = 0;
-    FILE *f;
-    wlan_path(path, sizeof path);
-    if ((f = fopen(path, "r"))) {
-        while (fgets(line, sizeof line, f)) {
-            if (strncmp(line, "assoc ", 6) == 0) continue;
-            size_t l = strlen(line);
-            text = realloc(text, len + l + 1);
-            memcpy(text + len, line, l + 1);
-            len += l;
-        }
-        fclose(f);
-    }
-    if (!(f = fopen(path, "w"))) { free(text); return 0; }
-    if (text) fputs(text, f);
-    if (len && text[len - 1] != '\n') fputc('\n', f);
-    if (ssid) fprintf(f, "assoc %s\n", ssid);
-    fclose(f);
-    free(text);
-    return 1;
+    char path[1024], line[64];
+    standin_path(path, sizeof path, "wlan.txt");
+    if (ssid) snprintf(line, sizeof line, "assoc %s", ssid);
+    return rewrite_lines(path, "assoc ", ssid ? line : NULL);
 }
 
 void CWLAN_Init(void *wlan) { (void)wlan; }
@@ -110,19 +159,10 @@ typedef struct { char SSID[33]; int Rssi, Security, Channel; } ALRIRIO_ASSOCIATI
 int CWLAN_Association_Info(void *wlan, ALRIRIO_ASSOCIATION_INFO *info)
 {
     ALRIRIO_SCAN_LIST *list;
-    char path[1024], line[512], assoc[33] = "";
+    char assoc[33] = "";
     int n, ok = 0;
-    FILE *f;
     memset(info, 0, sizeof *info);
-    wlan_path(path, sizeof path);
-    if ((f = fopen(path, "r"))) {
-        while (fgets(line, sizeof line, f))
-            if (strncmp(line, "assoc ", 6) == 0) {
-                line[strcspn(line, "\r\n")] = 0;
-                snprintf(assoc, sizeof assoc, "%s", line + 6);
-            }
-        fclose(f);
-    }
+    wlan_line("assoc", assoc, sizeof assoc);
     n = wlan_read(&list);
     for (int i = 0; i < n && !ok; i++)
         if (assoc[0] && strcmp(list[i].SSID, assoc) == 0) {
@@ -141,26 +181,16 @@ int CWLAN_Association_Info(void *wlan, ALRIRIO_ASSOCIATION_INFO *info)
 /* One file serves as profile database or export file: a head (magic, a small table of header
    key=value pairs, the profile count) then the profiles. Paths may use '\'. The file-header
    manager object is the caller's memory holding the path it was opened on. */
-#include <stdio.h>
-#include <string.h>
-#include <strings.h>
-#include <stddef.h>
 typedef struct { char Name[64]; int SwitchPolicy; int APCount; char APList[8][33]; } ALRIRIO_ENM_PROFILE;
 typedef struct { char key[32]; char value[64]; } pf_hdr;
 typedef struct { char magic[8]; pf_hdr hdr[8]; int count; ALRIRIO_ENM_PROFILE rec[64]; } pf_file;
 static const char pf_magic[8] = "ENETPF1";
 
-static void pf_unix(const char *in, char *out)
-{
-    size_t i = 0;
-    for (; in[i] && i < 259; i++) out[i] = in[i] == '\\' ? '/' : in[i];
-    out[i] = 0;
-}
 static int pf_load(const char *path, pf_file *f)
 {
     char p[260]; FILE *fp; size_t n;
     memset(f, 0, sizeof *f);
-    pf_unix(path, p);
+    unix_path(path, p, sizeof p);
     if (!(fp = fopen(p, "rb"))) return 0;
     n = fread(f, 1, sizeof *f, fp);
     fclose(fp);
@@ -171,7 +201,7 @@ static int pf_store(const char *path, pf_file *f)
 {
     char p[260]; FILE *fp;
     memcpy(f->magic, pf_magic, 8);
-    pf_unix(path, p);
+    unix_path(path, p, sizeof p);
     if (!(fp = fopen(p, "wb"))) return 0;
     fwrite(f, 1, offsetof(pf_file, rec) + f->count * sizeof(ALRIRIO_ENM_PROFILE), fp);
     fclose(fp);
@@ -221,13 +251,6 @@ int PFMgrAPI_CheckSameProfileName(void *mgr, const char *path, const char *name,
     pf_load(path, &f);
     *index = pf_find(&f, name);
     return *index >= 0;
-}
-/* The number of profiles in the file (0 when there is none or no file). */
-unsigned int PFMgrAPI_Exist(void *mgr, const char *path)
-{
-    static pf_file f;
-    pf_load(path, &f);
-    return (unsigned int)f.count;
 }
 
 void FileHeaderMgrAPI_Open(char *mgr, const char *path)
@@ -287,14 +310,6 @@ int FileHeaderMgrAPI_IsKeyExists(char *mgr, const char *key, unsigned int unused
     pf_load(mgr, &f);
     return pf_key(&f, key) != 0;
 }
-unsigned char FileHeaderMgrAPI_DeleteKey(char *mgr, const char *key)
-{
-    static pf_file f; pf_hdr *h;
-    pf_load(mgr, &f);
-    if (!(h = pf_key(&f, key))) return 0;
-    memset(h, 0, sizeof *h);
-    return (unsigned char)pf_store(mgr, &f);
-}
 
 /* ---- adapters, RAS phone book, PAC (settings dialogs) ---- */
 /* Files in the stand-in folder ($ENET_STANDIN_DIR): the device state file "wlan.txt" (see the
@@ -302,19 +317,9 @@ unsigned char FileHeaderMgrAPI_DeleteKey(char *mgr, const char *key)
      adapter NAME|DESCRIPTION|TYPE(6 LAN, 71 WLAN)|MAC|IP|MASK|GATEWAY|DHCP 0/1|MEDIA 1 connected|SPEED Mbps|GUID
      pac A-ID|A-ID INFO|GROUP
    "rasphone.pbk" is the RAS phone book: one entry a line, TYPE|NAME|HOST|USER|PASSWORD. */
-#include <stdio.h>
-#include <stdlib.h>
-#include <string.h>
-#include <unistd.h>
-
 #define RAS_FIELDS 5
 #define RAS_MAX 64
 #define RAS_LEN 257
-
-static void st7_path(const char *file, char *out)
-{
-    standin_path(out, 1024, file);
-}
 
 /* Splits s at '|' into at most n fields (in place); returns how many. */
 static int st7_split(char *s, char **f, int n)
@@ -332,13 +337,12 @@ static void st7_copy(char *dst, const char *src, size_t n) { strncpy(dst, src ? 
 static char st7_line[2048];
 static int st7_find(const char *kind, const char *key, const char *after, char **f, int n)
 {
-    char path[1024]; size_t kl = strlen(kind); int take = after && !*after;
-    st7_path("wlan.txt", path);
-    FILE *fp = fopen(path, "r");
+    int take = after && !*after;
+    char *rest;
+    FILE *fp = standin_open("wlan.txt", "r");
     if (!fp) return 0;
-    while (fgets(st7_line, sizeof st7_line, fp)) {
-        if (strncmp(st7_line, kind, kl) || st7_line[kl] != ' ') continue;
-        int k = st7_split(st7_line + kl + 1, f, n);
+    while ((rest = next_line(fp, kind, st7_line, sizeof st7_line))) {
+        int k = st7_split(rest, f, n);
         if ((key && !strcmp(f[0], key)) || (!key && take)) { fclose(fp); return k; }
         if (!key && !strcmp(f[0], after)) take = 1;
     }
@@ -394,18 +398,19 @@ int GetComputersName(char *name)
 
 typedef struct { char AID[64], AIDInfo[64], Group[64]; } ALRIRIO_PAC;
 
-
 /* The card's PACs: *list points at this stand-in's copy, valid until the next call. */
 int CWLAN_GetPAC(void *wlan, ALRIRIO_PAC **list)
 {
     static ALRIRIO_PAC pacs[64];
-    char *f[3], last[64] = "";
+    char *f[3], *rest;
     int n = 0;
-    while (n < 64 && st7_find("pac", NULL, last, f, 3) == 3) {
-        st7_copy(last, f[0], 64);
-        st7_copy(pacs[n].AID, f[0], 64); st7_copy(pacs[n].AIDInfo, f[1], 64); st7_copy(pacs[n].Group, f[2], 64);
-        n++;
-    }
+    FILE *fp = standin_open("wlan.txt", "r");
+    while (fp && n < 64 && (rest = next_line(fp, "pac", st7_line, sizeof st7_line)))
+        if (st7_split(rest, f, 3) == 3) {
+            st7_copy(pacs[n].AID, f[0], 64); st7_copy(pacs[n].AIDInfo, f[1], 64); st7_copy(pacs[n].Group, f[2], 64);
+            n++;
+        }
+    if (fp) fclose(fp);
     *list = pacs;
     return n;
 }
@@ -414,9 +419,8 @@ int CWLAN_GetPAC(void *wlan, ALRIRIO_PAC **list)
 static char st7_ras[RAS_MAX][RAS_FIELDS][RAS_LEN];
 static int st7_ras_load(void)
 {
-    char path[1024], line[RAS_FIELDS * RAS_LEN]; char *f[RAS_FIELDS]; int n = 0;
-    st7_path("rasphone.pbk", path);
-    FILE *fp = fopen(path, "r");
+    char line[RAS_FIELDS * RAS_LEN]; char *f[RAS_FIELDS]; int n = 0;
+    FILE *fp = standin_open("rasphone.pbk", "r");
     if (!fp) return 0;
     while (n < RAS_MAX && fgets(line, sizeof line, fp))
         if (st7_split(line, f, RAS_FIELDS) == RAS_FIELDS) {
@@ -429,9 +433,7 @@ static int st7_ras_load(void)
 
 static void st7_ras_save(int n)
 {
-    char path[1024];
-    st7_path("rasphone.pbk", path);
-    FILE *fp = fopen(path, "w");
+    FILE *fp = standin_open("rasphone.pbk", "w");
     if (!fp) return;
     for (int i = 0; i < n; i++)
         fprintf(fp, "%s|%s|%s|%s|%s\n", st7_ras[i][0], st7_ras[i][1], st7_ras[i][2], st7_ras[i][3], st7_ras[i][4]);
@@ -496,22 +498,16 @@ void DeleteRasConnection(const char *name)
     st7_ras_save(n - 1);
 }
 
-
 /* ---- repair connection, DHCP mode ---- */
-#include <stdio.h>
-#include <stdlib.h>
-#include <string.h>
-
 /* The connection stand-in keeps what repair and DHCP did in <stand-in folder>/connection.txt:
    "repairs N" (repairs asked so far) and "dhcp CARD" (the card switched to DHCP). */
 static int conn_read(char *card, size_t n)
 {
-    char path[4096], line[512];
+    char line[512];
     int repairs = 0;
     FILE *f;
-    standin_path(path, sizeof path, "connection.txt");
     card[0] = 0;
-    if ((f = fopen(path, "r")) != NULL) {
+    if ((f = standin_open("connection.txt", "r")) != NULL) {
         while (fgets(line, sizeof line, f)) {
             line[strcspn(line, "\r\n")] = 0;
             if (strncmp(line, "repairs ", 8) == 0) repairs = atoi(line + 8);
@@ -524,10 +520,8 @@ static int conn_read(char *card, size_t n)
 
 static int conn_write(int repairs, const char *card)
 {
-    char path[4096];
     FILE *f;
-    standin_path(path, sizeof path, "connection.txt");
-    if ((f = fopen(path, "w")) == NULL) return 0;
+    if ((f = standin_open("connection.txt", "w")) == NULL) return 0;
     fprintf(f, "repairs %d\n", repairs);
     if (card[0]) fprintf(f, "dhcp %s\n", card);
     fclose(f);
@@ -557,36 +551,10 @@ int SetDHCPMode(const char *card, const char *appRoot)
    "assoc <SSID>" line; no wlan.txt means there is no WLAN card, a line "radio off" that its radio
    is off) and vpn.txt ("<entry name>" while that entry is dialled). */
 
-static FILE *st9_open(const char *file, const char *mode)
-{
-    char path[1024];
-    standin_path(path, sizeof path, file);
-    return fopen(path, mode);
-}
-
-/* finds the line "key rest" of wlan.txt; -1 when there is no wlan.txt */
-static int st9_line(const char *key, char *rest, size_t n)
-{
-    char line[512];
-    size_t k = strlen(key);
-    int found = 0;
-    FILE *f = st9_open("wlan.txt", "r");
-    if (!f) return -1;
-    while (!found && fgets(line, sizeof line, f)) {
-        line[strcspn(line, "\r\n")] = 0;
-        if (strncmp(line, key, k) == 0 && (line[k] == ' ' || line[k] == 0)) {
-            found = 1;
-            if (rest) snprintf(rest, n, "%s", line[k] ? line + k + 1 : "");
-        }
-    }
-    fclose(f);
-    return found;
-}
-
 /* *state: 1 radio on, 0 off; returns non-zero when there is no card */
 int CWLAN_Get_CardStatus(void *wlan, int *state)
 {
-    int off = st9_line("radio off", NULL, 0);
+    int off = wlan_line("radio off", NULL, 0);
     if (off < 0) return 1;
     *state = !off;
     return 0;
@@ -596,7 +564,7 @@ int CWLAN_Get_CardStatus(void *wlan, int *state)
 int CWLAN_Get_SignalStrength(void *wlan, double *dbm)
 {
     ALRIRIO_ASSOCIATION_INFO info;
-    if (st9_line("radio off", NULL, 0) != 0 || !CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
+    if (wlan_line("radio off", NULL, 0) != 0 || !CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
     *dbm = info.Rssi;
     return 0;
 }
@@ -605,7 +573,7 @@ int DialRasConnection(const char *name)
 {
     FILE *f;
     if (st7_ras_index(st7_ras_load(), name ? name : "") < 0) return 623; /* no such phone-book entry */
-    f = st9_open("vpn.txt", "w");
+    f = standin_open("vpn.txt", "w");
     if (!f) return 1;
     fprintf(f, "%s\n", name ? name : "");
     fclose(f);
@@ -624,7 +592,7 @@ int HangUpRasConnection(const char *name)
 void GetCurrentRASConnection(int size, char *name, int *connected)
 {
     char line[512] = "";
-    FILE *f = st9_open("vpn.txt", "r");
+    FILE *f = standin_open("vpn.txt", "r");
     *connected = 0;
     if (size > 0) name[0] = 0;
     if (!f) return;
@@ -641,27 +609,11 @@ typedef struct { char AP[33]; char NetworkKey[27]; } st9_ap_settings;
 
 int APMgrAPI_GetProfile0(void *mgr, const char *path, const unsigned char *mac, st9_ap_settings settings, int flag)
 {
-    char p[260], line[512], m[18], *text = NULL;
-    size_t len = 0;
-    FILE *f;
-    pf_unix(path, p);
-    snprintf(m, sizeof m, "%02x:%02x:%02x:%02x:%02x:%02x", mac[0], mac[1], mac[2], mac[3], mac[4], mac[5]);
-    if ((f = fopen(p, "r"))) {
-        while (fgets(line, sizeof line, f)) {
-            size_t l = strlen(line);
-            if (strncasecmp(line, m, 17) == 0) continue;
-            text = realloc(text, len + l + 1);
-            memcpy(text + len, line, l + 1);
-            len += l;
-        }
-        fclose(f);
-    }
-    if (!(f = fopen(p, "w"))) { free(text); return 0; }
-    if (text) fputs(text, f);
-    fprintf(f, "%s %.26s\n", m, settings.NetworkKey);
-    fclose(f);
-    free(text);
-    return 1;
+    char p[260], line[64], m[18];
+    unix_path(path, p, sizeof p);
+    mac_text(mac, m);
+    snprintf(line, sizeof line, "%s %.26s", m, settings.NetworkKey);
+    return rewrite_lines(p, m, line);
 }
 
 /* A network with a "key" line in wlan.txt takes only that key from the AP settings store. */
@@ -669,11 +621,10 @@ static int st9_key_ok(const unsigned char *mac)
 {
     char m[18], want[64], given[64] = "", line[512];
     FILE *f;
-    snprintf(m, sizeof m, "%02x:%02x:%02x:%02x:%02x:%02x", mac[0], mac[1], mac[2], mac[3], mac[4], mac[5]);
+    mac_text(mac, m);
     snprintf(line, sizeof line, "key %s", m);
-    if (st9_line(line, want, sizeof want) != 1) return 1;
-    standin_path(line, sizeof line, "folder26/APSettings.dat");
-    if ((f = fopen(line, "r"))) {
+    if (wlan_line(line, want, sizeof want) != 1) return 1;
+    if ((f = standin_open("folder26/APSettings.dat", "r"))) {
         while (fgets(line, sizeof line, f))
             if (strncasecmp(line, m, 17) == 0 && line[17] == ' ') {
                 line[strcspn(line, "\r\n")] = 0;
