@@ -319,9 +319,6 @@ namespace Alririo.Empowering.Windows.Forms
 
     public class FieldChangedEventArgs : EventArgs
     {
-        public FieldChangedEventArgs(int field, string text) { FieldIndex = field; Text = text; }
-        public int FieldIndex { get; }
-        public string Text { get; }
     }
 
     /// <summary>An IPv4 address edit of four number fields.</summary>
@@ -334,9 +331,8 @@ namespace Alririo.Empowering.Windows.Forms
             Size = new Size(130, 20);
             for (int i = 0; i < 4; i++)
             {
-                int index = i;
                 fields[i] = new SWF.TextBox { MaxLength = 3, Width = 28, Left = i * 32 };
-                fields[i].TextChanged += (s, e) => FieldChangedEvent?.Invoke(this, new FieldChangedEventArgs(index, fields[index].Text));
+                fields[i].TextChanged += (s, e) => FieldChangedEvent?.Invoke(this, new FieldChangedEventArgs());
                 Controls.Add(fields[i]);
             }
         }

@@ -2,9 +2,6 @@
    LC_MESSAGES first); the process heap is the C heap. */
 #include <stdlib.h>
 #include <string.h>
-#include <strings.h>
-#include <unistd.h>
-#include <sys/stat.h>
 
 static const struct { const char *prefix; unsigned short id; } langs[] = {
 	{ "zh_CN", 0x0804 }, { "zh_SG", 0x1004 }, { "zh", 0x0404 }, { "de", 0x0407 }, { "en", 0x0409 },
@@ -22,34 +19,10 @@ unsigned short GetUserDefaultLangID(void)
 	return 0x0409;
 }
 
-unsigned short GetUserDefaultUILanguage(void) { return GetUserDefaultLangID(); }
-
 void *GetProcessHeap(void) { return (void *)1; }
 
-/* Flag 8 (HEAP_ZERO_MEMORY) zero-fills; the block is freed with HeapFree or free. */
+/* Flag 8 (HEAP_ZERO_MEMORY) zero-fills; the block is freed with free (NetRegDll's FreeRasEntry). */
 void *HeapAlloc(void *heap, unsigned flags, unsigned size)
 {
 	return (flags & 8) ? calloc(1, size) : malloc(size);
 }
-
-int HeapFree(void *heap, unsigned flags, void *p) { free(p); return 1; }
-
-void Sleep(unsigned ms) { usleep(ms * 1000u); }
-
-int lstrcmpiA(const char *a, const char *b) { return strcasecmp(a, b); }
-
-static void unix_path(const char *in, char *out, size_t n)
-{
-	size_t i;
-	for (i = 0; in[i] && i < n - 1; i++) out[i] = in[i] == '\\' ? '/' : in[i];
-	out[i] = 0;
-}
-
-int CreateDirectoryA(const char *path, void *security)
-{
-	char p[4096];
-	unix_path(path, p, sizeof p);
-	return mkdir(p, 0777) == 0;
-}
-
-int CloseHandle(void *h) { return 1; }

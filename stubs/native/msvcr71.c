@@ -7,8 +7,6 @@
 #include <stdint.h>
 #include <string.h>
 #include <strings.h>
-#include <ctype.h>
-#include <time.h>
 #include <pthread.h>
 #include <sys/mman.h>
 
@@ -67,13 +65,6 @@ void msvcr_free(void *q)
 size_t msvcr_strlen(const char *s) __asm__("strlen");
 size_t msvcr_strlen(const char *s) { size_t n = 0; while (s[n]) n++; return n; }
 
-int msvcr_strcmp(const char *a, const char *b) __asm__("strcmp");
-int msvcr_strcmp(const char *a, const char *b)
-{
-	while (*a && *a == *b) a++, b++;
-	return (unsigned char)*a - (unsigned char)*b;
-}
-
 int msvcr_memcmp(const void *a, const void *b, size_t n) __asm__("memcmp");
 int msvcr_memcmp(const void *a, const void *b, size_t n)
 {
@@ -92,7 +83,7 @@ void *msvcr_memmove(void *d, const void *s, size_t n)
 	return d;
 }
 
-int _mbscmp(const unsigned char *a, const unsigned char *b) { return msvcr_strcmp((const char *)a, (const char *)b); }
+int _mbscmp(const unsigned char *a, const unsigned char *b) { return strcmp((const char *)a, (const char *)b); }
 int _mbsicmp(const unsigned char *a, const unsigned char *b) { return strcasecmp((const char *)a, (const char *)b); }
 
 /* The control word is kept, not applied: unmasking FP exceptions would stop the runtime. */
