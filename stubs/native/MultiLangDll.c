@@ -46,6 +46,18 @@ static wchar *wdup(const wchar *s)
 	return w;
 }
 
+/* The path of file in this library's folder. */
+static int beside_library(char *path, size_t n, const char *file)
+{
+	Dl_info info;
+	char *slash;
+	if (!dladdr((void *)beside_library, &info)) return 0;
+	snprintf(path, n, "%s", info.dli_fname);
+	slash = strrchr(path, '/');
+	snprintf(slash ? slash + 1 : path, n - (slash ? slash + 1 - path : 0), "%s", file);
+	return 1;
+}
+
 static table *get(int handle)
 {
 	return handle > 0 && handle <= MAX_TABLES && tables[handle - 1].used ? &tables[handle - 1] : NULL;
@@ -97,13 +109,8 @@ int NewMultiLangHandle(const wchar *fileName)
 /* The default table: res/lang/0409.lng beside this library. */
 int CreateMultiLangHandle(void)
 {
-	Dl_info info;
 	char path[4096];
-	if (!dladdr((void *)CreateMultiLangHandle, &info)) return 0;
-	snprintf(path, sizeof path, "%s", info.dli_fname);
-	char *slash = strrchr(path, '/');
-	snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "res/lang/0409.lng");
-	return open_table(path);
+	return beside_library(path, sizeof path, "res/lang/0409.lng") ? open_table(path) : 0;
 }
 
 int GetMultiLangText(int handle, const wchar *id, wchar **ppText)
@@ -144,13 +151,9 @@ int RegisterMultiLangInstance(int hwnd, const wchar *key)
 int TranslateMultiLangInstance(int handle)
 {
 	table *t = get(handle);
-	Dl_info info;
 	char path[4096];
 	int i, done = 0;
-	if (!t || !dladdr((void *)TranslateMultiLangInstance, &info)) return 0;
-	snprintf(path, sizeof path, "%s", info.dli_fname);
-	char *slash = strrchr(path, '/');
-	snprintf(slash ? slash + 1 : path, 64, "libUSER32.so");
+	if (!t || !beside_library(path, sizeof path, "libUSER32.so")) return 0;
 	void *user32 = dlopen(path, RTLD_LAZY);
 	int (*setText)(intptr_t, const wchar *) = user32 ? dlsym(user32, "SetWindowTextW") : NULL;
 	for (i = 0; setText && i < t->nwin; i++) {
