@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using eNet;
 using Microsoft.Win32;
 using Xunit;
+using static Kit;
 using Timer = System.Windows.Forms.Timer;
 
 /// <summary>
@@ -20,8 +21,6 @@ using Timer = System.Windows.Forms.Timer;
 [Collection("native")]
 public class Issue10PagesTests : IDisposable
 {
-    static readonly Type ModuleType = typeof(FrmMessage).Assembly.GetType("Module");
-    const string WlanAdapter = "adapter Wireless Network Connection|WLAN card|71|00-11|10.0.0.2|255.0.0.0|10.0.0.1|1|1|54|{W}";
     static readonly string[] Options = { "UseSSO", "AutoAssociation", "AutoSwitch", "AutoRun" };
     string dir;
     object[] saved;
@@ -36,20 +35,19 @@ public class Issue10PagesTests : IDisposable
 
     public Issue10PagesTests()
     {
-        dir = Path.Combine(Path.GetTempPath(), "enet10-" + Guid.NewGuid().ToString("N"));
+        dir = StandIn("enet10-");
         Directory.CreateDirectory(Path.Combine(dir, "folder26"));
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
         // the options are the user's: kept and put back by Dispose
         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(eNetSettingsControl.KEY))
             saved = Options.Select(o => key.GetValue(o)).ToArray();
-        foreach (string n in new[] { "Home", "Office", "Travel" }) Seed(Db, n, n + "Net");
+        foreach (string n in new[] { "Home", "Office", "Travel" }) Store(Db, Record(n, 0, n + "Net"));
     }
 
     // the pages as the plug-in makes them; "Office" chosen on the main page (no network of it in
     // range, so it is active at once)
     void Open(params string[] device)
     {
-        File.WriteAllLines(Path.Combine(dir, "wlan.txt"), device);
+        Device(dir, device);
         control = new MainControl(IntPtr.Zero, false);
         main = control.eNet; page = control.pfMgr; settings = control.Settings;
         host.ClientSize = control.Size;
@@ -71,47 +69,10 @@ public class Issue10PagesTests : IDisposable
 
     string Db => Path.Combine(dir, "folder26", "Profile.dat");
 
-    unsafe void Seed(string file, string name, string ap)
-    {
-        ALRIRIO_ENM_PROFILE p = new ALRIRIO_ENM_PROFILE();
-        byte[] b = Encoding.Default.GetBytes(name);
-        for (int i = 0; i < b.Length; i++) p.Name[i] = (sbyte)b[i];
-        b = Encoding.Default.GetBytes(ap);
-        for (int i = 0; i < b.Length; i++) p.APList[i] = (sbyte)b[i];
-        p.APCount = 1;
-        fixed (byte* f = Encoding.Default.GetBytes(file + "\0"))
-            ModuleType.GetMethod("apv").Invoke(null, new object[] { IntPtr.Zero, (IntPtr)f, p });
-    }
-
-    static void Pump(Func<bool> done)
-    {
-        for (int i = 0; i < 200 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); }
-        Application.DoEvents();
-    }
-
-    static object Call(object o, string name, params object[] args) =>
-        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+    static void Pump(Func<bool> done) => Kit.Pump(done, 4000, 1);
 
     ComboBox MainList => F<ComboBox>(main, "ProfileList");
     string[] MainItems => MainList.Items.Cast<string>().ToArray();
-
-    static T F<T>(object o, string name) =>
-        (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
-    static void Click(object o, string button) => F<Button>(o, button).PerformClick();
-
-    static void Answer<T>(Action<T> act) where T : Form
-    {
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible); // the newest
-            if (form == null) return;
-            timer.Stop();
-            act(form);
-        };
-        timer.Start();
-    }
 
     ListBox List => F<ListBox>(page, "lstProfile");
     string[] Items => List.Items.Cast<string>().ToArray();
@@ -151,15 +112,15 @@ public class Issue10PagesTests : IDisposable
     {
         Open();
         Select("Home");
-        Answer<FrmMessage>(m => Click(m, "YesOK"));
-        Click(page, "btnDeleteProfile");
+        Answer<FrmMessage>(m => Press(m, "YesOK"));
+        Press(page, "btnDeleteProfile");
         Assert.Equal(new[] { "Office", "Travel" }, Items);
         Pump(() => MainItems.Length == 2);
         Assert.Equal(new[] { "Office", "Travel" }, MainItems);
 
         Select("Office");
-        Answer<FrmMessage>(m => Click(m, "YesOK"));
-        Click(page, "btnDeleteProfile");
+        Answer<FrmMessage>(m => Press(m, "YesOK"));
+        Press(page, "btnDeleteProfile");
         Assert.Equal(new[] { "Office", "Travel" }, Items);
     }
 
@@ -168,8 +129,8 @@ public class Issue10PagesTests : IDisposable
     {
         Open();
         Select("Office");
-        Answer<FrmRename>(r => { r.txtNewProfileName.Text = "Work"; Click(r, "btnOK"); });
-        Click(page, "btnRenameProfile");
+        Answer<FrmRename>(r => { r.txtNewProfileName.Text = "Work"; Press(r, "btnOK"); });
+        Press(page, "btnRenameProfile");
         Assert.Equal(new[] { "Home", "Travel", "Work" }, Items);
         Assert.Equal(new[] { "Work" }, Marked());
         Assert.Equal("Work", main.m_activeProfileName);
@@ -179,13 +140,13 @@ public class Issue10PagesTests : IDisposable
         Answer<FrmRename>(r =>
         {
             r.txtNewProfileName.Text = "Travel";
-            Answer<FrmMessage>(m => Click(m, "NoCancel"));
-            Click(r, "btnOK");
+            Answer<FrmMessage>(m => Press(m, "NoCancel"));
+            Press(r, "btnOK");
             Assert.True(r.Visible);
-            Answer<FrmMessage>(m => Click(m, "YesOK"));
-            Click(r, "btnOK");
+            Answer<FrmMessage>(m => Press(m, "YesOK"));
+            Press(r, "btnOK");
         });
-        Click(page, "btnRenameProfile");
+        Press(page, "btnRenameProfile");
         Assert.Equal(new[] { "Travel", "Work" }, Items);
     }
 
@@ -193,15 +154,15 @@ public class Issue10PagesTests : IDisposable
     public void NewAndEditOpenTheirDialogs_AndTheMainPageListsTheResult()
     {
         Open();
-        Answer<FrmPfWizard>(w => { F<TextBox>(w, "txtName").Text = "Cafe"; Click(w, "btnOK"); });
-        Click(page, "btnNewProfile");
+        Answer<FrmPfWizard>(w => { F<TextBox>(w, "txtName").Text = "Cafe"; Press(w, "btnOK"); });
+        Press(page, "btnNewProfile");
         Assert.Contains("Cafe", Items);
         Pump(() => MainItems.Contains("Cafe"));
         Assert.Contains("Cafe", MainItems);
 
         Select("Cafe");
-        Answer<FrmPfEdit>(w => { F<TextBox>(w, "txtName").Text = "Bistro"; Click(w, "btnOK"); });
-        Click(page, "btnEditProfile");
+        Answer<FrmPfEdit>(w => { F<TextBox>(w, "txtName").Text = "Bistro"; Press(w, "btnOK"); });
+        Press(page, "btnEditProfile");
         Assert.Equal(new[] { "Bistro", "Home", "Office", "Travel" }, Items);
         Pump(() => MainItems.Contains("Bistro"));
         Assert.Contains("Bistro", MainItems);
@@ -212,15 +173,15 @@ public class Issue10PagesTests : IDisposable
     {
         Open();
         string file = Path.Combine(dir, "import.pf");
-        Seed(file, "Cafe", "CafeNet");
+        Store(file, Record("Cafe", 0, "CafeNet"));
         Answer<FrmImportProfile>(x =>
         {
             F<TextBox>(x, "FileName").Text = file;
             Call(x, "openFile");
             F<CheckedListBox>(x, "CLB_Profile").SetItemChecked(0, true);
-            Call(x, "btnImport_Click", x, EventArgs.Empty);
+            Click(x, "btnImport_Click");
         });
-        Click(page, "btnImportProfile");
+        Press(page, "btnImportProfile");
         Assert.Equal(new[] { "Cafe", "Home", "Office", "Travel" }, Items);
         Pump(() => MainItems.Contains("Cafe"));
         Assert.Contains("Cafe", MainItems);
@@ -228,7 +189,7 @@ public class Issue10PagesTests : IDisposable
         string[] listed = null;
         Answer<FrmExportProfile>(x => { listed = F<CheckedListBox>(x, "lstProfile").Items.Cast<string>().ToArray(); x.Hide(); });
         // called as a click calls it: under Mono the host window reads disabled after a modal dialog
-        Call(page, "btnExportProfile_Click", page, EventArgs.Empty);
+        Click(page, "btnExportProfile_Click");
         Assert.Equal(Items, listed.OrderBy(n => n));
     }
 
@@ -300,7 +261,7 @@ public class Issue10PagesTests : IDisposable
     {
         Form seen = null;
         Answer<T>(d => { seen = d; Assert.Same(d, F<Form>(settings, field)); settings.ClosePage(); });
-        Call(settings, button, settings, EventArgs.Empty);
+        Click(settings, button);
         Assert.True(seen is T && seen.IsDisposed);
         Assert.Null(F<Form>(settings, field));
     }
@@ -323,10 +284,10 @@ public class Issue10PagesTests : IDisposable
         Environment.SetEnvironmentVariable("DISPLAY", null); // the stand-in then shows no window
         try
         {
-            Call(settings, "btnSetting_Click", settings, EventArgs.Empty);
+            Click(settings, "btnSetting_Click");
             string log = Path.Combine(dir, "control.txt");
             Pump(() => File.Exists(log) && File.ReadAllText(log).Contains("\n"));
-            Call(settings, "btnSetting1_Click", settings, EventArgs.Empty);
+            Click(settings, "btnSetting1_Click");
             Pump(() => File.ReadAllLines(log).Length == 2);
             Assert.Equal(new[] { "ncpa.cpl Wireless Network Connection", "ncpa.cpl Local Area Connection" }, File.ReadAllLines(log));
         }

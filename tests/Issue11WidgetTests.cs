@@ -9,22 +9,16 @@ using System.Windows.Forms;
 using Alririo.Empowering.Windows.Forms;
 using eNet;
 using Xunit;
+using static Kit;
 
 [Collection("native")]
 public class Issue11WidgetTests : IDisposable
 {
-    private const string WlanAdapter = "adapter Wireless Network Connection|WLAN card|71|00-11|10.0.0.2|255.0.0.0|10.0.0.1|1|1|54|{W}";
     private const string LanAdapter = "adapter Local Area Connection|LAN card|6|00-12|10.0.1.2|255.0.0.0|10.0.1.1|1|1|100|{L}";
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "enet11-" + Guid.NewGuid().ToString("N"));
+    private readonly string dir = StandIn("enet11-");
     // the plug-in's window, whose handle eNetPlugin.Widget hands to the widget
     private readonly Control plugin = new Control();
     private eNetWidget widget;
-
-    public Issue11WidgetTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
-    }
 
     public void Dispose()
     {
@@ -33,24 +27,14 @@ public class Issue11WidgetTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    private void Device(params string[] lines) { File.WriteAllLines(Path.Combine(dir, "wlan.txt"), lines); }
+    private void Device(params string[] lines) { Kit.Device(dir, lines); }
 
     private string Read() { return File.ReadAllText(Path.Combine(dir, "wlan.txt")); }
-
-    private static object Call(object target, Type type, string name, params object[] args)
-    {
-        return type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-    }
-
-    private static void Pump(Func<bool> done)
-    {
-        for (int i = 0; i < 250 && !done(); i++) { Application.DoEvents(); Thread.Sleep(20); }
-    }
 
     private void Send(int msg)
     {
         Message m = Message.Create(widget.Handle, msg, IntPtr.Zero, IntPtr.Zero);
-        Call(widget, typeof(eNetWidget), "WndProc", m);
+        Call(widget, "WndProc", m);
     }
 
     [Fact]
@@ -91,8 +75,8 @@ public class Issue11WidgetTests : IDisposable
         Assert.Equal(eNMWidget.WidgetState.DISCONNECTED, widget.eNetStatus);
 
         widget.imageBtnAP_MouseDown(widget.imageBtnAP, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-        Call(widget, typeof(eNMWidget), "imageBtnAP_Click", widget.imageBtnAP, EventArgs.Empty);
-        TransDropDownForm drop = (TransDropDownForm)typeof(eNMWidget).GetField("frm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget);
+        Call(widget, "imageBtnAP_Click", widget.imageBtnAP, EventArgs.Empty);
+        TransDropDownForm drop = F<TransDropDownForm>(widget, "frm");
         Assert.Equal(2, widget.AP.Count);
         Assert.Equal("Cafe", ((ItemInTransDropDownForm)widget.AP[1]).m_strItem);
 
@@ -106,22 +90,6 @@ public class Issue11WidgetTests : IDisposable
         Assert.Equal(3, widget.SignalStrength);
     }
 
-    private static void Profile(string name, params string[] aps)
-    {
-        // through the profile wizard, as a user makes one
-        using (FrmPfWizard w = new FrmPfWizard())
-        {
-            SetText(w, "txtName", name);
-            SetText(w, "txtAPList", string.Join("\r\n", aps));
-            Call(w, typeof(FrmPfWizard), "btnOK_Click", w, EventArgs.Empty);
-        }
-    }
-
-    private static void SetText(Form f, string control, string text)
-    {
-        ((Control)f.GetType().GetField(control, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = text;
-    }
-
     [Fact]
     public void ASecuredApAsksForItsKeyAndTakesOnlyTheRightOne()
     {
@@ -129,23 +97,18 @@ public class Issue11WidgetTests : IDisposable
         widget = new eNetWidget(plugin.Handle, true);
         widget.showWidget();
         widget.imageBtnAP_MouseDown(widget.imageBtnAP, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-        Call(widget, typeof(eNMWidget), "imageBtnAP_Click", widget.imageBtnAP, EventArgs.Empty);
-        TransDropDownForm drop = (TransDropDownForm)typeof(eNMWidget).GetField("frm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget);
+        Call(widget, "imageBtnAP_Click", widget.imageBtnAP, EventArgs.Empty);
+        TransDropDownForm drop = F<TransDropDownForm>(widget, "frm");
 
         foreach (string key in new[] { "guess", "secret" })
         {
             bool asked = false;
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += delegate
+            Answer<eNMWirelessMgrUI.FrmSimpleSecure>(f =>
             {
-                Form f = (Form)typeof(eNetWidget).GetField("m_pFrmSimpleSecure", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget);
-                if (f == null || !f.Visible) return;
-                t.Stop();
                 asked = true;
                 SetText(f, "EditNetworkKkey", key);
-                Call(f, f.GetType(), "btnOK_Click", f, EventArgs.Empty);
-            };
-            t.Start();
+                Click(f, "btnOK_Click");
+            });
             drop.SelectedIndex = -1;
             drop.SelectedIndex = 0;
             Assert.True(asked);
@@ -167,7 +130,7 @@ public class Issue11WidgetTests : IDisposable
         widget = new eNetWidget(plugin.Handle, true);
         widget.showWidget();
         // no poll: only the service's event can tell the widget
-        ((System.Windows.Forms.Timer)typeof(eNetWidget).GetField("m_monitorAdapterTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget)).Enabled = false;
+        F<System.Windows.Forms.Timer>(widget, "m_monitorAdapterTimer").Enabled = false;
         Assert.Equal(eNMWidget.WidgetState.DISCONNECTED, widget.eNetStatus);
 
         Thread.Sleep(50);
@@ -231,7 +194,7 @@ public class Issue11WidgetTests : IDisposable
         Point start = widget.Location;
         widget.mouseDownOnAPIcon(null, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
         widget.mouseMoveOnAPIcon(null, new MouseEventArgs(MouseButtons.Left, 0, 10, 10, 0));
-        Mutex drag = (Mutex)typeof(eNMWidget).GetField("dragMutex", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(widget);
+        Mutex drag = F<Mutex>(widget, "dragMutex");
         Assert.True(Task.Run(() => { bool free = drag.WaitOne(0); if (free) drag.ReleaseMutex(); return free; }).Result);
 
         widget.mouseMoveOnAPIcon(null, new MouseEventArgs(MouseButtons.Left, 0, 30, 5, 0));

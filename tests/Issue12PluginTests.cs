@@ -9,21 +9,16 @@ using Alririo.Empowering.Windows.Forms;
 using eNet;
 using Host;
 using Xunit;
+using static Kit;
 
 [Collection("native")]
 public class Issue12PluginTests : IDisposable
 {
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "enet12-" + Guid.NewGuid().ToString("N"));
+    private readonly string dir = StandIn("enet12-");
     private TrayWindow tray;
     private eNetPlugin plugin;
     private Form host;
     private int updates;
-
-    public Issue12PluginTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
-    }
 
     public void Dispose()
     {
@@ -35,19 +30,9 @@ public class Issue12PluginTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    private void Device(params string[] lines) { File.WriteAllLines(Path.Combine(dir, "wlan.txt"), lines); }
+    private void Device(params string[] lines) { Kit.Device(dir, lines); }
 
-    private static void Pump(Func<bool> done, int ms = 3000)
-    {
-        Stopwatch sw = Stopwatch.StartNew();
-        while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(10); }
-        for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(5); }
-    }
-
-    private static object Field(object o, string name)
-    {
-        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-    }
+    private static void Pump(Func<bool> done, int ms = 3000) { Kit.Pump(done, ms, 20); }
 
     // as the host starts it: tray first, then the plug-in, whose launch-bar image is read once
     private void Start(bool withTray)
@@ -133,14 +118,14 @@ public class Issue12PluginTests : IDisposable
         Device("ap 80 0 1 6 00:11:22:33:44:55 HomeNet", "assoc HomeNet");
         Start(true);
         MainControl page = ShowPage();
-        Assert.True(((Control)Field(page.eNet, "lblWiFiNetwork")).Enabled);
+        Assert.True(F<Control>(page.eNet, "lblWiFiNetwork").Enabled);
 
         tray.Dispose();
         tray = null;
         Query(true);
         Assert.Equal(2, updates);
         Assert.Equal("Alririo eNet Management is turned off", plugin.Tooltip);
-        Assert.False(((Control)Field(page.eNet, "lblWiFiNetwork")).Enabled);
+        Assert.False(F<Control>(page.eNet, "lblWiFiNetwork").Enabled);
     }
 
     [Fact]
@@ -177,10 +162,10 @@ public class Issue12PluginTests : IDisposable
         Assert.False(page.eNet.Visible || page.pfMgr.Visible || profiles.Checked);
 
         // busy (applying a profile): the buttons are off until the page is idle again
-        typeof(eNetControl).GetMethod("changeButtonsState1", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.eNet, null);
+        Call(page.eNet, "changeButtonsState1");
         Pump(() => !main.Enabled);
         Assert.False(main.Enabled);
-        typeof(eNetControl).GetMethod("changeButtonsState2", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.eNet, null);
+        Call(page.eNet, "changeButtonsState2");
         Pump(() => main.Enabled);
         main.PerformClick();
         Assert.True(page.eNet.Visible);
@@ -193,7 +178,7 @@ public class Issue12PluginTests : IDisposable
         Device("ap 80 0 1 6 00:11:22:33:44:55 HomeNet", "assoc HomeNet");
         Start(true);
         MainControl page = ShowPage();
-        typeof(eNetControl).GetMethod("lblWiFiNetwork_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page.eNet, new object[] { null, EventArgs.Empty });
+        Click(page.eNet, "lblWiFiNetwork_Click");
         Form mgr = null;
         foreach (Form f in Application.OpenForms) if (f is eNMWirelessMgrUI.FrmWirelessMgr) mgr = f;
         Assert.NotNull(mgr);

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using eNMWirelessMgrUI;
 using Xunit;
+using static Kit;
 
 [Collection("native")]
 public unsafe class Issue4WlanDetailTests : IDisposable
@@ -12,15 +13,13 @@ public unsafe class Issue4WlanDetailTests : IDisposable
     // A self-signed certificate for "CN=Test User", DER.
     const string Cert = "MIIBfjCCASOgAwIBAgIUZFigRRTkomE6SczKOYV9CtbGCPIwCgYIKoZIzj0EAwIwFDESMBAGA1UEAwwJVGVzdCBVc2VyMB4XDTI2MTIxMzIxMTEyMloXDTM2MTIxMDIxMTEyMlowFDESMBAGA1UEAwwJVGVzdCBVc2VyMFkwEwYHKoZIzj0CAQYIKoZIzj0DAQcDQgAE3QEUw9cDup0mtbJKgPEi8SkYe4xRiDOFD1i2yOHgCgyAkAsK7r76D9kjwXKuewxdffECLGXdQc1Q927ZYmo6yKNTMFEwHQYDVR0OBBYEFAtAar1IJol1WlkknDrSI0muAs9xMB8GA1UdIwQYMBaAFAtAar1IJol1WlkknDrSI0muAs9xMA8GA1UdEwEB/wQFMAMBAf8wCgYIKoZIzj0EAwIDSQAwRgIhAOCAnPqCpfLImEkCOJTorRlIt0U10fGRVMcgg+qF+sdwAiEA9/6KXXCJEV9/6fZomBf140F9uXfCj3lQFzFsEvftVLM=";
 
-    readonly string dir = Path.Combine(Path.GetTempPath(), "enet-i4-" + Guid.NewGuid().ToString("N"));
+    readonly string dir = StandIn("enet-i4-");
     readonly IntPtr mem = System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
     ALRIRIO_ENM_WLAN_AP_SETTINGS* ap;
     FrmWlanDetailSetting form;
 
     public Issue4WlanDetailTests()
     {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
         ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)mem;
         *ap = default(ALRIRIO_ENM_WLAN_AP_SETTINGS);
     }
@@ -32,11 +31,9 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Directory.Delete(dir, true);
     }
 
-    static void Put(sbyte* p, string s) { for (int i = 0; i < s.Length; i++) p[i] = (sbyte)s[i]; p[s.Length] = 0; }
-    T Get<T>(string name) { return (T)typeof(FrmWlanDetailSetting).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form); }
-    object Call(string name, params object[] args) { return typeof(FrmWlanDetailSetting).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args); }
+    T Get<T>(string name) { return F<T>(form, name); }
     ComboBox Combo(string name) { return Get<ComboBox>(name); }
-    void Click(string button) { Get<Button>(button).PerformClick(); Application.DoEvents(); }
+    void Press(string button) { Get<Button>(button).PerformClick(); Application.DoEvents(); }
 
     void Open()
     {
@@ -73,9 +70,9 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Combo("ComboB1xAuthAlg").SelectedIndex = 1;          // TLS
         Combo("ComboBSecurity").SelectedIndex = 2;           // AES
         Assert.Equal(5, Get<TabControl>("dot11Settings").SelectedIndex);
-        Click("btnOK");                                       // on to the second page
+        Press("btnOK");                                       // on to the second page
         Assert.False(form.isOKPressed());
-        Click("btnOK");
+        Press("btnOK");
         Assert.True(form.isOKPressed());
         Assert.Equal(5, ap->AuthMode);
         Assert.Equal(3, ap->EAPMethod);
@@ -89,13 +86,13 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         ap->AuthMode = 2; ap->DataSecurity = 2;
         Open();
         Combo("ComboBNetworkAuth").SelectedIndex = 3;
-        Click("btnCancel");
+        Press("btnCancel");
         Assert.False(form.isOKPressed());
         Assert.Equal(2, ap->AuthMode);
         form.Dispose();
         Open();
         Combo("ComboBNetworkAuth").SelectedIndex = 3;
-        Click("btnPrevious");
+        Press("btnPrevious");
         Assert.True(form.isPreviousPressed());
         Assert.False(form.isOKPressed());
         Assert.Equal(2, ap->AuthMode);
@@ -112,15 +109,15 @@ public unsafe class Issue4WlanDetailTests : IDisposable
             Combo("ComboBNetworkAuth").SelectedIndex = mode;
             for (int i = 1; i <= Combo("ComboB1xAuthAlg").Items.Count; i++)
             {
-                int code = (int)Call("shiftAuthAlgIndex", i);
+                int code = (int)Call(form, "shiftAuthAlgIndex", i);
                 Assert.Equal(eap[code], Combo("ComboB1xAuthAlg").Items[i - 1]);
-                Assert.Equal(i, (int)Call("shiftAuthAlgIndex2", code));
+                Assert.Equal(i, (int)Call(form, "shiftAuthAlgIndex2", code));
             }
             for (int i = 1; i <= Combo("ComboBSecurity").Items.Count; i++)
             {
-                int code = (int)Call("shiftSecurityIndex", i);
+                int code = (int)Call(form, "shiftSecurityIndex", i);
                 Assert.Equal(sec[code], Combo("ComboBSecurity").Items[i - 1]);
-                Assert.Equal(i, (int)Call("shiftSecurityIndex2", code));
+                Assert.Equal(i, (int)Call(form, "shiftSecurityIndex2", code));
             }
         }
     }
@@ -134,11 +131,11 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Get<TextBox>("EditUserName2").Text = "bob";
         Get<TextBox>("EditPassword2").Text = "secret";
         Get<TextBox>("EditConfirmPassword2").Text = "secreT";
-        Click("btnOK");
+        Press("btnOK");
         Assert.False(form.isOKPressed());
         Assert.Equal("", new string(ap->UserName));
         Get<TextBox>("EditConfirmPassword2").Text = "secret";
-        Click("btnOK");
+        Press("btnOK");
         Assert.True(form.isOKPressed());
         Assert.Equal("bob", new string(ap->UserName));
         Assert.Equal("secret", new string(ap->Password));
@@ -156,7 +153,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Get<TextBox>("EditEncryptionKey1").Text = "44444";
         Combo("ComboBKeyIndex").SelectedIndex = 1;
         Assert.Equal("22222", Get<TextBox>("EditEncryptionKey1").Text);
-        Click("btnOK");
+        Press("btnOK");
         Assert.Equal(1, ap->KeyIndex);
         Assert.Equal("22222", new string(ap->WEPKey + 27));
         Assert.Equal("44444", new string(ap->WEPKey + 81));
@@ -174,10 +171,10 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Store("MY");
         ap->AuthMode = 1; ap->Enable8021x = 1; ap->EAPMethod = 3;
         Open();
-        Click("btnSelectCA2");
+        Press("btnSelectCA2");
         Assert.Equal("CN=Test User", Get<Label>("lbl1").Text);
-        Click("btnOK");
-        Click("btnOK");
+        Press("btnOK");
+        Press("btnOK");
         Assert.Equal(Convert.FromBase64String(Cert).Length, (int)ap->ClientCertLen);
         Directory.Delete(Path.Combine(dir, "certs"), true);
         form.Dispose();
@@ -194,11 +191,11 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Combo("ComboBAuthTunAlg").SelectedIndex = 2;          // inner TLS
         Get<TextBox>("EditUserName4").Text = "carol";
         Get<TextBox>("EditRoamingID2").Text = "anon";
-        Click("btnOK");
+        Press("btnOK");
         Assert.Equal(6, Get<TabControl>("dot11Settings").SelectedIndex);
         Combo("ComboBCAIssuer").SelectedIndex = 0;
         Get<TextBox>("EditServerName").Text = "radius";
-        Click("btnOK");
+        Press("btnOK");
         Assert.Equal("CN=Test User", new string(ap->CAIssuer));
         Assert.Equal("radius", new string(ap->ServerName));
         Assert.Equal("anon", new string(ap->RoamingID));
@@ -220,22 +217,21 @@ public unsafe class Issue4WlanDetailTests : IDisposable
             foreach (Form f in Application.OpenForms)
                 if (f is PACProvisioningForm && f.Visible)
                 {
-                    var t = typeof(PACProvisioningForm);
-                    string aid = ((Label)t.GetField("lblstrAuthority", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text;
+                    string aid = F<Label>(f, "lblstrAuthority").Text;
                     if (shown.Contains(aid)) return;
                     shown.Add(aid);
                     if (aid == "A3") timer.Stop();
-                    t.GetMethod(aid == "A3" ? "btnOK_Click" : "btnCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
+                    Click(f, aid == "A3" ? "btnOK_Click" : "btnCancel_Click");
                     return;
                 }
         };
         timer.Start();
-        Click("btnSelectServer");
+        Press("btnSelectServer");
         Assert.Equal(new[] { "A2", "A3" }, shown);
         Assert.Equal("A3", Get<Label>("lblSelectedServer").Text);
         Get<TextBox>("EditRoamingID3").Text = "anon";
-        Click("btnOK");
-        Click("btnOK");
+        Press("btnOK");
+        Press("btnOK");
         Assert.Equal("A3", new string(ap->PACAid));
         Assert.Equal("G2", new string(ap->PACGroup));
         Assert.Equal("anon", new string(ap->RoamingID));
@@ -246,21 +242,13 @@ public unsafe class Issue4WlanDetailTests : IDisposable
     {
         ap->AuthMode = 1; ap->CCXFeature = 0x7f | 0x200 | 0x80;
         Open();
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
+        Answer<CCXSetting>(f =>
         {
-            foreach (Form f in Application.OpenForms)
-                if (f is CCXSetting)
-                {
-                    timer.Stop();
-                    ((CheckBox)typeof(CCXSetting).GetField("enableRadioMgrCheckBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Checked = true;
-                    typeof(CCXSetting).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
-                    return;
-                }
-        };
-        timer.Start();
-        Click("btnCCXsetting");
-        Click("btnOK");
+            F<CheckBox>(f, "enableRadioMgrCheckBox").Checked = true;
+            Click(f, "btnOK_Click");
+        });
+        Press("btnCCXsetting");
+        Press("btnOK");
         Assert.Equal((uint)(0x7f | 0x104 | 0x200 | 0x80), ap->CCXFeature);
     }
 }

@@ -6,14 +6,11 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using eNMWirelessMgrUI;
 using Xunit;
+using static Kit;
 
 [Collection("native")]
 public unsafe class Issue5WirelessMgrTests
 {
-    // Every dialog takes a language handle from the MultiLangDll stand-in (issue 3, branch i3);
-    // set this to null once it is on main.
-    const string NeedsMultiLang = null;
-
     // The dialogs take 32-bit addresses of the caller's structs and strings.
     [DllImport("libc", EntryPoint = "mmap")]
     static extern IntPtr mmap(IntPtr addr, UIntPtr len, int prot, int flags, int fd, IntPtr off);
@@ -35,141 +32,102 @@ public unsafe class Issue5WirelessMgrTests
 
     static string Read(sbyte* p) { return new string(p); }
 
-    static object Field(object form, string name)
-    {
-        return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-    }
-
-    static void Click(object form, string handler)
-    {
-        form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-    }
-
-    /// <summary>Acts on the next shown dialog of type T while a modal loop runs.</summary>
-    static void WhenShown<T>(Action<T> act) where T : Form
-    {
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && !f.IsDisposed);
-            if (form == null) return;
-            timer.Stop();
-            timer.Dispose();
-            act(form);
-        };
-        timer.Start();
-    }
-
-    static string StandIn()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "enet-i5-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
-        return dir;
-    }
-
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void SimpleSecurity_KeyTypedAndOK_WritesKeyIntoAPStruct()
     {
         var ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Low(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
         WirelessMgr mgr = new WirelessMgr();
-        WhenShown<FrmSimpleSecure>(f => { ((TextBox)Field(f, "EditNetworkKkey")).Text = "1A2B3"; Click(f, "btnOK_Click"); });
+        Answer<FrmSimpleSecure>(f => { F<TextBox>(f, "EditNetworkKkey").Text = "1A2B3"; Click(f, "btnOK_Click"); });
         Assert.Equal(1, mgr.OpenSimpleSecurityForm((uint)ap));
         Assert.Equal("1A2B3", Read(ap->NetworkKey));
         Assert.Equal(1, ap->KeyIsHex);
         mgr.DeleteSimpleSecurityForm();
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void MessageBox_ReturnsTheButtonPressed()
     {
         WirelessMgr mgr = new WirelessMgr();
         string caption = null, yes = null;
-        WhenShown<MessageDialog>(f => { caption = f.Text; yes = ((Button)Field(f, "YesOK")).Text; Click(f, "YesOK_Click"); });
+        Answer<MessageDialog>(f => { caption = f.Text; yes = F<Button>(f, "YesOK").Text; Click(f, "YesOK_Click"); });
         Assert.Equal(1, mgr.OpenMessageBoxForm(1, Text("Wireless"), Text("Turn it off?"), MessageDialog.MODE_YESNO));
         Assert.Equal("Wireless", caption);
         Assert.Equal("Yes", yes);
         mgr.DeleteMessageBoxForm();
 
         bool topMost = false;
-        WhenShown<MessageDialog>(f => { topMost = f.TopMost; Click(f, "NoCancel_Click"); });
+        Answer<MessageDialog>(f => { topMost = f.TopMost; Click(f, "NoCancel_Click"); });
         Assert.Equal(0, mgr.OpenMessageBoxTopMost(0, Text("c"), Text("m"), MessageDialog.MODE_OKCANCEL));
         Assert.True(topMost);
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void SaveProfile_ReturnsSaveTypeAndName()
     {
         var profile = (ALRIRIO_ENM_PROFILE*)Low(sizeof(ALRIRIO_ENM_PROFILE));
-        AnsiTextPut(profile->Name, "Home");
+        Put(profile->Name, "Home");
         WirelessMgr mgr = new WirelessMgr();
-        WhenShown<FrmSaveProfile>(f =>
+        Answer<FrmSaveProfile>(f =>
         {
-            ((RadioButton)Field(f, "RBSave2NewProfile")).Checked = true;
-            ((TextBox)Field(f, "Edit1")).Text = "Office";
+            F<RadioButton>(f, "RBSave2NewProfile").Checked = true;
+            F<TextBox>(f, "Edit1").Text = "Office";
             Click(f, "btnYesOK_Click");
         });
         Assert.Equal(2, mgr.OpenSaveProfileForm(1, (uint)profile));
         Assert.Equal("Office", Read(profile->Name));
         mgr.DeleteSaveProfileForm();
 
-        WhenShown<FrmSaveProfile>(f => Click(f, "btnYesOK_Click"));
+        Answer<FrmSaveProfile>(f => Click(f, "btnYesOK_Click"));
         Assert.Equal(1, mgr.OpenSaveProfileForm(1, (uint)profile));
         Assert.Equal("Office", Read(profile->Name));
         mgr.DeleteSaveProfileForm();
     }
 
-    static void AnsiTextPut(sbyte* p, string s)
-    {
-        for (int i = 0; i < s.Length; i++) p[i] = (sbyte)s[i];
-        p[s.Length] = 0;
-    }
-
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void OTPAnd1xAuth_WriteUserDomainPassword()
     {
         var info = (ALRIRIO_ENM_IEEE8021XAUTHINFO*)Low(sizeof(ALRIRIO_ENM_IEEE8021XAUTHINFO));
         WirelessMgr mgr = new WirelessMgr();
         Action<OTPSetting> fill = f =>
         {
-            ((TextBox)Field(f, "UserNameEdit")).Text = "ann";
-            ((TextBox)Field(f, "DomainEdit")).Text = "corp";
-            ((TextBox)Field(f, "PasswordEdit")).Text = "123456";
+            F<TextBox>(f, "UserNameEdit").Text = "ann";
+            F<TextBox>(f, "DomainEdit").Text = "corp";
+            F<TextBox>(f, "PasswordEdit").Text = "123456";
             Click(f, "btnOK_Click");
         };
-        WhenShown(fill);
+        Answer(fill);
         Assert.Equal(1, mgr.OpenOTPForm((uint)info));
         Assert.Equal("ann", Read(info->UserName));
         Assert.Equal("corp", Read(info->Domain));
         Assert.Equal("123456", Read(info->Password));
         mgr.DeleteOTPForm();
 
-        WhenShown<OTPSetting>(f => Click(f, "btnCancel_Click"));
+        Answer<OTPSetting>(f => Click(f, "btnCancel_Click"));
         Assert.Equal(0, mgr.Open1xAuthForm(0, 0, (uint)info));
         mgr.Delete1xAuthForm();
 
         string caption = null;
-        WhenShown<OTPSetting>(f => { caption = f.Text; fill(f); });
+        Answer<OTPSetting>(f => { caption = f.Text; fill(f); });
         mgr.OpenLEAPSForm(0, Text("wlan0"), Text("Office"));
         Assert.Contains("Office", caption);
         mgr.DeleteLEAPSForm();
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void AdHoc_OKWritesAddressesAndKey()
     {
         var ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Low(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
-        AnsiTextPut(ap->AP, "party");
+        Put(ap->AP, "party");
         WirelessMgr mgr = new WirelessMgr();
         string ssid = null;
-        WhenShown<FrmAdHocSettings>(f =>
+        Answer<FrmAdHocSettings>(f =>
         {
-            ssid = ((Label)Field(f, "lblSSID")).Text;
-            ((Control)Field(f, "IPMaskEdit")).Text = "192.168.5.2";
-            ((Control)Field(f, "SubnetMaskEdit")).Text = "255.255.255.0";
-            ((ComboBox)Field(f, "ComboBSecurity")).SelectedIndex = 1;
-            ((ComboBox)Field(f, "ComboBKeyIndex")).SelectedIndex = 2;
-            ((TextBox)Field(f, "EditEncryptionKey1")).Text = "abcde";
+            ssid = F<Label>(f, "lblSSID").Text;
+            F<Control>(f, "IPMaskEdit").Text = "192.168.5.2";
+            F<Control>(f, "SubnetMaskEdit").Text = "255.255.255.0";
+            F<ComboBox>(f, "ComboBSecurity").SelectedIndex = 1;
+            F<ComboBox>(f, "ComboBKeyIndex").SelectedIndex = 2;
+            F<TextBox>(f, "EditEncryptionKey1").Text = "abcde";
             Click(f, "btnOK_Click");
         });
         Assert.Equal(1, mgr.OpenAdHocSettingForm((uint)ap));
@@ -182,7 +140,7 @@ public unsafe class Issue5WirelessMgrTests
         mgr.DeleteAdHocSettingForm();
     }
 
-    [Theory(Skip = NeedsMultiLang)]
+    [Theory]
     [InlineData("")]
     [InlineData("0.1.2.3")]
     public void AdHoc_EmptyOrZeroIP_KeepsTheDialogOpen(string ip)
@@ -190,9 +148,9 @@ public unsafe class Issue5WirelessMgrTests
         var ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Low(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
         WirelessMgr mgr = new WirelessMgr();
         bool stillOpen = false;
-        WhenShown<FrmAdHocSettings>(f =>
+        Answer<FrmAdHocSettings>(f =>
         {
-            ((Control)Field(f, "IPMaskEdit")).Text = ip;
+            F<Control>(f, "IPMaskEdit").Text = ip;
             Click(f, "btnOK_Click");
             stillOpen = f.Visible;
             Click(f, "btnCancel_Click");
@@ -203,17 +161,17 @@ public unsafe class Issue5WirelessMgrTests
         mgr.DeleteAdHocSettingForm();
     }
 
-    [Fact(Skip = NeedsMultiLang)]
+    [Fact]
     public void MainWindow_ListsDeviceNetworks_AndConnectingAssociates()
     {
-        string dir = StandIn();
+        string dir = StandIn("enet-i5-");
         string state = Path.Combine(dir, "wlan.txt");
         File.WriteAllText(state, "ap 80 0 1 6 00:11:22:33:44:55 Cafe Free\nap 60 1 1 11 00:11:22:33:44:66 HomeWEP\n");
         WirelessMgr mgr = new WirelessMgr();
         mgr.OpenWirelessMgr(0, 0, 0, 0);
         FrmWirelessMgr form = Application.OpenForms.OfType<FrmWirelessMgr>().Single();
         form.getScanAPList();
-        ListBox list = (ListBox)Field(form, "lstAP");
+        ListBox list = F<ListBox>(form, "lstAP");
         Assert.Equal(new[] { "Cafe Free", "HomeWEP" }, list.Items.Cast<string>());
 
         list.SelectedIndex = 0;
@@ -221,14 +179,14 @@ public unsafe class Issue5WirelessMgrTests
         Assert.Contains("assoc Cafe Free", File.ReadAllLines(state));
 
         // a WEP network goes through the key prompt first
-        WhenShown<FrmSimpleSecure>(f => { ((TextBox)Field(f, "EditNetworkKkey")).Text = "12345"; Click(f, "btnOK_Click"); });
+        Answer<FrmSimpleSecure>(f => { F<TextBox>(f, "EditNetworkKkey").Text = "12345"; Click(f, "btnOK_Click"); });
         list.SelectedIndex = 1;
         Click(form, "btnConnect_Click");
         Assert.Equal("assoc HomeWEP", File.ReadAllLines(state).Last());
         Assert.Single(File.ReadAllLines(state), l => l.StartsWith("assoc"));
 
         // added by hand: connected when in range
-        WhenShown<ManualAddAP>(f => { ((TextBox)Field(f, "NetworkNameEdit")).Text = "Cafe Free"; Click(f, "btnOK_Click"); });
+        Answer<ManualAddAP>(f => { F<TextBox>(f, "NetworkNameEdit").Text = "Cafe Free"; Click(f, "btnOK_Click"); });
         Click(form, "btnAdd_Click");
         Assert.Equal("assoc Cafe Free", File.ReadAllLines(state).Last());
 

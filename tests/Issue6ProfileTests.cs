@@ -7,57 +7,16 @@ using System.Text;
 using System.Windows.Forms;
 using eNet;
 using Xunit;
+using static Kit;
 
 [Collection("native")]
 public class Issue6ProfileTests
 {
-    static readonly Type ModuleType = typeof(FrmMessage).Assembly.GetType("Module");
     string dir;
 
-    public Issue6ProfileTests() { FreshStore(); }
-
-    void FreshStore()
-    {
-        dir = Path.Combine(Path.GetTempPath(), "enet6-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
-    }
+    public Issue6ProfileTests() { dir = StandIn("enet6-"); }
 
     string Db => Path.Combine(dir, "folder26", "Profile.dat");
-
-    static T F<T>(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-            if (f != null) return (T)f.GetValue(o);
-        }
-        throw new MissingFieldException(name);
-    }
-
-    static void Call(object o, string name, params object[] args)
-    {
-        MethodInfo m = o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-        m.Invoke(o, m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
-    }
-
-    /// <summary>Answers the next dialog of type T that opens (a modal one, from a timer).</summary>
-    static void Answer<T>(Action<T> act) where T : Form
-    {
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (form == null) return;
-            timer.Stop();
-            act(form);
-        };
-        timer.Start();
-    }
-
-    static void Press(Form f, string button) => F<Button>(f, button).PerformClick();
-
-    static unsafe object P(void* p, Type t) => (IntPtr)p;
 
     static unsafe ALRIRIO_ENM_PROFILE? Read(string file, string name)
     {
@@ -65,24 +24,9 @@ public class Issue6ProfileTests
         fixed (byte* f = Encoding.Default.GetBytes(file + "\0"), n = Encoding.Default.GetBytes(name + "\0"))
         {
             object r = ModuleType.GetMethod("apw").Invoke(null, new object[] {
-                P(null, typeof(PfMgrAPI*)), P(f, typeof(sbyte*)), P(n, typeof(sbyte*)), P(&p, typeof(ALRIRIO_ENM_PROFILE*)) });
+                IntPtr.Zero, (IntPtr)f, (IntPtr)n, (IntPtr)(&p) });
             return (int)r != 0 ? p : (ALRIRIO_ENM_PROFILE?)null;
         }
-    }
-
-    static unsafe ALRIRIO_ENM_PROFILE Profile(string name, int policy, params string[] aps)
-    {
-        ALRIRIO_ENM_PROFILE p = new ALRIRIO_ENM_PROFILE();
-        byte[] b = Encoding.Default.GetBytes(name);
-        for (int i = 0; i < b.Length; i++) p.Name[i] = (sbyte)b[i];
-        p.SwitchPolicy = policy;
-        foreach (string ap in aps)
-        {
-            b = Encoding.Default.GetBytes(ap);
-            for (int i = 0; i < b.Length; i++) p.APList[33 * p.APCount + i] = (sbyte)b[i];
-            p.APCount++;
-        }
-        return p;
     }
 
     static unsafe string Name(ALRIRIO_ENM_PROFILE p) => new string(p.Name);
@@ -104,7 +48,7 @@ public class Issue6ProfileTests
     [Fact]
     public unsafe void SaveToCurrentProfileThenReadItBack()
     {
-        ALRIRIO_ENM_PROFILE current = Profile("ignored", 2, "CafeNet", "Office");
+        ALRIRIO_ENM_PROFILE current = Record("ignored", 2, "CafeNet", "Office");
         FrmSaveProfile form = new FrmSaveProfile();
         form.SetMode(1);
         form.setActiveProfile("Home");
@@ -124,7 +68,7 @@ public class Issue6ProfileTests
     [Fact]
     public unsafe void SecondSaveUnderTheSameNameAsksToOverwrite()
     {
-        ALRIRIO_ENM_PROFILE first = Profile("", 1), second = Profile("", 3);
+        ALRIRIO_ENM_PROFILE first = Record("", 1), second = Record("", 3);
         FrmSaveProfile form = SaveNew("Work", &first);
         Assert.True(form.isOKPressed());
         Assert.False(form.isOverWrite());
@@ -185,8 +129,7 @@ public class Issue6ProfileTests
     unsafe void Seed(string name, int policy)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(Db));
-        fixed (byte* f = Encoding.Default.GetBytes(Db + "\0"))
-            ModuleType.GetMethod("apv").Invoke(null, new object[] { P(null, typeof(PfMgrAPI*)), P(f, typeof(sbyte*)), Profile(name, policy, "AP-" + name) });
+        Store(Db, Record(name, policy, "AP-" + name));
     }
 
     unsafe FrmImportProfile Import(string file, string password)
@@ -223,13 +166,13 @@ public class Issue6ProfileTests
         Press(export, "btnExport");
         Assert.False(export.Visible);
 
-        FreshStore();
+        dir = StandIn("enet6-");
         FrmImportProfile import = Import(file, "secret");
         CheckedListBox clb = F<CheckedListBox>(import, "CLB_Profile");
         Assert.Equal(new[] { "Home", "Travel" }, clb.Items.Cast<string>().ToArray());
         clb.SetItemChecked(0, true);
         clb.SetItemChecked(1, true);
-        Call(import, "btnImport_Click");
+        Click(import, "btnImport_Click");
         Assert.Equal(3, Read(Db, "Travel").Value.SwitchPolicy);
         Assert.NotNull(Read(Db, "Home"));
         Assert.Null(Read(Db, "Office"));

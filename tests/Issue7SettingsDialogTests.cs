@@ -6,33 +6,18 @@ using System.Windows.Forms;
 using eNet;
 using RadioListBox = Alririo.Empowering.Windows.Forms.RadioListBox;
 using Xunit;
+using static Kit;
 
 // The settings dialogs, opened the way the settings page opens them (eNetSettingsControl.cs),
 // against a fresh stand-in folder.
 [Collection("native")]
 public class Issue7SettingsDialogTests : IDisposable
 {
-    private readonly string dir = Path.Combine(Path.GetTempPath(), "enet7-" + Guid.NewGuid().ToString("N"));
-
-    public Issue7SettingsDialogTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.SetEnvironmentVariable("ENET_STANDIN_DIR", dir);
-    }
+    private readonly string dir = StandIn("enet7-");
 
     public void Dispose()
     {
         Directory.Delete(dir, true);
-    }
-
-    private static object Field(object o, string name)
-    {
-        return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-    }
-
-    private static void Click(object o, string handler)
-    {
-        o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, EventArgs.Empty });
     }
 
     private string PhoneBook()
@@ -49,30 +34,25 @@ public class Issue7SettingsDialogTests : IDisposable
             "scan something else\n" +
             "adapter wlan0|Wireless Card|71|66-77-88-99-AA-BB|10.1.2.3|255.0.0.0|10.0.0.1|0|0|54|{BBBB-2}\n");
         FrmNetInfo form = new FrmNetInfo();
-        string text = ((RichTextBox)Field(form, "RichEdit1")).Text;
+        string text = F<RichTextBox>(form, "RichEdit1").Text;
         string[] wired = { "Wired Card", "{AAAA-1}", "00-11-22-33-44-55", "192.168.5.20", "192.168.5.1", "Connected", "100 Mbps" };
         string[] wireless = { "Wireless Card", "{BBBB-2}", "10.1.2.3", "255.0.0.0", "Disconnected", "54 Mbps" };
         foreach (string s in wired.Concat(wireless))
             Assert.Contains(s, text);
         Assert.True(text.IndexOf("Wired Card") < text.IndexOf("Wireless Card"));
-        Assert.Equal("eth0", Field(form, "Default_LAN_Card"));
-        Assert.Equal("wlan0", Field(form, "Default_WLAN_Card"));
+        Assert.Equal("eth0", F<object>(form, "Default_LAN_Card"));
+        Assert.Equal("wlan0", F<object>(form, "Default_WLAN_Card"));
         form.ClosePage();
     }
 
     // Fills the RAS dialog that the VPN dialog opens modally, then presses its OK.
     private static void AnswerRasDialog(Action<FrmAddRASConn> answer)
     {
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
+        Answer<FrmAddRASConn>(dlg =>
         {
-            FrmAddRASConn dlg = Application.OpenForms.OfType<FrmAddRASConn>().FirstOrDefault();
-            if (dlg == null || !dlg.Visible) return;
-            timer.Stop();
             answer(dlg);
             Click(dlg, "btnOK_Click");
-        };
-        timer.Start();
+        });
     }
 
     [Fact]
@@ -80,15 +60,15 @@ public class Issue7SettingsDialogTests : IDisposable
     {
         FrmVPNSettings form = new FrmVPNSettings();
         form.Show();
-        RadioListBox list = (RadioListBox)Field(form, "VPNList");
+        RadioListBox list = F<RadioListBox>(form, "VPNList");
         Assert.Equal(0, list.Count);
 
         AnswerRasDialog(dlg =>
         {
-            ((TextBox)Field(dlg, "txtName")).Text = "Office";
-            ((TextBox)Field(dlg, "txtHost")).Text = "vpn1.example";
-            ((TextBox)Field(dlg, "txtUser")).Text = "ann";
-            ((TextBox)Field(dlg, "txtPassword")).Text = "secret";
+            F<TextBox>(dlg, "txtName").Text = "Office";
+            F<TextBox>(dlg, "txtHost").Text = "vpn1.example";
+            F<TextBox>(dlg, "txtUser").Text = "ann";
+            F<TextBox>(dlg, "txtPassword").Text = "secret";
         });
         Click(form, "btnVPNAdd_Click");
         Assert.Equal(1, list.Count);
@@ -98,9 +78,9 @@ public class Issue7SettingsDialogTests : IDisposable
         string shownHost = null, shownUser = null;
         AnswerRasDialog(dlg =>
         {
-            shownHost = ((TextBox)Field(dlg, "txtHost")).Text;
-            shownUser = ((TextBox)Field(dlg, "txtUser")).Text;
-            ((TextBox)Field(dlg, "txtHost")).Text = "vpn2.example";
+            shownHost = F<TextBox>(dlg, "txtHost").Text;
+            shownUser = F<TextBox>(dlg, "txtUser").Text;
+            F<TextBox>(dlg, "txtHost").Text = "vpn2.example";
         });
         Click(form, "btnVPNEdit_Click");
         Assert.Equal("vpn1.example", shownHost);
@@ -120,20 +100,20 @@ public class Issue7SettingsDialogTests : IDisposable
     {
         File.WriteAllText(Path.Combine(dir, "rasphone.pbk"), "1|Dial-up|555|a|b\n2|Home|h.example|c|d\n");
         FrmVPNSettings form = new FrmVPNSettings();
-        RadioListBox list = (RadioListBox)Field(form, "VPNList");
+        RadioListBox list = F<RadioListBox>(form, "VPNList");
         Assert.Equal(new[] { "Home" }, list.Items.Cast<object>().Select(o => o.ToString()));
 
-        ((CheckBox)Field(form, "CBenableVPN")).Checked = true;
-        ((RadioButton)Field(form, "RBVPNProgram")).Checked = true;
-        ((TextBox)Field(form, "VPNProgram")).Text = "/opt/vpn/client";
+        F<CheckBox>(form, "CBenableVPN").Checked = true;
+        F<RadioButton>(form, "RBVPNProgram").Checked = true;
+        F<TextBox>(form, "VPNProgram").Text = "/opt/vpn/client";
         Click(form, "btnOK_Click");
 
         FrmVPNSettings again = new FrmVPNSettings();
-        Assert.True(((CheckBox)Field(again, "CBenableVPN")).Checked);
-        Assert.True(((RadioButton)Field(again, "RBVPNProgram")).Checked);
-        Assert.Equal("/opt/vpn/client", ((TextBox)Field(again, "VPNProgram")).Text);
-        ((CheckBox)Field(again, "CBenableVPN")).Checked = false;
-        ((TextBox)Field(again, "VPNProgram")).Text = "";
+        Assert.True(F<CheckBox>(again, "CBenableVPN").Checked);
+        Assert.True(F<RadioButton>(again, "RBVPNProgram").Checked);
+        Assert.Equal("/opt/vpn/client", F<TextBox>(again, "VPNProgram").Text);
+        F<CheckBox>(again, "CBenableVPN").Checked = false;
+        F<TextBox>(again, "VPNProgram").Text = "";
         Click(again, "btnOK_Click");
     }
 
@@ -145,7 +125,7 @@ public class Issue7SettingsDialogTests : IDisposable
             "pac B7|Lab server|Lab\n" +
             "pac A2|Branch|Corp\n");
         FrmAIDGroups form = new FrmAIDGroups();
-        ListBox list = (ListBox)Field(form, "lstAIDGroups");
+        ListBox list = F<ListBox>(form, "lstAIDGroups");
         Assert.Equal(new[] { "Corp", "    A1  Head office", "    A2  Branch", "Lab", "    B7  Lab server" },
             list.Items.Cast<object>().Select(o => o.ToString()));
         form.ClosePage();
@@ -154,15 +134,11 @@ public class Issue7SettingsDialogTests : IDisposable
     // The page: m_pfrmCCXv4Settings = CCXv4Settings.Open(m_pMultiLang.getHandle()); ShowDialog().
     private static void PressOnCCX(eNMWirelessMgrUI.CCXSetting dlg, string button, Action<eNMWirelessMgrUI.CCXSetting> change)
     {
-        Timer timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
+        Answer<eNMWirelessMgrUI.CCXSetting>(d =>
         {
-            if (!dlg.Visible) return;
-            timer.Stop();
-            change(dlg);
-            Click(dlg, button);
-        };
-        timer.Start();
+            change(d);
+            Click(d, button);
+        });
         dlg.ShowDialog();
         dlg.ClosePage();
     }
@@ -173,9 +149,9 @@ public class Issue7SettingsDialogTests : IDisposable
         eNet.MultiLang.CMultiLang lang = new eNet.MultiLang.CMultiLang();
         PressOnCCX(CCXv4Settings.Open(lang.getHandle()), "btnOK_Click", dlg =>
         {
-            ((CheckBox)Field(dlg, "enableCCXCheckBox")).Checked = true;
-            ((CheckBox)Field(dlg, "enableRadioMgrCheckBox")).Checked = false;
-            ((CheckBox)Field(dlg, "enableMixCellCheckBox")).Checked = true;
+            F<CheckBox>(dlg, "enableCCXCheckBox").Checked = true;
+            F<CheckBox>(dlg, "enableRadioMgrCheckBox").Checked = false;
+            F<CheckBox>(dlg, "enableMixCellCheckBox").Checked = true;
         });
         eNMWirelessMgrUI.CCXSetting again = CCXv4Settings.Open(lang.getHandle());
         Assert.True(again.isEnableCCXCB());
@@ -183,9 +159,9 @@ public class Issue7SettingsDialogTests : IDisposable
         Assert.True(again.isEnableMixCell());
 
         // Cancel keeps what was stored.
-        PressOnCCX(again, "btnCancel_Click", dlg => ((CheckBox)Field(dlg, "enableCCXCheckBox")).Checked = false);
+        PressOnCCX(again, "btnCancel_Click", dlg => F<CheckBox>(dlg, "enableCCXCheckBox").Checked = false);
         Assert.True(CCXv4Settings.Open(lang.getHandle()).isEnableCCXCB());
-        PressOnCCX(CCXv4Settings.Open(lang.getHandle()), "btnOK_Click", dlg => ((CheckBox)Field(dlg, "enableCCXCheckBox")).Checked = false);
+        PressOnCCX(CCXv4Settings.Open(lang.getHandle()), "btnOK_Click", dlg => F<CheckBox>(dlg, "enableCCXCheckBox").Checked = false);
         Assert.False(CCXv4Settings.Open(lang.getHandle()).isEnableCCXCB());
         lang.Dispose();
     }

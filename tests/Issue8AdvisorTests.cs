@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using eNet;
 using Xunit;
+using static Kit;
 
 [Collection("native")]
 public class Issue8AdvisorTests
@@ -20,18 +21,6 @@ public class Issue8AdvisorTests
         public string getText(string tag) { return tag; }
         public void RepairConn() { Repaired.Set(); }
         public void toSetDHCPMode() { }
-    }
-
-    static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .Invoke(target, args);
-    }
-
-    static T Field<T>(object target, string name, Type type = null)
-    {
-        return (T)(type ?? target.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .GetValue(target);
     }
 
     [Fact]
@@ -58,9 +47,9 @@ public class Issue8AdvisorTests
 
     static void Run(FrmDiagnosticTools tools, int method, string target)
     {
-        Field<ComboBox>(tools, "cboMethod").SelectedIndex = method;
-        Field<TextBox>(tools, "editTarget").Text = target;
-        Call(tools, "btnRun_Click", tools, EventArgs.Empty);
+        F<ComboBox>(tools, "cboMethod").SelectedIndex = method;
+        F<TextBox>(tools, "editTarget").Text = target;
+        Click(tools, "btnRun_Click");
     }
 
     [Fact]
@@ -69,23 +58,23 @@ public class Issue8AdvisorTests
         var tools = new FrmDiagnosticTools();
         tools.Show();
         Run(tools, 1, "");
-        var memo = Field<TextBox>(tools, "Memo1");
+        var memo = F<TextBox>(tools, "Memo1");
         Assert.Contains("dev lo", memo.Text);
-        Assert.True(Field<Control>(tools, "btnSave").Enabled);
+        Assert.True(F<Control>(tools, "btnSave").Enabled);
 
         string dir = Path.Combine(Path.GetTempPath(), "i8-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        var dialog = Field<SaveFileDialog>(tools, "SaveDialog1");
+        var dialog = F<SaveFileDialog>(tools, "SaveDialog1");
         string log = Path.Combine(dir, dialog.FileName + ".log");
         var timer = new System.Windows.Forms.Timer { Interval = 500 };
         timer.Tick += delegate
         {
             timer.Stop();
-            Field<ComboBox>(dialog, "fileNameComboBox", typeof(FileDialog)).Text = log;
-            Field<Button>(dialog, "openSaveButton", typeof(FileDialog)).PerformClick();
+            F<ComboBox>(dialog, "fileNameComboBox").Text = log;
+            F<Button>(dialog, "openSaveButton").PerformClick();
         };
         timer.Start();
-        Call(tools, "btnSave_Click", tools, EventArgs.Empty);
+        Click(tools, "btnSave_Click");
         Assert.Equal(memo.Text, File.ReadAllText(log));
         tools.ClosePage();
         Directory.Delete(dir, true);
@@ -97,8 +86,8 @@ public class Issue8AdvisorTests
         var tools = new FrmDiagnosticTools();
         tools.Show();
         Run(tools, 2, "");
-        Assert.True(Field<Control>(tools, "editTarget").Enabled);
-        Assert.StartsWith("ping", Field<TextBox>(tools, "Memo1").Text);
+        Assert.True(F<Control>(tools, "editTarget").Enabled);
+        Assert.StartsWith("ping", F<TextBox>(tools, "Memo1").Text);
         tools.ClosePage();
     }
 
@@ -107,16 +96,16 @@ public class Issue8AdvisorTests
     {
         var help = new CeNetHelp();
         help.ShowHelp();
-        uint first = Field<uint>(help, "helpPID");
+        uint first = F<uint>(help, "helpPID");
         help.ShowHelp();
-        Assert.Equal(first, Field<uint>(help, "helpPID"));
+        Assert.Equal(first, F<uint>(help, "helpPID"));
         Assert.False(Process.GetProcessById((int)first).HasExited);
 
         // Once the viewer is closed, the next call starts a new one.
         Process.GetProcessById((int)first).Kill();
         Process.GetProcessById((int)first).WaitForExit();
         help.ShowHelp();
-        uint second = Field<uint>(help, "helpPID");
+        uint second = F<uint>(help, "helpPID");
         Assert.NotEqual(first, second);
         Process.GetProcessById((int)second).Kill();
     }
