@@ -56,6 +56,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
         Assert.Equal("GTC", Combo("ComboBAuthTunAlg").Text);
         Assert.Equal(7, Get<TabControl>("dot11Settings").SelectedIndex);
         Assert.Equal("alice", Get<TextBox>("EditUserName1").Text);
+        Assert.Equal("Use my smart card", Combo("ComboBUseCert").Items[1]);
     }
 
     [Fact]

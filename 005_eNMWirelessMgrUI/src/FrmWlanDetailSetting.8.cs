@@ -35,11 +35,14 @@ namespace eNMWirelessMgrUI
 			initPos();
 			initKeyIndexComboBox();
 			initAuthTunAlg1();
-			ComboBUserCred.Items.Add("Use Windows logon");
-			ComboBUserCred.Items.Add("Prompt automatically");
-			ComboBUserCred.Items.Add("Use saved user name and password");
-			ComboBUseCert.Items.Add("Use a certificate on this computer");
-			ComboBUseCert.Items.Add("Use my smart card");
+			for (int i = 1; i <= 3; i++)
+			{
+				ComboBUserCred.Items.Add(Module.GetText(m_MultiHwd, "FrmWlanDetailSetting_ComboBUserCred_" + i));
+			}
+			for (int i = 1; i <= 2; i++)
+			{
+				ComboBUseCert.Items.Add(Module.GetText(m_MultiHwd, "FrmWlanDetailSetting_ComboBUseCert_" + i));
+			}
 			foreach (X509Certificate ca in CertMgr.getCertificateCollection(CertUtility.CERT_SYSTEM_STORE_CURRENT_USER, "ROOT"))
 			{
 				ComboBCAIssuer.Items.Add(ca.Subject);

@@ -298,8 +298,8 @@ namespace eNMWirelessMgrUI
 		private void ComboBOpMode_Load(object sender, System.EventArgs e)
 		{
 			ComboBOpMode.Items.Clear();
-			ComboBOpMode.Items.Add("Infrastructure");
-			ComboBOpMode.Items.Add("Ad hoc");
+			ComboBOpMode.Items.Add(Module.GetText(m_iMultiLangHandle, "ManualAddAP_ComboBOpMode_1"));
+			ComboBOpMode.Items.Add(Module.GetText(m_iMultiLangHandle, "ManualAddAP_ComboBOpMode_2"));
 			ComboBOpMode.SelectedIndex = 0;
 		}
 

@@ -18,6 +18,19 @@ internal partial class Module
 	[DllImport("MultiLangDll.dll", EntryPoint = "TranslateMultiLangInstance")]
 	public static extern int TranslateMultiLangInstance(int handle);
 
+	[DllImport("MultiLangDll.dll", EntryPoint = "GetMultiLangText")]
+	public static extern unsafe int GetMultiLangText(int handle, [MarshalAs(UnmanagedType.LPWStr)] [In] string Id, ushort** ppText);
+
+	/// <summary>
+	/// A text of the string table, for list entries (they have no window to register).
+	/// </summary>
+	public static unsafe string GetText(int handle, string id)
+	{
+		ushort* text = null;
+		GetMultiLangText(handle, id, &text);
+		return new string((char*)text);
+	}
+
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
