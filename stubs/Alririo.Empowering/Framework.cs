@@ -218,10 +218,36 @@ namespace Alririo.Empowering.Windows.Forms
         public Color SelectedBackColor { get; set; }
         public int ImageCount { get; set; }
 
+        public ComboBox() { DrawMode = DrawMode.OwnerDrawFixed; }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
             Load?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Draws an item on its own back colour (or the selection colour), with an ImageItem's key
+        /// and band images at the right; text the skin draws white is drawn dark on a light back.
+        /// </summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (e.Index < 0 || e.Index >= Items.Count) return;
+            ImageItem image = Items[e.Index] as ImageItem;
+            Color back = (e.State & DrawItemState.Selected) != 0 && !SelectedBackColor.IsEmpty ? SelectedBackColor
+                : image != null && !image.BackColor.IsEmpty ? image.BackColor : SystemColors.Window;
+            Color fore = back.GetBrightness() > 0.6f && ForeColor.GetBrightness() > 0.9f ? SystemColors.WindowText : ForeColor;
+            Rectangle text = e.Bounds;
+            using (SolidBrush brush = new SolidBrush(back))
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            if (image != null)
+                foreach (Image icon in new[] { image.BandImage, image.KeyImage })
+                    if (icon != null)
+                    {
+                        text.Width -= e.Bounds.Height;
+                        e.Graphics.DrawImage(icon, new Rectangle(text.Right, e.Bounds.Y, e.Bounds.Height, e.Bounds.Height));
+                    }
+            TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, text, fore, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
         }
     }
 
