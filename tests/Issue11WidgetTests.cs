@@ -103,12 +103,7 @@ public class Issue11WidgetTests : IDisposable
         foreach (string key in new[] { "guess", "secret" })
         {
             bool asked = false;
-            Answer<eNMWirelessMgrUI.FrmSimpleSecure>(f =>
-            {
-                asked = true;
-                SetText(f, "EditNetworkKkey", key);
-                Click(f, "btnOK_Click");
-            });
+            Key(key, () => asked = true);
             drop.SelectedIndex = -1;
             drop.SelectedIndex = 0;
             Assert.True(asked);

@@ -37,7 +37,7 @@ public unsafe class Issue5WirelessMgrTests
     {
         var ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Low(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
         WirelessMgr mgr = new WirelessMgr();
-        Answer<FrmSimpleSecure>(f => { F<TextBox>(f, "EditNetworkKkey").Text = "1A2B3"; Click(f, "btnOK_Click"); });
+        Key("1A2B3");
         Assert.Equal(1, mgr.OpenSimpleSecurityForm((uint)ap));
         Assert.Equal("1A2B3", Read(ap->NetworkKey));
         Assert.Equal(1, ap->KeyIsHex);
@@ -179,7 +179,7 @@ public unsafe class Issue5WirelessMgrTests
         Assert.Contains("assoc Cafe Free", File.ReadAllLines(state));
 
         // a WEP network goes through the key prompt first
-        Answer<FrmSimpleSecure>(f => { F<TextBox>(f, "EditNetworkKkey").Text = "12345"; Click(f, "btnOK_Click"); });
+        Key("12345");
         list.SelectedIndex = 1;
         Click(form, "btnConnect_Click");
         Assert.Equal("assoc HomeWEP", File.ReadAllLines(state).Last());

@@ -85,6 +85,18 @@ static class Kit
         timer.Start();
     }
 
+    /// <summary>Answers the next key prompt: the key typed twice (key and Confirm), then OK.</summary>
+    public static void Key(string key, Action asked = null)
+    {
+        Answer<eNMWirelessMgrUI.FrmSimpleSecure>(f =>
+        {
+            asked?.Invoke();
+            SetText(f, "EditNetworkKkey", key);
+            SetText(f, "EditConfirm", key);
+            Click(f, "btnOK_Click");
+        });
+    }
+
     /// <summary>Runs the message loop until done (at most ms), then for a few more rounds.</summary>
     public static void Pump(Func<bool> done, int ms = 5000, int after = 0)
     {

@@ -171,8 +171,8 @@ namespace eNet
 		}
 
 		/// <summary>
-		/// The file's path in the application-data folder (the profile database, the AP settings
-		/// store), in a 260-byte buffer.
+		/// The file's path in the application-data folder (the profile database), in a 260-byte
+		/// buffer.
 		/// </summary>
 		public static sbyte* path(string file)
 		{

@@ -21,9 +21,6 @@ namespace eNet
         // the profile being applied, active once the network reports the change
         string m_applyingProfile = "";
 
-        // the AP settings store the keys of secured networks go to
-        unsafe sbyte* m_APSettingsPath;
-
         public unsafe eNetControl(IntPtr hwd_plugin, IntPtr hwd_settings, bool isWidgetAlive)
         {
             hwd_Plugin = (HWND__*)hwd_plugin.ToPointer();
@@ -48,7 +45,6 @@ namespace eNet
 
             ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
             m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
-            m_APSettingsPath = ProfileStore.path("APSettings.dat");
 
             // the service's events reach WndProc through the listener (Module.aow)
             m_pCeNMIPCmm = Module.startIPC(Handle, "eNetMain", out m_pIPCListener);
@@ -474,7 +470,8 @@ namespace eNet
         }
 
         /// <summary>
-        /// Associates the chosen network; a secured one first asks for its key.
+        /// Associates the chosen network; a secured one first asks for its key (or, through
+        /// "Other Settings", its AP security settings), which goes to the AP settings store.
         /// </summary>
         private unsafe void APList_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -482,35 +479,9 @@ namespace eNet
             if (index < 0 || index >= m_CurrentAPCount)
                 return;
             ALRIRIO_SCAN_LIST* ap = m_pScanList + index;
-            if (ap->Security != 0)
-            {
-                ALRIRIO_ENM_WLAN_AP_SETTINGS* settings = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Module.@new((uint)sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
-                *settings = new ALRIRIO_ENM_WLAN_AP_SETTINGS();
-                Module.memmove(settings->AP, ap->SSID, 33);
-                m_pFrmSimpleSecure = new eNMWirelessMgrUI.FrmSimpleSecure();
-                m_pFrmSimpleSecure.SetCurrentAP(settings);
-                m_pFrmSimpleSecure.ShowDialog(this);
-                bool ok = m_pFrmSimpleSecure != null && m_pFrmSimpleSecure.isOKPressed();
-                bool other = m_pFrmSimpleSecure != null && m_pFrmSimpleSecure.isOtherSettingsPressed();
-                m_pFrmSimpleSecure = null;
-                if (other)
-                {
-                    m_pFrmWlanDetailSetting = new eNMWirelessMgrUI.FrmWlanDetailSetting();
-                    m_pFrmWlanDetailSetting.ShowDialog(this);
-                    ok = m_pFrmWlanDetailSetting != null && m_pFrmWlanDetailSetting.DialogResult == DialogResult.OK;
-                    m_pFrmWlanDetailSetting = null;
-                }
-                if (ok)
-                {
-                    Module.apq(m_pAPMgrAPI, m_APSettingsPath, ap->MAC, *settings, 0);
-                    associate(index);
-                }
-                Module.delete(settings);
-            }
-            else
-            {
+            if (ap->Security == 0 || eNMWirelessMgrUI.WirelessMgr.GiveKey(ap, m_pAPMgrAPI,
+                    s => eNMWirelessMgrUI.WirelessMgr.OpenSimpleSecurity(this, s, ref m_pFrmSimpleSecure, ref m_pFrmWlanDetailSetting)))
                 associate(index);
-            }
             settingsChanged();
             getAssocInfo();
         }

@@ -24,9 +24,6 @@ namespace eNet
 
         int m_ScanCount = 0;
 
-        // the AP settings store the keys of secured networks go to
-        unsafe sbyte* m_APSettingsPath;
-
         public unsafe eNetWidget(IntPtr hwd_plugin, bool isMainAlive)
         {
             InitializeComponent();
@@ -55,7 +52,6 @@ namespace eNet
             this.m_LANGuid = this.Default_LAN_Card;
             ProfileStore.open(out this.m_pPfMgrAPI, out this.m_pFileHeaderMgrAPI, out this.m_ProfileDatabasePath);
             this.m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
-            this.m_APSettingsPath = ProfileStore.path("APSettings.dat");
 
             // the service's events reach WndProc through the listener, as on the main page
             this.m_pCeNMIPCmm = Module.startIPC(Handle, "eNetWidget", out this.m_pIPCListener);
@@ -220,26 +216,11 @@ namespace eNet
                 return;
             }
             ALRIRIO_SCAN_LIST* ap = this.m_pScanList + index;
-            if (ap->Security != 0)
+            // the key (or the AP security settings) goes to the AP settings store, where the card looks for it
+            if (ap->Security != 0 && !WirelessMgr.GiveKey(ap, this.m_pAPMgrAPI,
+                    s => WirelessMgr.OpenSimpleSecurity(this, s, ref this.m_pFrmSimpleSecure, ref this.m_pFrmWlanDetailSetting)))
             {
-                // the key goes to the AP settings store, where the card looks for it
-                ALRIRIO_ENM_WLAN_AP_SETTINGS* settings = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Module.@new((uint)sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
-                *settings = new ALRIRIO_ENM_WLAN_AP_SETTINGS();
-                Module.memmove(settings->AP, ap->SSID, 33);
-                this.m_pFrmSimpleSecure = new FrmSimpleSecure();
-                this.m_pFrmSimpleSecure.SetCurrentAP(settings);
-                this.m_pFrmSimpleSecure.ShowDialog(this);
-                bool ok = this.m_pFrmSimpleSecure != null && this.m_pFrmSimpleSecure.isOKPressed();
-                this.m_pFrmSimpleSecure = null;
-                if (ok)
-                {
-                    Module.apq(this.m_pAPMgrAPI, this.m_APSettingsPath, ap->MAC, *settings, 0);
-                }
-                Module.delete(settings);
-                if (!ok)
-                {
-                    return;
-                }
+                return;
             }
             this.m_isManualAssoc = true;
             this.eNetStatus = WidgetState.CONNECTING;

@@ -294,6 +294,12 @@ namespace eNMWirelessMgrUI
 
         private unsafe void btnOK_Click(object sender, System.EventArgs e)
         {
+            if (EditNetworkKkey.Text != EditConfirm.Text)
+            {
+                EditConfirm.Text = "";
+                EditConfirm.Focus();
+                return;
+            }
             AnsiText.Put(m_pAPSettings->NetworkKey, 27, EditNetworkKkey.Text);
             m_pAPSettings->KeyIsHex = m_bKeyIsHex ? 1 : 0;
             m_isOKPressed = true;

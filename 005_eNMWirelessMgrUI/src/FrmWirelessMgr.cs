@@ -18,13 +18,13 @@ namespace eNMWirelessMgrUI
         private struct ScanEntry
         {
             public string SSID;
-            public int Security;
-            public int Mode;
+            public ALRIRIO_SCAN_LIST AP;
         }
 
         private readonly WirelessMgr m_pWirelessMgr;
         private readonly ScanApThread m_scanApThread = new ScanApThread();
         private unsafe CWLAN* m_pWlanObj;
+        private unsafe APMgrAPI* m_pAPMgrAPI;
         private ScanEntry[] m_scanList = new ScanEntry[0];
         private string m_selectedSSID = "";
         private int m_MultiHwd;
@@ -40,6 +40,7 @@ namespace eNMWirelessMgrUI
             m_pWirelessMgr = pWirelessMgr;
             m_pWlanObj = (CWLAN*)Marshal.AllocHGlobal(16);
             Module.apo(m_pWlanObj);
+            m_pAPMgrAPI = (APMgrAPI*)Marshal.AllocHGlobal(8);
             m_scanApThread.Init(this);
             InitializeComponent();
             m_MultiHwd = Module.CreateMultiLangHandle();
@@ -93,8 +94,7 @@ namespace eNMWirelessMgrUI
             for (int i = 0; i < count; i++)
             {
                 list[i].SSID = new string(pScanList[i].SSID);
-                list[i].Security = pScanList[i].Security;
-                list[i].Mode = pScanList[i].Mode;
+                list[i].AP = pScanList[i];
             }
             if (pScanList != null)
                 Module.apz(m_pWlanObj, pScanList);
@@ -121,31 +121,20 @@ namespace eNMWirelessMgrUI
 
         /// <summary>
         /// Open networks connect at once, ad hoc ones after their settings, WEP ones after the
-        /// key prompt, others after the AP security settings.
+        /// key prompt, others after the AP security settings; the key given goes to the AP
+        /// settings store first.
         /// </summary>
         private unsafe void Connect(int index)
         {
             ScanEntry entry = m_scanList[index];
-            ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Marshal.AllocHGlobal(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
-            try
-            {
-                *pAPSettings = default(ALRIRIO_ENM_WLAN_AP_SETTINGS);
-                AnsiText.Put(pAPSettings->AP, 33, entry.SSID);
-                pAPSettings->Encryption = entry.Security;
-                int ok = 1;
-                if (entry.Mode == 2)
-                    ok = OpenAdHoc(pAPSettings);
-                else if (entry.Security == 1)
-                    ok = m_pWirelessMgr.OpenSimpleSecurity(pAPSettings);
-                else if (entry.Security != 0)
-                    ok = m_pWirelessMgr.OpenAPSetting(pAPSettings);
-                if (ok != 0 && Module.apt(m_pWlanObj, index) != 0)
-                    m_selectedSSID = entry.SSID;
-            }
-            finally
-            {
-                Marshal.FreeHGlobal((IntPtr)pAPSettings);
-            }
+            ALRIRIO_SCAN_LIST* ap = &entry.AP;
+            WirelessMgr.AskSettings ask = m_pWirelessMgr.OpenAPSetting;
+            if (ap->Mode == 2)
+                ask = OpenAdHoc;
+            else if (ap->Security == 1)
+                ask = m_pWirelessMgr.OpenSimpleSecurity;
+            if (((ap->Security == 0 && ap->Mode != 2) || WirelessMgr.GiveKey(ap, m_pAPMgrAPI, ask)) && Module.apt(m_pWlanObj, index) != 0)
+                m_selectedSSID = entry.SSID;
         }
 
         private unsafe int OpenAdHoc(ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings)
@@ -187,6 +176,9 @@ namespace eNMWirelessMgrUI
             if (m_pWlanObj != null)
                 Marshal.FreeHGlobal((IntPtr)m_pWlanObj);
             m_pWlanObj = null;
+            if (m_pAPMgrAPI != null)
+                Marshal.FreeHGlobal((IntPtr)m_pAPMgrAPI);
+            m_pAPMgrAPI = null;
             base.Dispose(disposing);
         }
     }

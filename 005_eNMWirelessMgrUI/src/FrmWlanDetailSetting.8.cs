@@ -445,6 +445,8 @@ namespace eNMWirelessMgrUI
 			AnsiText.Put(ap->WEPKey + 54, 27, szWEP3);
 			AnsiText.Put(ap->WEPKey + 81, 27, szWEP4);
 			AnsiText.Put(ap->WPAKey, 65, m_szWPAKey);
+			// the key the card uses: the WEP key chosen (WEP, CKIP), the WPA key (TKIP, AES)
+			AnsiText.Put(ap->NetworkKey, 65, ap->DataSecurity <= 1 ? "" : ap->DataSecurity <= 3 ? getWEP(ap->KeyIndex) : m_szWPAKey);
 			AnsiText.Put(ap->UserName, 61, user.Text);
 			AnsiText.Put(ap->Domain, 21, (eap == 3) ? "" : domain.Text);
 			AnsiText.Put(ap->Password, 101, (eap == 3) ? "" : pwd.Text);

@@ -77,6 +77,17 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
 	public unsafe static extern int arh([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
+
+	// The AP settings store in the application-data folder, as eNet's Module declares it.
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[DllImport("SHFolder.dll", EntryPoint = "SHGetFolderPathA")]
+	[SuppressUnmanagedCodeSecurity]
+	public unsafe static extern int SHGetFolderPathA([In] void* p0, int p1, [In] void* p2, uint p3, [In] [Out] sbyte* p4);
+
+	[MethodImpl(MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_GetProfile0", CallingConvention = CallingConvention.StdCall)]
+	public unsafe static extern int apq([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
 }
 
 namespace Multi_Lang

@@ -12,7 +12,7 @@ public unsafe struct ALRIRIO_ENM_WLAN_AP_SETTINGS
 {
     public fixed sbyte AP[33];
     // wireless manager dialogs (issue 5)
-    public fixed sbyte NetworkKey[27];
+    public fixed sbyte NetworkKey[65];
     public int KeyIsHex;
     public int KeyIndex;
     public int Encryption;

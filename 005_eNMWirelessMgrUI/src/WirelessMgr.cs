@@ -12,8 +12,9 @@ namespace eNMWirelessMgrUI
     [ClassInterface(ClassInterfaceType.None)]
     public class WirelessMgr : IWirelessMgr
     {
-        private FrmWirelessMgr m_frmWirelessMgr;
-        private Form m_frmAPSetting;
+        // one main window, whichever instance opens or closes it
+        private static FrmWirelessMgr m_frmWirelessMgr;
+        private FrmWlanDetailSetting m_frmAPSetting;
         private FrmAdHocSettings m_frmAdHoc;
         private OTPSetting m_frmOTP;
         private MessageDialog m_frmMessage;
@@ -60,13 +61,24 @@ namespace eNMWirelessMgrUI
         /// </summary>
         internal unsafe int OpenAPSetting(ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings)
         {
-            FrmWlanDetailSetting form = new FrmWlanDetailSetting();
             Close(m_frmAPSetting);
-            m_frmAPSetting = form;
-            form.SetCurrentAP(pAPSettings);
-            form.setSelectedAPName(new string(pAPSettings->AP));
-            form.ShowDialog();
-            return form.isOKPressed() ? 1 : 0;
+            return OpenAPSetting(null, pAPSettings, ref m_frmAPSetting);
+        }
+
+        /// <summary>
+        /// The AP security settings dialog on the caller's settings. form holds the dialog while it
+        /// is shown: whoever closes it there and clears form has it read as cancelled.
+        /// </summary>
+        public static unsafe int OpenAPSetting(IWin32Window owner, ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings, ref FrmWlanDetailSetting form)
+        {
+            FrmWlanDetailSetting shown = form = new FrmWlanDetailSetting();
+            shown.SetCurrentAP(pAPSettings);
+            shown.setSelectedAPName(new string(pAPSettings->AP));
+            shown.ShowDialog(owner);
+            bool ok = form != null && shown.isOKPressed();
+            form = null;
+            shown.Dispose();
+            return ok ? 1 : 0;
         }
 
         public int DeleteAPSettingForm()
@@ -205,18 +217,56 @@ namespace eNMWirelessMgrUI
             return OpenSimpleSecurity((ALRIRIO_ENM_WLAN_AP_SETTINGS*)dwpAPData);
         }
 
-        /// <summary>
-        /// The WEP key prompt; "other settings" goes on to the AP settings dialog.
-        /// </summary>
         internal unsafe int OpenSimpleSecurity(ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings)
         {
             Close(m_frmSimpleSecure);
-            m_frmSimpleSecure = new FrmSimpleSecure();
-            m_frmSimpleSecure.SetCurrentAP(pAPSettings);
-            m_frmSimpleSecure.ShowDialog();
-            if (m_frmSimpleSecure.isOtherSettingsPressed())
-                return OpenAPSetting(pAPSettings);
-            return m_frmSimpleSecure.isOKPressed() ? 1 : 0;
+            Close(m_frmAPSetting);
+            return OpenSimpleSecurity(null, pAPSettings, ref m_frmSimpleSecure, ref m_frmAPSetting);
+        }
+
+        /// <summary>
+        /// The key prompt; "other settings" goes on to the AP security settings dialog. The two
+        /// fields hold the dialogs while they are shown, as in OpenAPSetting.
+        /// </summary>
+        public static unsafe int OpenSimpleSecurity(IWin32Window owner, ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings, ref FrmSimpleSecure prompt, ref FrmWlanDetailSetting details)
+        {
+            FrmSimpleSecure shown = prompt = new FrmSimpleSecure();
+            shown.SetCurrentAP(pAPSettings);
+            shown.ShowDialog(owner);
+            bool ok = prompt != null && shown.isOKPressed();
+            bool other = prompt != null && shown.isOtherSettingsPressed();
+            prompt = null;
+            shown.Dispose();
+            if (other)
+                return OpenAPSetting(owner, pAPSettings, ref details);
+            return ok ? 1 : 0;
+        }
+
+        public unsafe delegate int AskSettings(ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings);
+
+        /// <summary>
+        /// Asks the settings of a network of the card's scan list (filled in from the scan entry:
+        /// name and security) and gives the key to the AP settings store, where the card looks for
+        /// it before it associates. False when ask (1 for OK) is cancelled.
+        /// </summary>
+        public static unsafe bool GiveKey(ALRIRIO_SCAN_LIST* ap, APMgrAPI* pAPMgrAPI, AskSettings ask)
+        {
+            ALRIRIO_ENM_WLAN_AP_SETTINGS* pAPSettings = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)Marshal.AllocHGlobal(sizeof(ALRIRIO_ENM_WLAN_AP_SETTINGS));
+            *pAPSettings = default(ALRIRIO_ENM_WLAN_AP_SETTINGS);
+            Buffer.MemoryCopy(ap->SSID, pAPSettings->AP, 33, 33);
+            // the card reports 0 open, 1 WEP, 2 WPA: Open/disabled, Shared/WEP, WPA-PSK/TKIP
+            pAPSettings->Encryption = ap->Security;
+            pAPSettings->AuthMode = pAPSettings->DataSecurity = new int[] { 1, 2, 4 }[ap->Security];
+            bool ok = ask(pAPSettings) != 0;
+            if (ok)
+            {
+                sbyte* path = stackalloc sbyte[260];
+                Module.SHGetFolderPathA(null, 0x1a, null, 0, path);
+                AnsiText.Put(path, 260, new string(path) + "\\APSettings.dat");
+                Module.apq(pAPMgrAPI, path, ap->MAC, *pAPSettings, 0);
+            }
+            Marshal.FreeHGlobal((IntPtr)pAPSettings);
+            return ok;
         }
 
         public int DeleteSimpleSecurityForm()

@@ -603,23 +603,23 @@ void GetCurrentRASConnection(int size, char *name, int *connected)
 }
 
 /* The AP settings store (APMgrAPI_GetProfile0): the key given for a network, one line
-   "<MAC> <key>" a network in the file at path; the main page keeps it in the application-data
+   "<MAC> <key>" a network in the file at path; the callers keep it in the application-data
    folder (SHFolder's folder26/APSettings.dat), where the card looks for it. */
-typedef struct { char AP[33]; char NetworkKey[27]; } st9_ap_settings;
+typedef struct { char AP[33]; char NetworkKey[65]; } st9_ap_settings;
 
 int APMgrAPI_GetProfile0(void *mgr, const char *path, const unsigned char *mac, st9_ap_settings settings, int flag)
 {
-    char p[260], line[64], m[18];
+    char p[260], line[96], m[18];
     unix_path(path, p, sizeof p);
     mac_text(mac, m);
-    snprintf(line, sizeof line, "%s %.26s", m, settings.NetworkKey);
+    snprintf(line, sizeof line, "%s %.64s", m, settings.NetworkKey);
     return rewrite_lines(p, m, line);
 }
 
 /* A network with a "key" line in wlan.txt takes only that key from the AP settings store. */
 static int st9_key_ok(const unsigned char *mac)
 {
-    char m[18], want[64], given[64] = "", line[512];
+    char m[18], want[80], given[80] = "", line[512];
     FILE *f;
     mac_text(mac, m);
     snprintf(line, sizeof line, "key %s", m);
