@@ -164,7 +164,7 @@ public class Issue6ProfileTests
         F<TextBox>(export, "txtPassword").Text = "secret";
         F<TextBox>(export, "txtConfirmPassword").Text = "secret";
         Press(export, "btnExport");
-        Assert.False(export.Visible);
+        Assert.Equal(DialogResult.OK, export.DialogResult);
 
         dir = StandIn("enet6-");
         FrmImportProfile import = Import(file, "secret");

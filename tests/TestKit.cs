@@ -70,6 +70,18 @@ static class Kit
         F<Control>(o, control).Text = text;
     }
 
+    /// <summary>The VPN settings, stored by the VPN settings dialog's OK.</summary>
+    public static void Vpn(bool enable, bool program, string path)
+    {
+        using (eNet.FrmVPNSettings f = new eNet.FrmVPNSettings())
+        {
+            F<CheckBox>(f, "CBenableVPN").Checked = enable;
+            F<RadioButton>(f, program ? "RBVPNProgram" : "RBMSVPNProgram").Checked = true;
+            SetText(f, "VPNProgram", path);
+            Click(f, "btnOK_Click");
+        }
+    }
+
     /// <summary>Acts on the next (newest) shown form of type T, from a timer while a modal loop runs.</summary>
     public static void Answer<T>(Action<T> act) where T : Form
     {

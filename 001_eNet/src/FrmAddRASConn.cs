@@ -123,6 +123,15 @@ namespace eNet
 
 		private unsafe void btnOK_Click(object sender, System.EventArgs e)
 		{
+			if (txtName.Text.Trim().Length == 0)
+			{
+				FrmMessage message = new FrmMessage();
+				message.SetMode(0);
+				message.ShowMessage(0, this.Text, m_pMultiLang.getText("TAG_RAS_NONAME"));
+				message.ShowDialog();
+				message.ClosePage();
+				return;
+			}
 			IntPtr name = Marshal.StringToHGlobalAnsi(txtName.Text);
 			IntPtr host = Marshal.StringToHGlobalAnsi(txtHost.Text);
 			IntPtr user = Marshal.StringToHGlobalAnsi(txtUser.Text);

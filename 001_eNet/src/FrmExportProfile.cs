@@ -115,7 +115,7 @@ namespace eNet
                 }
             }
             Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
-            this.Hide();
+            this.DialogResult = DialogResult.OK;
         }
 
         public unsafe void getFilePath(sbyte* path)

@@ -159,7 +159,7 @@ namespace eNet
 				}
 			}
 			Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
-			Hide();
+			DialogResult = DialogResult.OK;
 		}
 
 		public unsafe void getFilePath( sbyte* path )

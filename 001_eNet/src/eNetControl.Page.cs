@@ -321,10 +321,29 @@ namespace eNet
             m_isVPNConnected = connected != 0;
             btnVPNOn.Visible = !m_isVPNConnected;
             btnVPNOff.Visible = m_isVPNConnected;
+            // only with VPN enabled in the VPN settings, and not while the page is busy
+            btnVPNOn.Enabled = btnVPNOff.Enabled = ProfileList.Enabled && eNetSettingsControl.option("EnableVPN", 0);
         }
 
+        /// <summary>
+        /// Starts the VPN program when the VPN settings choose one; else dials the first VPN entry
+        /// of the phone book, or hangs up the connection.
+        /// </summary>
         private unsafe void btnVPN_Click(object sender, System.EventArgs e)
         {
+            if (!m_isVPNConnected && eNetSettingsControl.option("UseVPNProgram", 0))
+            {
+                // a program that cannot be started (a wrong path) is told on the page
+                try
+                {
+                    System.Diagnostics.Process.Start((string)eNetSettingsControl.option("VPNProgram", ""));
+                }
+                catch (Exception)
+                {
+                    setlblMessage("TAG_MAIN_VPN_FAILED");
+                }
+                return;
+            }
             if (!m_isVPNConnected)
             {
                 int count = 1;
@@ -341,7 +360,6 @@ namespace eNet
                 Module.DialRasConnection(name);
             Marshal.FreeHGlobal((IntPtr)name);
             m_bConnectingVPN = false;
-            getVPNStatus();
             changeButtonsState2();
         }
         #endregion status
@@ -365,11 +383,12 @@ namespace eNet
             getAssocInfo();
         }
 
-        // a failed association (a wrong key) is told on the page
+        // a failed association (a wrong key) is told on the page; a profile's apply keeps its message
         private unsafe bool associate(int index)
         {
             bool ok = Module.apt(m_pWlanObj, index) != 0;
-            lblMessage.Text = ok ? "" : getText("TAG_MAIN_ASSOC_FAILED");
+            if (!ok || lblMessage.Text != ConnStatusStr4)
+                lblMessage.Text = ok ? "" : getText("TAG_MAIN_ASSOC_FAILED");
             return ok;
         }
 

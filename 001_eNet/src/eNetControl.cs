@@ -440,8 +440,7 @@ namespace eNet
             Module.PostMessageA(hwd_Plugin, (uint)ENM_PLUGIN_MESSAGE.PM_DISABLE_MENUABOUT, 0, 0);
             Module.PostMessageA(hwd_PfMgr, (uint)ENM_PLUGIN_MESSAGE.PM_DISABLE_MENUABOUT, 0, 0);
             ProfileList.Enabled = true;
-            btnVPNOn.Enabled = true;
-            btnVPNOff.Enabled = true;
+            getVPNStatus();
             lblWiFiNetwork.Enabled = true;
             if (m_hwAntennaState != (int)WLAN_RADIO_STATE.WRS_OFF && m_swAntennaState != (int)WLAN_RADIO_STATE.WRS_OFF)
             {

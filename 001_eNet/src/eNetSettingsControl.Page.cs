@@ -61,13 +61,19 @@ namespace eNet
 		}
 
 		/// <summary>
-		/// An option as kept under KEY (the main page reads AutoSwitch and AutoAssociation here);
-		/// unset is its value when it was never set.
+		/// An option as kept under KEY (the main page reads AutoSwitch, AutoAssociation and the VPN
+		/// settings here); unset is its value when it was never set.
 		/// </summary>
 		internal static bool option(string name, int unset)
 		{
+			return (int)option(name, (object)unset) != 0;
+		}
+
+		// the same for an option that is not on or off (the VPN program's path)
+		internal static object option(string name, object unset)
+		{
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KEY))
-				return (int)key.GetValue(name, unset) != 0;
+				return key.GetValue(name, unset);
 		}
 
 		private void setOption(string name, bool value)
