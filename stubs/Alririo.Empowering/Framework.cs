@@ -88,7 +88,7 @@ namespace Alririo.Empowering.Windows.Forms
         static UserControl() { NativeBridge.Register(); }
     }
 
-    /// <summary>A borderless dialog with its own caption buttons.</summary>
+    /// <summary>A borderless dialog with its own caption (icon and Text) and caption buttons.</summary>
     public class Dialog : Form
     {
         static Dialog() { NativeBridge.Register(); }
@@ -108,6 +108,30 @@ namespace Alririo.Empowering.Windows.Forms
         }
 
         public Bitmap CaptionIcon { get; set; }
+
+        /// <summary>Shows close, and help with HelpButton, at the top right where the form left them unplaced.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            m_btnMin.Visible = false;
+            m_btnHelp.Visible = HelpButton;
+            int right = ClientSize.Width - 6;
+            foreach (SWF.Button b in new[] { m_btnClose, m_btnHelp })
+            {
+                b.Font = new Font(FontFamily.GenericSansSerif, 7f);
+                b.Size = new Size(20, 20);	// as made: the form's scaling leaves no room for the glyph
+                if (b.Location == Point.Empty) b.Location = new Point(right - b.Width, 10);
+                right = b.Left - 2;
+            }
+            base.OnLoad(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (CaptionIcon != null) e.Graphics.DrawImage(CaptionIcon, 10, 8, 16, 16);
+            using (Font bold = new Font(Font, FontStyle.Bold))
+                TextRenderer.DrawText(e.Graphics, Text, bold, new Point(CaptionIcon != null ? 30 : 10, 10), ForeColor);
+        }
     }
 
     public class Panel : SWF.Panel
@@ -128,6 +152,13 @@ namespace Alririo.Empowering.Windows.Forms
 
     public class Button : SWF.Button
     {
+        /// <summary>Without a skin image, light text is drawn on a dark face instead of a light one.</summary>
+        public override Color BackColor
+        {
+            get { return BackgroundImage == null && ForeColor.GetBrightness() > 0.9f && base.BackColor.GetBrightness() > 0.6f ? SystemColors.ControlDarkDark : base.BackColor; }
+            set { base.BackColor = value; }
+        }
+
         public bool AutoResizeWithText { get; set; }
         public Color DisableTextColor { get; set; }
         public TextRenderingHint TextRendering { get; set; }
@@ -271,7 +302,7 @@ namespace Alririo.Empowering.Windows.Forms
         {
             Bitmap bm = !Enabled ? DisabledImage : NormalImage;
             if (bm == null) { base.OnPaint(e); return; }
-            e.Graphics.Clear(BackColor.A < 255 && Parent != null ? Parent.BackColor : BackColor);
+            if (BackColor.A < 255) base.OnPaintBackground(e); else e.Graphics.Clear(BackColor);	// transparent: what is behind it
             e.Graphics.DrawImage(bm, Strechable ? ClientRectangle : new Rectangle(Point.Empty, bm.Size));
             if (TextVisiable) TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText);
         }
@@ -483,13 +514,15 @@ namespace Alririo.Empowering.Windows.Forms
 
     /// <summary>
     /// A borderless desktop widget. Its "post" controls are not child windows: they are painted
-    /// over the background, in the order they were added.
+    /// over the background, in the order they were added, and redrawn when their text, image or
+    /// visibility changes.
     /// </summary>
     public class BaseWidget : Form
     {
         static BaseWidget() { NativeBridge.Register(); }
         protected SWF.Button buttonClose = new SWF.Button();
         private readonly ArrayList postControls = new ArrayList();
+        private readonly Hashtable seen = new Hashtable();	// each post control's text, image and visibility
 
         public BaseWidget()
         {
@@ -499,9 +532,27 @@ namespace Alririo.Empowering.Windows.Forms
             buttonClose.Click += (s, e) => Close();
             Controls.Add(buttonClose);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
+            Application.Idle += RedrawChanged;
+            Disposed += (s, e) => Application.Idle -= RedrawChanged;
         }
 
         protected void AddPostControl(Control control) { postControls.Add(control); }
+
+        private static Image ImageOf(Control control)
+        {
+            return control is SWF.PictureBox pb ? pb.Image : control is SWF.Label lb ? lb.Image : null;
+        }
+
+        private void RedrawChanged(object sender, EventArgs e)
+        {
+            foreach (Control control in postControls)
+            {
+                object now = Tuple.Create(control.Text, ImageOf(control), control.Visible);
+                if (now.Equals(seen[control])) continue;
+                seen[control] = now;
+                Invalidate(control.Bounds);
+            }
+        }
 
         protected void OnPaint() { Invalidate(); }
 
@@ -513,7 +564,7 @@ namespace Alririo.Empowering.Windows.Forms
         protected void DrawControl(Graphics g, Control control)
         {
             if (control == null || !control.Visible) return;
-            Image image = control is SWF.PictureBox pb ? pb.Image : control is SWF.Label lb ? lb.Image : null;
+            Image image = ImageOf(control);
             if (image != null)
                 g.DrawImage(image, control.Bounds);
             if (!(control is SWF.PictureBox) && !string.IsNullOrEmpty(control.Text))

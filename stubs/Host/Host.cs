@@ -2,7 +2,8 @@
 // ("Alririo Empowering Technology"), which loads the plug-in. It starts the tray stand-in, creates
 // eNetPlugin, shows its launch-bar entry (image and tooltip, re-read on OnUpdateApp), its page
 // buttons, its page and its widget; opens the page on 0x0903 with the plug-in's ID; F1 asks the
-// plug-in for help; on exit it closes the page and the widget. It does the host's part and no more.
+// plug-in for help; dragging the launch-bar entry shows the plug-in's drag cursor; on exit it closes
+// the page and the widget. It does the host's part and no more.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace Host
         readonly TrayWindow tray = new TrayWindow();
         readonly IPlugin plugin;
         readonly Button launchBar = new Button();
-        readonly ToolTip tooltip = new ToolTip();
+        readonly ToolTip tooltip = new ToolTip { ShowAlways = true };	// a launch bar's tips show on an inactive window too
         readonly FlowLayoutPanel strip = new FlowLayoutPanel();
         Control page;
         Form widget;
@@ -41,6 +42,8 @@ namespace Host
             launchBar.Text = plugin.AppName;
             launchBar.TextImageRelation = TextImageRelation.ImageBeforeText;
             launchBar.Click += (s, e) => OpenPage();
+            launchBar.MouseMove += (s, e) => { if (e.Button == MouseButtons.Left) launchBar.Cursor = plugin.AppDNDCursor; };
+            launchBar.MouseUp += (s, e) => launchBar.Cursor = Cursors.Default;
             strip.SetBounds(138, 4, 498, 32);
             foreach (Control button in plugin.AppFuncBtns)
             {

@@ -2,7 +2,8 @@
 // hidden window in the host example's process. It answers the plug-in's state query (1334) by
 // posting the state (1335) to the window named in wParam, computed from the wireless card of the
 // device stand-in: no card is off, radio off is disabled, not associated is disconnected,
-// associated at no signal yet is connecting, associated is connected.
+// associated at no signal yet is connecting, associated is connected. When that state changes, it
+// asks the window that queried it to query again (1334), as the tray program does.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -12,6 +13,9 @@ namespace Host
     public class TrayWindow : Form
     {
         const int WM_QUERY_TRAY_STATE = 1334, WM_RESULT_TRAY_STATE = 1335;
+        readonly Timer watch = new Timer { Interval = 1000 };
+        IntPtr asker;
+        int answered;
 
         [StructLayout(LayoutKind.Sequential)]
         struct AssociationInfo
@@ -32,6 +36,8 @@ namespace Host
         public TrayWindow()
         {
             CreateHandle();
+            watch.Tick += (s, e) => { if (asker != IntPtr.Zero && State() != answered) PostMessage(asker, WM_QUERY_TRAY_STATE, 0, 0); };
+            watch.Start();
         }
 
         protected override CreateParams CreateParams
@@ -53,7 +59,7 @@ namespace Host
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == WM_QUERY_TRAY_STATE)
-                PostMessage(m.WParam, WM_RESULT_TRAY_STATE, State(), 0);
+                PostMessage(asker = m.WParam, WM_RESULT_TRAY_STATE, answered = State(), 0);
             else
                 base.WndProc(ref m);
         }

@@ -1,6 +1,6 @@
 /* Stand-in for MultiLangDll.dll, the string-table library: a handle per table file of ID=Text
    lines (UTF-8; ';' starts a comment). Texts are handed out as UTF-16. Windows registered with a
-   key get the key's text when the table is applied to them (through USER32's SetWindowTextW). */
+   key get the key's text when a table is next applied (through USER32's SetWindowTextW). */
 #define _GNU_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
@@ -9,11 +9,13 @@
 #include <dlfcn.h>
 
 typedef uint16_t wchar;
-typedef struct { int used, count, nwin; wchar **ids, **texts; intptr_t *wins; wchar **keys; } table;
+typedef struct { int used, count; wchar **ids, **texts; } table;
 
 #define MAX_TABLES 256
 static table tables[MAX_TABLES];
-static int last_handle;
+static int nwin;	/* the windows registered since a table was last applied, and their keys */
+static intptr_t *wins;
+static wchar **keys;
 
 static wchar *utf8_to_16(const char *s, size_t n)
 {
@@ -87,7 +89,7 @@ static int open_table(const char *path)
 		t->count++;
 	}
 	fclose(f);
-	return last_handle = h + 1;
+	return h + 1;
 }
 
 int NewMultiLangHandle(const wchar *fileName)
@@ -129,25 +131,23 @@ int DeleteMultiLangHandle(int handle)
 	int i;
 	if (!t) return 0;
 	for (i = 0; i < t->count; i++) { free(t->ids[i]); free(t->texts[i]); }
-	for (i = 0; i < t->nwin; i++) free(t->keys[i]);
-	free(t->ids); free(t->texts); free(t->wins); free(t->keys);
+	free(t->ids); free(t->texts);
 	memset(t, 0, sizeof *t);
 	return 1;
 }
 
-/* Registers a window with its key on the table created last. */
+/* Registers a window with its key, whatever table is applied next. */
 int RegisterMultiLangInstance(int hwnd, const wchar *key)
 {
-	table *t = get(last_handle);
-	if (!t) return 0;
-	t->wins = realloc(t->wins, (t->nwin + 1) * sizeof(intptr_t));
-	t->keys = realloc(t->keys, (t->nwin + 1) * sizeof(wchar *));
-	t->wins[t->nwin] = hwnd;
-	t->keys[t->nwin++] = wdup(key);
+	wins = realloc(wins, (nwin + 1) * sizeof(intptr_t));
+	keys = realloc(keys, (nwin + 1) * sizeof(wchar *));
+	wins[nwin] = hwnd;
+	keys[nwin++] = wdup(key);
 	return 1;
 }
 
-/* Sets each registered window's text from the table. */
+/* Sets the text of each window registered since the last call whose key the table has; a window
+   is set once, so a text the program changed later stays. */
 int TranslateMultiLangInstance(int handle)
 {
 	table *t = get(handle);
@@ -156,9 +156,11 @@ int TranslateMultiLangInstance(int handle)
 	if (!t || !beside_library(path, sizeof path, "libUSER32.so")) return 0;
 	void *user32 = dlopen(path, RTLD_LAZY);
 	int (*setText)(intptr_t, const wchar *) = user32 ? dlsym(user32, "SetWindowTextW") : NULL;
-	for (i = 0; setText && i < t->nwin; i++) {
+	for (i = 0; setText && i < nwin; i++) {
 		wchar *text;
-		if (GetMultiLangText(handle, t->keys[i], &text)) done += setText(t->wins[i], text) != 0;
+		if (GetMultiLangText(handle, keys[i], &text)) done += setText(wins[i], text) != 0;
+		free(keys[i]);
 	}
+	if (setText) nwin = 0;
 	return done;
 }

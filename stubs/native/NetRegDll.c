@@ -32,8 +32,8 @@ static char *next_line(FILE *f, const char *key, char *line, int n)
     return NULL;
 }
 
-/* Rewrites the file at path without its lines that begin with drop (any case), ending it with the
-   line add when add is given. */
+/* Rewrites the file at path with the line add in the place of its first line that begins with drop
+   (any case), or at its end, and without its other such lines; without them all when add is NULL. */
 static int rewrite_lines(const char *path, const char *drop, const char *add)
 {
     char line[512], *text = NULL;
@@ -41,8 +41,13 @@ static int rewrite_lines(const char *path, const char *drop, const char *add)
     FILE *f;
     if ((f = fopen(path, "r"))) {
         while (fgets(line, sizeof line, f)) {
-            size_t l = strlen(line);
-            if (strncasecmp(line, drop, d) == 0) continue;
+            size_t l;
+            if (strncasecmp(line, drop, d) == 0) {
+                if (!add) continue;
+                snprintf(line, sizeof line, "%s\n", add);
+                add = NULL;
+            }
+            l = strlen(line);
             text = realloc(text, len + l + 1);
             memcpy(text + len, line, l + 1);
             len += l;
@@ -152,8 +157,8 @@ int CWLAN_Connect(void *wlan, int index)
 
 int CWLAN_Disconnect(void *wlan, int flag) { (void)flag; return wlan_set_assoc(NULL); }
 
-/* The association (widget, issue 11): the network of the "assoc" line while it is in range, with
-   its signal turned into dBm (100% is -50, 0% is -100) and its security. */
+/* The association (widget, issue 11): the network of the "assoc" line while it is in range and the
+   radio is on, with its signal turned into dBm (100% is -50, 0% is -100) and its security. */
 typedef struct { char SSID[33]; int Rssi, Security, Channel; } ALRIRIO_ASSOCIATION_INFO;
 
 int CWLAN_Association_Info(void *wlan, ALRIRIO_ASSOCIATION_INFO *info)
@@ -162,6 +167,7 @@ int CWLAN_Association_Info(void *wlan, ALRIRIO_ASSOCIATION_INFO *info)
     char assoc[33] = "";
     int n, ok = 0;
     memset(info, 0, sizeof *info);
+    if (wlan_line("radio off", NULL, 0) > 0) return 0;
     wlan_line("assoc", assoc, sizeof assoc);
     n = wlan_read(&list);
     for (int i = 0; i < n && !ok; i++)
@@ -500,7 +506,8 @@ void DeleteRasConnection(const char *name)
 
 /* ---- repair connection, DHCP mode ---- */
 /* The connection stand-in keeps what repair and DHCP did in <stand-in folder>/connection.txt:
-   "repairs N" (repairs asked so far) and "dhcp CARD" (the card switched to DHCP). */
+   "repairs N" (repairs asked so far) and "dhcp CARD" (the card switched to DHCP); the card's
+   adapter line in wlan.txt gets DHCP 1. */
 static int conn_read(char *card, size_t n)
 {
     char line[512];
@@ -536,12 +543,20 @@ int RepairConnection(const char *appRoot)
     return conn_write(repairs + 1, card);
 }
 
-/* SetDHCPMode(card, appRoot): records the card as set to DHCP; FALSE without a card. */
+/* SetDHCPMode(card, appRoot): records the card as set to DHCP and sets its adapter's DHCP field;
+   FALSE without a card. */
 int SetDHCPMode(const char *card, const char *appRoot)
 {
-    char old[256];
-    int repairs = conn_read(old, sizeof old);
+    char old[256], *f[11], line[sizeof st7_line], drop[300], path[1024];
+    int repairs = conn_read(old, sizeof old), k, i, n;
     if (card == NULL || card[0] == 0) return 0;
+    if ((k = st7_find("adapter", card, NULL, f, 11)) >= 8) {
+        n = snprintf(line, sizeof line, "adapter %s", f[0]);
+        for (i = 1; i < k; i++) n += snprintf(line + n, sizeof line - n, "|%s", i == 7 ? "1" : f[i]);
+        snprintf(drop, sizeof drop, "adapter %s|", card);
+        standin_path(path, sizeof path, "wlan.txt");
+        rewrite_lines(path, drop, line);
+    }
     return conn_write(repairs, card);
 }
 
@@ -564,7 +579,7 @@ int CWLAN_Get_CardStatus(void *wlan, int *state)
 int CWLAN_Get_SignalStrength(void *wlan, double *dbm)
 {
     ALRIRIO_ASSOCIATION_INFO info;
-    if (wlan_line("radio off", NULL, 0) != 0 || !CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
+    if (!CWLAN_Association_Info(wlan, &info)) { *dbm = -100; return 1; }
     *dbm = info.Rssi;
     return 0;
 }
