@@ -51,11 +51,10 @@ namespace eNet
 
             refreshProfileList();
             setActiveProfileItem();
-            // the designer starts the page busy; it goes idle once the first status is read
+            // the designer starts the page busy; going idle also reads the VPN state
             changeButtonsState2();
             getAssocInfo();
             getAPCount();
-            getVPNStatus();
 
             // the wireless manager is closed at start, so the 30 s AP refresh runs
             bisWirelessMgrClosed = true;
