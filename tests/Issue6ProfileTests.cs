@@ -157,9 +157,14 @@ public class Issue6ProfileTests
         export.Show();
         CheckedListBox list = F<CheckedListBox>(export, "lstProfile");
         Assert.Equal(new[] { "Home", "Office", "Travel" }, list.Items.Cast<string>().ToArray());
+        F<TextBox>(export, "txtFileName").Text = file;
+        // ticked and unticked by keyboard (no selection change): Export follows the ticks
+        list.SetItemChecked(0, true);
+        Assert.True(F<Button>(export, "btnExport").Enabled);
+        list.SetItemChecked(0, false);
+        Assert.False(F<Button>(export, "btnExport").Enabled);
         list.SetItemChecked(0, true);
         list.SetItemChecked(2, true);
-        F<TextBox>(export, "txtFileName").Text = file;
         F<CheckBox>(export, "cbPassword").Checked = true;
         F<TextBox>(export, "txtPassword").Text = "secret";
         F<TextBox>(export, "txtConfirmPassword").Text = "secret";

@@ -392,13 +392,13 @@ namespace eNet
             }
         }
         /// <summary>
-        /// ItemCheck is raised before the item's checked state changes, so CheckedIndices.Count
-        /// here still holds the count from before this click.
+        /// ItemCheck is raised before the item's checked state changes, so the count is corrected
+        /// by the item's new and current values.
         /// </summary>
         private void lstProfile_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
         {
 
-            if ((txtFileName.Text.Length != 0) && (lstProfile.CheckedIndices.Count > 0))
+            if ((txtFileName.Text.Length != 0) && (lstProfile.CheckedIndices.Count + (e.NewValue == CheckState.Checked ? 1 : 0) - (e.CurrentValue == CheckState.Checked ? 1 : 0) > 0))
             {
                 btnExport.Enabled = true;
             }

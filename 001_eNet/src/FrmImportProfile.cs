@@ -256,6 +256,7 @@ namespace eNet
 			this.CLB_Profile.Sorted = true;
 			this.CLB_Profile.TabIndex = 3;
 			this.CLB_Profile.SelectedIndexChanged += new System.EventHandler(this.CLB_Profile_SelectedIndexChanged);
+			this.CLB_Profile.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.CLB_Profile_ItemCheck);
 			// 
 			// FileName
 			// 
@@ -471,6 +472,13 @@ namespace eNet
 				btnImport.Enabled=false;
 			}
 
+		}
+
+		// A tick by the space bar changes no selection; ItemCheck comes before the change, so the
+		// count is corrected by the item's new and current values.
+		private void CLB_Profile_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
+		{
+			btnImport.Enabled = CLB_Profile.CheckedItems.Count + (e.NewValue == CheckState.Checked ? 1 : 0) - (e.CurrentValue == CheckState.Checked ? 1 : 0) > 0;
 		}
 
 	}

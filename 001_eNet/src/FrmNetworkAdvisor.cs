@@ -29,7 +29,7 @@ namespace eNet
 
 		public CMultiLang m_pMultiLang;
 
-		public System.ComponentModel.Container components = null;
+		public System.ComponentModel.Container components = new System.ComponentModel.Container();
 		 
 		public string szWLAN;
 		public string szLAN;
@@ -233,13 +233,14 @@ namespace eNet
 		}
 
 		/// <summary>
-		/// ShowDialog blocks until the info window closes. The field is then cleared so a fresh
-		/// window is built on each click.
+		/// ShowDialog blocks until the info window closes. The window is then disposed and the field
+		/// cleared, so a fresh window is built on each click.
 		/// </summary>
 		public void btnNetworkInformation_Click(object sender, System.EventArgs e)
 		{
 			this.pNetInfo = new FrmNetInfo();
 			this.pNetInfo.ShowDialog(this);
+			this.pNetInfo.Dispose();
 			this.pNetInfo = null;
 		}
 
@@ -505,13 +506,14 @@ namespace eNet
 		}
 
 		/// <summary>
-		/// Same modal pattern as the network information button: a new window each time, cleared
-		/// after it closes.
+		/// Same modal pattern as the network information button: a new window each time, disposed
+		/// and cleared after it closes.
 		/// </summary>
 		public void btnDiagnosticTools_Click(object sender, System.EventArgs e)
 		{
 			this.pDiagTools = new FrmDiagnosticTools();
 			this.pDiagTools.ShowDialog(this);
+			this.pDiagTools.Dispose();
 			this.pDiagTools = null;
 		}
 	}

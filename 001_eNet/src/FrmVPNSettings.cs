@@ -11,7 +11,7 @@ namespace eNet
 		private const uint HEAP_GENERATE_EXCEPTIONS = 0x00000004;
 		private const uint HEAP_ZERO_MEMORY = 0x00000008;
 
-		private System.ComponentModel.Container components;
+		private System.ComponentModel.Container components = new System.ComponentModel.Container();
 		private Panel panel1;
 		private Button btnOK;
 		private Button btnCancel;
@@ -475,6 +475,7 @@ namespace eNet
 					new string((sbyte *)tmpCredA + 265));
 				m_pAddConnection.SetMode(1);
 				m_pAddConnection.ShowDialog(this);
+				m_pAddConnection.Dispose();
 				//Free memory
 				Module.FreeRasEntry(tmpRasEntryA);
 				Module.FreeRasCredentails(tmpCredA);
@@ -511,6 +512,7 @@ namespace eNet
 				VPNList.SelectedIndex = selectIndex;
 			}
 			
+			m_pAddConnection.Dispose();
 			m_pAddConnection = null;
 		}
 

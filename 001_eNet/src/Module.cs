@@ -748,7 +748,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static void* aij(CWLAN* self, uint flags)
 	{
-		apo(self);
+		DestroyWLAN(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module.delete((void*)self);

@@ -26,6 +26,8 @@ namespace eNet
             m_pAdvisorForm = new FrmNetworkAdvisor(this.Handle);
             m_pAdvisorForm.ShowResult(szaWLAN[0], szaWLAN[1], szaWLAN[2], szaLAN[0], szaLAN[1], szaLAN[2]);
             m_pAdvisorForm.ShowDialog(this);
+            if (m_pAdvisorForm != null)
+                m_pAdvisorForm.Dispose();
             m_pAdvisorForm = null;
         }
 

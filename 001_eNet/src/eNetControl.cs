@@ -478,8 +478,8 @@ namespace eNet
             lblWLANDisconn.Enabled = true;
         }
         /// <summary>
-        /// Greys out the status labels of the side not covered by the mode; the hybrid LAN mode is
-        /// handled like plain LAN, and any other mode changes nothing.
+        /// Greys out the status labels of the side the mode names (LAN, WLAN or, for VM_NONE, both);
+        /// the hybrid LAN mode is handled like plain LAN, and any other mode changes nothing.
         /// </summary>
         private void hideStatusInfo(int Mode)
         {
@@ -724,7 +724,7 @@ namespace eNet
             //test encryption
             if ((EncryptionLevel & (uint)WLAN_ENCRYPTIONLEVEL.NDISUSEREDENCRYPTION1Enabled) > 0)
             {
-                hasEncryption = false;
+                hasEncryption = true;
             }
             else if ((EncryptionLevel & (uint)WLAN_ENCRYPTIONLEVEL.NDISUSEREDENCRYPTION2Enabled) > 0)
             {

@@ -790,6 +790,8 @@ namespace eNet
             // it is open. ClosePage relies on this.
             m_pVPNSetting.ShowDialog(this);
             //[Implementation] End
+            if (m_pVPNSetting != null)
+                m_pVPNSetting.Dispose();
             
 			m_pVPNSetting = null;
 		}
@@ -800,6 +802,8 @@ namespace eNet
 			m_pFrmNetInfo = new FrmNetInfo();
 			m_pFrmNetInfo.ShowDialog(this);
 			//[Implementation] End
+			if (m_pFrmNetInfo != null)
+				m_pFrmNetInfo.Dispose();
 
 			m_pFrmNetInfo = null;
 		}

@@ -337,10 +337,7 @@ namespace eNet
             }
             else if ((AuthLevel & (uint)tag_AE.GET_INFO_ATTRIB_AUTH_TYPE.AUTH_TYPE_WPA) != 0)
             {
-                // A plain WPA bit leaves the AP unauthenticated. It is tested after RSNA, WPANone
-                // and their PSK forms, so an AP that also has one of those bits still counts as
-                // authenticated.
-                isAuthenticated = false;
+                isAuthenticated = true;
             }
             else if ((AuthLevel & (uint)tag_AE.GET_INFO_ATTRIB_AUTH_TYPE.AUTH_TYPE_WPA2PSK) != 0)
             {

@@ -133,6 +133,7 @@ static int wlan_set_assoc(const char *ssid)
 }
 
 void CWLAN_Init(void *wlan) { (void)wlan; }
+void CWLAN_dtor(void *wlan) { (void)wlan; }	/* ??1CWLAN@@UAE@XZ (eNet.dll.config) */
 
 int CWLAN_GetBSSList(void *wlan, ALRIRIO_SCAN_LIST **list, int *count)
 {
