@@ -536,6 +536,14 @@ namespace eNet
 				widget.ClosePage();
 			}
 		}
+
+		// The tray poll ends with the control: its tick would ask a disposed control for its handle.
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				UpdateTimer.Dispose();
+			base.Dispose(disposing);
+		}
         /// <summary>
         /// Shows help for whichever page's icon is checked.
         /// </summary>
