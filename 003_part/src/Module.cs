@@ -24,12 +24,12 @@ internal class Module {
     /// <summary>
     /// The argument is in milliseconds.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity(), DllImport("COREDLL.dll", ExactSpelling=false, CallingConvention=CallingConvention.Winapi, EntryPoint="Sleep", SetLastError=false)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity(), DllImport("KERNEL32.dll", ExactSpelling=false, CallingConvention=CallingConvention.Winapi, EntryPoint="Sleep", SetLastError=false)]
     public static extern void Sleep(uint p0);
     /// <summary>
     /// Returns a null pointer when no window matches.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity(), DllImport("COREDLL.dll", ExactSpelling=false, CallingConvention=CallingConvention.Winapi, EntryPoint="FindWindowA", SetLastError=false)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity(), DllImport("USER32.dll", ExactSpelling=false, CallingConvention=CallingConvention.Winapi, EntryPoint="FindWindowA", SetLastError=false)]
     public unsafe static extern void* FindWindowA(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity(), DllImport("COREDLL.dll", ExactSpelling=false, CallingConvention=CallingConvention.Winapi, PreserveSig=true, EntryPoint="_WinMainCRTStartup", SetLastError=false)]
     public static extern uint _WinMainCRTStartup();
