@@ -41,6 +41,9 @@ public unsafe class Issue5WirelessMgrTests
         Assert.Equal(1, mgr.OpenSimpleSecurityForm((uint)ap));
         Assert.Equal("1A2B3", Read(ap->NetworkKey));
         Assert.Equal(1, ap->KeyIsHex);
+        Key("12G4");    // pasted, a non-hex character inside
+        Assert.Equal(1, mgr.OpenSimpleSecurityForm((uint)ap));
+        Assert.Equal(0, ap->KeyIsHex);
         mgr.DeleteSimpleSecurityForm();
     }
 

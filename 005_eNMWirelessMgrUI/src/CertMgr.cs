@@ -19,11 +19,11 @@ namespace eNMWirelessMgrUI
 
             X509Certificate Cert = null;
 		
-            hStore = new IntPtr(CertUtility.CertOpenSystemStore(IntPtr.Zero, storeName));
+            hStore = CertUtility.CertOpenStore(CertUtility.CERT_STORE_PROV_SYSTEM, 0, 0, store, storeName);
 		
             if(hStore != IntPtr.Zero)
             {
-                hPreCertCtx = new IntPtr(CertUtility.CryptUIDlgSelectCertificateFromStore(hStore, IntPtr.Zero, null, null, CertUtility.CRYPTUI_SELECT_LOCATION_COLUMN , 0, IntPtr.Zero));
+                hPreCertCtx = CertUtility.CryptUIDlgSelectCertificateFromStore(hStore, IntPtr.Zero, null, null, CertUtility.CRYPTUI_SELECT_LOCATION_COLUMN , 0, IntPtr.Zero);
                 if(hPreCertCtx != IntPtr.Zero)
                 {
                     Cert = CertUtility.CertFromContext(hPreCertCtx);

@@ -37,7 +37,7 @@ namespace eNMWirelessMgrUI
 		/// Returns a store handle, or zero on failure. The handle is closed with CertCloseStore.
 		/// </summary>
 		[DllImport("CRYPT32", CharSet = CharSet.Unicode, SetLastError=true)]
-		public static extern Int32 CertOpenSystemStore(IntPtr hprov, string szSubsystemProtocol);
+		public static extern IntPtr CertOpenSystemStore(IntPtr hprov, string szSubsystemProtocol);
 
 		[DllImport("CRYPT32", CharSet=CharSet.Unicode, SetLastError=true)]
 		[return: MarshalAs(UnmanagedType.Bool)]
@@ -48,7 +48,7 @@ namespace eNMWirelessMgrUI
 		/// must be released with CertFreeCertificateContext.
 		/// </summary>
 		[DllImport("Cryptui", CharSet=CharSet.Unicode, SetLastError=true)]
-		public static extern int CryptUIDlgSelectCertificateFromStore(
+		public static extern IntPtr CryptUIDlgSelectCertificateFromStore(
 																		IntPtr hCertStore,
 																		IntPtr hwnd,
 																		string pwszTitle,
@@ -58,7 +58,7 @@ namespace eNMWirelessMgrUI
 																		IntPtr pvReserved);
         
 		[DllImport("CRYPT32", CharSet=CharSet.Unicode, SetLastError=true)]
-		public static extern Int32 CertOpenStore(
+		public static extern IntPtr CertOpenStore(
 												Int32     storeProvider,
 												Int32     encodingType,
 												Int32     hcryptProv,
@@ -71,7 +71,7 @@ namespace eNMWirelessMgrUI
 		/// returned after the last one. The previous context passed in is released by the call.
 		/// </summary>
 		[DllImport("CRYPT32", CharSet=CharSet.Unicode, SetLastError=true)]
-		public static extern Int32 CertEnumCertificatesInStore(
+		public static extern IntPtr CertEnumCertificatesInStore(
 																IntPtr storeProvider,
 																IntPtr prevCertContext
 																);

@@ -28,8 +28,8 @@ namespace eNMWirelessMgrUI
 		}
 		private Int32 Init()
 		{
-			Int32 hStore  =  0;
-			Int32 hPreCertCtx;		
+			IntPtr hStore  =  IntPtr.Zero;
+			IntPtr hPreCertCtx;		
 			Int32 certIndex  =  0;
 			hStore =  CertUtility.CertOpenStore(
 				CertUtility.CERT_STORE_PROV_SYSTEM,
@@ -38,24 +38,24 @@ namespace eNMWirelessMgrUI
 				m_store,
 				m_storeName);
 			
-			hPreCertCtx = CertUtility.CertEnumCertificatesInStore(new IntPtr(hStore),new IntPtr(0));
+			hPreCertCtx = CertUtility.CertEnumCertificatesInStore(hStore,new IntPtr(0));
 			
 			certIndex=0;
 
 			
-			if(hPreCertCtx  != 0)
+			if(hPreCertCtx  != IntPtr.Zero)
 			{
-				while(hPreCertCtx !=0)
+				while(hPreCertCtx !=IntPtr.Zero)
 				{
 					// Inserting at an increasing index keeps the store's enumeration order.
-					base.Insert(certIndex,CertUtility.CertFromContext(new IntPtr(hPreCertCtx)));
+					base.Insert(certIndex,CertUtility.CertFromContext(hPreCertCtx));
 
 					certIndex ++;
-					hPreCertCtx = CertUtility.CertEnumCertificatesInStore(new IntPtr(hStore),new IntPtr(hPreCertCtx));
+					hPreCertCtx = CertUtility.CertEnumCertificatesInStore(hStore,hPreCertCtx);
 				}
 			}
 			// The store is closed only after enumeration has returned zero.
-			CertUtility.CertCloseStore(new IntPtr(hStore),0);
+			CertUtility.CertCloseStore(hStore,0);
 			return base.Count;
 			
 		}

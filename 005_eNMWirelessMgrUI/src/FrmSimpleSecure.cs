@@ -307,8 +307,8 @@ namespace eNMWirelessMgrUI
         }
 
         /// <summary>
-        /// Both key boxes share this handler and one flag. Only the newest last character is
-        /// checked, so the flag tracks typing one character at a time.
+        /// Both key boxes share this handler and one flag, which tells whether the network key
+        /// (not the confirm box) is hex: every character of it is checked, pasted or typed.
         /// </summary>
         private void EditNetworkKkey_TextChanged(object sender, System.EventArgs e)
         {
@@ -316,24 +316,20 @@ namespace eNMWirelessMgrUI
             int len;
             char c, upper;
 
-            sText = ((System.Windows.Forms.TextBox)sender).Text;
+            sText = EditNetworkKkey.Text;
             len = sText.Length;
 
-            if(len > 0)
+            m_bKeyIsHex = true;
+            for (int i = 0; i < len; i++)
             {
-                c = sText[len-1];
+                c = sText[i];
                 upper = Char.ToUpper(c);
-                // One character outside 0-9 and A-F (either case) clears the flag. Later hex
-                // characters do not set it again.
+                // One character outside 0-9 and A-F (either case) clears the flag; an empty key
+                // counts as hex.
                 if( !Char.IsDigit(c) && (upper > 'F' || upper < 'A') )
                 {
                     m_bKeyIsHex = false;
                 }
-            }
-            else
-            {
-                // Only an empty box sets the flag back to true.
-                m_bKeyIsHex = true;
             }
         }
     }

@@ -335,6 +335,7 @@ namespace eNMWirelessMgrUI
                     this.m_dwCCXFeature |= 0x80;
                 }
             }
+            setting.Dispose();
         }
 
         private void CBValServerCert_CheckedChanged(object sender, EventArgs e)

@@ -153,6 +153,11 @@ namespace eNMWirelessMgrUI
 				{
 					components.Dispose();
 				}
+				// the icon initImage loaded from its file
+				if(pictureBox1.Image != null)
+				{
+					pictureBox1.Image.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}

@@ -7,8 +7,8 @@ typedef struct STORE {
 	void *(*next)(struct STORE *, void *);
 } STORE;
 
-int32_t CryptUIDlgSelectCertificateFromStore(STORE *store, void *hwnd, const void *title,
+void *CryptUIDlgSelectCertificateFromStore(STORE *store, void *hwnd, const void *title,
 	const void *text, int32_t dontUseColumn, int32_t flags, void *reserved)
 {
-	return store ? (int32_t)(intptr_t)store->next(store, 0) : 0;
+	return store ? store->next(store, 0) : 0;
 }
