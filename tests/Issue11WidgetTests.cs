@@ -82,7 +82,15 @@ public class Issue11WidgetTests : IDisposable
 
         drop.SelectedIndex = 1;
         Assert.Equal(eNMWidget.WidgetState.CONNECTING, widget.eNetStatus);
-        Assert.Contains("assoc Cafe", Read());
+        string state = Read();
+        Assert.Contains("assoc Cafe", state);
+
+        // Cafe leaves the scan list before the next poll: the choice and its label go with it
+        Device("ap 80 0 1 6 00:11:22:33:44:55 HomeNet");
+        widget.refreshAPList();
+        Assert.Equal(-1, widget.SelectedIndex);
+        Assert.Equal("", widget.labelAP.Text);
+        File.WriteAllText(Path.Combine(dir, "wlan.txt"), state);
 
         widget.getAssocInfo();
         Assert.Equal(eNMWidget.WidgetState.CONNECTED, widget.eNetStatus);

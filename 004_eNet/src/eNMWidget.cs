@@ -160,6 +160,9 @@ namespace eNet
 				{
 					components.Dispose();
 				}
+				// the connecting animation and the drag lock end with the widget
+				timerIcon.Dispose();
+				dragMutex.Close();
 			}
 			base.Dispose( disposing );
 		}
@@ -677,13 +680,15 @@ namespace eNet
 		private int getFormWidth()
 		{
 			SizeF size = SizeF.Empty;
+			Graphics g = frm.CreateGraphics();
 			for (int i=0;i<lstAP.Count;i++)
 			{
 				ItemInTransDropDownForm item = lstAP[i] as ItemInTransDropDownForm;
-				SizeF itemSize = frm.CreateGraphics().MeasureString(item.m_strItem, frm.Font);
+				SizeF itemSize = g.MeasureString(item.m_strItem, frm.Font);
 				if (itemSize.Width > size.Width)
 					size = itemSize;
 			}
+			g.Dispose();
 			return (int)Math.Ceiling(size.Width);
 		}
         #endregion
@@ -888,6 +893,9 @@ namespace eNet
 						}
 					}
 				}
+				// The selected item left the list: the selection and its label are cleared.
+				if (selectedIndex >= lstAP.Count || lstAP[selectedIndex] != itemSelcted)
+					SelectedIndex = -1;
 			}
 			else
 			{				
