@@ -263,10 +263,8 @@ namespace eNet
 		public StringCollection Version{
 			get{
 				if (versionCollection==null){
-					string tmpVersion = null;
 					versionCollection = new StringCollection();
-					tmpVersion = String.Format("{0},{1}.{2}.{3}",AppName,version.Major,version.Minor,version.Build);
-					versionCollection.Add(tmpVersion);
+					versionCollection.Add(String.Format("{0},{1}.{2}.{3}",AppName,version.Major,version.Minor,version.Build));
 				}
 				return versionCollection;
 			}				
