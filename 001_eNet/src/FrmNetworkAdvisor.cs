@@ -253,9 +253,6 @@ namespace eNet
 		public void ShowResult(string[] szaWLAN1, string[] szaWLAN2, string[] szaWLAN3, 
 							   string[] szaLAN1, string[] szaLAN2, string[] szaLAN3)
 		{
-			// The name is misleading: this local holds true, so each "!= fals" test below passes
-			// only when the sentence has no hyperlink.
-			bool fals = true;
 			string szTemp;
 			int i, j;
 			
@@ -286,7 +283,7 @@ namespace eNet
 				// No hyperlink: the string is written whole as plain text. Otherwise it is split
 				// into parts, and only the parts flagged in baParsedIsHyperlink become clickable
 				// links.
-				if(sentence.bHaveHyperlink != fals)
+				if(!sentence.bHaveHyperlink)
 				{
 					// Each item ends with a blank line, whether or not it has links.
 					szTemp += "\n\n";
@@ -325,7 +322,7 @@ namespace eNet
 			{
 				szTemp = szaWLAN2[i];
 				Sentence sentence = new Sentence(szTemp);
-				if(sentence.bHaveHyperlink != fals)
+				if(!sentence.bHaveHyperlink)
 				{
 					szTemp += "\n\n";
 					this.richTextBox1.SelectedText = szTemp;
@@ -361,7 +358,7 @@ namespace eNet
 			{
 				szTemp = szaWLAN3[i];
 				Sentence sentence = new Sentence(szTemp);
-				if(sentence.bHaveHyperlink != fals)
+				if(!sentence.bHaveHyperlink)
 				{
 					szTemp += "\n\n";
 					this.richTextBox1.SelectedText = szTemp;
@@ -405,7 +402,7 @@ namespace eNet
 			{
 				szTemp = szaLAN1[i];
 				Sentence sentence = new Sentence(szTemp);
-				if(sentence.bHaveHyperlink != fals)
+				if(!sentence.bHaveHyperlink)
 				{
 					szTemp += "\n\n";
 					this.richTextBox1.SelectedText = szTemp;
@@ -441,7 +438,7 @@ namespace eNet
 			{
 				szTemp = szaLAN2[i];
 				Sentence sentence = new Sentence(szTemp);
-				if(sentence.bHaveHyperlink != fals)
+				if(!sentence.bHaveHyperlink)
 				{
 					szTemp += "\n\n";
 					this.richTextBox1.SelectedText = szTemp;
@@ -477,7 +474,7 @@ namespace eNet
 			{
 				szTemp = szaLAN3[i];
 				Sentence sentence = new Sentence(szTemp);
-				if(sentence.bHaveHyperlink != fals)
+				if(!sentence.bHaveHyperlink)
 				{
 					szTemp += "\n\n";
 					this.richTextBox1.SelectedText = szTemp;
