@@ -29,22 +29,16 @@ namespace eNet
 		/// </summary>
 		public void initUI() {
 			Point lblNamePos = this.lblName.Location;
-			Size sizePOS = this.cboMethod.Size;
-			lblNamePos.X = this.cboMethod.Location.X + sizePOS.Width + 2;
+			lblNamePos.X = this.cboMethod.Location.X + this.cboMethod.Size.Width + 2;
 			this.lblName.Location = lblNamePos;
 			Point editTPos = this.editTarget.Location;
-			Point pointPOS = this.lblName.Location;
-			Size sizePOS_1 = this.lblName.Size;
-			editTPos.X = pointPOS.X + sizePOS_1.Width + 2;
+			editTPos.X = this.lblName.Location.X + this.lblName.Size.Width + 2;
 			this.editTarget.Location = editTPos;
-			sizePOS = this.editTarget.Size;
-			Point pointPOS_1 = this.Memo1.Location;
-			Size sizePOS_2 = this.Memo1.Size;
-			Size sizePOS_3 = this.btnRun.Size;
+			Size editTSize = this.editTarget.Size;
 			// editTarget ends btnRun's width plus 2 px before Memo1's right edge. With the
 			// designer values, X = 162 + 37 + 2 = 201 and width = 20 + 406 - 72 - 2 - 201 = 151.
-			sizePOS.Width = -2 - editTPos.X - sizePOS_3.Width + sizePOS_2.Width + pointPOS_1.X;
-			this.editTarget.Size = sizePOS;
+			editTSize.Width = -2 - editTPos.X - this.btnRun.Size.Width + this.Memo1.Size.Width + this.Memo1.Location.X;
+			this.editTarget.Size = editTSize;
 		}
 		private System.ComponentModel.Container components;
 		private Alririo.Empowering.Windows.Forms.Panel panel1;

@@ -41,10 +41,9 @@ namespace eNet
 		protected override unsafe void Dispose(bool disposing) {
 			if(disposing && (this.components != null)) {
 				this.m_pMultiLang.__dtor();
-				CWLAN* __nPointer = this.pWLAN;
-				if(__nPointer != null) {
-					Module.DestroyWLAN(__nPointer);
-					Module.delete((void*)__nPointer);
+				if(this.pWLAN != null) {
+					Module.DestroyWLAN(this.pWLAN);
+					Module.delete(this.pWLAN);
 				}
 				components.Dispose();
 			}
@@ -168,10 +167,10 @@ namespace eNet
 		/// wired (type 6) and wireless (type 71) adapters are the default cards.
 		/// </summary>
 		private unsafe void showNetInfo() {
-			sbyte* text = stackalloc sbyte[260];
-			text[0] = 0;
-			Module.GetComputersName(text);
-			addLine("TAG_NETINFO_COMPUTER", new string(text));
+			sbyte* buffer = stackalloc sbyte[260];
+			buffer[0] = 0;
+			Module.GetComputersName(buffer);
+			addLine("TAG_NETINFO_COMPUTER", new string(buffer));
 			_ALRIRIO_IP_ADAPTER_INFO info = new _ALRIRIO_IP_ADAPTER_INFO();
 			while(Module.GetAdapterInfo(null, &info) != 0) {
 				string card = new string(info.AdapterName);
@@ -186,9 +185,9 @@ namespace eNet
 				changeFont();
 				this.RichEdit1.AppendText(new string(info.Description) + "\n");
 				changeFont();
-				text[0] = 0;
-				Module.GetAdapterGuid(info.AdapterName, text);
-				addLine("TAG_NETINFO_GUID", new string(text));
+				buffer[0] = 0;
+				Module.GetAdapterGuid(info.AdapterName, buffer);
+				addLine("TAG_NETINFO_GUID", new string(buffer));
 				addLine("TAG_NETINFO_MAC", new string(info.Address));
 				addLine("TAG_NETINFO_IP", new string(info.IpAddress));
 				addLine("TAG_NETINFO_MASK", new string(info.IpMask));
@@ -206,10 +205,9 @@ namespace eNet
 			return this.m_pMultiLang.getText(tag);
 		}
 		private void changeFont() {
-			bool isBold = true;
 			Font font = this.RichEdit1.SelectionFont;
 			FontStyle newFontStyle;
-			if(this.RichEdit1.SelectionFont.Bold != isBold) {
+			if(!this.RichEdit1.SelectionFont.Bold) {
 				newFontStyle = FontStyle.Bold;
 			}
 			else {
@@ -222,19 +220,14 @@ namespace eNet
 		/// RichEdit1's right edge.
 		/// </summary>
 		private void initUI() {
-			Point pointPOS = this.pictureBox1.Location;
-			Point pointPOS_1 = this.lblDetailInfo.Location;
-			Size sizePOS = this.lblDetailInfo.Size;
-			pointPOS.X = pointPOS_1.X + sizePOS.Width + 3;
-			this.pictureBox1.Location = pointPOS;
-			sizePOS = this.pictureBox1.Size;
-			Point pointPOS_2 = this.RichEdit1.Location;
-			Size sizePOS_1 = this.RichEdit1.Size;
-			Point pointPOS_3 = this.pictureBox1.Location;
+			Point linePos = this.pictureBox1.Location;
+			linePos.X = this.lblDetailInfo.Location.X + this.lblDetailInfo.Size.Width + 3;
+			this.pictureBox1.Location = linePos;
+			Size lineSize = this.pictureBox1.Size;
 			// With the designer values, X = 22 + 40 + 3 = 65 and width = 8 - 65 + 391 + 25 = 359,
 			// so the picture ends at 424.
-			sizePOS.Width = 8 - pointPOS_3.X + sizePOS_1.Width + pointPOS_2.X;
-			this.pictureBox1.Size = sizePOS;
+			lineSize.Width = 8 - this.pictureBox1.Location.X + this.RichEdit1.Size.Width + this.RichEdit1.Location.X;
+			this.pictureBox1.Size = lineSize;
 		}
 	}
 }
