@@ -10,9 +10,9 @@ namespace eNet
         /// <summary>
         /// The raw window handle must stay valid until ThreadProc passes it to getScanAPList.
         /// </summary>
-        public unsafe GetAPListThread(eNetControlInterface ptr, global::HWND__* handle)
+        public unsafe GetAPListThread(eNetControlInterface owner, global::HWND__* handle)
         {
-            this.owner = ptr;
+            this.owner = owner;
             this.hwdPfMgr = handle;
         }
 

@@ -6,9 +6,9 @@ namespace eNet
     {
         private eNetControlInterface owner;
 
-        public RepairConnectionThread(eNetControlInterface ptr)
+        public RepairConnectionThread(eNetControlInterface owner)
         {
-            this.owner = ptr;
+            this.owner = owner;
         }
 
         /// <summary>

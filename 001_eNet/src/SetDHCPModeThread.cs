@@ -6,9 +6,9 @@ namespace eNet
     {
         private eNetControlInterface owner;
 
-        public SetDHCPModeThread(eNetControlInterface ptr)
+        public SetDHCPModeThread(eNetControlInterface owner)
         {
-            this.owner = ptr;
+            this.owner = owner;
         }
 
         /// <summary>

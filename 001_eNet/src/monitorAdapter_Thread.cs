@@ -6,9 +6,9 @@ namespace eNet
     {
         private eNetControlInterface owner;
 
-        public monitorAdapter_Thread(eNetControlInterface ptr)
+        public monitorAdapter_Thread(eNetControlInterface owner)
         {
-            this.owner = ptr;
+            this.owner = owner;
         }
 
         /// <summary>
