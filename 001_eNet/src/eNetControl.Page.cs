@@ -680,7 +680,7 @@ internal partial class Module
         return client;
     }
 
-    // VPN dial state (issue 9): dial and hang up a RAS phone-book entry
+    // dial and hang up a RAS phone-book entry
     [DllImport("NetRegDll.dll", EntryPoint = "DialRasConnection", CallingConvention = CallingConvention.StdCall)]
     public unsafe static extern int DialRasConnection([In] sbyte* p0);
 

@@ -779,9 +779,7 @@ namespace eNet
             ImageItem item = new ImageItem(APName, (isOpen) ? null : imgKey.Image, imgBandMode);
             if (isInProfile)
             {
-                Color DarkColor;
-                DarkColor = Color.FromArgb(255, 239, 153);
-                item.BackColor = DarkColor;
+                item.BackColor = Color.FromArgb(255, 239, 153);
             }
             APList.Items.Add(item);
         }
@@ -1010,8 +1008,7 @@ namespace eNet
         /// </summary>
         public void updateAssocInfo()
         {
-            MethodInvoker m = new MethodInvoker(getAssocInfo);
-            Invoke(m);
+            Invoke(new MethodInvoker(getAssocInfo));
         }
         #endregion eNetControlInterface functions
 
