@@ -35,52 +35,52 @@ namespace eNMWirelessMgrUI
             this.lblMessage3.TextAlign = ContentAlignment.TopLeft;
             this.lblCBPAC.TextAlign = ContentAlignment.TopLeft;
             this.lblRBDomainName.TextAlign = ContentAlignment.TopLeft;
-            int num;
-            int num2; 
-            // num3 is the width of the widest label in the authentication column. The combo boxes
-            // to its right are all pushed by one shared offset, so they stay in line.
-            int num3 = Math.Max(this.lblNetworkAuth.Size.Width, Math.Max(this.lblEncryption.Size.Width, this.CBenable1xAuth.Size.Width));
-            int num4 = this.lblNetworkAuth.Location.X + (num3 - this.ComboBNetworkAuth.Location.X) - 3;
-            int num5 = num3 - this.ComboB1xAuthAlg.Location.X + this.CBenable1xAuth.Location.X;
-            // Example: num3 = 120, lblNetworkAuth.X = 10, ComboBNetworkAuth.X = 100,
-            // ComboB1xAuthAlg.X = 110, CBenable1xAuth.X = 10. Then num4 = 10 + 20 - 3 = 27, num5 =
-            // 20 and num6 = max(31, 20) = 31.
-            int num6 = Math.Max(num4 + 4, num5);
-            this.ComboBNetworkAuth.Location = new Point(this.ComboBNetworkAuth.Location.X + num6, this.ComboBNetworkAuth.Location.Y);
-            this.ComboBSecurity.Location = new Point(this.ComboBSecurity.Location.X + num6, this.ComboBSecurity.Location.Y);
-            this.ComboB1xAuthAlg.Location = new Point(this.ComboB1xAuthAlg.Location.X + num6, this.ComboB1xAuthAlg.Location.Y);
-            this.btnCCXsetting.Location = new Point(this.btnCCXsetting.Location.X + num6, this.btnCCXsetting.Location.Y);
+            int caShift1;
+            int caShift2; 
+            // authLabelWidth is the width of the widest label in the authentication column. The combo
+            // boxes to its right are all pushed by one shared offset, so they stay in line.
+            int authLabelWidth = Math.Max(this.lblNetworkAuth.Size.Width, Math.Max(this.lblEncryption.Size.Width, this.CBenable1xAuth.Size.Width));
+            int networkAuthShift = this.lblNetworkAuth.Location.X + (authLabelWidth - this.ComboBNetworkAuth.Location.X) - 3;
+            int eapShift = authLabelWidth - this.ComboB1xAuthAlg.Location.X + this.CBenable1xAuth.Location.X;
+            // Example: authLabelWidth = 120, lblNetworkAuth.X = 10, ComboBNetworkAuth.X = 100,
+            // ComboB1xAuthAlg.X = 110, CBenable1xAuth.X = 10. Then networkAuthShift = 10 + 20 - 3 = 27,
+            // eapShift = 20 and comboShift = max(31, 20) = 31.
+            int comboShift = Math.Max(networkAuthShift + 4, eapShift);
+            this.ComboBNetworkAuth.Location = new Point(this.ComboBNetworkAuth.Location.X + comboShift, this.ComboBNetworkAuth.Location.Y);
+            this.ComboBSecurity.Location = new Point(this.ComboBSecurity.Location.X + comboShift, this.ComboBSecurity.Location.Y);
+            this.ComboB1xAuthAlg.Location = new Point(this.ComboB1xAuthAlg.Location.X + comboShift, this.ComboB1xAuthAlg.Location.Y);
+            this.btnCCXsetting.Location = new Point(this.btnCCXsetting.Location.X + comboShift, this.btnCCXsetting.Location.Y);
             // The edit boxes move by the gap between the widest credential label and the user-name
             // box. All four boxes keep one shared left edge.
-            int num9 = Math.Max(Math.Max(this.lblUserName2.Size.Width, this.lblDomain2.Size.Width), Math.Max(this.lblPassword2.Size.Width, this.lblConfirmPassword2.Size.Width));
-            int num10 = num9 - this.EditUserName2.Location.X + this.lblUserName2.Location.X;
-            this.EditUserName2.Location = new Point(this.EditUserName2.Location.X + num10, this.EditUserName2.Location.Y);
-            this.EditDomain2.Location = new Point(this.EditDomain2.Location.X + num10, this.EditDomain2.Location.Y);
-            this.EditPassword2.Location = new Point(this.EditPassword2.Location.X + num10, this.EditPassword2.Location.Y);
-            this.EditConfirmPassword2.Location = new Point(this.EditConfirmPassword2.Location.X + num10, this.EditConfirmPassword2.Location.Y);
+            int credLabelWidth2 = Math.Max(Math.Max(this.lblUserName2.Size.Width, this.lblDomain2.Size.Width), Math.Max(this.lblPassword2.Size.Width, this.lblConfirmPassword2.Size.Width));
+            int editShift2 = credLabelWidth2 - this.EditUserName2.Location.X + this.lblUserName2.Location.X;
+            this.EditUserName2.Location = new Point(this.EditUserName2.Location.X + editShift2, this.EditUserName2.Location.Y);
+            this.EditDomain2.Location = new Point(this.EditDomain2.Location.X + editShift2, this.EditDomain2.Location.Y);
+            this.EditPassword2.Location = new Point(this.EditPassword2.Location.X + editShift2, this.EditPassword2.Location.Y);
+            this.EditConfirmPassword2.Location = new Point(this.EditConfirmPassword2.Location.X + editShift2, this.EditConfirmPassword2.Location.Y);
             this.EditServerName.Location = new Point(this.lblServerName.Size.Width + this.lblServerName.Location.X, this.EditServerName.Location.Y);
             this.ComboBKeyIndex.Location = new Point(this.lblKeyIndex.Size.Width + this.lblKeyIndex.Location.X, this.ComboBKeyIndex.Location.Y);
             this.ComboBKeyType2.Location = new Point(this.lblKeyIndex1.Size.Width + this.lblKeyIndex1.Location.X, this.ComboBKeyType2.Location.Y);
             this.EditRoamingID1.Location = new Point(this.lblRoamingID1.Size.Width + this.lblRoamingID1.Location.X, this.EditRoamingID1.Location.Y);
             this.EditRoamingID2.Location = new Point(this.lblRoamingID2.Size.Width + this.lblRoamingID2.Location.X, this.EditRoamingID2.Location.Y);
             this.lblSSID.Location = new Point(this.lblNetworkName.Size.Width + this.lblNetworkName.Location.X - 2, this.lblSSID.Location.Y);
-            int num11 = this.Label2.Location.X + this.Label2.Size.Width;
-            this.pictureBox2.Location = new Point(num11, this.pictureBox2.Location.Y);
-            // The line image runs from the end of the heading label to x = 425. num12 below does
-            // the same, ending at x = 413.
-            this.pictureBox2.Size = new Size(425 - num11, this.pictureBox2.Size.Height);
-            int num12 = this.lblGroupBox1.Location.X + this.lblGroupBox1.Size.Width;
-            this.pictureBox4.Location = new Point(num12, this.pictureBox4.Location.Y);
-            this.pictureBox4.Size = new Size(413 - num12, this.pictureBox4.Size.Height);
+            int headingEnd = this.Label2.Location.X + this.Label2.Size.Width;
+            this.pictureBox2.Location = new Point(headingEnd, this.pictureBox2.Location.Y);
+            // The line image runs from the end of the heading label to x = 425. groupBoxEnd below
+            // does the same, ending at x = 413.
+            this.pictureBox2.Size = new Size(425 - headingEnd, this.pictureBox2.Size.Height);
+            int groupBoxEnd = this.lblGroupBox1.Location.X + this.lblGroupBox1.Size.Width;
+            this.pictureBox4.Location = new Point(groupBoxEnd, this.pictureBox4.Location.Y);
+            this.pictureBox4.Size = new Size(413 - groupBoxEnd, this.pictureBox4.Size.Height);
             this.EditUserName5.Location = new Point(this.lblUserName5.Size.Width + this.lblUserName5.Location.X, this.EditUserName5.Location.Y);
             this.lblSelectedServer.Location = new Point(this.lblDefaultServer.Size.Width + this.lblDefaultServer.Location.X, this.lblSelectedServer.Location.Y);
             // A server-group label wider than 80 takes the extra width from the combo box. The box
             // moves right by the same amount and shrinks by it, so its right edge stays put.
-            int num13 = this.lblServerGroup.Size.Width - 80;
-            if (num13 > 0)
+            int extraWidth = this.lblServerGroup.Size.Width - 80;
+            if (extraWidth > 0)
             {
-                this.ComboBServerGroup.Size = new Size(this.ComboBServerGroup.Size.Width - num13, this.ComboBServerGroup.Size.Height);
-                this.ComboBServerGroup.Location = new Point(this.ComboBServerGroup.Location.X + num13, this.ComboBServerGroup.Location.Y);
+                this.ComboBServerGroup.Size = new Size(this.ComboBServerGroup.Size.Width - extraWidth, this.ComboBServerGroup.Size.Height);
+                this.ComboBServerGroup.Location = new Point(this.ComboBServerGroup.Location.X + extraWidth, this.ComboBServerGroup.Location.Y);
             }
             // AutoSize is switched on before the move so the label measures its own text.
             this.lblSelectPAC.AutoSize = true;
@@ -94,29 +94,29 @@ namespace eNMWirelessMgrUI
             this.dot11Settings.Location = new Point(-2, -32);
             this.panel2.Location = new Point(3, 32);
             this.TunPageControl.Location = new Point(-2, -32);
-            int num14 = Math.Max(Math.Max(this.lblUserName1.Size.Width, this.lblDomain1.Size.Width), Math.Max(this.lblPassword1.Size.Width, this.lblConfirmPassword1.Size.Width));
-            int num15 = num14 - this.EditUserName1.Location.X + this.lblUserName1.Location.X;
-            this.EditUserName1.Location = new Point(this.EditUserName1.Location.X + num15, this.EditUserName1.Location.Y);
-            this.EditDomain1.Location = new Point(this.EditDomain1.Location.X + num15, this.EditDomain1.Location.Y);
-            this.EditPassword1.Location = new Point(this.EditPassword1.Location.X + num15, this.EditPassword1.Location.Y);
-            this.EditConfirmPassword1.Location = new Point(this.EditConfirmPassword1.Location.X + num15, this.EditConfirmPassword1.Location.Y);
+            int credLabelWidth1 = Math.Max(Math.Max(this.lblUserName1.Size.Width, this.lblDomain1.Size.Width), Math.Max(this.lblPassword1.Size.Width, this.lblConfirmPassword1.Size.Width));
+            int editShift1 = credLabelWidth1 - this.EditUserName1.Location.X + this.lblUserName1.Location.X;
+            this.EditUserName1.Location = new Point(this.EditUserName1.Location.X + editShift1, this.EditUserName1.Location.Y);
+            this.EditDomain1.Location = new Point(this.EditDomain1.Location.X + editShift1, this.EditDomain1.Location.Y);
+            this.EditPassword1.Location = new Point(this.EditPassword1.Location.X + editShift1, this.EditPassword1.Location.Y);
+            this.EditConfirmPassword1.Location = new Point(this.EditConfirmPassword1.Location.X + editShift1, this.EditConfirmPassword1.Location.Y);
             this.EditUserName4.Location = new Point(this.lblUserName4.Location.X + this.lblUserName4.Size.Width, this.EditUserName4.Location.Y);
-            int num16 = Math.Max(this.lblCAInfo3.Size.Width, Math.Max(this.lblCAInfo1.Size.Width, this.lblCAInfo2.Size.Width));
-            // num is applied to lbl1..lbl3 only and num2 to lbl4..lbl6. Each group lines up after
-            // the widest of its own three CA-info labels.
-            num = this.lblCAInfo1.Location.X + (num16 - this.lbl1.Location.X) - 3;
-            this.lbl1.Location = new Point(this.lbl1.Location.X + num, this.lbl1.Location.Y);
-            this.lbl2.Location = new Point(this.lbl2.Location.X + num, this.lbl2.Location.Y);
-            this.lbl3.Location = new Point(this.lbl3.Location.X + num, this.lbl3.Location.Y);
-            int num17 = Math.Max(Math.Max(this.lblCAInfo5.Size.Width, this.lblCAInfo4.Size.Width), this.lblCAInfo6.Size.Width);
-            num2 = this.lblCAInfo4.Location.X + (num17 - this.lbl4.Location.X) - 3;
-            this.lbl4.Location = new Point(this.lbl4.Location.X + num2, this.lbl4.Location.Y);
-            this.lbl5.Location = new Point(this.lbl5.Location.X + num2, this.lbl5.Location.Y);
-            this.lbl6.Location = new Point(this.lbl6.Location.X + num2, this.lbl6.Location.Y);
-            int num18 = Math.Max(this.lblAuthProtocol.Size.Width, this.lblUserCred.Size.Width);
-            int num19 = num18 - this.ComboBAuthProtocol.Location.X + this.lblAuthProtocol.Location.X;
-            this.ComboBAuthProtocol.Location = new Point(this.ComboBAuthProtocol.Location.X + num19, this.ComboBAuthProtocol.Location.Y);
-            this.ComboBUserCred.Location = new Point(this.ComboBUserCred.Location.X + num19, this.ComboBUserCred.Location.Y);
+            int caLabelWidth1 = Math.Max(this.lblCAInfo3.Size.Width, Math.Max(this.lblCAInfo1.Size.Width, this.lblCAInfo2.Size.Width));
+            // caShift1 is applied to lbl1..lbl3 only and caShift2 to lbl4..lbl6. Each group lines up
+            // after the widest of its own three CA-info labels.
+            caShift1 = this.lblCAInfo1.Location.X + (caLabelWidth1 - this.lbl1.Location.X) - 3;
+            this.lbl1.Location = new Point(this.lbl1.Location.X + caShift1, this.lbl1.Location.Y);
+            this.lbl2.Location = new Point(this.lbl2.Location.X + caShift1, this.lbl2.Location.Y);
+            this.lbl3.Location = new Point(this.lbl3.Location.X + caShift1, this.lbl3.Location.Y);
+            int caLabelWidth2 = Math.Max(Math.Max(this.lblCAInfo5.Size.Width, this.lblCAInfo4.Size.Width), this.lblCAInfo6.Size.Width);
+            caShift2 = this.lblCAInfo4.Location.X + (caLabelWidth2 - this.lbl4.Location.X) - 3;
+            this.lbl4.Location = new Point(this.lbl4.Location.X + caShift2, this.lbl4.Location.Y);
+            this.lbl5.Location = new Point(this.lbl5.Location.X + caShift2, this.lbl5.Location.Y);
+            this.lbl6.Location = new Point(this.lbl6.Location.X + caShift2, this.lbl6.Location.Y);
+            int protocolLabelWidth = Math.Max(this.lblAuthProtocol.Size.Width, this.lblUserCred.Size.Width);
+            int protocolShift = protocolLabelWidth - this.ComboBAuthProtocol.Location.X + this.lblAuthProtocol.Location.X;
+            this.ComboBAuthProtocol.Location = new Point(this.ComboBAuthProtocol.Location.X + protocolShift, this.ComboBAuthProtocol.Location.Y);
+            this.ComboBUserCred.Location = new Point(this.ComboBUserCred.Location.X + protocolShift, this.ComboBUserCred.Location.Y);
 		}
 
 		private void initAuthTunAlg1()
@@ -136,17 +136,17 @@ namespace eNMWirelessMgrUI
 		/// </summary>
 		private void setEAPFASTPage2()
 		{
-			int num = this.ComboBAuthProtocol.SelectedIndex;
-			int selectedIndex = this.ComboBUserCred.SelectedIndex;
-			if (num != 0)
+			int protocol = this.ComboBAuthProtocol.SelectedIndex;
+			int credential = this.ComboBUserCred.SelectedIndex;
+			if (protocol != 0)
 			{
-				if (num == 1)
+				if (protocol == 1)
 				{
-					if (selectedIndex != 0)
+					if (credential != 0)
 					{
-						if (selectedIndex != 1)
+						if (credential != 1)
 						{
-							if (selectedIndex == 2)
+							if (credential == 2)
 							{
 								this.PageControl1.SelectedIndex = 0;
 								this.lblUserName.Enabled = true;
@@ -181,11 +181,11 @@ namespace eNMWirelessMgrUI
 			else
 			{
 				this.PageControl1.SelectedIndex = 0;
-				if (selectedIndex != 0)
+				if (credential != 0)
 				{
-					if (selectedIndex != 1)
+					if (credential != 1)
 					{
-						if (selectedIndex == 2)
+						if (credential == 2)
 						{
 							this.lblUserName.Enabled = true;
 							this.lblDomain.Enabled = true;
@@ -225,54 +225,54 @@ namespace eNMWirelessMgrUI
 
 		/// <summary>
 		/// Maps a security index to its position in the shorter list used by some network-auth
-		/// modes. num is the 1-based network-auth mode. For modes 3 to 6: 2 becomes 1, 3 becomes 1,
+		/// modes. mode is the 1-based network-auth mode. For modes 3 to 6: 2 becomes 1, 3 becomes 1,
 		/// 4 becomes 2 and 5 becomes 3, and other values pass through. For mode 2, every value
 		/// drops by one. Other modes return the input unchanged.
 		/// </summary>
-		private int shiftSecurityIndex2(int SecurityIindex)
+		private int shiftSecurityIndex2(int SecurityIndex)
 		{
-			int num = this.ComboBNetworkAuth.SelectedIndex + 1;
-			if (3 == num || 5 == num || 4 == num || 6 == num)
+			int mode = this.ComboBNetworkAuth.SelectedIndex + 1;
+			if (3 == mode || 5 == mode || 4 == mode || 6 == mode)
 			{
-				switch (SecurityIindex - 2)
+				switch (SecurityIndex - 2)
 				{
 				case 0:
-					SecurityIindex--;
+					SecurityIndex--;
 					break;
 				case 1:
-					SecurityIindex = 1;
+					SecurityIndex = 1;
 					break;
 				case 2:
-					SecurityIindex = 2;
+					SecurityIndex = 2;
 					break;
 				case 3:
-					SecurityIindex = 3;
+					SecurityIndex = 3;
 					break;
 				}
 			}
-			else if (2 == num)
+			else if (2 == mode)
 			{
-				SecurityIindex--;
+				SecurityIndex--;
 			}
-			return SecurityIindex;
+			return SecurityIndex;
 		}
 
 		/// <summary>
-		/// num is the 1-based network-auth mode. Mode 1: 7 becomes 6. Mode 2: 7 becomes 5, 1 stays
+		/// mode is the 1-based network-auth mode. Mode 1: 7 becomes 6. Mode 2: 7 becomes 5, 1 stays
 		/// 1, and others drop by one. Any other mode: 7 becomes 5 and others drop by one. Example:
 		/// mode 3 with input 4 returns 3.
 		/// </summary>
 		private int shiftAuthAlgIndex2(int AuthAlgIndex)
 		{
-			int num = this.ComboBNetworkAuth.SelectedIndex + 1;
-			if (num == 1)
+			int mode = this.ComboBNetworkAuth.SelectedIndex + 1;
+			if (mode == 1)
 			{
 				if (7 == AuthAlgIndex)
 				{
 					AuthAlgIndex = 6;
 				}
 			}
-			else if (num == 2)
+			else if (mode == 2)
 			{
 				if (7 == AuthAlgIndex)
 				{
@@ -397,12 +397,11 @@ namespace eNMWirelessMgrUI
 		/// </summary>
 		private int shiftAuthTunAlgIndex2(int AuthTunAlgIndex)
 		{
-			int mode = this.ComboB1xAuthAlg.SelectedIndex + 1;
-			int num = this.shiftAuthAlgIndex(mode);
+			int eap = this.shiftAuthAlgIndex(this.ComboB1xAuthAlg.SelectedIndex + 1);
 			int result;
-			if (num != 4)
+			if (eap != 4)
 			{
-				if (num != 5)
+				if (eap != 5)
 				{
 					result = AuthTunAlgIndex;
 				}

@@ -14,10 +14,10 @@ namespace eNMWirelessMgrUI
         /// </summary>
         private int shiftAuthAlgIndex(int AuthAlgIndex)
         {
-            int index = this.ComboBNetworkAuth.SelectedIndex + 1;
+            int mode = this.ComboBNetworkAuth.SelectedIndex + 1;
             // First network-auth entry: positions match codes except the sixth, which is code 7
             // (position 6 gives 7).
-            if (1 == index)
+            if (1 == mode)
             {
                 if (6 == AuthAlgIndex)
                 {
@@ -27,7 +27,7 @@ namespace eNMWirelessMgrUI
             }
             // Second entry: position 1 stays 1, position 5 is code 7, and positions 2 to 4 move up
             // by one (2 gives 3, 4 gives 5).
-            if (2 == index)
+            if (2 == mode)
             {
                 if (5 == AuthAlgIndex)
                 {
@@ -59,11 +59,10 @@ namespace eNMWirelessMgrUI
         /// </summary>
         private int shiftAuthTunAlgIndex(int AuthTunAlgIndex)
         {
-            int num = this.ComboB1xAuthAlg.SelectedIndex + 1;
-            int num2 = this.shiftAuthAlgIndex(num);
+            int eap = this.shiftAuthAlgIndex(this.ComboB1xAuthAlg.SelectedIndex + 1);
             // Outer code 4: position 1 is code 5 and positions 2 to 5 each drop by one (3 gives
             // 2).
-            if (num2 == 4)
+            if (eap == 4)
             {
                 switch (AuthTunAlgIndex)
                 {
@@ -91,7 +90,7 @@ namespace eNMWirelessMgrUI
             }
             // Outer code 5: positions 1, 2 and 3 are codes 4, 6 and 7. Other positions pass
             // through unchanged.
-            if (num2 == 5)
+            if (eap == 5)
             {
                 switch (AuthTunAlgIndex)
                 {
@@ -115,32 +114,32 @@ namespace eNMWirelessMgrUI
         /// Maps a security position to its code for the selected network auth. Entries 3 to 6 use
         /// the table 1 to 2, 2 to 4 and 3 to 5. Entry 2 adds one, and entry 1 keeps the value.
         /// </summary>
-        private int shiftSecurityIndex(int SecurityIindex)
+        private int shiftSecurityIndex(int SecurityIndex)
         {
-            int num = this.ComboBNetworkAuth.SelectedIndex + 1;
-            if (((((3 == num) || (5 == num)) || (4 == num)) || (6 == num)))
+            int mode = this.ComboBNetworkAuth.SelectedIndex + 1;
+            if (((((3 == mode) || (5 == mode)) || (4 == mode)) || (6 == mode)))
             {
-                switch (SecurityIindex)
+                switch (SecurityIndex)
                 {
                     case 1:
-                        SecurityIindex = 2;
-                        return SecurityIindex;
+                        SecurityIndex = 2;
+                        return SecurityIndex;
 
                     case 2:
-                        SecurityIindex = 4;
-                        return SecurityIindex;
+                        SecurityIndex = 4;
+                        return SecurityIndex;
 
                     case 3:
-                        SecurityIindex = 5;
+                        SecurityIndex = 5;
                         break;
                 }
-                return SecurityIindex;
+                return SecurityIndex;
             }
-            if (2 == num)
+            if (2 == mode)
             {
-                SecurityIindex++;
+                SecurityIndex++;
             }
-            return SecurityIindex;
+            return SecurityIndex;
         }
 
         /// <summary>
@@ -149,15 +148,13 @@ namespace eNMWirelessMgrUI
         /// </summary>
         private void ComboBAuthTunAlg_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int authtunneled = this.ComboBAuthTunAlg.SelectedIndex + 1;
-            authtunneled = this.shiftAuthTunAlgIndex(authtunneled);
-            int num2 = this.ComboB1xAuthAlg.SelectedIndex + 1;
-            int num3 = this.shiftAuthAlgIndex(num2);
-            if (num3 == 4)
+            int authtunneled = this.shiftAuthTunAlgIndex(this.ComboBAuthTunAlg.SelectedIndex + 1);
+            int eap = this.shiftAuthAlgIndex(this.ComboB1xAuthAlg.SelectedIndex + 1);
+            if (eap == 4)
             {
                 this.TunPageControl.SelectedIndex = 0;
             }
-            else if (num3 == 5)
+            else if (eap == 5)
             {
                 // Under outer code 5, codes 4 and 6 use page 0 and enable the OTP option, and code
                 // 7 uses page 1. Any other code leaves the page as it is.
@@ -299,9 +296,8 @@ namespace eNMWirelessMgrUI
             }
             // setType gets true only when 802.1X is enabled and the method code, not the list
             // position, is 2, 3, 5 or 7.
-            int num = this.ComboB1xAuthAlg.SelectedIndex + 1;
-            num = this.shiftAuthAlgIndex(num);
-            if (this.CBenable1xAuth.Checked && ((((2 == num) || (7 == num)) || (3 == num)) || (5 == num)))
+            int eap = this.shiftAuthAlgIndex(this.ComboB1xAuthAlg.SelectedIndex + 1);
+            if (this.CBenable1xAuth.Checked && ((((2 == eap) || (7 == eap)) || (3 == eap)) || (5 == eap)))
             {
                 setting.setType(true);
             }
@@ -403,38 +399,38 @@ namespace eNMWirelessMgrUI
                 if (true == this.bCBValServerCertVisible)
                 {
                     this.bCBValServerCertVisible = false;
-                    Point point2 = new Point();
+                    Point loc = new Point();
                     // Hidden: the check box goes back to y 208 (0xd0), and the same controls move
                     // up 30. This must mirror the shown branch exactly, or the positions drift
                     // with each toggle.
                     this.CBValServerCert.Location = new Point(9, 0xd0);
-                    point2 = this.lblCAIssuer.Location;
-                    point2.Y -= 30;
-                    this.lblCAIssuer.Location = point2;
-                    point2 = this.ComboBCAIssuer.Location;
-                    point2.Y -= 30;
-                    this.ComboBCAIssuer.Location = point2;
-                    point2 = this.CBallowCA.Location;
-                    point2.Y -= 30;
-                    this.CBallowCA.Location = point2;
-                    point2 = this.CBSpecifyName.Location;
-                    point2.Y -= 30;
-                    this.CBSpecifyName.Location = point2;
-                    point2 = this.lblServerName.Location;
-                    point2.Y -= 30;
-                    this.lblServerName.Location = point2;
-                    point2 = this.EditServerName.Location;
-                    point2.Y -= 30;
-                    this.EditServerName.Location = point2;
-                    point2 = this.RBServerName.Location;
-                    point2.Y -= 30;
-                    this.RBServerName.Location = point2;
-                    point2 = this.RBDomainName.Location;
-                    point2.Y -= 30;
-                    this.RBDomainName.Location = point2;
-                    point2 = this.lblRBDomainName.Location;
-                    point2.Y -= 30;
-                    this.lblRBDomainName.Location = point2;
+                    loc = this.lblCAIssuer.Location;
+                    loc.Y -= 30;
+                    this.lblCAIssuer.Location = loc;
+                    loc = this.ComboBCAIssuer.Location;
+                    loc.Y -= 30;
+                    this.ComboBCAIssuer.Location = loc;
+                    loc = this.CBallowCA.Location;
+                    loc.Y -= 30;
+                    this.CBallowCA.Location = loc;
+                    loc = this.CBSpecifyName.Location;
+                    loc.Y -= 30;
+                    this.CBSpecifyName.Location = loc;
+                    loc = this.lblServerName.Location;
+                    loc.Y -= 30;
+                    this.lblServerName.Location = loc;
+                    loc = this.EditServerName.Location;
+                    loc.Y -= 30;
+                    this.EditServerName.Location = loc;
+                    loc = this.RBServerName.Location;
+                    loc.Y -= 30;
+                    this.RBServerName.Location = loc;
+                    loc = this.RBDomainName.Location;
+                    loc.Y -= 30;
+                    this.RBDomainName.Location = loc;
+                    loc = this.lblRBDomainName.Location;
+                    loc.Y -= 30;
+                    this.lblRBDomainName.Location = loc;
                 }
             }
         }
