@@ -148,7 +148,7 @@ namespace eNMWirelessMgrUI
 						{
 							if (credential == 2)
 							{
-								this.PageControl1.SelectedIndex = 0;
+								this.PageControl1.SelectedIndex = PAGE_NUM_USER_CRET_1;
 								this.lblUserName.Enabled = true;
 								this.lblDomain.Enabled = true;
 								this.lblPwd.Enabled = true;
@@ -161,12 +161,12 @@ namespace eNMWirelessMgrUI
 						}
 						else
 						{
-							this.PageControl1.SelectedIndex = 1;
+							this.PageControl1.SelectedIndex = PAGE_NUM_USER_CRET_2;
 						}
 					}
 					else
 					{
-						this.PageControl1.SelectedIndex = 0;
+						this.PageControl1.SelectedIndex = PAGE_NUM_USER_CRET_1;
 						this.lblUserName.Enabled = false;
 						this.lblDomain.Enabled = false;
 						this.lblPwd.Enabled = false;
@@ -180,7 +180,7 @@ namespace eNMWirelessMgrUI
 			}
 			else
 			{
-				this.PageControl1.SelectedIndex = 0;
+				this.PageControl1.SelectedIndex = PAGE_NUM_USER_CRET_1;
 				if (credential != 0)
 				{
 					if (credential != 1)

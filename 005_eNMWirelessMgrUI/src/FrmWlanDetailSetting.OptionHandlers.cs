@@ -152,7 +152,7 @@ namespace eNMWirelessMgrUI
             int eap = this.shiftAuthAlgIndex(this.ComboB1xAuthAlg.SelectedIndex + 1);
             if (eap == 4)
             {
-                this.TunPageControl.SelectedIndex = 0;
+                this.TunPageControl.SelectedIndex = PAGE_NUM_OTHERS;
             }
             else if (eap == 5)
             {
@@ -163,11 +163,11 @@ namespace eNMWirelessMgrUI
                     case 4:
                     case 6:
                         this.RBOTP.Enabled = true;
-                        this.TunPageControl.SelectedIndex = 0;
+                        this.TunPageControl.SelectedIndex = PAGE_NUM_OTHERS;
                         break;
 
                     case 7:
-                        this.TunPageControl.SelectedIndex = 1;
+                        this.TunPageControl.SelectedIndex = PAGE_NUM_TLS;
                         break;
                 }
             }

@@ -74,7 +74,7 @@ namespace eNMWirelessMgrUI
 				Image img = Image.FromFile(m_ResDir + "info_icon_2.png");
 				this.pictureBox1.Image = img;
 			}
-			else if ( 2 == m_Mode )	//warning
+			else if ( MODE_YESNO == m_Mode )	//warning
 			{
 				Image img = Image.FromFile(m_ResDir + "Help.png");
 				this.pictureBox1.Image = img;
