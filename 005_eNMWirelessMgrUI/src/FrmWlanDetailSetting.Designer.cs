@@ -12,12 +12,10 @@ namespace eNMWirelessMgrUI {
     public partial class FrmWlanDetailSetting : Dialog {
 
         /// <summary>
-        /// backColor is reassigned as it goes, so each control takes its latest value; setup
-        /// continues in Part2–Part4.
+        /// Setup continues in Part2–Part4.
         /// </summary>
         private void InitializeComponent()
         {
-        	System.Drawing.Color backColor = System.Drawing.Color.FromArgb(194, 207, 218);
         	this.panel1 = new Alririo.Empowering.Windows.Forms.Panel();
         	this.lblSSID = new System.Windows.Forms.Label();
         	this.Panel_1xSetting = new Alririo.Empowering.Windows.Forms.Panel();
@@ -197,7 +195,7 @@ namespace eNMWirelessMgrUI {
             // 
             // panel1
             // 
-            this.panel1.BackColor = backColor;
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.panel1.Controls.Add(this.lblSSID);
             this.panel1.Controls.Add(this.Panel_1xSetting);
             this.panel1.Controls.Add(this.Label2);
@@ -220,8 +218,7 @@ namespace eNMWirelessMgrUI {
             // lblSSID
             // 
             this.lblSSID.AutoSize = true;
-            backColor = System.Drawing.Color.Transparent;
-            this.lblSSID.BackColor = backColor;
+            this.lblSSID.BackColor = System.Drawing.Color.Transparent;
             this.lblSSID.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(136)));
             this.lblSSID.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblSSID.Location = new System.Drawing.Point(160, 23);
@@ -233,8 +230,7 @@ namespace eNMWirelessMgrUI {
             // 
             // Panel_1xSetting
             // 
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.Panel_1xSetting.BackColor = backColor;
+            this.Panel_1xSetting.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.Panel_1xSetting.Controls.Add(this.dot11Settings);
             this.Panel_1xSetting.Location = new System.Drawing.Point(14, 152);
             this.Panel_1xSetting.Name = "Panel_1xSetting";
@@ -262,7 +258,7 @@ namespace eNMWirelessMgrUI {
             // 
             // pageNone
             // 
-            this.pageNone.BackColor = backColor;
+            this.pageNone.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.pageNone.Controls.Add(this.lblMessage1);
             this.pageNone.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.pageNone.Location = new System.Drawing.Point(0, 30);
@@ -273,7 +269,7 @@ namespace eNMWirelessMgrUI {
             // 
             // lblMessage1
             // 
-            this.lblMessage1.BackColor = backColor;
+            this.lblMessage1.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblMessage1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblMessage1.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblMessage1.Image2 = null;
@@ -287,7 +283,7 @@ namespace eNMWirelessMgrUI {
             // 
             // pageWEPCKIP_KEY
             // 
-            this.pageWEPCKIP_KEY.BackColor = backColor;
+            this.pageWEPCKIP_KEY.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.pageWEPCKIP_KEY.Controls.Add(this.EditEncryptionKey1);
             this.pageWEPCKIP_KEY.Controls.Add(this.ComboBKeyIndex);
             this.pageWEPCKIP_KEY.Controls.Add(this.lblMessage3);
@@ -331,7 +327,7 @@ namespace eNMWirelessMgrUI {
             // 
             // lblMessage3
             // 
-            this.lblMessage3.BackColor = backColor;
+            this.lblMessage3.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblMessage3.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblMessage3.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblMessage3.Image2 = null;
@@ -346,8 +342,7 @@ namespace eNMWirelessMgrUI {
             // lblKeyType1
             // 
             this.lblKeyType1.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblKeyType1.BackColor = backColor;
+            this.lblKeyType1.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblKeyType1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblKeyType1.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblKeyType1.Image2 = null;
@@ -362,8 +357,7 @@ namespace eNMWirelessMgrUI {
             // lblKeyIndex
             // 
             this.lblKeyIndex.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblKeyIndex.BackColor = backColor;
+            this.lblKeyIndex.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblKeyIndex.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblKeyIndex.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblKeyIndex.Image2 = null;
@@ -377,7 +371,7 @@ namespace eNMWirelessMgrUI {
             // 
             // pageWPAPSK_KEY
             // 
-            this.pageWPAPSK_KEY.BackColor = backColor;
+            this.pageWPAPSK_KEY.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.pageWPAPSK_KEY.Controls.Add(this.ComboBKeyType2);
             this.pageWPAPSK_KEY.Controls.Add(this.EditEncryptionKey2);
             this.pageWPAPSK_KEY.Controls.Add(this.lblMessage2);
@@ -421,7 +415,7 @@ namespace eNMWirelessMgrUI {
             // 
             // lblMessage2
             // 
-            this.lblMessage2.BackColor = backColor;
+            this.lblMessage2.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblMessage2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblMessage2.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblMessage2.Image2 = null;
@@ -436,8 +430,7 @@ namespace eNMWirelessMgrUI {
             // lblKeyType2
             // 
             this.lblKeyType2.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblKeyType2.BackColor = backColor;
+            this.lblKeyType2.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblKeyType2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblKeyType2.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblKeyType2.Image2 = null;
@@ -452,8 +445,7 @@ namespace eNMWirelessMgrUI {
             // lblKeyIndex1
             // 
             this.lblKeyIndex1.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblKeyIndex1.BackColor = backColor;
+            this.lblKeyIndex1.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblKeyIndex1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblKeyIndex1.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblKeyIndex1.Image2 = null;
@@ -468,7 +460,7 @@ namespace eNMWirelessMgrUI {
             // 
             // pageMD5_LEAP_EAPFAST
             // 
-            this.pageMD5_LEAP_EAPFAST.BackColor = backColor;
+            this.pageMD5_LEAP_EAPFAST.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.pageMD5_LEAP_EAPFAST.Controls.Add(this.lblSelectPAC);
             this.pageMD5_LEAP_EAPFAST.Controls.Add(this.lblCBPAC);
             this.pageMD5_LEAP_EAPFAST.Controls.Add(this.lblPAC);
@@ -495,8 +487,7 @@ namespace eNMWirelessMgrUI {
             // lblSelectPAC
             // 
             this.lblSelectPAC.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblSelectPAC.BackColor = backColor;
+            this.lblSelectPAC.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblSelectPAC.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblSelectPAC.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblSelectPAC.Image2 = null;
@@ -510,7 +501,7 @@ namespace eNMWirelessMgrUI {
             // 
             // lblCBPAC
             // 
-            this.lblCBPAC.BackColor = backColor;
+            this.lblCBPAC.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblCBPAC.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblCBPAC.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblCBPAC.Image2 = null;
@@ -525,8 +516,7 @@ namespace eNMWirelessMgrUI {
             // lblPAC
             // 
             this.lblPAC.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblPAC.BackColor = backColor;
+            this.lblPAC.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblPAC.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblPAC.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblPAC.Image2 = null;
@@ -541,8 +531,7 @@ namespace eNMWirelessMgrUI {
             // CBPAC
             // 
             this.CBPAC.AutoResize = false;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.CBPAC.BackColor = backColor;
+            this.CBPAC.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.CBPAC.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.CBPAC.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.CBPAC.Location = new System.Drawing.Point(9, 175);
@@ -553,8 +542,7 @@ namespace eNMWirelessMgrUI {
             // CBCCKM
             // 
             this.CBCCKM.AutoResize = false;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.CBCCKM.BackColor = backColor;
+            this.CBCCKM.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.CBCCKM.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.CBCCKM.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.CBCCKM.Location = new System.Drawing.Point(9, 151);
@@ -566,13 +554,10 @@ namespace eNMWirelessMgrUI {
             // btnSelect
             // 
             this.btnSelect.AutoResizeWithText = true;
-            backColor = System.Drawing.Color.Transparent;
-            this.btnSelect.BackColor = backColor;
-            backColor = System.Drawing.Color.FromArgb(168, 168, 168);
-            this.btnSelect.DisableTextColor = backColor;
+            this.btnSelect.BackColor = System.Drawing.Color.Transparent;
+            this.btnSelect.DisableTextColor = System.Drawing.Color.FromArgb(168, 168, 168);
             this.btnSelect.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-            backColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.btnSelect.ForeColor = backColor;
+            this.btnSelect.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.btnSelect.Location = new System.Drawing.Point(311, 171);
             this.btnSelect.Name = "btnSelect";
             this.btnSelect.Size = new System.Drawing.Size(105, 26);
@@ -631,8 +616,7 @@ namespace eNMWirelessMgrUI {
             // lblConfirmPassword2
             // 
             this.lblConfirmPassword2.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblConfirmPassword2.BackColor = backColor;
+            this.lblConfirmPassword2.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblConfirmPassword2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblConfirmPassword2.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblConfirmPassword2.Image2 = null;
@@ -647,8 +631,7 @@ namespace eNMWirelessMgrUI {
             // lblPassword2
             // 
             this.lblPassword2.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblPassword2.BackColor = backColor;
+            this.lblPassword2.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblPassword2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblPassword2.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblPassword2.Image2 = null;
@@ -663,8 +646,7 @@ namespace eNMWirelessMgrUI {
             // lblDomain2
             // 
             this.lblDomain2.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblDomain2.BackColor = backColor;
+            this.lblDomain2.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblDomain2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblDomain2.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblDomain2.Image2 = null;
@@ -679,8 +661,7 @@ namespace eNMWirelessMgrUI {
             // lblUserName2
             // 
             this.lblUserName2.AutoSize = true;
-            backColor = System.Drawing.Color.FromArgb(194, 207, 218);
-            this.lblUserName2.BackColor = backColor;
+            this.lblUserName2.BackColor = System.Drawing.Color.FromArgb(194, 207, 218);
             this.lblUserName2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lblUserName2.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.lblUserName2.Image2 = null;
