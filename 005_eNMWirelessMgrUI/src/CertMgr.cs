@@ -44,7 +44,7 @@ namespace eNMWirelessMgrUI
         /// </summary>
         public static X509CertificateCollection getCertificateCollection(int store, string storeName)
         {
-            return new CertificateCollection((Int32)store ,storeName);
+            return new CertificateCollection(store ,storeName);
         }
     }
 

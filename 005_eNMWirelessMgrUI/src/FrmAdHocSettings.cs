@@ -200,7 +200,7 @@ namespace eNMWirelessMgrUI
             m_pAPSettings = pAPSettings;
             // Reads AP as a null-terminated byte string, so the caller must keep the structure
             // alive and terminated for as long as this form may use the pointer.
-            this.lblSSID.Text = new string((sbyte*)m_pAPSettings->AP);
+            this.lblSSID.Text = new string(m_pAPSettings->AP);
         }
 
 	

@@ -26,28 +26,28 @@ namespace eNMWirelessMgrUI
             // the window handle at this point.
             InitializeComponent();
             m_iMultiLangHandle = Module.CreateMultiLangHandle();
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)btnOK).Handle.ToInt32(), "PACProvisioningForm_btnOK_0");
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)btnCancel).Handle.ToInt32(), "PACProvisioningForm_btnCancel_1");
+            Module.RegisterMultiLangInstance(btnOK.Handle.ToInt32(), "PACProvisioningForm_btnOK_0");
+            Module.RegisterMultiLangInstance(btnCancel.Handle.ToInt32(), "PACProvisioningForm_btnCancel_1");
             // The form and these labels are registered by numeric key strings, while the buttons
             // use name-based keys.
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)this).Handle.ToInt32(), "3119");
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)lblDes).Handle.ToInt32(), "3120");
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)lblProfile).Handle.ToInt32(), "3121");
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)lblAuthority).Handle.ToInt32(), "3122");
-            Module.RegisterMultiLangInstance(((System.Windows.Forms.Control)lblIssued2).Handle.ToInt32(), "3123");
+            Module.RegisterMultiLangInstance(this.Handle.ToInt32(), "3119");
+            Module.RegisterMultiLangInstance(lblDes.Handle.ToInt32(), "3120");
+            Module.RegisterMultiLangInstance(lblProfile.Handle.ToInt32(), "3121");
+            Module.RegisterMultiLangInstance(lblAuthority.Handle.ToInt32(), "3122");
+            Module.RegisterMultiLangInstance(lblIssued2.Handle.ToInt32(), "3123");
             // Must run after every control is registered. Any control registered later is not
             // covered by this call.
             Module.TranslateMultiLangInstance(m_iMultiLangHandle);
             this.BackColor = System.Drawing.SystemColors.Window;
-            ((System.Windows.Forms.Button)btnOK).BackColor = System.Drawing.SystemColors.Window;
-            ((System.Windows.Forms.Button)btnCancel).BackColor = System.Drawing.SystemColors.Window;
+            btnOK.BackColor = System.Drawing.SystemColors.Window;
+            btnCancel.BackColor = System.Drawing.SystemColors.Window;
             // Runs after translation so the AutoSize caption widths reflect the translated text.
             initPos();
         }
 
         private void initPos()
         {
-           ((System.Windows.Forms.Label)lblDes).TextAlign = ContentAlignment.TopLeft;
+           lblDes.TextAlign = ContentAlignment.TopLeft;
 
             // Places the value column right after the widest caption. With the designer sizes, the
             // widest caption is 58, so 58 - 100 + 26 = -16, and the values shift from x 100 to 84.
