@@ -59,17 +59,9 @@ namespace eNMWirelessMgrUI {
 		/// runs. For example, a label at X 45 that is 37 wide puts the box at X 82.
 		/// </summary>
 		private void initPos() {
-			Size size;
 			Point location = Edit1.Location;
-			Size size2;
-			Point location2;
-			Point point = location;
-			location = lblProfileName.Location;
-			location2 = location;
-			size = lblProfileName.Size;
-			size2 = size;
-			point.X = size2.Width + location2.X;
-			Edit1.Location = point;
+			location.X = lblProfileName.Size.Width + lblProfileName.Location.X;
+			Edit1.Location = location;
 		}
 
 		public FrmSaveProfile() {
