@@ -82,7 +82,7 @@ static void mac_text(const unsigned char *mac, char m[18])
    one entry a line:
      ap <signal 0-100> <security 0 open|1 WEP|2 WPA> <mode 1 infrastructure|2 ad hoc> <channel> <MAC aa:bb:cc:dd:ee:ff> <SSID, rest of the line>
      assoc <SSID>          (present while the card is associated with that network)
-     key <MAC> <key>       (the key a secured network wants; see CWLAN_Connect, issue 9)
+     key <MAC> <key>       (the key a secured network wants; see CWLAN_Connect)
    The scan list is the "ap" lines in file order; CWLAN_Connect(i) writes "assoc" with the SSID of
    entry i, CWLAN_Disconnect removes it. Other lines are kept as they are. */
 typedef struct { char SSID[33]; unsigned char MAC[6]; int Signal, Security, Mode, Channel; } ALRIRIO_SCAN_LIST;
@@ -158,7 +158,7 @@ int CWLAN_Connect(void *wlan, int index)
 
 int CWLAN_Disconnect(void *wlan, int flag) { (void)flag; return wlan_set_assoc(NULL); }
 
-/* The association (widget, issue 11): the network of the "assoc" line while it is in range and the
+/* The association (widget): the network of the "assoc" line while it is in range and the
    radio is on, with its signal turned into dBm (100% is -50, 0% is -100) and its security. */
 typedef struct { char SSID[33]; int Rssi, Security, Channel; } ALRIRIO_ASSOCIATION_INFO;
 
@@ -561,7 +561,7 @@ int SetDHCPMode(const char *card, const char *appRoot)
     return conn_write(repairs, card);
 }
 
-/* ---- VPN dial state (issue 9) ---- */
+/* ---- VPN dial state ---- */
 /* The main page's reads of the card and the RAS dial state, from the device state in
    $ENET_STANDIN_DIR: wlan.txt (the wireless card's file, see above: its "ap" lines and the
    "assoc <SSID>" line; no wlan.txt means there is no WLAN card, a line "radio off" that its radio
