@@ -143,24 +143,21 @@ namespace eNet
 
 		protected unsafe override void WndProc(ref System.Windows.Forms.Message pMsg)
 		{
-			IntPtr wParam = pMsg.WParam;
-			wParam.ToInt32();
-			IntPtr lParam = pMsg.LParam;
-			int num = lParam.ToInt32();
-			switch (pMsg.Msg - 1296)
+			int lParam = pMsg.LParam.ToInt32();
+			switch (pMsg.Msg)
 			{
-			case 0:
+			case 1296:
 				refreshProfileList();
 				break;
-			case 4:
-				m_activeProfileName = (sbyte*)num;
+			case 1300:
+				m_activeProfileName = (sbyte*)lParam;
 				break;
 			default:
-				if (pMsg.Msg == 1336)
+				if (pMsg.Msg == eNetMSG.WM_ENABLE_BUTTON)
 				{
 					EnablePfMgr();
 				}
-				else if (pMsg.Msg == 1337)
+				else if (pMsg.Msg == eNetMSG.WM_DISABLE_BUTTON)
 				{
 					DisablePfMgr();
 				}

@@ -17,7 +17,7 @@ namespace eNet
     public partial class eNetWidget
     {
         // Posted by getScanAPList to the window it is given once the scan list is read.
-        const int WM_WIDGET_SCANLIST = 0x0400 + 0x150;
+        const int WM_WIDGET_SCANLIST = eNetMSG.WM_USER + 0x150;
 
         // service event: the network state changed (family 16, event 0), as the main page has it
         const int WM_NETWORK_STATE_CHANGED = 1234;

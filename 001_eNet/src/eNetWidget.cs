@@ -273,17 +273,17 @@ namespace eNet
             // labels unchanged.
             switch (Mode)
             {
-                case 0://hide LAN&WLAN
+                case (int)ENM_MODE.VM_NONE://hide LAN&WLAN
                     this.clearLANStatusStr();
                     this.clearWLANStatusStr();
                     break;
-                case 1://hide LAN
+                case (int)ENM_MODE.VM_LAN://hide LAN
                     this.clearLANStatusStr();
                     break;
-                case 2://hide WLAN
+                case (int)ENM_MODE.VM_WLAN://hide WLAN
                     this.clearWLANStatusStr();
                     break;
-                case 3://hide LAN
+                case (int)ENM_MODE.VM_LAN_HYBRID://hide LAN
                     this.clearLANStatusStr();
                     break;
                 default:
@@ -297,15 +297,15 @@ namespace eNet
             // -81 gives 1, -74 gives 2, -60 gives 4 and -50 gives 5. A value of 0 or more counts
             // as invalid and gives 0. That check runs only after the negative bands, which is safe
             // because no non-negative value can match them.
-            if (Rssi <= -90)	// -90 <=,	<5% : 0		
+            if (Rssi <= (int)WLAN_SIGNAL_LEVEL.SIGNAL_0_BOUND)	// -90 <=,	<5% : 0		
                 return 0;
-            else if (Rssi <= -81) // -89 ~ -81,  5 ~ 20% : 1		
+            else if (Rssi <= (int)WLAN_SIGNAL_LEVEL.SIGNAL_1_BOUND) // -89 ~ -81,  5 ~ 20% : 1		
                 return 1;
-            else if (Rssi <= -74) // -80 ~ -74,  25 ~ 50%: 2
+            else if (Rssi <= (int)WLAN_SIGNAL_LEVEL.SIGNAL_2_BOUND) // -80 ~ -74,  25 ~ 50%: 2
                 return 2;
-            else if (Rssi <= -68) // -73 ~ -68,  55 ~ 70%: 3
+            else if (Rssi <= (int)WLAN_SIGNAL_LEVEL.SIGNAL_3_BOUND) // -73 ~ -68,  55 ~ 70%: 3
                 return 3;
-            else if (Rssi <= -58) // -67 ~ -58, 75 ~ 90% : 4
+            else if (Rssi <= (int)WLAN_SIGNAL_LEVEL.SIGNAL_4_BOUND) // -67 ~ -58, 75 ~ 90% : 4
                 return 4;
             else if (Rssi >= 0)
                 return 0;
