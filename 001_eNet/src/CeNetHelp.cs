@@ -1,6 +1,5 @@
 namespace eNet
 {
-    using eNet;
     using System;
     using System.Diagnostics;
     using System.IO;

@@ -94,7 +94,7 @@ namespace eNet
 					groups.Add(group, new System.Collections.ArrayList());
 				((System.Collections.ArrayList)groups[group]).Add(new string(pacs[i].AID) + "  " + new string(pacs[i].AIDInfo));
 			}
-			Module.delete((void*)pWLAN);
+			Module.delete(pWLAN);
 			foreach (System.Collections.DictionaryEntry entry in groups)
 			{
 				lstAIDGroups.Items.Add(entry.Key);

@@ -168,7 +168,7 @@ namespace eNet
             lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             pictureBox1.BackColor = System.Drawing.Color.Transparent;
             pictureBox1.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            ((System.Windows.Forms.PictureBox)(this.pictureBox1)).Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
             pictureBox1.Location = new System.Drawing.Point(184, 52);
             pictureBox1.Name = "pictureBox1";
             pictureBox1.Size = new System.Drawing.Size(282, 2);

@@ -187,14 +187,7 @@ namespace eNet
 		/// <param name="pMsg"></param>
 		protected override unsafe void WndProc(ref Message pMsg)
 		{
-			int lParam;
-			IntPtr wParam;
-			IntPtr lParamValue;
-			
-			wParam = pMsg.WParam;
-			wParam.ToInt32();
-			lParamValue = pMsg.LParam;
-			lParam = lParamValue.ToInt32();
+			int lParam = pMsg.LParam.ToInt32();
 
 			switch( pMsg.Msg )
 			{

@@ -349,41 +349,28 @@ namespace eNet
 
 		private void initUI()
 		{
-			Size DiffSize;
-			Point locLblsp = lblVPNLocation.Location, locLblsp1;
-			Size sizeLblsp = lblVPNLocation.Size;
-			Point pt = pictureBox8.Location;
-			Point CBpt = CBenableVPN.Location;
-			Size CBsize = CBenableVPN.Size;
+			Point linePoint = pictureBox8.Location;
 			// The separator line starts 3 px right of the checkbox. With the designer values it
 			// lands at 20 + 84 + 3 = 107.
-			pt.X = CBpt.X + CBsize.Width + 3;
-			pictureBox8.Location = pt;
+			linePoint.X = CBenableVPN.Location.X + CBenableVPN.Size.Width + 3;
+			pictureBox8.Location = linePoint;
 
-			Size sizep = pictureBox8.Size;
-			Size sizep1 = panel1.Size;
-			Point location = pictureBox8.Location;
-			Point location1 = panel1.Location;
+			Size lineSize = pictureBox8.Size;
 			// With panel X 11, panel width 446 and line X 107, the width is 446 - 107 - 11 - 20 =
 			// 308.
-			sizep.Width = -20 - location.X - location1.X + sizep1.Width;
-			pictureBox8.Size = sizep;
-			locLblsp1 = VPNProgram.Location;
+			lineSize.Width = -20 - pictureBox8.Location.X - panel1.Location.X + panel1.Size.Width;
+			pictureBox8.Size = lineSize;
+			Point pathPoint = VPNProgram.Location;
 			// The path box starts 2 px right of its label. With the designer values that is 55 +
 			// 37 + 2 = 94.
-			locLblsp1.X = locLblsp.X + sizeLblsp.Width + 2;
-			VPNProgram.Location = locLblsp1;
+			pathPoint.X = lblVPNLocation.Location.X + lblVPNLocation.Size.Width + 2;
+			VPNProgram.Location = pathPoint;
 
-			DiffSize = VPNProgram.Size;
-
-			Size size = DiffSize;
-			Point location2 = btnVPNRemove.Location;
-			Size size1 = btnVPNRemove.Size;
-			Point location3 = VPNProgram.Location;
+			Size pathSize = VPNProgram.Size;
 			// This makes the path box's right edge line up with the Remove button's right edge.
 			// With the designer values the width is 281 - 94 + 105 = 292.
-			size.Width = location2.X - location3.X + size1.Width;
-			VPNProgram.Size = size;
+			pathSize.Width = btnVPNRemove.Location.X - VPNProgram.Location.X + btnVPNRemove.Size.Width;
+			VPNProgram.Size = pathSize;
 		}
 
 		private string getText(string tag)

@@ -90,9 +90,7 @@ namespace eNet
 			if( bHaveHyperlink )
 			{
 				szaParsedSentence = new string[iHyperlinkCount];
-				bool[] bools = new bool[iHyperlinkCount];
-				bools.Initialize();
-				baParsedIsHyperlink  = bools;
+				baParsedIsHyperlink  = new bool[iHyperlinkCount];
 
 				// Parts in order: leading text, first link, the text after it, second link, trailing text.
 				int iPart = 0;
@@ -101,8 +99,7 @@ namespace eNet
 					szaParsedSentence[iPart++] = szSentence.Substring( 0, iFirstHyperlinkBeginIndex );
 				}
 
-				string second = szSentence.Substring( iFirstHyperlinkBeginIndex + 3, iFirstHyperlinkEndIndex - iFirstHyperlinkBeginIndex -3 );
-				szaParsedSentence[iPart] = second;
+				szaParsedSentence[iPart] = szSentence.Substring( iFirstHyperlinkBeginIndex + 3, iFirstHyperlinkEndIndex - iFirstHyperlinkBeginIndex -3 );
 				baParsedIsHyperlink[iPart++] = true;
 
 				bool bSecondHyperlink = iSecondHyperlinkBeginIndex != -1 && iSecondHyperlinkEndIndex != -1;
@@ -114,8 +111,7 @@ namespace eNet
 
 				if( bSecondHyperlink )
 				{
-					string fourth = szSentence.Substring( iSecondHyperlinkBeginIndex + 3, iSecondHyperlinkEndIndex - iSecondHyperlinkBeginIndex - 3 ) ;
-					szaParsedSentence[iPart] = fourth;
+					szaParsedSentence[iPart] = szSentence.Substring( iSecondHyperlinkBeginIndex + 3, iSecondHyperlinkEndIndex - iSecondHyperlinkBeginIndex - 3 ) ;
 					baParsedIsHyperlink[iPart++] = true;
 
 					if( iSecondHyperlinkEndIndex+4 != szSentence.Length )

@@ -392,17 +392,12 @@ namespace eNet
 
 		private void initUI()
 		{
-			Point location = spLine.Location;
-			Point point = location;
-			Point location2 = lblPfManager.Location;
-			Size size = lblPfManager.Size;
-			point.X = location2.X + size.Width + 3;
+			Point point = spLine.Location;
+			point.X = lblPfManager.Location.X + lblPfManager.Size.Width + 3;
 			spLine.Location = point;
-			size = spLine.Size;
-			Size size2 = size;
-			Size size3 = base.Size;
-			size2.Width = -25 - point.X + size3.Width;
-			spLine.Size = size2;
+			Size size = spLine.Size;
+			size.Width = -25 - point.X + base.Size.Width;
+			spLine.Size = size;
 			toolTip = new System.Windows.Forms.ToolTip();
 			toolTip.AutoPopDelay = 5000;
 			toolTip.InitialDelay = 1000;

@@ -70,11 +70,6 @@ namespace eNet
         /// </summary>
         protected  override void WndProc(ref Message pMsg)
         {
-            IntPtr wParam = pMsg.WParam;
-		    wParam.ToInt32();
-		    IntPtr lParam = pMsg.LParam;
-		    lParam.ToInt32();
-				
             switch ( pMsg.Msg )
             {
                 case 1267:// WM_USER + 243
@@ -680,11 +675,10 @@ namespace eNet
 		
 		private void initUI()
 		{
-			Point newPoint = new Point();
-			Size newSize = new Size();
+			Point newPoint;
+			Size newSize;
 
-			Point pPoint = pictureBox1.Location;
-			newPoint = pPoint;
+			newPoint = pictureBox1.Location;
 			
             //[BEGIN] Align picture box with label
 
