@@ -409,16 +409,16 @@ namespace eNet
 
 		private void initUI()
 		{
-			System.Drawing.Size Size;
+			System.Drawing.Size size;
 			System.Drawing.Point tmpP = pictureBox1.Location;
 			tmpP.X = lblTitle.Location.X + 3;
 			pictureBox1.Location = tmpP;
 
-			Size = pictureBox1.Size;
+			size = pictureBox1.Size;
 			// Stretches the divider to end 8 px past the list's right edge. With the designer
 			// values, X = 21 + 3 = 24, so Width = 8 - 24 + 391 + 25 = 400.
-			Size.Width = 8 - pictureBox1.Location.X + CLB_Profile.Size.Width + CLB_Profile.Location.X;
-			pictureBox1.Size = Size;
+			size.Width = 8 - pictureBox1.Location.X + CLB_Profile.Size.Width + CLB_Profile.Location.X;
+			pictureBox1.Size = size;
 
 			tmpP = FileName.Location;
 			// Places the text box 2 px after the label, e.g. 21 + 70 + 2 = 93.

@@ -103,9 +103,9 @@ namespace eNet
         {
            this.allprofileNames= profileNames;
         }
-        public void setActiveProfileName(string str)
+        public void setActiveProfileName(string profileName)
         {
-           this.m_activeProfileName = str;
+           this.m_activeProfileName = profileName;
         }
         public string getprofileName()
         {

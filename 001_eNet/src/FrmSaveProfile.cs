@@ -159,9 +159,9 @@ namespace eNet
 		{
 			m_pCurrProfile = pProfile;
 		}
-		public void setActiveProfile(string pProfile)
+		public void setActiveProfile(string profileName)
 		{
-			m_activeProfileName = pProfile;
+			m_activeProfileName = profileName;
 		}
 
 		/// <summary>

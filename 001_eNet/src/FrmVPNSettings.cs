@@ -436,8 +436,8 @@ namespace eNet
 
 		private unsafe void btnVPNEdit_Click(object sender, System.EventArgs e)
 		{
-			IntPtr szFromInfo;
-			sbyte* charFromInfo;
+			IntPtr szEntryName;
+			sbyte* pEntryName;
 			if (VPNList.SelectedIndex > -1)
 			{
 				m_pAddConnection = new FrmAddRASConn();
@@ -448,15 +448,15 @@ namespace eNet
 						
 				// This is an unmanaged ANSI copy of the selected entry name. It stays alive until
 				// the edit dialog closes and is released with Marshal.FreeHGlobal further down.
-				szFromInfo = Marshal.StringToHGlobalAnsi(VPNList.IndexOf(VPNList.SelectedIndex));
-				charFromInfo = (sbyte*)szFromInfo.ToPointer();
-				Module.GetRasConnectionData(charFromInfo, tmpRasEntryA, tmpCredA);
+				szEntryName = Marshal.StringToHGlobalAnsi(VPNList.IndexOf(VPNList.SelectedIndex));
+				pEntryName = (sbyte*)szEntryName.ToPointer();
+				Module.GetRasConnectionData(pEntryName, tmpRasEntryA, tmpCredA);
 				// Edit uses mode 1 with type 2, and Add uses mode 0 with the same type.
 				m_pAddConnection.setType(2);
 				// Each new string(sbyte*) makes a managed copy, so the dialog does not depend on
 				// the unmanaged buffers freed afterwards.
 				m_pAddConnection.SetConnectionData(
-					new string(charFromInfo),
+					new string(pEntryName),
 					new string((sbyte *)tmpRasEntryA + 27),
 					new string((sbyte *)tmpCredA + 8),
 					new string((sbyte *)tmpCredA + 265));
@@ -466,8 +466,7 @@ namespace eNet
 				//Free memory
 				Module.FreeRasEntry(tmpRasEntryA);
 				Module.FreeRasCredentails(tmpCredA);
-				IntPtr fromInfo = new IntPtr(charFromInfo);
-				Marshal.FreeHGlobal(fromInfo);				
+				Marshal.FreeHGlobal(szEntryName);				
 				
 				m_pAddConnection = null;
 			}
