@@ -23,7 +23,7 @@ public class Issue6ProfileTests
         ALRIRIO_ENM_PROFILE p;
         fixed (byte* f = Encoding.Default.GetBytes(file + "\0"), n = Encoding.Default.GetBytes(name + "\0"))
         {
-            object r = ModuleType.GetMethod("apw").Invoke(null, new object[] {
+            object r = ModuleType.GetMethod("PFMgrAPI_Read").Invoke(null, new object[] {
                 IntPtr.Zero, (IntPtr)f, (IntPtr)n, (IntPtr)(&p) });
             return (int)r != 0 ? p : (ALRIRIO_ENM_PROFILE?)null;
         }
@@ -89,7 +89,7 @@ public class Issue6ProfileTests
     /// <summary>A std::vector of std::string, laid out as the 32-bit runtime does, in low memory.</summary>
     static unsafe void* Vector(params string[] names)
     {
-        MethodInfo malloc = ModuleType.GetMethod("apj");
+        MethodInfo malloc = ModuleType.GetMethod("malloc");
         byte* v = (byte*)Pointer.Unbox(malloc.Invoke(null, new object[] { (uint)(16 + 28 * names.Length) }));
         byte* first = v + 16;
         *(int*)(v + 4) = (int)(long)first;

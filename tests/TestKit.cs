@@ -143,7 +143,7 @@ static class Kit
     public static unsafe void Store(string file, ALRIRIO_ENM_PROFILE p)
     {
         fixed (byte* f = System.Text.Encoding.Default.GetBytes(file + "\0"))
-            ModuleType.GetMethod("apv").Invoke(null, new object[] { IntPtr.Zero, (IntPtr)f, p });
+            ModuleType.GetMethod("PFMgrAPI_Save").Invoke(null, new object[] { IntPtr.Zero, (IntPtr)f, p });
     }
 
     /// <summary>A profile made through the profile wizard, as a user makes one.</summary>

@@ -85,7 +85,7 @@ namespace eNet
 		{
 			CWLAN* pWLAN = (CWLAN*)Module.@new(4u);
 			ALRIRIO_PAC* pacs = null;
-			int count = Module.arh(pWLAN, &pacs);
+			int count = Module.CWLAN_GetPAC(pWLAN, &pacs);
 			System.Collections.Specialized.OrderedDictionary groups = new System.Collections.Specialized.OrderedDictionary();
 			for (int i = 0; i < count; i++)
 			{

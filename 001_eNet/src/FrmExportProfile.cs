@@ -72,7 +72,7 @@ namespace eNet
             if (!Visible)
                 return;
             lstProfile.Items.Clear();
-            Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+            Module.FileHeaderMgrAPI_Open(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
             foreach (string name in ProfileStore.names(m_pFileHeaderMgrAPI))
                 lstProfile.Items.Add(name);
         }
@@ -103,24 +103,24 @@ namespace eNet
             System.IO.File.Delete(fileName);
             fixed (sbyte* file = ProfileStore.ansi(fileName))
             {
-                Module.app(m_pFileHeaderMgrAPI, file);
+                Module.FileHeaderMgrAPI_Open(m_pFileHeaderMgrAPI, file);
                 if (cbPassword.Checked && txtPassword.Text.Length > 0)
                     fixed (sbyte* key = ProfileStore.ansi("Password"), value = ProfileStore.ansi(txtPassword.Text))
-                        Module.apy(m_pFileHeaderMgrAPI, key, value, true);
+                        Module.FileHeaderMgrAPI_SetValue(m_pFileHeaderMgrAPI, key, value, true);
                 foreach (object item in lstProfile.CheckedItems)
                 {
                     ALRIRIO_ENM_PROFILE profile;
                     if (ProfileStore.read(m_pPfMgrAPI, m_ProfileDatabasePath, item.ToString(), &profile))
-                        Module.apv(m_pPfMgrAPI, file, profile);
+                        Module.PFMgrAPI_Save(m_pPfMgrAPI, file, profile);
                 }
             }
-            Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+            Module.FileHeaderMgrAPI_Open(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
             this.DialogResult = DialogResult.OK;
         }
 
         public unsafe void getFilePath(sbyte* path)
         {
-            Module.apk(m_pFileHeaderMgrAPI, path);
+            Module.FileHeaderMgrAPI_GetFilePath(m_pFileHeaderMgrAPI, path);
         }
         private void InitializeComponent()
         {

@@ -107,20 +107,20 @@ namespace eNet
 			btnImport.Enabled = false;
 			fixed (sbyte* file = ProfileStore.ansi(FileName.Text))
 			{
-				if (!Module.arf(m_pFileHeaderMgrAPI, file))
+				if (!Module.FileHeaderMgrAPI_IsValid(m_pFileHeaderMgrAPI, file))
 				{
 					showMessage("Import_invalid");
 					return;
 				}
-				Module.app(m_pFileHeaderMgrAPI, file);
+				Module.FileHeaderMgrAPI_Open(m_pFileHeaderMgrAPI, file);
 			}
 			fixed (sbyte* key = ProfileStore.ansi("Password"))
 			{
-				if (Module.arc(m_pFileHeaderMgrAPI, key, 0) != 0)
+				if (Module.FileHeaderMgrAPI_IsKeyExists(m_pFileHeaderMgrAPI, key, 0) != 0)
 				{
 					sbyte* value = stackalloc sbyte[64];
 					uint size = 64;
-					Module.aps(m_pFileHeaderMgrAPI, key, (byte*)value, &size);
+					Module.FileHeaderMgrAPI_GetValue(m_pFileHeaderMgrAPI, key, (byte*)value, &size);
 					m_pPasswordForm = new FrmPassword();
 					m_pPasswordForm.ShowDialog();
 					bool ok = m_pPasswordForm.isOKPressed() && m_pPasswordForm.getPassword() == new string(value);
@@ -153,18 +153,18 @@ namespace eNet
 					ALRIRIO_ENM_PROFILE profile;
 					if (!ProfileStore.read(m_pPfMgrAPI, file, item.ToString(), &profile))
 						continue;
-					Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
+					Module.PFMgrAPI_Save(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
 					if (string.Compare(item.ToString(), active, true) == 0)
 						isModifyActiveProfile = true;
 				}
 			}
-			Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+			Module.FileHeaderMgrAPI_Open(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
 			DialogResult = DialogResult.OK;
 		}
 
 		public unsafe void getFilePath( sbyte* path )
 		{
-			Module.apk(m_pFileHeaderMgrAPI, path);
+			Module.FileHeaderMgrAPI_GetFilePath(m_pFileHeaderMgrAPI, path);
 		}
 
 		public bool isActiveProfileModified() 

@@ -118,7 +118,7 @@ namespace eNet
 			int index;
 			bool inUse;
 			fixed (sbyte* n = ProfileStore.ansi(name))
-				inUse = Module.aqy(m_pPfMgrAPI, m_ProfileDatabasePath, n, &index) != 0;
+				inUse = Module.PFMgrAPI_CheckSameProfileName(m_pPfMgrAPI, m_ProfileDatabasePath, n, &index) != 0;
 			if (name.Length == 0 || (inUse && string.Compare(name, oldName, true) != 0))
 			{
 				m_pMessageForm = new FrmMessage();
@@ -139,8 +139,8 @@ namespace eNet
 			}
 			if (oldName != null && string.Compare(name, oldName, true) != 0)
 				fixed (sbyte* o = ProfileStore.ansi(oldName))
-					Module.apx(m_pPfMgrAPI, m_ProfileDatabasePath, o);
-			return Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, p) != 0;
+					Module.PFMgrAPI_Delete(m_pPfMgrAPI, m_ProfileDatabasePath, o);
+			return Module.PFMgrAPI_Save(m_pPfMgrAPI, m_ProfileDatabasePath, p) != 0;
 		}
 
 		protected virtual void btnOK_Click(object sender, EventArgs e)
@@ -167,7 +167,7 @@ namespace eNet
 			pf = (PfMgrAPI*)Marshal.AllocHGlobal(260);
 			fh = (FileHeaderMgrAPI*)Marshal.AllocHGlobal(260);
 			dbPath = path("Profile.dat");
-			Module.app(fh, dbPath);
+			Module.FileHeaderMgrAPI_Open(fh, dbPath);
 		}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace eNet
 		public static bool read(PfMgrAPI* pf, sbyte* dbPath, string name, ALRIRIO_ENM_PROFILE* p)
 		{
 			fixed (sbyte* n = ansi(name))
-				return Module.apw(pf, dbPath, n, p) != 0;
+				return Module.PFMgrAPI_Read(pf, dbPath, n, p) != 0;
 		}
 
 		/// <summary>
@@ -240,7 +240,7 @@ namespace eNet
 		{
 			sbyte* buf = stackalloc sbyte[64 * 64];
 			uint size = 64 * 64;
-			int count = Module.arg(fh, buf, &size);
+			int count = Module.FileHeaderMgrAPI_GetSettings(fh, buf, &size);
 			string[] list = new string[count];
 			for (int i = 0, at = 0; i < count; i++)
 			{

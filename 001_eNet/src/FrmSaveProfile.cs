@@ -102,7 +102,7 @@ namespace eNet
 				int index;
 				int inUse;
 				fixed (sbyte* n = ProfileStore.ansi(name))
-					inUse = Module.aqy(m_pPfMgrAPI, m_ProfileDatabasePath, n, &index);
+					inUse = Module.PFMgrAPI_CheckSameProfileName(m_pPfMgrAPI, m_ProfileDatabasePath, n, &index);
 				if (name.Length == 0 || inUse != 0)
 				{
 					m_pMessageForm = new FrmMessage();
@@ -119,7 +119,7 @@ namespace eNet
 			}
 			ALRIRIO_ENM_PROFILE profile = *m_pCurrProfile;
 			ProfileStore.copy(profile.Name, 64, name);
-			Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
+			Module.PFMgrAPI_Save(m_pPfMgrAPI, m_ProfileDatabasePath, profile);
 			isShow = false;
 			m_isOKPressed = true;
 			Close();
@@ -386,7 +386,7 @@ namespace eNet
 
 		private unsafe void getFilePath(sbyte* path)
 		{
-			Module.apk(m_pFileHeaderMgrAPI, path);
+			Module.FileHeaderMgrAPI_GetFilePath(m_pFileHeaderMgrAPI, path);
 		}
 
 		/// <summary>

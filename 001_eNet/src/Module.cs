@@ -53,13 +53,13 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcp71.dll", EntryPoint = "?_Lockit_ctor@_Lockit@std@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void apg([In] std._Lockit* p0);
+	public unsafe static extern void _Lockit_ctor([In] std._Lockit* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[DllImport("msvcp71.dll", EntryPoint = "?assign@_Lockit@std@@QAE?AU12@I@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern std._Lockit* aph([In] std._Lockit* p0, int p1);
+	public unsafe static extern std._Lockit* _Lockit_assign([In] std._Lockit* p0, int p1);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "CloseHandle")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -89,7 +89,7 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcp71.dll", EntryPoint = "?_Lockit_dtor@_Lockit@std@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void api([In] void* p0);
+	public unsafe static extern void _Lockit_dtor([In] void* p0);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "GetUserDefaultLangID")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -99,7 +99,7 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void* apj(uint p0);
+	public unsafe static extern void* malloc(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -109,7 +109,7 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetFilePath", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void apk([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_GetFilePath([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -174,17 +174,17 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_SignalQuality", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apl([In] CWLAN* p0, [In] [Out] ALRIRIO_SIGNAL_PARAMETERS* p1);
+	public unsafe static extern int CWLAN_Get_SignalQuality([In] CWLAN* p0, [In] [Out] ALRIRIO_SIGNAL_PARAMETERS* p1);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_SignalStrength", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apm([In] CWLAN* p0, [In] [Out] double* p1);
+	public unsafe static extern int CWLAN_Get_SignalStrength([In] CWLAN* p0, [In] [Out] double* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Association_Info", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int apn([In] CWLAN* p0, [In] [Out] ALRIRIO_ASSOCIATION_INFO* p1);
+	public unsafe static extern int CWLAN_Association_Info([In] CWLAN* p0, [In] [Out] ALRIRIO_ASSOCIATION_INFO* p1);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "CreateProcessA")]
 	[SuppressUnmanagedCodeSecurity]
@@ -204,7 +204,7 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Init", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void apo([In] CWLAN* p0);
+	public unsafe static extern void CWLAN_Init([In] CWLAN* p0);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "MultiByteToWideChar")]
 	[SuppressUnmanagedCodeSecurity]
@@ -244,17 +244,17 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_Open", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void app([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_Open([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_GetProfile0", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int apq([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
+	public unsafe static extern int APMgrAPI_GetProfile0([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_Read0", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apr([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] ALRIRIO_ENM_WLAN_AP_SETTINGS* p3, [In] sbyte* p4);
+	public unsafe static extern int APMgrAPI_Read0([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] ALRIRIO_ENM_WLAN_AP_SETTINGS* p3, [In] sbyte* p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("KERNEL32.dll", EntryPoint = "Sleep")]
@@ -264,17 +264,17 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetValue", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int aps([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] uint* p3);
+	public unsafe static extern int FileHeaderMgrAPI_GetValue([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] uint* p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Connect", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int apt([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Connect([In] CWLAN* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int apu([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Disconnect([In] CWLAN* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("KERNEL32.dll", EntryPoint = "SetFileAttributesA")]
@@ -284,23 +284,23 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Save", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apv([In] PfMgrAPI* p0, [In] sbyte* p1, ALRIRIO_ENM_PROFILE p2);
+	public unsafe static extern int PFMgrAPI_Save([In] PfMgrAPI* p0, [In] sbyte* p1, ALRIRIO_ENM_PROFILE p2);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Read", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apw([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] ALRIRIO_ENM_PROFILE* p3);
+	public unsafe static extern int PFMgrAPI_Read([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] ALRIRIO_ENM_PROFILE* p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Delete", CallingConvention = CallingConvention.StdCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool apx([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern bool PFMgrAPI_Delete([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_SetValue", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apy([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, bool p3);
+	public unsafe static extern int FileHeaderMgrAPI_SetValue([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, bool p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("SHFolder.dll", EntryPoint = "SHGetFolderPathA")]
@@ -320,12 +320,12 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_ResetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void apz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
+	public unsafe static extern void CWLAN_ResetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_BSSList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int aqa([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+	public unsafe static extern int CWLAN_BSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -335,12 +335,12 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_BSSType", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int aqb([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_BSSType([In] CWLAN* p0, [In] [Out] int* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_CardStatus", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int aqc([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_CardStatus([In] CWLAN* p0, [In] [Out] int* p1);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterMediaStatus", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
@@ -360,13 +360,13 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Netmngs.dll", EntryPoint = "CeNMIPC_Init", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void aqd([In] [Out] CeNMIPCmm* p0);
+	public unsafe static extern void CeNMIPC_Init([In] [Out] CeNMIPCmm* p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "ChangeProxyServerRegisty", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool aqe([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] sbyte* p3);
+	public unsafe static extern bool ChangeProxyServerRegisty([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] sbyte* p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -377,57 +377,57 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_DeleteKey", CallingConvention = CallingConvention.StdCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool aqf([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern bool FileHeaderMgrAPI_DeleteKey([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern FileHeaderMgrAPI* aqg([In] FileHeaderMgrAPI* p0, [In] FileHeaderMgrAPI* p1);
+	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* p0, [In] FileHeaderMgrAPI* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern APMgrAPI* aqh([In] APMgrAPI* p0, [In] APMgrAPI* p1);
+	public unsafe static extern APMgrAPI* APMgrAPI_ctor([In] APMgrAPI* p0, [In] APMgrAPI* p1);
 
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern PfMgrAPI* aqi([In] PfMgrAPI* p0, [In] PfMgrAPI* p1);
+	public unsafe static extern PfMgrAPI* PFMgrAPI_ctor([In] PfMgrAPI* p0, [In] PfMgrAPI* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_BSSMode", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int aqj([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Get_BSSMode([In] CWLAN* p0, int p1);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Set_BSSMode", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int aqk([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Set_BSSMode([In] CWLAN* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Set_BSSType", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int aql([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Set_BSSType([In] CWLAN* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_DriverVersion", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int aqm([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_DriverVersion([In] CWLAN* p0, [In] [Out] int* p1);
 
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern CWLAN* aqn([In] CWLAN* p0, [In] CWLAN* p1);
+	public unsafe static extern CWLAN* CWLAN_ctor([In] CWLAN* p0, [In] CWLAN* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("Netmngs.dll", EntryPoint = "??0CeNMIPCmm@enm_pvl_alririo@@QAE@PBDPAVIeNMListener@1@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern CeNMIPCmm* aqo([In] CeNMIPCmm* p0, [In] sbyte* p1, [In] IeNMListener* p2);
+	public unsafe static extern CeNMIPCmm* CeNMIPCmm_ctor([In] CeNMIPCmm* p0, [In] sbyte* p1, [In] IeNMListener* p2);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
@@ -437,27 +437,27 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??1FileHeaderMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void aqp([In] FileHeaderMgrAPI* p0);
+	public unsafe static extern void FileHeaderMgrAPI_dtor([In] FileHeaderMgrAPI* p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??1PFMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void aqq([In] PfMgrAPI* p0);
+	public unsafe static extern void PFMgrAPI_dtor([In] PfMgrAPI* p0);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??1APMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void aqr([In] APMgrAPI* p0);
+	public unsafe static extern void APMgrAPI_dtor([In] APMgrAPI* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("Netmngs.dll", EntryPoint = "??1CeNMIPCmm@enm_pvl_alririo@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void aqs([In] CeNMIPCmm* p0);
+	public unsafe static extern void CeNMIPCmm_dtor([In] CeNMIPCmm* p0);
 
 	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void aqt([In] std._String_base* p0, [MarshalAs(UnmanagedType.U1)] bool p1 = false, uint p2 = 0u);
+	public unsafe static extern void basic_string__Tidy([In] std._String_base* p0, [MarshalAs(UnmanagedType.U1)] bool p1 = false, uint p2 = 0u);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("netregdll.dll", EntryPoint = "FreeRasCredentails", CallingConvention = CallingConvention.StdCall)]
@@ -507,7 +507,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_DeleteSection", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void aqu([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_DeleteSection([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 
 	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -527,24 +527,24 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void aqv([In] std._String_base* p0);
+	public unsafe static extern void wstring__Tidy([In] std._String_base* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("MSVCR71.dll", EntryPoint = "??1exception@std@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void aqw([In] exception* p0);
+	public unsafe static extern void exception_dtor([In] exception* p0);
 
 	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABV01@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern exception* aqx([In] exception* p0, [In] exception* p1);
+	public unsafe static extern exception* exception_ctor([In] exception* p0, [In] exception* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABQBD@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern exception* aqx([In] exception* p0, [In] sbyte** p1);
+	public unsafe static extern exception* exception_ctor([In] exception* p0, [In] sbyte** p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -554,7 +554,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_CheckSameProfileName", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int aqy([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] int* p3);
+	public unsafe static extern int PFMgrAPI_CheckSameProfileName([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] int* p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("netregdll.dll", EntryPoint = "GetPrinterList", CallingConvention = CallingConvention.StdCall)]
@@ -564,17 +564,17 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int aqz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+	public unsafe static extern int CWLAN_GetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "MergerProfileToXPSupplicant", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int ara([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, ALRIRIO_ENM_PROFILE p3);
+	public unsafe static extern int MergerProfileToXPSupplicant([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, ALRIRIO_ENM_PROFILE p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "DoSSIDCorrect", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int arb([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern int DoSSIDCorrect([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "lstrcmpiA")]
 	[SuppressUnmanagedCodeSecurity]
@@ -594,28 +594,28 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_IsKeyExists", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int arc([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, uint p2);
+	public unsafe static extern int FileHeaderMgrAPI_IsKeyExists([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Exist", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern uint ard([In] PfMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern uint PFMgrAPI_Exist([In] PfMgrAPI* p0, [In] sbyte* p1);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "GetFileValue", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int are([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern int GetFileValue([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_IsValid", CallingConvention = CallingConvention.StdCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool arf([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern bool FileHeaderMgrAPI_IsValid([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetSettings", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int arg([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] [Out] uint* p2);
+	public unsafe static extern int FileHeaderMgrAPI_GetSettings([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] [Out] uint* p2);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "OpenFile")]
 	[SuppressUnmanagedCodeSecurity]
@@ -630,18 +630,18 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int arh([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
+	public unsafe static extern int CWLAN_GetPAC([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_ProfileSupported", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int ari([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_ProfileSupported([In] CWLAN* p0, [In] [Out] int* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Netmngs.dll", EntryPoint = "??1IeNMListener@enm_pvl_alririo@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern IeNMListener* arj([In] IeNMListener* p0);
+	public unsafe static extern IeNMListener* IeNMListener_dtor([In] IeNMListener* p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "Process32NextW")]
@@ -1726,7 +1726,7 @@ internal partial class Module
 		// around if this check were skipped.
 		if ((uint)(*(int*)((byte*)self + 20)) < _Off)
 		{
-			aqt((std._String_base*)self);
+			basic_string__Tidy((std._String_base*)self);
 		}
 		// Clamps _N0 to the characters that are actually left. With length 5 and _Off 3, at most 2
 		// characters are compared, however large _N0 is.
@@ -2077,16 +2077,16 @@ internal partial class Module
 
 	// The default constructors; the caller allocates the object (Module.@new) and passes it as this.
 	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern FileHeaderMgrAPI* aqg([In] FileHeaderMgrAPI* p0);
+	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* p0);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern APMgrAPI* aqh([In] APMgrAPI* p0);
+	public unsafe static extern APMgrAPI* APMgrAPI_ctor([In] APMgrAPI* p0);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern PfMgrAPI* aqi([In] PfMgrAPI* p0);
+	public unsafe static extern PfMgrAPI* PFMgrAPI_ctor([In] PfMgrAPI* p0);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern CWLAN* aqn([In] CWLAN* p0);
+	public unsafe static extern CWLAN* CWLAN_ctor([In] CWLAN* p0);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??1CWLAN@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	public unsafe static extern void DestroyWLAN([In] CWLAN* p0);
@@ -2098,13 +2098,13 @@ internal partial class Module
 
 	public unsafe static void getFileName(FileHeaderMgrAPI* pFileHeaderMgrAPI, sbyte* fileName)
 	{
-		apk(pFileHeaderMgrAPI, fileName);
+		FileHeaderMgrAPI_GetFilePath(pFileHeaderMgrAPI, fileName);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool deleteSelectedProfile(PfMgrAPI* pPfMgrAPI, sbyte* dbPath, sbyte* profileName)
 	{
-		return apx(pPfMgrAPI, dbPath, profileName);
+		return PFMgrAPI_Delete(pPfMgrAPI, dbPath, profileName);
 	}
 
 	/// <summary>
@@ -2168,7 +2168,7 @@ internal partial class Module
 	// ~CIPCListener: only the IeNMListener base has a destructor.
 	public unsafe static void aov(CIPCListener* self)
 	{
-		arj((IeNMListener*)self);
+		IeNMListener_dtor((IeNMListener*)self);
 	}
 
 	// list::_Buynode for the head: a 12-byte node linked to itself.

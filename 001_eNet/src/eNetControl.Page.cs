@@ -41,7 +41,7 @@ namespace eNet
             m_LANGuid = Default_LAN_Card;
 
             m_pWlanObj = (CWLAN*)Module.@new(64);
-            Module.apo(m_pWlanObj);
+            Module.CWLAN_Init(m_pWlanObj);
 
             ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
             m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
@@ -80,7 +80,7 @@ namespace eNet
             }
             if (m_pCeNMIPCmm != null)
             {
-                Module.aqs(m_pCeNMIPCmm);
+                Module.CeNMIPCmm_dtor(m_pCeNMIPCmm);
                 m_pCeNMIPCmm = null;
             }
             ProfileStore.close(m_pPfMgrAPI, m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
@@ -181,7 +181,7 @@ namespace eNet
         private unsafe void getAssocInfo()
         {
             int radio = 0;
-            if (Module.aqc(m_pWlanObj, &radio) != 0)
+            if (Module.CWLAN_Get_CardStatus(m_pWlanObj, &radio) != 0)
             {
                 // no WLAN card
                 WLANAdapterState = m_WLANAdapterState = (int)NIC_STATE.NIC_UNKNOWN;
@@ -206,14 +206,14 @@ namespace eNet
                     enableApList();
 
                 ALRIRIO_ASSOCIATION_INFO info = new ALRIRIO_ASSOCIATION_INFO();
-                m_WLANMediaState = radioOn && Module.apn(m_pWlanObj, &info) != 0;
+                m_WLANMediaState = radioOn && Module.CWLAN_Association_Info(m_pWlanObj, &info) != 0;
                 if (m_WLANMediaState)
                 {
                     m_activeAPname = new string(info.SSID);
                     m_activeAPBand = (info.Channel > 14) ? (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_A : (uint)ALRIRIO_WLAN_NIC_TYPE.WNT_G;
                     m_activeAPisOpen = info.Security == 0;
                     double rssi = info.Rssi;
-                    Module.apm(m_pWlanObj, &rssi);
+                    Module.CWLAN_Get_SignalStrength(m_pWlanObj, &rssi);
                     m_signalLevel = getSignalLevel((int)rssi);
                     showSignal(m_signalLevel);
                     setSignalStrength((int)rssi);
@@ -362,7 +362,7 @@ namespace eNet
         #region wireless
         private unsafe void btnWirelessState_Click(object sender, System.EventArgs e)
         {
-            Module.apu(m_pWlanObj, 0);
+            Module.CWLAN_Disconnect(m_pWlanObj, 0);
             settingsChanged();
             getAssocInfo();
         }
@@ -381,7 +381,7 @@ namespace eNet
         // a failed association (a wrong key) is told on the page; a profile's apply keeps its message
         private unsafe bool associate(int index)
         {
-            bool ok = Module.apt(m_pWlanObj, index) != 0;
+            bool ok = Module.CWLAN_Connect(m_pWlanObj, index) != 0;
             if (!ok || lblMessage.Text != ConnStatusStr4)
                 lblMessage.Text = ok ? "" : getText("TAG_MAIN_ASSOC_FAILED");
             return ok;
@@ -408,13 +408,13 @@ namespace eNet
             m_APCountinProfile = p.APCount;
             ALRIRIO_SCAN_LIST* list = null;
             int count = 0;
-            Module.aqz(m_pWlanObj, &list, &count);
+            Module.CWLAN_GetBSSList(m_pWlanObj, &list, &count);
             for (int i = 0; i < p.APCount && found < 0; i++)
                 for (int j = 0; j < count && found < 0; j++)
                     if (new string(p.APList + 33 * i) == new string(list[j].SSID))
                         found = j;
             if (list != null)
-                Module.apz(m_pWlanObj, list);
+                Module.CWLAN_ResetBSSList(m_pWlanObj, list);
             if (found >= 0 && !associate(found))
                 found = -1;
             return found;
@@ -424,7 +424,7 @@ namespace eNet
         {
             ALRIRIO_SCAN_LIST* list = null;
             int count = 0;
-            Module.aqz(m_pWlanObj, &list, &count);
+            Module.CWLAN_GetBSSList(m_pWlanObj, &list, &count);
             m_CurrentAPCount = count;
             lblWiFiNumber.Text = count + " " + AvailableWlanStr;
             return count;
@@ -444,7 +444,7 @@ namespace eNet
         {
             ALRIRIO_SCAN_LIST* list = null;
             int count = 0;
-            Module.aqz(m_pWlanObj, &list, &count);
+            Module.CWLAN_GetBSSList(m_pWlanObj, &list, &count);
             m_pScanList = list;
             m_CurrentAPCount = count;
             Invoke(new MethodInvoker(fillAPList));
@@ -674,9 +674,9 @@ internal partial class Module
         listener->hWnd = hWnd.ToInt32();
         CeNMIPCmm* client = (CeNMIPCmm*)@new(16);
         sbyte* name = (sbyte*)Marshal.StringToHGlobalAnsi(channel).ToPointer();
-        aqo(client, name, (IeNMListener*)listener);
+        CeNMIPCmm_ctor(client, name, (IeNMListener*)listener);
         Marshal.FreeHGlobal((IntPtr)name);
-        aqd(client);
+        CeNMIPC_Init(client);
         return client;
     }
 

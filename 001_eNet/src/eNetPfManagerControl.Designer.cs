@@ -332,7 +332,7 @@ namespace eNet
 
 		private unsafe void getFilePath(sbyte* path)
 		{
-			Module.apk(m_pFileHeaderMgrAPI, path);
+			Module.FileHeaderMgrAPI_GetFilePath(m_pFileHeaderMgrAPI, path);
 		}
 
 		private unsafe void deleteSelectedProfile(sbyte* profileName)

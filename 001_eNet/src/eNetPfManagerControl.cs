@@ -54,7 +54,7 @@ namespace eNet
 		{
 			getActiveProfileName();
 			lstProfile.Items.Clear();
-			Module.app(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
+			Module.FileHeaderMgrAPI_Open(m_pFileHeaderMgrAPI, m_ProfileDatabasePath);
 			foreach (string name in ProfileStore.names(m_pFileHeaderMgrAPI))
 				lstProfile.Items.Add(name);
 			lstProfile_SelectedIndexChanged(lstProfile, EventArgs.Empty);
@@ -163,14 +163,14 @@ namespace eNet
 			ALRIRIO_ENM_PROFILE p;
 			fixed (sbyte* o = ProfileStore.ansi(oldName))
 			{
-				if (Module.apw(m_pPfMgrAPI, m_ProfileDatabasePath, o, &p) == 0)
+				if (Module.PFMgrAPI_Read(m_pPfMgrAPI, m_ProfileDatabasePath, o, &p) == 0)
 					return;
 				ProfileStore.copy(p.Name, 64, newName);
 				if (string.Compare(newName, oldName, true) != 0)
 					fixed (sbyte* n = ProfileStore.ansi(newName))
-						Module.apx(m_pPfMgrAPI, m_ProfileDatabasePath, n);
+						Module.PFMgrAPI_Delete(m_pPfMgrAPI, m_ProfileDatabasePath, n);
 				deleteSelectedProfile(o);
-				Module.apv(m_pPfMgrAPI, m_ProfileDatabasePath, p);
+				Module.PFMgrAPI_Save(m_pPfMgrAPI, m_ProfileDatabasePath, p);
 			}
 			// the renamed active profile stays the active one: the main page takes the new name
 			// on 1279, before the list asks for it again

@@ -42,7 +42,7 @@ namespace eNet
             this.SelectedIndexChanged += new EventHandler(eNetWidget_SelectedIndexChanged);
 
             this.m_pWlanObj = (CWLAN*)Module.@new((uint)sizeof(CWLAN));
-            Module.apo(this.m_pWlanObj);
+            Module.CWLAN_Init(this.m_pWlanObj);
             this.i_monitorAdapter = new monitorAdapter_Thread(this);
 
             // the adapters, the profile store and the AP settings store, as the main page has them
@@ -67,7 +67,7 @@ namespace eNet
             }
             if (this.m_pCeNMIPCmm != null)
             {
-                Module.aqs(this.m_pCeNMIPCmm);
+                Module.CeNMIPCmm_dtor(this.m_pCeNMIPCmm);
                 this.m_pCeNMIPCmm = null;
             }
             ProfileStore.close(this.m_pPfMgrAPI, this.m_pFileHeaderMgrAPI, this.m_ProfileDatabasePath);
@@ -114,9 +114,9 @@ namespace eNet
             {
                 if (this.m_pScanList != null)
                 {
-                    Module.apz(this.m_pWlanObj, this.m_pScanList);
+                    Module.CWLAN_ResetBSSList(this.m_pWlanObj, this.m_pScanList);
                 }
-                Module.aqa(this.m_pWlanObj, &list, &count);
+                Module.CWLAN_BSSList(this.m_pWlanObj, &list, &count);
                 this.m_pScanList = list;
                 this.m_ScanCount = count;
             }
@@ -139,7 +139,7 @@ namespace eNet
                 return;
             }
             ALRIRIO_ASSOCIATION_INFO info;
-            if (Module.apn(this.m_pWlanObj, &info) != 0)
+            if (Module.CWLAN_Association_Info(this.m_pWlanObj, &info) != 0)
             {
                 this.m_WLANMediaState = true;
                 this.m_activeAPname = new string(info.SSID);
@@ -224,7 +224,7 @@ namespace eNet
             }
             this.m_isManualAssoc = true;
             this.eNetStatus = WidgetState.CONNECTING;
-            if (Module.apt(this.m_pWlanObj, index) == 0)
+            if (Module.CWLAN_Connect(this.m_pWlanObj, index) == 0)
             {
                 this.eNetStatus = WidgetState.DISCONNECTED;
             }

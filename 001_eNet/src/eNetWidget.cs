@@ -262,7 +262,7 @@ namespace eNet
         {
             // The path is passed to the native header manager; it needs m_pFileHeaderMgrAPI to be
             // set first.
-            global::Module.apk(this.m_pFileHeaderMgrAPI, path);
+            global::Module.FileHeaderMgrAPI_GetFilePath(this.m_pFileHeaderMgrAPI, path);
         }
         public void showStatusInfo()
         {
