@@ -20,7 +20,7 @@ public unsafe class Issue3ModuleTests
         return (sbyte*)Marshal.StringToHGlobalAnsi(s).ToPointer();
     }
 
-    private static string Text(std.b* s)
+    private static string Text(std.basic_string* s)
     {
         return new string(Module.aiq(s), 0, (int)Module.air(s));
     }
@@ -28,7 +28,7 @@ public unsafe class Issue3ModuleTests
     [Fact]
     public void StlStringAssignHoldsShortAndLongText()
     {
-        std.b* s = (std.b*)Module.@new(28u);
+        std.basic_string* s = (std.basic_string*)Module.@new(28u);
         Module.ain(s);
         Module.StlStringAssign(s, Ansi("Home"), 4u);
         Assert.Equal("Home", Text(s));
@@ -48,19 +48,19 @@ public unsafe class Issue3ModuleTests
     public void VectorOfNamesHoldsSeveralElements()
     {
         string[] names = { "Home", "Office network profile 2", "Cafe" };
-        std.b* src = (std.b*)Module.@new(3u * 28u);
+        std.basic_string* src = (std.basic_string*)Module.@new(3u * 28u);
         for (int i = 0; i < 3; i++)
-            Module.ain((std.b*)((byte*)src + i * 28), Ansi(names[i]));
+            Module.ain((std.basic_string*)((byte*)src + i * 28), Ansi(names[i]));
 
-        std.ai* v = (std.ai*)Module.@new(16u);
+        std.vector* v = (std.vector*)Module.@new(16u);
         Module.ais(v);
         Assert.True(Module.ajq(v, 3u));
-        std.b* first = (std.b*)(*(int*)((byte*)v + 4));
-        *(int*)((byte*)v + 8) = (int)Module.alx(v, src, (std.b*)((byte*)src + 3 * 28), first);
+        std.basic_string* first = (std.basic_string*)(*(int*)((byte*)v + 4));
+        *(int*)((byte*)v + 8) = (int)Module.alx(v, src, (std.basic_string*)((byte*)src + 3 * 28), first);
 
         Assert.Equal(3u, Module.aiw(v));
         for (int i = 0; i < 3; i++)
-            Assert.Equal(names[i], Text((std.b*)((byte*)first + i * 28)));
+            Assert.Equal(names[i], Text((std.basic_string*)((byte*)first + i * 28)));
         Module.ait(v);
         Assert.Equal(0u, Module.aiw(v));
     }

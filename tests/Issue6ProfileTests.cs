@@ -109,7 +109,7 @@ public class Issue6ProfileTests
     public unsafe void RenameToANameInUseIsRefusedUnlessOverwritten()
     {
         FrmRename form = new FrmRename();
-        form.setProfileNames((std.ai*)Vector("Home", "Work"));
+        form.setProfileNames((std.vector*)Vector("Home", "Work"));
         form.setActiveProfileName("Home");
         form.Show();
         Answer<FrmMessage>(m => Press(m, "NoCancel"));

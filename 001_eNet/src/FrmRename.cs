@@ -16,7 +16,7 @@ namespace eNet
         private FrmMessage m_pMessageForm = null;
 
  
-        private unsafe std.ai* allprofileNames = null;
+        private unsafe std.vector* allprofileNames = null;
         private string m_activeProfileName = "";
         public Alririo.Empowering.Windows.Forms.Label lblTitle;
         public Alririo.Empowering.Windows.Forms.TextBox txtNewProfileName;
@@ -68,7 +68,7 @@ namespace eNet
             uint count = (this.allprofileNames == null) ? 0u : Module.aiw(this.allprofileNames);
             for (uint i = 0; i < count; i++)
             {
-                std.b* item = (std.b*)(*(int*)((byte*)this.allprofileNames + 4) + 28 * (int)i);
+                std.basic_string* item = (std.basic_string*)(*(int*)((byte*)this.allprofileNames + 4) + 28 * (int)i);
                 if (string.Compare(new string(Module.aiq(item)), name, true) != 0)
                     continue;
                 this.m_pMessageForm = new FrmMessage();
@@ -99,7 +99,7 @@ namespace eNet
         /// Stores the caller's native list by pointer without copying it; the list has to stay
         /// valid for as long as this dialog may read it.
         /// </summary>
-        public unsafe void setProfileNames(std.ai* profileNames)
+        public unsafe void setProfileNames(std.vector* profileNames)
         {
            this.allprofileNames= profileNames;
         }

@@ -693,7 +693,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.a* ahv(std.a* self, std.a* __unnamed000)
+	public unsafe static std.allocator* ahv(std.allocator* self, std.allocator* __unnamed000)
 	{
 		return self;
 	}
@@ -775,7 +775,7 @@ internal partial class Module
 	/// string as short.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.b* ain(std.b* self)
+	public unsafe static std.basic_string* ain(std.basic_string* self)
 	{
 		*(int*)((byte*)self + 24) = 15;
 		*(int*)((byte*)self + 20) = 0;
@@ -784,7 +784,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.b* ain(std.b* self, std.b* _Right)
+	public unsafe static std.basic_string* ain(std.basic_string* self, std.basic_string* _Right)
 	{
 		*(int*)((byte*)self + 24) = 15;
 		*(int*)((byte*)self + 20) = 0;
@@ -796,7 +796,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.b* ain(std.b* self, sbyte* _Ptr)
+	public unsafe static std.basic_string* ain(std.basic_string* self, sbyte* _Ptr)
 	{
 		*(int*)((byte*)self + 24) = 15;
 		*(int*)((byte*)self + 20) = 0;
@@ -810,7 +810,7 @@ internal partial class Module
 	/// Frees the heap block only when capacity is 16 or more. The inline buffer belongs to the
 	/// object itself and must never be passed to free.
 	/// </summary>
-	public unsafe static void aio(std.b* self)
+	public unsafe static void aio(std.basic_string* self)
 	{
 		if ((uint)(*(int*)((byte*)self + 24)) >= 16u)
 		{
@@ -821,30 +821,30 @@ internal partial class Module
 		*(sbyte*)((byte*)self + 4) = 0;
 	}
 
-	public unsafe static std.b* aip(std.b* self, std.b* _Right)
+	public unsafe static std.basic_string* aip(std.basic_string* self, std.basic_string* _Right)
 	{
 		return ajj(self, _Right, 0u, uint.MaxValue);
 	}
 
-	public unsafe static std.b* aip(std.b* self, sbyte* _Ptr)
+	public unsafe static std.basic_string* aip(std.basic_string* self, sbyte* _Ptr)
 	{
 		uint length = Module.strlen(_Ptr);
 		return ajj(self, _Ptr, length);
 	}
 
-	public unsafe static sbyte* aiq(std.b* self)
+	public unsafe static sbyte* aiq(std.basic_string* self)
 	{
 		sbyte* result = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
 		return result;
 	}
 
-	public unsafe static uint air(std.b* self)
+	public unsafe static uint air(std.basic_string* self)
 	{
 		return (uint)(*(int*)((byte*)self + 20));
 	}
 
 	[SpecialName]
-	public unsafe static std.ai* ais(std.ai* self)
+	public unsafe static std.vector* ais(std.vector* self)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		*(int*)((byte*)self + 8) = 0;
@@ -856,13 +856,13 @@ internal partial class Module
 	/// Destroys each element before freeing the block, because each string may own its own heap
 	/// buffer. The pointers are then cleared so the vector can be reused or destroyed again.
 	/// </summary>
-	public unsafe static void ait(std.ai* self)
+	public unsafe static void ait(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		if (first != 0u)
 		{
 			std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-			alw((std.b*)first, (std.b*)(*(int*)((byte*)self + 8)), (std.cl*)self, tag);
+			alw((std.basic_string*)first, (std.basic_string*)(*(int*)((byte*)self + 8)), (std.allocator_string*)self, tag);
 			Module.delete((void*)(*(int*)((byte*)self + 4)));
 		}
 		*(int*)((byte*)self + 4) = 0;
@@ -870,13 +870,13 @@ internal partial class Module
 		*(int*)((byte*)self + 12) = 0;
 	}
 
-	public unsafe static std.ai.iterator* aiu(std.ai* self, std.ai.iterator* result)
+	public unsafe static std.vector.iterator* aiu(std.vector* self, std.vector.iterator* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
 
-	public unsafe static std.ai.iterator* aiv(std.ai* self, std.ai.iterator* result)
+	public unsafe static std.vector.iterator* aiv(std.vector* self, std.vector.iterator* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 8);
 		return result;
@@ -886,14 +886,14 @@ internal partial class Module
 	/// Element count is the span from first to last divided by 28. A null first means the vector
 	/// was never allocated, and the count is 0.
 	/// </summary>
-	public unsafe static uint aiw(std.ai* self)
+	public unsafe static uint aiw(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		return (uint)((first == 0u) ? 0 : ((*(int*)((byte*)self + 8) - (int)first) / 28));
 	}
 
 	[SpecialName]
-	public unsafe static std.bu* aiz(std.bu* self)
+	public unsafe static std.list* aiz(std.list* self)
 	{
 		*(int*)((byte*)self + 4) = (int)aka(self);
 		*(int*)((byte*)self + 8) = 0;
@@ -904,73 +904,73 @@ internal partial class Module
 	/// Clears the nodes first and then frees the head node. The head pointer is nulled so the list
 	/// cannot be freed a second time.
 	/// </summary>
-	public unsafe static void aja(std.bu* self)
+	public unsafe static void aja(std.list* self)
 	{
 		akw(self);
 		Module.delete((void*)(*(int*)((byte*)self + 4)));
 		*(int*)((byte*)self + 4) = 0;
 	}
 
-	public unsafe static std.bu.iterator* ajc(std.bu* self, std.bu.iterator* i)
+	public unsafe static std.list.iterator* ajc(std.list* self, std.list.iterator* i)
 	{
 		*(int*)i = *(int*)((byte*)self + 4);
 		return i;
 	}
 
 	[SpecialName]
-	public unsafe static std.bu.iterator* aje(std.bu.iterator* self)
+	public unsafe static std.list.iterator* aje(std.list.iterator* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	public unsafe static int* ajf(std.bu.iterator* self)
+	public unsafe static int* ajf(std.list.iterator* self)
 	{
 		return (int*)(*(int*)self + 8);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ajh(std.bu.const_iterator* _Left, std.bu.const_iterator* _Right)
+	public unsafe static bool ajh(std.list.const_iterator* _Left, std.list.const_iterator* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool aji(std.bu.const_iterator* _Left, std.bu.const_iterator* _Right)
+	public unsafe static bool aji(std.list.const_iterator* _Left, std.list.const_iterator* _Right)
 	{
 		return *(int*)_Left != *(int*)_Right;
 	}
 
-	public unsafe static std.b* ajj(std.b* _Left, std.b* _Right)
+	public unsafe static std.basic_string* ajj(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		return ajj(_Left, _Right, 0u, uint.MaxValue);
 	}
 
-	public unsafe static std.b* ajj(std.b* _Left, sbyte* _Ptr)
+	public unsafe static std.basic_string* ajj(std.basic_string* _Left, sbyte* _Ptr)
 	{
 		uint length = Module.strlen(_Ptr);
 		return ajj(_Left, _Ptr, length);
 	}
 
-	public unsafe static sbyte* ajl(std.b* self)
+	public unsafe static sbyte* ajl(std.basic_string* self)
 	{
 		return ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
 	}
 
 	[SpecialName]
-	public unsafe static std.cn* ajm(std.cn* self, std.cf* _Al)
+	public unsafe static std._String_val* ajm(std._String_val* self, std.allocator_char* _Al)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.cf* ajn(std.cf* self)
+	public unsafe static std.allocator_char* ajn(std.allocator_char* self)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.cf* ajn(std.cf* self, std.cf* __unnamed001)
+	public unsafe static std.allocator_char* ajn(std.allocator_char* self, std.allocator_char* __unnamed001)
 	{
 		return self;
 	}
@@ -979,7 +979,7 @@ internal partial class Module
 	/// Capacity uses the end pointer at offset 12 instead of last at offset 8. Like the count, it
 	/// is 0 when nothing was allocated.
 	/// </summary>
-	public unsafe static uint ajo(std.ai* self)
+	public unsafe static uint ajo(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		return (uint)((first != 0u) ? ((*(int*)((byte*)self + 12) - (int)first) / 28) : 0);
@@ -990,7 +990,7 @@ internal partial class Module
 	/// elements, 84 bytes are allocated, last equals first, and end is first plus 84.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ajq(std.ai* self, uint _Capacity)
+	public unsafe static bool ajq(std.vector* self, uint _Capacity)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		*(int*)((byte*)self + 8) = 0;
@@ -1019,13 +1019,13 @@ internal partial class Module
 	/// Same teardown as the other clear routine. Both must stay in step with the 28-byte element
 	/// layout.
 	/// </summary>
-	public unsafe static void ajr(std.ai* self)
+	public unsafe static void ajr(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		if (first != 0u)
 		{
 			std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-			alw((std.b*)first, (std.b*)(*(int*)((byte*)self + 8)), (std.cl*)self, tag);
+			alw((std.basic_string*)first, (std.basic_string*)(*(int*)((byte*)self + 8)), (std.allocator_string*)self, tag);
 			Module.delete((void*)(*(int*)((byte*)self + 4)));
 		}
 		*(int*)((byte*)self + 4) = 0;
@@ -1037,43 +1037,43 @@ internal partial class Module
 	/// Fills _Count slots starting at _Ptr and returns the address just past them. For example, 2
 	/// slots starting at 1000 return 1056.
 	/// </summary>
-	public unsafe static std.b* ajs(std.ai* self, std.b* _Ptr, uint _Count, std.b* _Val)
+	public unsafe static std.basic_string* ajs(std.vector* self, std.basic_string* _Ptr, uint _Count, std.basic_string* _Val)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		ams(_Ptr, _Count, _Val, (std.cl*)self, tag);
-		return (std.b*)((int)(_Count * 28u) + (nint)_Ptr);
+		ams(_Ptr, _Count, _Val, (std.allocator_string*)self, tag);
+		return (std.basic_string*)((int)(_Count * 28u) + (nint)_Ptr);
 	}
 
 	[SpecialName]
-	public unsafe static std.co* ajt(std.co* self, std.cl* __unnamed001)
+	public unsafe static std._Vector_val* ajt(std._Vector_val* self, std.allocator_string* __unnamed001)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.cl* aju(std.cl* self)
+	public unsafe static std.allocator_string* aju(std.allocator_string* self)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.ai.iterator* ajv(std.ai.iterator* self, std.b* _Ptr)
+	public unsafe static std.vector.iterator* ajv(std.vector.iterator* self, std.basic_string* _Ptr)
 	{
 		*(int*)self = (int)_Ptr;
 		return self;
 	}
 
-	public unsafe static std.b* ajw(std.ai.iterator* self)
+	public unsafe static std.basic_string* ajw(std.vector.iterator* self)
 	{
-		return (std.b*)(*(int*)self);
+		return (std.basic_string*)(*(int*)self);
 	}
 
-	public unsafe static std.cp._Node** ajy(std.cp._Node* _Pnode)
+	public unsafe static std._List_nod._Node** ajy(std._List_nod._Node* _Pnode)
 	{
-		return (std.cp._Node**)_Pnode;
+		return (std._List_nod._Node**)_Pnode;
 	}
 
-	public unsafe static void akb(std.bu* self)
+	public unsafe static void akb(std.list* self)
 	{
 		akw(self);
 		Module.delete((void*)(*(int*)((byte*)self + 4)));
@@ -1081,43 +1081,43 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.cq* akc(std.cq* self, std.cm* __unnamed001)
+	public unsafe static std._List_ptr* akc(std._List_ptr* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.cm* akd(std.cm* self)
+	public unsafe static std.allocator_int* akd(std.allocator_int* self)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.bu.iterator* aje(std.bu.iterator* self, std.cp._Node* _Pnode)
+	public unsafe static std.list.iterator* aje(std.list.iterator* self, std._List_nod._Node* _Pnode)
 	{
 		*(int*)self = (int)_Pnode;
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.bu.const_iterator* ake(std.bu.const_iterator* self)
+	public unsafe static std.list.const_iterator* ake(std.list.const_iterator* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	public unsafe static int* akf(std.bu.const_iterator* self)
+	public unsafe static int* akf(std.list.const_iterator* self)
 	{
 		return (int*)(*(int*)self + 8);
 	}
 
-	public unsafe static sbyte* arn(std.b* self)
+	public unsafe static sbyte* arn(std.basic_string* self)
 	{
 		sbyte* result = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
 		return result;
 	}
 
-	public unsafe static void akj(std.cf* self, sbyte* _Ptr, uint __unnamed001)
+	public unsafe static void akj(std.allocator_char* self, sbyte* _Ptr, uint __unnamed001)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1125,77 +1125,77 @@ internal partial class Module
 	/// <summary>
 	/// Same 153391689-element limit as the allocation check. The two values must change together.
 	/// </summary>
-	public unsafe static uint akk(std.ai* self)
+	public unsafe static uint akk(std.vector* self)
 	{
 		return 153391689u;
 	}
 
-	public unsafe static void akl(std.ai* self, std.b* _First, std.b* _Last)
+	public unsafe static void akl(std.vector* self, std.basic_string* _First, std.basic_string* _Last)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		alw(_First, _Last, (std.cl*)self, tag);
+		alw(_First, _Last, (std.allocator_string*)self, tag);
 	}
 
 	[SpecialName]
-	public unsafe static std.cl* aju(std.cl* self, std.cl* __unnamed001)
+	public unsafe static std.allocator_string* aju(std.allocator_string* self, std.allocator_string* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void ako(std.cl* self, std.b* _Ptr, uint __unnamed001)
+	public unsafe static void ako(std.allocator_string* self, std.basic_string* _Ptr, uint __unnamed001)
 	{
 		Module.delete((void*)_Ptr);
 	}
 
-	public unsafe static std.b* akp(std.cl* self, uint _Count)
+	public unsafe static std.basic_string* akp(std.allocator_string* self, uint _Count)
 	{
-		return (std.b*)Module.@new(_Count * 28u);
+		return (std.basic_string*)Module.@new(_Count * 28u);
 	}
 
 	/// <summary>
 	/// Iterator steps are in 28-byte elements. An offset of 2 moves the stored address by 56 bytes.
 	/// </summary>
-	public unsafe static std.ai.iterator* akq(std.ai.iterator* self, int _Off)
+	public unsafe static std.vector.iterator* akq(std.vector.iterator* self, int _Off)
 	{
 		*(int*)self += _Off * 28;
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.ai.const_iterator* aks(std.ai.const_iterator* self, std.b* _Ptr)
+	public unsafe static std.vector.const_iterator* aks(std.vector.const_iterator* self, std.basic_string* _Ptr)
 	{
 		*(int*)self = (int)_Ptr;
 		return self;
 	}
 
-	public unsafe static std.b* akt(std.ai.const_iterator* self)
+	public unsafe static std.basic_string* akt(std.vector.const_iterator* self)
 	{
-		return (std.b*)(*(int*)self);
+		return (std.basic_string*)(*(int*)self);
 	}
 
-	public unsafe static std.cp._Node** aku(std.cp._Node* _Pnode)
+	public unsafe static std._List_nod._Node** aku(std._List_nod._Node* _Pnode)
 	{
-		return (std.cp._Node**)((byte*)_Pnode + 4);
+		return (std._List_nod._Node**)((byte*)_Pnode + 4);
 	}
 
-	public unsafe static int* akv(std.cp._Node* _Pnode)
+	public unsafe static int* akv(std._List_nod._Node* _Pnode)
 	{
 		return (int*)((byte*)_Pnode + 8);
 	}
 
 	[SpecialName]
-	public unsafe static std.cr* aky(std.cr* self, std.cm* __unnamed001)
+	public unsafe static std._List_val* aky(std._List_val* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.cm* akd(std.cm* self, std.cm* __unnamed001)
+	public unsafe static std.allocator_int* akd(std.allocator_int* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void akz(std.cs* self, std.cp._Node* _Ptr, uint __unnamed001)
+	public unsafe static void akz(std.allocator_node* self, std._List_nod._Node* _Ptr, uint __unnamed001)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1203,15 +1203,15 @@ internal partial class Module
 	/// <summary>
 	/// List nodes are 12 bytes: next at 0, previous at 4, and an int value at 8.
 	/// </summary>
-	public unsafe static std.cp._Node* ala(std.cs* self, uint _Count)
+	public unsafe static std._List_nod._Node* ala(std.allocator_node* self, uint _Count)
 	{
-		return (std.cp._Node*)Module.@new(_Count * 12u);
+		return (std._List_nod._Node*)Module.@new(_Count * 12u);
 	}
 
 	/// <summary>
 	/// Stores through _Ptr only when it is non-null, so construction into a null slot is skipped.
 	/// </summary>
-	public unsafe static void alb(std.ct* self, std.cp._Node** _Ptr, std.cp._Node** _Val)
+	public unsafe static void alb(std.allocator_node_ptr* self, std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -1219,27 +1219,27 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static void alc(std.ct* self, std.cp._Node** _Ptr)
+	public unsafe static void alc(std.allocator_node_ptr* self, std._List_nod._Node** _Ptr)
 	{
 	}
 
 	[SpecialName]
-	public unsafe static std.bu.const_iterator* ake(std.bu.const_iterator* self, std.cp._Node* _Pnode)
+	public unsafe static std.list.const_iterator* ake(std.list.const_iterator* self, std._List_nod._Node* _Pnode)
 	{
 		*(int*)self = (int)_Pnode;
 		return self;
 	}
 
-	public unsafe static std.cp._Node* ale(std.bu.const_iterator* self)
+	public unsafe static std._List_nod._Node* ale(std.list.const_iterator* self)
 	{
-		return (std.cp._Node*)(*(int*)self);
+		return (std._List_nod._Node*)(*(int*)self);
 	}
 
 	/// <summary>
 	/// Largest length reported for a string, which is one less than the maximum unsigned value,
 	/// 4294967294.
 	/// </summary>
-	public unsafe static uint alf(std.b* self)
+	public unsafe static uint alf(std.basic_string* self)
 	{
 		return 4294967294u;
 	}
@@ -1250,7 +1250,7 @@ internal partial class Module
 	/// before they overwrite the buffer.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool alh(std.b* self, sbyte* _Ptr)
+	public unsafe static bool alh(std.basic_string* self, sbyte* _Ptr)
 	{
 		uint capacity = (uint)(*(int*)((byte*)self + 24));
 		byte* buffer = (byte*)self + 4;
@@ -1268,7 +1268,7 @@ internal partial class Module
 		return false;
 	}
 
-	public unsafe static uint ali(std.cl* self)
+	public unsafe static uint ali(std.allocator_string* self)
 	{
 		return 153391689u;
 	}
@@ -1277,7 +1277,7 @@ internal partial class Module
 	/// The difference between two iterators is in elements. The result is only exact when both
 	/// point into the same array.
 	/// </summary>
-	public unsafe static int alj(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	public unsafe static int alj(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return (int)(*(int*)_Left - *(int*)_Right) / 28;
 	}
@@ -1285,18 +1285,18 @@ internal partial class Module
 	/// <summary>
 	/// List size limit: 1073741823 is 4294967295 divided by 4, rounded down.
 	/// </summary>
-	public unsafe static uint alk(std.bu* self)
+	public unsafe static uint alk(std.list* self)
 	{
 		return 1073741823u;
 	}
 
 	[SpecialName]
-	public unsafe static std.cp* all(std.cp* self, std.cm* __unnamed001)
+	public unsafe static std._List_nod* all(std._List_nod* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void alm(std.cs* self, std.cp._Node* _Ptr)
+	public unsafe static void alm(std.allocator_node* self, std._List_nod._Node* _Ptr)
 	{
 	}
 
@@ -1305,7 +1305,7 @@ internal partial class Module
 	/// updated here.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.cp._Node* aln(std.cp._Node* self, std.cp._Node* _Nextarg, std.cp._Node* _Prevarg, int* _Myvalarg)
+	public unsafe static std._List_nod._Node* aln(std._List_nod._Node* self, std._List_nod._Node* _Nextarg, std._List_nod._Node* _Prevarg, int* _Myvalarg)
 	{
 		*(int*)self = (int)_Nextarg;
 		*(int*)((byte*)self + 4) = (int)_Prevarg;
@@ -1313,17 +1313,17 @@ internal partial class Module
 		return self;
 	}
 
-	public unsafe static sbyte* alo(std.cf* self, uint _Count)
+	public unsafe static sbyte* alo(std.allocator_char* self, uint _Count)
 	{
 		return (sbyte*)Module.@new(_Count);
 	}
 
-	public unsafe static uint alp(std.cf* self)
+	public unsafe static uint alp(std.allocator_char* self)
 	{
 		return uint.MaxValue;
 	}
 
-	public unsafe static uint alq(std.cm* self)
+	public unsafe static uint alq(std.allocator_int* self)
 	{
 		return 1073741823u;
 	}
@@ -1333,7 +1333,7 @@ internal partial class Module
 	/// in order.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.bu* als(std.bu* self, int* _First, int* _Last)
+	public unsafe static std.list* als(std.list* self, int* _First, int* _Last)
 	{
 		*(int*)((byte*)self + 4) = (int)aka(self);
 		*(int*)((byte*)self + 8) = 0;
@@ -1342,65 +1342,65 @@ internal partial class Module
 		return self;
 	}
 
-	public unsafe static void alv(std.b* _First, uint _Count, std.b* _Val, std.cl* _Al)
+	public unsafe static void alv(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		ams(_First, _Count, _Val, _Al, tag);
 	}
 
-	public unsafe static void alw(std.b* _First, std.b* _Last, std.cl* _Al)
+	public unsafe static void alw(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		alw(_First, _Last, _Al, tag);
 	}
 
-	public unsafe static std.b* alx(std.ai* self, std.b* _First, std.b* _Last, std.b* _Ptr)
+	public unsafe static std.basic_string* alx(std.vector* self, std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return anj(_First, _Last, _Ptr, (std.cl*)self, tag);
+		return anj(_First, _Last, _Ptr, (std.allocator_string*)self, tag);
 	}
 
 	/// <summary>
 	/// Assigns _Val to each slot in the range. The slots must already hold constructed strings,
 	/// because assigning may free their old buffers.
 	/// </summary>
-	public unsafe static void aly(std.b* _First, std.b* _Last, std.b* _Val)
+	public unsafe static void aly(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Val)
 	{
 		if (_First != _Last)
 		{
 			do
 			{
 				ajj(_First, _Val, 0u, uint.MaxValue);
-				_First = (std.b*)((byte*)_First + 28);
+				_First = (std.basic_string*)((byte*)_First + 28);
 			}
 			while (_First != _Last);
 		}
 	}
 
-	public unsafe static std.b* alz(std.b* _First, std.b* _Last, std.b* _Dest)
+	public unsafe static std.basic_string* alz(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return amu(_First, _Last, _Dest, tag);
 	}
 
-	public unsafe static std.b* ama(uint _Count, std.b* __unnamed001)
+	public unsafe static std.basic_string* ama(uint _Count, std.basic_string* __unnamed001)
 	{
-		return (std.b*)Module.@new(_Count * 28u);
+		return (std.basic_string*)Module.@new(_Count * 28u);
 	}
 
 	[SpecialName]
-	public unsafe static std.ct* amb(std.ct* self, std.cm* __unnamed001)
+	public unsafe static std.allocator_node_ptr* amb(std.allocator_node_ptr* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static std.cp._Node* amc(uint _Count, std.cp._Node* __unnamed001)
+	public unsafe static std._List_nod._Node* amc(uint _Count, std._List_nod._Node* __unnamed001)
 	{
 		void* memory = Module.@new(_Count * 12u);
-		return (std.cp._Node*)memory;
+		return (std._List_nod._Node*)memory;
 	}
 
-	public unsafe static void amd(std.cp._Node** _Ptr, std.cp._Node** _Val)
+	public unsafe static void amd(std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -1408,17 +1408,17 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static void ame(std.cp._Node** _Ptr)
+	public unsafe static void ame(std._List_nod._Node** _Ptr)
 	{
 	}
 
 	[SpecialName]
-	public unsafe static std.cs* amf(std.cs* self, std.cm* __unnamed001)
+	public unsafe static std.allocator_node* amf(std.allocator_node* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void amg(std.cp._Node* _Ptr)
+	public unsafe static void amg(std._List_nod._Node* _Ptr)
 	{
 	}
 
@@ -1428,7 +1428,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.bu* aiz(std.bu* self, std.cm* __unnamed001)
+	public unsafe static std.list* aiz(std.list* self, std.allocator_int* __unnamed001)
 	{
 		*(int*)((byte*)self + 4) = (int)aka(self);
 		*(int*)((byte*)self + 8) = 0;
@@ -1439,7 +1439,7 @@ internal partial class Module
 	/// Empty means a stored size of 0. The head node is still allocated.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ami(std.bu* self)
+	public unsafe static bool ami(std.list* self)
 	{
 		return *(int*)((byte*)self + 8) == 0;
 	}
@@ -1448,11 +1448,11 @@ internal partial class Module
 	/// Swaps two lists by exchanging their head pointers and sizes only. No nodes are copied, and
 	/// iterators stay attached to their nodes.
 	/// </summary>
-	public unsafe static void amj(std.bu* self, std.bu* _Right)
+	public unsafe static void amj(std.list* self, std.list* _Right)
 	{
-		std.cp._Node** head = (std.cp._Node**)((byte*)self + 4);
-		std.cp._Node* node = *head;
-		std.cp._Node** otherHead = (std.cp._Node**)((byte*)_Right + 4);
+		std._List_nod._Node** head = (std._List_nod._Node**)((byte*)self + 4);
+		std._List_nod._Node* node = *head;
+		std._List_nod._Node** otherHead = (std._List_nod._Node**)((byte*)_Right + 4);
 		*head = *otherHead;
 		*otherHead = node;
 		int size = *(int*)((byte*)self + 8);
@@ -1465,7 +1465,7 @@ internal partial class Module
 		return self;
 	}
 
-	public unsafe static std._Nonscalar_ptr_iterator_tag amr(std.b** __unnamed000, std.b** __unnamed001)
+	public unsafe static std._Nonscalar_ptr_iterator_tag amr(std.basic_string** __unnamed000, std.basic_string** __unnamed001)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return tag;
@@ -1475,7 +1475,7 @@ internal partial class Module
 	/// Destroys strings in place from _First up to _Last in 28-byte steps. _Last must be reachable
 	/// by whole steps from _First, or the loop never ends.
 	/// </summary>
-	public unsafe static void alw(std.b* _First, std.b* _Last, std.cl* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	public unsafe static void alw(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
 	{
 		if (_First != _Last)
 		{
@@ -1488,13 +1488,13 @@ internal partial class Module
 				*(int*)((byte*)_First + 24) = 15;
 				*(int*)((byte*)_First + 20) = 0;
 				*(sbyte*)((byte*)_First + 4) = 0;
-				_First = (std.b*)((byte*)_First + 28);
+				_First = (std.basic_string*)((byte*)_First + 28);
 			}
 			while (_First != _Last);
 		}
 	}
 
-	public unsafe static std.b* amt(std.b* _First, std.b* _Last, std.b* _Dest, std.cl* _Al)
+	public unsafe static std.basic_string* amt(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return anj(_First, _Last, _Dest, _Al, tag);
@@ -1505,14 +1505,14 @@ internal partial class Module
 	/// right is therefore copied without overwriting unread elements. The return value is the new
 	/// start of the destination.
 	/// </summary>
-	public unsafe static std.b* amu(std.b* _First, std.b* _Last, std.b* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	public unsafe static std.basic_string* amu(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
 	{
 		if (_First != _Last)
 		{
 			do
 			{
-				_Last = (std.b*)((byte*)_Last - 28);
-				_Dest = (std.b*)((byte*)_Dest - 28);
+				_Last = (std.basic_string*)((byte*)_Last - 28);
+				_Dest = (std.basic_string*)((byte*)_Dest - 28);
 				ajj(_Dest, _Last, 0u, uint.MaxValue);
 			}
 			while (_Last != _First);
@@ -1521,14 +1521,14 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool amv(std.cm* __unnamed000, std.cm* __unnamed001)
+	public unsafe static bool amv(std.allocator_int* __unnamed000, std.allocator_int* __unnamed001)
 	{
 		return true;
 	}
 
-	public unsafe static void amw(std.cp._Node** _Left, std.cp._Node** _Right)
+	public unsafe static void amw(std._List_nod._Node** _Left, std._List_nod._Node** _Right)
 	{
-		std.cp._Node* node = *_Left;
+		std._List_nod._Node* node = *_Left;
 		*_Left = *_Right;
 		*_Right = node;
 	}
@@ -1540,24 +1540,24 @@ internal partial class Module
 		*(int*)_Right = (int)value;
 	}
 
-	public unsafe static void amy(std.bu.iterator _First, std.bu.iterator _Last, uint* _Off)
+	public unsafe static void amy(std.list.iterator _First, std.list.iterator _Last, uint* _Off)
 	{
 		std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
 		anl(_First, _Last, _Off, tag);
 	}
 
-	public unsafe static void amz(std.bu* self, std.bu.iterator _Where, std.bu.iterator _First, std.bu.iterator _Last)
+	public unsafe static void amz(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last)
 	{
 		std.forward_iterator_tag tag = default(std.forward_iterator_tag);
 		anm(self, _Where, _First, _Last, tag);
 	}
 
-	public unsafe static void ana(std.cl* self, std.b* _Ptr, std.b* _Val)
+	public unsafe static void ana(std.allocator_string* self, std.basic_string* _Ptr, std.basic_string* _Val)
 	{
 		ann(_Ptr, _Val);
 	}
 
-	public unsafe static void anb(std.cl* self, std.b* _Ptr)
+	public unsafe static void anb(std.allocator_string* self, std.basic_string* _Ptr)
 	{
 		if ((uint)(*(int*)((byte*)_Ptr + 24)) >= 16u)
 		{
@@ -1569,18 +1569,18 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool anc(std.cc* self, int* _Left, int* _Right)
+	public unsafe static bool anc(std.greater_int* self, int* _Left, int* _Right)
 	{
 		return *_Left > (*_Right);
 	}
 
-	public unsafe static void ani(std.bu* self, std.bu.iterator _Where, int* _First, int* _Last)
+	public unsafe static void ani(std.list* self, std.list.iterator _Where, int* _First, int* _Last)
 	{
 		std.forward_iterator_tag tag = default(std.forward_iterator_tag);
 		aoh(self, _Where, _First, _Last, tag);
 	}
 
-	public unsafe static std.bidirectional_iterator_tag* ank(std.bidirectional_iterator_tag* self, std.bu.iterator* __unnamed001)
+	public unsafe static std.bidirectional_iterator_tag* ank(std.bidirectional_iterator_tag* self, std.list.iterator* __unnamed001)
 	{
 		return self;
 	}
@@ -1590,9 +1590,9 @@ internal partial class Module
 	/// makes the finally block release the memory only when construction did not finish, for
 	/// example when the copy throws.
 	/// </summary>
-	public unsafe static void ann(std.b* _Ptr, std.b* _Val)
+	public unsafe static void ann(std.basic_string* _Ptr, std.basic_string* _Val)
 	{
-		std.b* memory = _Ptr;
+		std.basic_string* memory = _Ptr;
 		bool constructed = false;
 		try
 		{
@@ -1616,7 +1616,7 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static void ano(std.b* _Ptr)
+	public unsafe static void ano(std.basic_string* _Ptr)
 	{
 		if ((uint)(*(int*)((byte*)_Ptr + 24)) >= 16u)
 		{
@@ -1631,7 +1631,7 @@ internal partial class Module
 	/// Releases the string's heap text, if there is one, before the object itself. Bit 0 of flags
 	/// decides whether the object's memory is freed as well.
 	/// </summary>
-	public unsafe static void* anp(std.b* self, uint flags)
+	public unsafe static void* anp(std.basic_string* self, uint flags)
 	{
 		if ((uint)(*(int*)((byte*)self + 24)) >= 16u)
 		{
@@ -1647,44 +1647,44 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public unsafe static std.ai.iterator* anq(std.ai.iterator* self)
+	public unsafe static std.vector.iterator* anq(std.vector.iterator* self)
 	{
 		*(int*)self = *(int*)self + 28;
 		return self;
 	}
 
-	public unsafe static std.ai.iterator* anr(std.ai.iterator* self)
+	public unsafe static std.vector.iterator* anr(std.vector.iterator* self)
 	{
 		*(int*)self = *(int*)self - 28;
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ans(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	public unsafe static bool ans(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ant(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	public unsafe static bool ant(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return *(int*)_Left != *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool anu(std.ai.const_iterator* _Left, std.ai.const_iterator* _Right)
+	public unsafe static bool anu(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return (uint)(*(int*)_Left) < (uint)(*(int*)_Right);
 	}
 
-	public unsafe static std.ai.iterator* anx(std.ai.iterator* self, int _Off)
+	public unsafe static std.vector.iterator* anx(std.vector.iterator* self, int _Off)
 	{
 		*(int*)self = *(int*)self - _Off * 28;
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool aoa(std.b* _Left, std.b* _Right)
+	public unsafe static bool aoa(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		uint count = (uint)(*(int*)((byte*)_Right + 20));
 		// Capacity 16 or more means the text is in a separate heap block whose pointer is at
@@ -1693,21 +1693,21 @@ internal partial class Module
 		return aoi(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count) < 0;
 	}
 
-	public unsafe static int* aoc(std.ai.iterator __unnamed000)
+	public unsafe static int* aoc(std.vector.iterator __unnamed000)
 	{
 		return (int*)null;
 	}
 
-	public unsafe static std.b* aod(std.ai.iterator __unnamed000)
+	public unsafe static std.basic_string* aod(std.vector.iterator __unnamed000)
 	{
-		return (std.b*)null;
+		return (std.basic_string*)null;
 	}
 
 	/// <summary>
 	/// Three-way compare of two whole strings. The size is read at offset 20 and the text through
 	/// the same short-buffer rule as the accessors.
 	/// </summary>
-	public unsafe static int aoi(std.b* _Left, std.b* _Right)
+	public unsafe static int aoi(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		uint count = (uint)(*(int*)((byte*)_Right + 20));
 		int text = ((uint)(*(int*)((byte*)_Right + 24)) >= 16u) ? *(int*)((byte*)_Right + 4) : (int)((byte*)_Right + 4);
@@ -1720,7 +1720,7 @@ internal partial class Module
 	/// equal, the shorter side sorts first. For example, "ab" against "abc" returns -1 and "abc"
 	/// against "ab" returns 1.
 	/// </summary>
-	public unsafe static int aoi(std.b* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	public unsafe static int aoi(std.basic_string* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		// An offset past the current length is out of range. The subtraction below would wrap
 		// around if this check were skipped.
@@ -1757,23 +1757,23 @@ internal partial class Module
 		return (int)longer;
 	}
 
-	public unsafe static void aok(std.b* _Left, std.b* _Right)
+	public unsafe static void aok(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		aop(_Left, _Right);
 	}
 
-	public unsafe static std.random_access_iterator_tag* aon(std.random_access_iterator_tag* self, std.ai.iterator* __unnamed001)
+	public unsafe static std.random_access_iterator_tag* aon(std.random_access_iterator_tag* self, std.vector.iterator* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void aoo(std.ai.iterator _First, std.ai.iterator _Mid, std.ai.iterator _Last, std.random_access_iterator_tag __unnamed003)
+	public unsafe static void aoo(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, std.random_access_iterator_tag __unnamed003)
 	{
 		aos(_First, _Mid, _Last, aoc(_First), aod(_First));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool aot(std.cf* __unnamed000, std.cf* __unnamed001)
+	public unsafe static bool aot(std.allocator_char* __unnamed000, std.allocator_char* __unnamed001)
 	{
 		return true;
 	}
@@ -2057,7 +2057,7 @@ internal partial class Module
 	/// Returns the address of character _Off using the short-buffer rule. There is no bounds check,
 	/// so _Off must not exceed the length.
 	/// </summary>
-	public unsafe static sbyte* apf(std.b* self, uint _Off)
+	public unsafe static sbyte* apf(std.basic_string* self, uint _Off)
 	{
 		byte* text = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (byte*)(*(int*)((byte*)self + 4)) : ((byte*)self + 4);
 		return (sbyte*)(text + (int)_Off);
@@ -2067,7 +2067,7 @@ internal partial class Module
 	/// Overload for a NUL-terminated right-hand side. The count comes from strlen, so the
 	/// terminator is never compared.
 	/// </summary>
-	public unsafe static int aoi(std.b* self, uint _Off, uint _N0, sbyte* _Ptr)
+	public unsafe static int aoi(std.basic_string* self, uint _Off, uint _N0, sbyte* _Ptr)
 	{
 		uint length = Module.strlen(_Ptr);
 		return aoi(self, _Off, _N0, _Ptr, length);
@@ -2091,7 +2091,7 @@ internal partial class Module
 	[DllImport("NetRegDll.dll", EntryPoint = "??1CWLAN@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	public unsafe static extern void DestroyWLAN([In] CWLAN* p0);
 
-	public unsafe static std.b* StlStringAssign(std.b* _Left, sbyte* _Ptr, uint _Count)
+	public unsafe static std.basic_string* StlStringAssign(std.basic_string* _Left, sbyte* _Ptr, uint _Count)
 	{
 		return ajj(_Left, _Ptr, _Count);
 	}
@@ -2119,7 +2119,7 @@ internal partial class Module
 	/// assign(_Ptr, _Count): grows into a new heap block when the text does not fit, copying
 	/// before the old block is freed, so a source inside this string stays valid.
 	/// </summary>
-	public unsafe static std.b* ajj(std.b* self, sbyte* _Ptr, uint _Count)
+	public unsafe static std.basic_string* ajj(std.basic_string* self, sbyte* _Ptr, uint _Count)
 	{
 		uint capacity = (uint)(*(int*)((byte*)self + 24));
 		sbyte* text;
@@ -2148,7 +2148,7 @@ internal partial class Module
 	/// <summary>
 	/// assign(_Right, _Roff, _Count): at most the characters _Right holds from _Roff on.
 	/// </summary>
-	public unsafe static std.b* ajj(std.b* self, std.b* _Right, uint _Roff, uint _Count)
+	public unsafe static std.basic_string* ajj(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count)
 	{
 		uint size = (uint)(*(int*)((byte*)_Right + 20));
 		if (size < _Roff)
@@ -2172,16 +2172,16 @@ internal partial class Module
 	}
 
 	// list::_Buynode for the head: a 12-byte node linked to itself.
-	public unsafe static std.cp._Node* aka(std.bu* self)
+	public unsafe static std._List_nod._Node* aka(std.list* self)
 	{
-		std.cp._Node* node = ala((std.cs*)self, 1u);
+		std._List_nod._Node* node = ala((std.allocator_node*)self, 1u);
 		*(int*)node = (int)node;
 		*(int*)((byte*)node + 4) = (int)node;
 		return node;
 	}
 
 	// list::clear: frees every node but the head.
-	public unsafe static void akw(std.bu* self)
+	public unsafe static void akw(std.list* self)
 	{
 		int head = *(int*)((byte*)self + 4);
 		int node = *(int*)head;
@@ -2197,42 +2197,42 @@ internal partial class Module
 	}
 
 	// vector::_Xlen
-	public unsafe static void akn(std.ai* self)
+	public unsafe static void akn(std.vector* self)
 	{
 		throw new OutOfMemoryException("vector<T> too long");
 	}
 
 	// uninitialized_fill_n: constructs _Count copies of _Val from _First on.
-	public unsafe static void ams(std.b* _First, uint _Count, std.b* _Val, std.cl* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	public unsafe static void ams(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
 	{
 		for (; _Count != 0; _Count--)
 		{
 			ann(_First, _Val);
-			_First = (std.b*)((byte*)_First + 28);
+			_First = (std.basic_string*)((byte*)_First + 28);
 		}
 	}
 
 	// list::insert(end(), _First, _Last)
-	public unsafe static void amp(std.bu* self, int* _First, int* _Last, std.input_iterator_tag __unnamed003)
+	public unsafe static void amp(std.list* self, int* _First, int* _Last, std.input_iterator_tag __unnamed003)
 	{
-		std.bu.iterator end = default(std.bu.iterator);
+		std.list.iterator end = default(std.list.iterator);
 		*(int*)&end = *(int*)((byte*)self + 4);
 		aoh(self, end, _First, _Last, default(std.forward_iterator_tag));
 	}
 
 	// uninitialized_copy: constructs copies of [_First, _Last) at _Dest and returns the end.
-	public unsafe static std.b* anj(std.b* _First, std.b* _Last, std.b* _Dest, std.cl* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	public unsafe static std.basic_string* anj(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
 	{
-		for (; _First != _Last; _First = (std.b*)((byte*)_First + 28))
+		for (; _First != _Last; _First = (std.basic_string*)((byte*)_First + 28))
 		{
 			ann(_Dest, _First);
-			_Dest = (std.b*)((byte*)_Dest + 28);
+			_Dest = (std.basic_string*)((byte*)_Dest + 28);
 		}
 		return _Dest;
 	}
 
 	// distance: adds the number of nodes from _First to _Last to *_Off.
-	public unsafe static void anl(std.bu.iterator _First, std.bu.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+	public unsafe static void anl(std.list.iterator _First, std.list.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
 	{
 		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
 		{
@@ -2241,7 +2241,7 @@ internal partial class Module
 	}
 
 	// list::insert(_Where, _First, _Last) from another list's range.
-	public unsafe static void anm(std.bu* self, std.bu.iterator _Where, std.bu.iterator _First, std.bu.iterator _Last, std.forward_iterator_tag __unnamed004)
+	public unsafe static void anm(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last, std.forward_iterator_tag __unnamed004)
 	{
 		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
 		{
@@ -2250,13 +2250,13 @@ internal partial class Module
 	}
 
 	// list::insert(_Where, _First, _Last): each value gets a node linked in before _Where.
-	public unsafe static void aoh(std.bu* self, std.bu.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag __unnamed004)
+	public unsafe static void aoh(std.list* self, std.list.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag __unnamed004)
 	{
-		std.cp._Node* next = (std.cp._Node*)(*(int*)&_Where);
+		std._List_nod._Node* next = (std._List_nod._Node*)(*(int*)&_Where);
 		for (; _First != _Last; _First++)
 		{
-			std.cp._Node* prev = (std.cp._Node*)(*(int*)((byte*)next + 4));
-			std.cp._Node* node = aln(ala((std.cs*)self, 1u), next, prev, _First);
+			std._List_nod._Node* prev = (std._List_nod._Node*)(*(int*)((byte*)next + 4));
+			std._List_nod._Node* node = aln(ala((std.allocator_node*)self, 1u), next, prev, _First);
 			*(int*)prev = (int)node;
 			*(int*)((byte*)next + 4) = (int)node;
 			*(int*)((byte*)self + 8) += 1;
@@ -2264,15 +2264,15 @@ internal partial class Module
 	}
 
 	// string::swap: the 28 bytes change places (the inline text moves with them).
-	public unsafe static void aop(std.b* _Left, std.b* _Right)
+	public unsafe static void aop(std.basic_string* _Left, std.basic_string* _Right)
 	{
-		std.b value = *_Left;
+		std.basic_string value = *_Left;
 		*_Left = *_Right;
 		*_Right = value;
 	}
 
 	// rotate: [_Mid, _Last) moves to the front, by three reversals.
-	public unsafe static void aos(std.ai.iterator _First, std.ai.iterator _Mid, std.ai.iterator _Last, int* __unnamed003, std.b* __unnamed004)
+	public unsafe static void aos(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, int* __unnamed003, std.basic_string* __unnamed004)
 	{
 		int first = *(int*)&_First, mid = *(int*)&_Mid, last = *(int*)&_Last;
 		aor(first, mid);
@@ -2284,7 +2284,7 @@ internal partial class Module
 	{
 		for (last -= 28; first < last; first += 28, last -= 28)
 		{
-			aop((std.b*)first, (std.b*)last);
+			aop((std.basic_string*)first, (std.basic_string*)last);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 // Native types that only eNet uses (the ones eNMWirelessMgrUI also uses are in its NativeTypes.cs).
 // The layouts are the 32-bit ones the code reads: pointers are kept in 4-byte fields.
-// eNetControl's name for std.b (basic_string<char>).
-global using StlString = std.b;
+// eNetControl's name for std.basic_string (basic_string<char>).
+global using StlString = std.basic_string;
 using System.Runtime.InteropServices;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("eNet.Tests")]
@@ -75,11 +75,11 @@ namespace std
 {
 	// basic_string<char>: text or heap pointer at +4, size at +20, capacity at +24.
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
-	public struct b { }
+	public struct basic_string { }
 
 	// vector<basic_string<char>>: first +4, last +8, end +12.
 	[StructLayout(LayoutKind.Sequential, Size = 16)]
-	public struct ai
+	public struct vector
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 4)]
 		public struct iterator { public int ptr; }
@@ -89,7 +89,7 @@ namespace std
 
 	// list<int>: head node +4, size +8.
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
-	public struct bu
+	public struct list
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 4)]
 		public struct iterator { public int node; }
@@ -97,7 +97,7 @@ namespace std
 		public struct const_iterator { public int node; }
 	}
 
-	public struct cp
+	public struct _List_nod
 	{
 		// next +0, previous +4, value +8.
 		[StructLayout(LayoutKind.Sequential, Size = 12)]
@@ -116,18 +116,18 @@ namespace std
 	public struct _Lockit { public int ptr; }
 	public struct _String_base { }
 
-	// Allocators, comparers and iterator tags: empty, passed by value.
-	public struct a { }
-	public struct cc { }
-	public struct cf { }
-	public struct cl { }
-	public struct cm { }
-	public struct cn { }
-	public struct co { }
-	public struct cq { }
-	public struct cr { }
-	public struct cs { }
-	public struct ct { }
+	// Allocators, comparers, container bases and iterator tags: empty, passed by value.
+	public struct allocator { }
+	public struct greater_int { }
+	public struct allocator_char { }
+	public struct allocator_string { }
+	public struct allocator_int { }
+	public struct _String_val { }
+	public struct _Vector_val { }
+	public struct _List_ptr { }
+	public struct _List_val { }
+	public struct allocator_node { }
+	public struct allocator_node_ptr { }
 	public struct _Nonscalar_ptr_iterator_tag { }
 	public struct input_iterator_tag { }
 	public struct forward_iterator_tag { }

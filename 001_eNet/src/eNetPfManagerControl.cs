@@ -117,16 +117,16 @@ namespace eNet
 		/// <summary>
 		/// The names of the listed profiles but the one given, as the std::vector FrmRename reads.
 		/// </summary>
-		private unsafe std.ai* getProfileNames(string except)
+		private unsafe std.vector* getProfileNames(string except)
 		{
-			std.ai* names = (std.ai*)Module.@new(16);
+			std.vector* names = (std.vector*)Module.@new(16);
 			Module.ajq(names, (uint)lstProfile.Items.Count);
 			int count = 0;
 			foreach (object item in lstProfile.Items)
 			{
 				if (item.ToString() == except)
 					continue;
-				std.b* s = (std.b*)(*(int*)((byte*)names + 4) + 28 * count++);
+				std.basic_string* s = (std.basic_string*)(*(int*)((byte*)names + 4) + 28 * count++);
 				*(sbyte*)((byte*)s + 4) = 0;
 				*(int*)((byte*)s + 20) = 0;
 				*(int*)((byte*)s + 24) = 15;
@@ -147,7 +147,7 @@ namespace eNet
 				return;
 			string oldName = lstProfile.SelectedItem.ToString();
 			string active = activeProfileName();
-			std.ai* names = getProfileNames(oldName);
+			std.vector* names = getProfileNames(oldName);
 			m_pchangeProfileNameForm = new FrmRename();
 			m_pchangeProfileNameForm.setProfileNames(names);
 			m_pchangeProfileNameForm.setActiveProfileName(active);
