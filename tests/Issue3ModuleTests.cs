@@ -22,25 +22,25 @@ public unsafe class Issue3ModuleTests
 
     private static string Text(std.basic_string* s)
     {
-        return new string(Module.aiq(s), 0, (int)Module.air(s));
+        return new string(Module.basic_string_c_str(s), 0, (int)Module.basic_string_size(s));
     }
 
     [Fact]
     public void StlStringAssignHoldsShortAndLongText()
     {
         std.basic_string* s = (std.basic_string*)Module.@new(28u);
-        Module.ain(s);
+        Module.basic_string_ctor(s);
         Module.StlStringAssign(s, Ansi("Home"), 4u);
         Assert.Equal("Home", Text(s));
-        Assert.True(Module.aiq(s) == (sbyte*)((byte*)s + 4));
+        Assert.True(Module.basic_string_c_str(s) == (sbyte*)((byte*)s + 4));
 
         string longName = "Office network profile 2";
         Module.StlStringAssign(s, Ansi(longName), (uint)longName.Length);
         Assert.Equal(longName, Text(s));
-        ulong heap = (ulong)Module.aiq(s);
+        ulong heap = (ulong)Module.basic_string_c_str(s);
         Assert.NotEqual((ulong)((byte*)s + 4), heap);
         Assert.True(heap < 0x80000000UL, "the text must sit where a 32-bit field can hold it");
-        Module.aio(s);
+        Module.basic_string_dtor(s);
         Assert.Equal("", Text(s));
     }
 
@@ -50,18 +50,18 @@ public unsafe class Issue3ModuleTests
         string[] names = { "Home", "Office network profile 2", "Cafe" };
         std.basic_string* src = (std.basic_string*)Module.@new(3u * 28u);
         for (int i = 0; i < 3; i++)
-            Module.ain((std.basic_string*)((byte*)src + i * 28), Ansi(names[i]));
+            Module.basic_string_ctor((std.basic_string*)((byte*)src + i * 28), Ansi(names[i]));
 
         std.vector* v = (std.vector*)Module.@new(16u);
-        Module.ais(v);
-        Assert.True(Module.ajq(v, 3u));
+        Module.vector_ctor(v);
+        Assert.True(Module.vector__Buy(v, 3u));
         std.basic_string* first = (std.basic_string*)(*(int*)((byte*)v + 4));
-        *(int*)((byte*)v + 8) = (int)Module.alx(v, src, (std.basic_string*)((byte*)src + 3 * 28), first);
+        *(int*)((byte*)v + 8) = (int)Module.vector__Ucopy(v, src, (std.basic_string*)((byte*)src + 3 * 28), first);
 
-        Assert.Equal(3u, Module.aiw(v));
+        Assert.Equal(3u, Module.vector_size(v));
         for (int i = 0; i < 3; i++)
             Assert.Equal(names[i], Text((std.basic_string*)((byte*)first + i * 28)));
-        Module.ait(v);
-        Assert.Equal(0u, Module.aiw(v));
+        Module.vector_dtor(v);
+        Assert.Equal(0u, Module.vector_size(v));
     }
 }

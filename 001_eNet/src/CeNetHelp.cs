@@ -32,7 +32,7 @@ namespace eNet
                 {
                 }
             }
-            string dir = Module.aoy();
+            string dir = Module.getInstallPath();
             ProcessStartInfo info = new ProcessStartInfo(Path.Combine(dir, "hh"), Path.Combine(dir, "eNet.chm"));
             info.UseShellExecute = false;
             Process help = Process.Start(info);

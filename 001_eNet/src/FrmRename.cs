@@ -65,11 +65,11 @@ namespace eNet
             this.m_isOverWriteActiveProfile = false;
             if (name.Length == 0)
                 return;
-            uint count = (this.allprofileNames == null) ? 0u : Module.aiw(this.allprofileNames);
+            uint count = (this.allprofileNames == null) ? 0u : Module.vector_size(this.allprofileNames);
             for (uint i = 0; i < count; i++)
             {
                 std.basic_string* item = (std.basic_string*)(*(int*)((byte*)this.allprofileNames + 4) + 28 * (int)i);
-                if (string.Compare(new string(Module.aiq(item)), name, true) != 0)
+                if (string.Compare(new string(Module.basic_string_c_str(item)), name, true) != 0)
                     continue;
                 this.m_pMessageForm = new FrmMessage();
                 this.m_pMessageForm.SetMode(2);

@@ -658,23 +658,23 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	public unsafe static extern void* CreateToolhelp32Snapshot(uint p0, uint p1);
 
-	public unsafe static void ahq(sbyte* _Left, sbyte* _Right)
+	public unsafe static void char_traits_assign(sbyte* _Left, sbyte* _Right)
 	{
 		sbyte value = *_Right;
 		*_Left = value;
 	}
 
-	public unsafe static int ahr(sbyte* _First1, sbyte* _First2, uint _Count)
+	public unsafe static int char_traits_compare(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		return Module.memcmp((void*)_First1, (void*)_First2, _Count);
 	}
 
-	public unsafe static uint ahs(sbyte* _First)
+	public unsafe static uint char_traits_length(sbyte* _First)
 	{
 		return Module.strlen(_First);
 	}
 
-	public unsafe static sbyte* ahu(sbyte* _First1, sbyte* _First2, uint _Count)
+	public unsafe static sbyte* char_traits_move(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		return (sbyte*)Module.memmove((void*)_First1, (void*)_First2, _Count);
 	}
@@ -693,7 +693,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator* ahv(std.allocator* self, std.allocator* __unnamed000)
+	public unsafe static std.allocator* allocator_ctor(std.allocator* self, std.allocator* __unnamed000)
 	{
 		return self;
 	}
@@ -702,7 +702,7 @@ internal partial class Module
 	/// Reads the message text of an exception object. The embedded string starts 12 bytes into the
 	/// object, and its capacity field is read 24 bytes further in.
 	/// </summary>
-	public unsafe static sbyte* ahy(std.logic_error* self)
+	public unsafe static sbyte* logic_error_what(std.logic_error* self)
 	{
 		byte* message = (byte*)self + 12;
 		// Capacity 16 or more means the text lives on the heap and the word at offset 4 points to
@@ -716,14 +716,14 @@ internal partial class Module
 	/// owns it afterwards.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std._Timevec* aid(std._Timevec* self, std._Timevec* _Right)
+	public unsafe static std._Timevec* _Timevec_ctor(std._Timevec* self, std._Timevec* _Right)
 	{
 		*(int*)self = *(int*)_Right;
 		*(int*)_Right = 0;
 		return self;
 	}
 
-	public unsafe static std._Timevec* aie(std._Timevec* self, std._Timevec* _Right)
+	public unsafe static std._Timevec* _Timevec_op_Assign(std._Timevec* self, std._Timevec* _Right)
 	{
 		*(int*)self = *(int*)_Right;
 		*(int*)_Right = 0;
@@ -731,14 +731,14 @@ internal partial class Module
 	}
 
 	/// <summary>
-	/// Copies the implementation pointer and passes it to aif before returning.
+	/// Copies the implementation pointer and passes it to _Locimp__Incref before returning.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.locale* aig(std.locale* self, std.locale* _Right)
+	public unsafe static std.locale* locale_ctor(std.locale* self, std.locale* _Right)
 	{
 		int impl = *(int*)_Right;
 		*(int*)self = impl;
-		aif(impl);
+		_Locimp__Incref(impl);
 		return self;
 	}
 
@@ -746,7 +746,7 @@ internal partial class Module
 	/// Runs the native CWLAN teardown, then frees the object only when bit 0 of flags is set.
 	/// Without that bit the memory belongs to the caller, for example an embedded or stack object.
 	/// </summary>
-	public unsafe static void* aij(CWLAN* self, uint flags)
+	public unsafe static void* CWLAN_deleting_dtor(CWLAN* self, uint flags)
 	{
 		DestroyWLAN(self);
 		if ((flags & 1u) != 0u)
@@ -759,9 +759,9 @@ internal partial class Module
 	/// <summary>
 	/// Same rule as above: bit 0 decides whether the listener's memory is also freed.
 	/// </summary>
-	public unsafe static void* aim(CIPCListener* self, uint flags)
+	public unsafe static void* CIPCListener_deleting_dtor(CIPCListener* self, uint flags)
 	{
-		aov(self);
+		CIPCListener_dtor(self);
 		if ((flags & 1u) != 0u)
 		{
 			Module.delete((void*)self);
@@ -775,7 +775,7 @@ internal partial class Module
 	/// string as short.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.basic_string* ain(std.basic_string* self)
+	public unsafe static std.basic_string* basic_string_ctor(std.basic_string* self)
 	{
 		*(int*)((byte*)self + 24) = 15;
 		*(int*)((byte*)self + 20) = 0;
@@ -784,25 +784,25 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.basic_string* ain(std.basic_string* self, std.basic_string* _Right)
+	public unsafe static std.basic_string* basic_string_ctor(std.basic_string* self, std.basic_string* _Right)
 	{
 		*(int*)((byte*)self + 24) = 15;
 		*(int*)((byte*)self + 20) = 0;
 		*(sbyte*)((byte*)self + 4) = 0;
 		// The string must be empty and inline before assigning, because the assign routine may
 		// free the old buffer when capacity is 16 or more.
-		ajj(self, _Right, 0u, uint.MaxValue);
+		basic_string_assign(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.basic_string* ain(std.basic_string* self, sbyte* _Ptr)
+	public unsafe static std.basic_string* basic_string_ctor(std.basic_string* self, sbyte* _Ptr)
 	{
 		*(int*)((byte*)self + 24) = 15;
 		*(int*)((byte*)self + 20) = 0;
 		*(sbyte*)((byte*)self + 4) = 0;
 		uint length = Module.strlen(_Ptr);
-		ajj(self, _Ptr, length);
+		basic_string_assign(self, _Ptr, length);
 		return self;
 	}
 
@@ -810,7 +810,7 @@ internal partial class Module
 	/// Frees the heap block only when capacity is 16 or more. The inline buffer belongs to the
 	/// object itself and must never be passed to free.
 	/// </summary>
-	public unsafe static void aio(std.basic_string* self)
+	public unsafe static void basic_string_dtor(std.basic_string* self)
 	{
 		if ((uint)(*(int*)((byte*)self + 24)) >= 16u)
 		{
@@ -821,30 +821,30 @@ internal partial class Module
 		*(sbyte*)((byte*)self + 4) = 0;
 	}
 
-	public unsafe static std.basic_string* aip(std.basic_string* self, std.basic_string* _Right)
+	public unsafe static std.basic_string* basic_string_op_Assign(std.basic_string* self, std.basic_string* _Right)
 	{
-		return ajj(self, _Right, 0u, uint.MaxValue);
+		return basic_string_assign(self, _Right, 0u, uint.MaxValue);
 	}
 
-	public unsafe static std.basic_string* aip(std.basic_string* self, sbyte* _Ptr)
+	public unsafe static std.basic_string* basic_string_op_Assign(std.basic_string* self, sbyte* _Ptr)
 	{
 		uint length = Module.strlen(_Ptr);
-		return ajj(self, _Ptr, length);
+		return basic_string_assign(self, _Ptr, length);
 	}
 
-	public unsafe static sbyte* aiq(std.basic_string* self)
+	public unsafe static sbyte* basic_string_c_str(std.basic_string* self)
 	{
 		sbyte* result = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
 		return result;
 	}
 
-	public unsafe static uint air(std.basic_string* self)
+	public unsafe static uint basic_string_size(std.basic_string* self)
 	{
 		return (uint)(*(int*)((byte*)self + 20));
 	}
 
 	[SpecialName]
-	public unsafe static std.vector* ais(std.vector* self)
+	public unsafe static std.vector* vector_ctor(std.vector* self)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		*(int*)((byte*)self + 8) = 0;
@@ -856,13 +856,13 @@ internal partial class Module
 	/// Destroys each element before freeing the block, because each string may own its own heap
 	/// buffer. The pointers are then cleared so the vector can be reused or destroyed again.
 	/// </summary>
-	public unsafe static void ait(std.vector* self)
+	public unsafe static void vector_dtor(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		if (first != 0u)
 		{
 			std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-			alw((std.basic_string*)first, (std.basic_string*)(*(int*)((byte*)self + 8)), (std.allocator_string*)self, tag);
+			_Destroy_range((std.basic_string*)first, (std.basic_string*)(*(int*)((byte*)self + 8)), (std.allocator_string*)self, tag);
 			Module.delete((void*)(*(int*)((byte*)self + 4)));
 		}
 		*(int*)((byte*)self + 4) = 0;
@@ -870,13 +870,13 @@ internal partial class Module
 		*(int*)((byte*)self + 12) = 0;
 	}
 
-	public unsafe static std.vector.iterator* aiu(std.vector* self, std.vector.iterator* result)
+	public unsafe static std.vector.iterator* vector_begin(std.vector* self, std.vector.iterator* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 4);
 		return result;
 	}
 
-	public unsafe static std.vector.iterator* aiv(std.vector* self, std.vector.iterator* result)
+	public unsafe static std.vector.iterator* vector_end(std.vector* self, std.vector.iterator* result)
 	{
 		*(int*)result = *(int*)((byte*)self + 8);
 		return result;
@@ -886,16 +886,16 @@ internal partial class Module
 	/// Element count is the span from first to last divided by 28. A null first means the vector
 	/// was never allocated, and the count is 0.
 	/// </summary>
-	public unsafe static uint aiw(std.vector* self)
+	public unsafe static uint vector_size(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		return (uint)((first == 0u) ? 0 : ((*(int*)((byte*)self + 8) - (int)first) / 28));
 	}
 
 	[SpecialName]
-	public unsafe static std.list* aiz(std.list* self)
+	public unsafe static std.list* list_ctor(std.list* self)
 	{
-		*(int*)((byte*)self + 4) = (int)aka(self);
+		*(int*)((byte*)self + 4) = (int)list__Buynode(self);
 		*(int*)((byte*)self + 8) = 0;
 		return self;
 	}
@@ -904,73 +904,73 @@ internal partial class Module
 	/// Clears the nodes first and then frees the head node. The head pointer is nulled so the list
 	/// cannot be freed a second time.
 	/// </summary>
-	public unsafe static void aja(std.list* self)
+	public unsafe static void list_dtor(std.list* self)
 	{
-		akw(self);
+		list_clear(self);
 		Module.delete((void*)(*(int*)((byte*)self + 4)));
 		*(int*)((byte*)self + 4) = 0;
 	}
 
-	public unsafe static std.list.iterator* ajc(std.list* self, std.list.iterator* i)
+	public unsafe static std.list.iterator* list_end(std.list* self, std.list.iterator* i)
 	{
 		*(int*)i = *(int*)((byte*)self + 4);
 		return i;
 	}
 
 	[SpecialName]
-	public unsafe static std.list.iterator* aje(std.list.iterator* self)
+	public unsafe static std.list.iterator* list_iterator_ctor(std.list.iterator* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	public unsafe static int* ajf(std.list.iterator* self)
+	public unsafe static int* list_iterator_op_PointerDereference(std.list.iterator* self)
 	{
 		return (int*)(*(int*)self + 8);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ajh(std.list.const_iterator* _Left, std.list.const_iterator* _Right)
+	public unsafe static bool list_const_iterator_op_Equality(std.list.const_iterator* _Left, std.list.const_iterator* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool aji(std.list.const_iterator* _Left, std.list.const_iterator* _Right)
+	public unsafe static bool list_const_iterator_op_Inequality(std.list.const_iterator* _Left, std.list.const_iterator* _Right)
 	{
 		return *(int*)_Left != *(int*)_Right;
 	}
 
-	public unsafe static std.basic_string* ajj(std.basic_string* _Left, std.basic_string* _Right)
+	public unsafe static std.basic_string* basic_string_assign(std.basic_string* _Left, std.basic_string* _Right)
 	{
-		return ajj(_Left, _Right, 0u, uint.MaxValue);
+		return basic_string_assign(_Left, _Right, 0u, uint.MaxValue);
 	}
 
-	public unsafe static std.basic_string* ajj(std.basic_string* _Left, sbyte* _Ptr)
+	public unsafe static std.basic_string* basic_string_assign(std.basic_string* _Left, sbyte* _Ptr)
 	{
 		uint length = Module.strlen(_Ptr);
-		return ajj(_Left, _Ptr, length);
+		return basic_string_assign(_Left, _Ptr, length);
 	}
 
-	public unsafe static sbyte* ajl(std.basic_string* self)
+	public unsafe static sbyte* basic_string__Myptr(std.basic_string* self)
 	{
 		return ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
 	}
 
 	[SpecialName]
-	public unsafe static std._String_val* ajm(std._String_val* self, std.allocator_char* _Al)
+	public unsafe static std._String_val* _String_val_ctor(std._String_val* self, std.allocator_char* _Al)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_char* ajn(std.allocator_char* self)
+	public unsafe static std.allocator_char* allocator_char_ctor(std.allocator_char* self)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_char* ajn(std.allocator_char* self, std.allocator_char* __unnamed001)
+	public unsafe static std.allocator_char* allocator_char_ctor(std.allocator_char* self, std.allocator_char* __unnamed001)
 	{
 		return self;
 	}
@@ -979,7 +979,7 @@ internal partial class Module
 	/// Capacity uses the end pointer at offset 12 instead of last at offset 8. Like the count, it
 	/// is 0 when nothing was allocated.
 	/// </summary>
-	public unsafe static uint ajo(std.vector* self)
+	public unsafe static uint vector_capacity(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		return (uint)((first != 0u) ? ((*(int*)((byte*)self + 12) - (int)first) / 28) : 0);
@@ -990,7 +990,7 @@ internal partial class Module
 	/// elements, 84 bytes are allocated, last equals first, and end is first plus 84.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ajq(std.vector* self, uint _Capacity)
+	public unsafe static bool vector__Buy(std.vector* self, uint _Capacity)
 	{
 		*(int*)((byte*)self + 4) = 0;
 		*(int*)((byte*)self + 8) = 0;
@@ -1005,7 +1005,7 @@ internal partial class Module
 		// below would overflow 32 bits, so the limit handler is called first.
 		if (_Capacity > 153391689u)
 		{
-			akn(self);
+			vector__Xlen(self);
 		}
 		uint size = _Capacity * 28u;
 		int buffer = (int)Module.@new(size);
@@ -1019,13 +1019,13 @@ internal partial class Module
 	/// Same teardown as the other clear routine. Both must stay in step with the 28-byte element
 	/// layout.
 	/// </summary>
-	public unsafe static void ajr(std.vector* self)
+	public unsafe static void vector__Tidy(std.vector* self)
 	{
 		uint first = (uint)(*(int*)((byte*)self + 4));
 		if (first != 0u)
 		{
 			std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-			alw((std.basic_string*)first, (std.basic_string*)(*(int*)((byte*)self + 8)), (std.allocator_string*)self, tag);
+			_Destroy_range((std.basic_string*)first, (std.basic_string*)(*(int*)((byte*)self + 8)), (std.allocator_string*)self, tag);
 			Module.delete((void*)(*(int*)((byte*)self + 4)));
 		}
 		*(int*)((byte*)self + 4) = 0;
@@ -1037,87 +1037,87 @@ internal partial class Module
 	/// Fills _Count slots starting at _Ptr and returns the address just past them. For example, 2
 	/// slots starting at 1000 return 1056.
 	/// </summary>
-	public unsafe static std.basic_string* ajs(std.vector* self, std.basic_string* _Ptr, uint _Count, std.basic_string* _Val)
+	public unsafe static std.basic_string* vector__Ufill(std.vector* self, std.basic_string* _Ptr, uint _Count, std.basic_string* _Val)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		ams(_Ptr, _Count, _Val, (std.allocator_string*)self, tag);
+		_Uninit_fill_n(_Ptr, _Count, _Val, (std.allocator_string*)self, tag);
 		return (std.basic_string*)((int)(_Count * 28u) + (nint)_Ptr);
 	}
 
 	[SpecialName]
-	public unsafe static std._Vector_val* ajt(std._Vector_val* self, std.allocator_string* __unnamed001)
+	public unsafe static std._Vector_val* _Vector_val_ctor(std._Vector_val* self, std.allocator_string* __unnamed001)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_string* aju(std.allocator_string* self)
+	public unsafe static std.allocator_string* allocator_string_ctor(std.allocator_string* self)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.vector.iterator* ajv(std.vector.iterator* self, std.basic_string* _Ptr)
+	public unsafe static std.vector.iterator* vector_iterator_ctor(std.vector.iterator* self, std.basic_string* _Ptr)
 	{
 		*(int*)self = (int)_Ptr;
 		return self;
 	}
 
-	public unsafe static std.basic_string* ajw(std.vector.iterator* self)
+	public unsafe static std.basic_string* vector_iterator_op_PointerDereference(std.vector.iterator* self)
 	{
 		return (std.basic_string*)(*(int*)self);
 	}
 
-	public unsafe static std._List_nod._Node** ajy(std._List_nod._Node* _Pnode)
+	public unsafe static std._List_nod._Node** list__Nextnode(std._List_nod._Node* _Pnode)
 	{
 		return (std._List_nod._Node**)_Pnode;
 	}
 
-	public unsafe static void akb(std.list* self)
+	public unsafe static void list__Tidy(std.list* self)
 	{
-		akw(self);
+		list_clear(self);
 		Module.delete((void*)(*(int*)((byte*)self + 4)));
 		*(int*)((byte*)self + 4) = 0;
 	}
 
 	[SpecialName]
-	public unsafe static std._List_ptr* akc(std._List_ptr* self, std.allocator_int* __unnamed001)
+	public unsafe static std._List_ptr* _List_ptr_ctor(std._List_ptr* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_int* akd(std.allocator_int* self)
+	public unsafe static std.allocator_int* allocator_int_ctor(std.allocator_int* self)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.list.iterator* aje(std.list.iterator* self, std._List_nod._Node* _Pnode)
+	public unsafe static std.list.iterator* list_iterator_ctor(std.list.iterator* self, std._List_nod._Node* _Pnode)
 	{
 		*(int*)self = (int)_Pnode;
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.list.const_iterator* ake(std.list.const_iterator* self)
+	public unsafe static std.list.const_iterator* list_const_iterator_ctor(std.list.const_iterator* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	public unsafe static int* akf(std.list.const_iterator* self)
+	public unsafe static int* list_const_iterator_op_PointerDereference(std.list.const_iterator* self)
 	{
 		return (int*)(*(int*)self + 8);
 	}
 
-	public unsafe static sbyte* arn(std.basic_string* self)
+	public unsafe static sbyte* basic_string_data(std.basic_string* self)
 	{
 		sbyte* result = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (sbyte*)(*(int*)((byte*)self + 4)) : (sbyte*)((byte*)self + 4);
 		return result;
 	}
 
-	public unsafe static void akj(std.allocator_char* self, sbyte* _Ptr, uint __unnamed001)
+	public unsafe static void allocator_char_deallocate(std.allocator_char* self, sbyte* _Ptr, uint __unnamed001)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1125,29 +1125,29 @@ internal partial class Module
 	/// <summary>
 	/// Same 153391689-element limit as the allocation check. The two values must change together.
 	/// </summary>
-	public unsafe static uint akk(std.vector* self)
+	public unsafe static uint vector_max_size(std.vector* self)
 	{
 		return 153391689u;
 	}
 
-	public unsafe static void akl(std.vector* self, std.basic_string* _First, std.basic_string* _Last)
+	public unsafe static void vector__Destroy(std.vector* self, std.basic_string* _First, std.basic_string* _Last)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		alw(_First, _Last, (std.allocator_string*)self, tag);
+		_Destroy_range(_First, _Last, (std.allocator_string*)self, tag);
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_string* aju(std.allocator_string* self, std.allocator_string* __unnamed001)
+	public unsafe static std.allocator_string* allocator_string_ctor(std.allocator_string* self, std.allocator_string* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void ako(std.allocator_string* self, std.basic_string* _Ptr, uint __unnamed001)
+	public unsafe static void allocator_string_deallocate(std.allocator_string* self, std.basic_string* _Ptr, uint __unnamed001)
 	{
 		Module.delete((void*)_Ptr);
 	}
 
-	public unsafe static std.basic_string* akp(std.allocator_string* self, uint _Count)
+	public unsafe static std.basic_string* allocator_string_allocate(std.allocator_string* self, uint _Count)
 	{
 		return (std.basic_string*)Module.@new(_Count * 28u);
 	}
@@ -1155,47 +1155,47 @@ internal partial class Module
 	/// <summary>
 	/// Iterator steps are in 28-byte elements. An offset of 2 moves the stored address by 56 bytes.
 	/// </summary>
-	public unsafe static std.vector.iterator* akq(std.vector.iterator* self, int _Off)
+	public unsafe static std.vector.iterator* vector_iterator_op_AdditionAssignment(std.vector.iterator* self, int _Off)
 	{
 		*(int*)self += _Off * 28;
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.vector.const_iterator* aks(std.vector.const_iterator* self, std.basic_string* _Ptr)
+	public unsafe static std.vector.const_iterator* vector_const_iterator_ctor(std.vector.const_iterator* self, std.basic_string* _Ptr)
 	{
 		*(int*)self = (int)_Ptr;
 		return self;
 	}
 
-	public unsafe static std.basic_string* akt(std.vector.const_iterator* self)
+	public unsafe static std.basic_string* vector_const_iterator_op_PointerDereference(std.vector.const_iterator* self)
 	{
 		return (std.basic_string*)(*(int*)self);
 	}
 
-	public unsafe static std._List_nod._Node** aku(std._List_nod._Node* _Pnode)
+	public unsafe static std._List_nod._Node** list__Prevnode(std._List_nod._Node* _Pnode)
 	{
 		return (std._List_nod._Node**)((byte*)_Pnode + 4);
 	}
 
-	public unsafe static int* akv(std._List_nod._Node* _Pnode)
+	public unsafe static int* list__Myval(std._List_nod._Node* _Pnode)
 	{
 		return (int*)((byte*)_Pnode + 8);
 	}
 
 	[SpecialName]
-	public unsafe static std._List_val* aky(std._List_val* self, std.allocator_int* __unnamed001)
+	public unsafe static std._List_val* _List_val_ctor(std._List_val* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_int* akd(std.allocator_int* self, std.allocator_int* __unnamed001)
+	public unsafe static std.allocator_int* allocator_int_ctor(std.allocator_int* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void akz(std.allocator_node* self, std._List_nod._Node* _Ptr, uint __unnamed001)
+	public unsafe static void allocator_node_deallocate(std.allocator_node* self, std._List_nod._Node* _Ptr, uint __unnamed001)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1203,7 +1203,7 @@ internal partial class Module
 	/// <summary>
 	/// List nodes are 12 bytes: next at 0, previous at 4, and an int value at 8.
 	/// </summary>
-	public unsafe static std._List_nod._Node* ala(std.allocator_node* self, uint _Count)
+	public unsafe static std._List_nod._Node* allocator_node_allocate(std.allocator_node* self, uint _Count)
 	{
 		return (std._List_nod._Node*)Module.@new(_Count * 12u);
 	}
@@ -1211,7 +1211,7 @@ internal partial class Module
 	/// <summary>
 	/// Stores through _Ptr only when it is non-null, so construction into a null slot is skipped.
 	/// </summary>
-	public unsafe static void alb(std.allocator_node_ptr* self, std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
+	public unsafe static void allocator_node_ptr_construct(std.allocator_node_ptr* self, std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -1219,18 +1219,18 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static void alc(std.allocator_node_ptr* self, std._List_nod._Node** _Ptr)
+	public unsafe static void allocator_node_ptr_destroy(std.allocator_node_ptr* self, std._List_nod._Node** _Ptr)
 	{
 	}
 
 	[SpecialName]
-	public unsafe static std.list.const_iterator* ake(std.list.const_iterator* self, std._List_nod._Node* _Pnode)
+	public unsafe static std.list.const_iterator* list_const_iterator_ctor(std.list.const_iterator* self, std._List_nod._Node* _Pnode)
 	{
 		*(int*)self = (int)_Pnode;
 		return self;
 	}
 
-	public unsafe static std._List_nod._Node* ale(std.list.const_iterator* self)
+	public unsafe static std._List_nod._Node* list_const_iterator__Mynode(std.list.const_iterator* self)
 	{
 		return (std._List_nod._Node*)(*(int*)self);
 	}
@@ -1239,7 +1239,7 @@ internal partial class Module
 	/// Largest length reported for a string, which is one less than the maximum unsigned value,
 	/// 4294967294.
 	/// </summary>
-	public unsafe static uint alf(std.basic_string* self)
+	public unsafe static uint basic_string_max_size(std.basic_string* self)
 	{
 		return 4294967294u;
 	}
@@ -1250,7 +1250,7 @@ internal partial class Module
 	/// before they overwrite the buffer.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool alh(std.basic_string* self, sbyte* _Ptr)
+	public unsafe static bool basic_string__Inside(std.basic_string* self, sbyte* _Ptr)
 	{
 		uint capacity = (uint)(*(int*)((byte*)self + 24));
 		byte* buffer = (byte*)self + 4;
@@ -1268,7 +1268,7 @@ internal partial class Module
 		return false;
 	}
 
-	public unsafe static uint ali(std.allocator_string* self)
+	public unsafe static uint allocator_string_max_size(std.allocator_string* self)
 	{
 		return 153391689u;
 	}
@@ -1277,7 +1277,7 @@ internal partial class Module
 	/// The difference between two iterators is in elements. The result is only exact when both
 	/// point into the same array.
 	/// </summary>
-	public unsafe static int alj(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
+	public unsafe static int vector_const_iterator_op_Subtraction(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return (int)(*(int*)_Left - *(int*)_Right) / 28;
 	}
@@ -1285,18 +1285,18 @@ internal partial class Module
 	/// <summary>
 	/// List size limit: 1073741823 is 4294967295 divided by 4, rounded down.
 	/// </summary>
-	public unsafe static uint alk(std.list* self)
+	public unsafe static uint list_max_size(std.list* self)
 	{
 		return 1073741823u;
 	}
 
 	[SpecialName]
-	public unsafe static std._List_nod* all(std._List_nod* self, std.allocator_int* __unnamed001)
+	public unsafe static std._List_nod* _List_nod_ctor(std._List_nod* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void alm(std.allocator_node* self, std._List_nod._Node* _Ptr)
+	public unsafe static void allocator_node_destroy(std.allocator_node* self, std._List_nod._Node* _Ptr)
 	{
 	}
 
@@ -1305,7 +1305,7 @@ internal partial class Module
 	/// updated here.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std._List_nod._Node* aln(std._List_nod._Node* self, std._List_nod._Node* _Nextarg, std._List_nod._Node* _Prevarg, int* _Myvalarg)
+	public unsafe static std._List_nod._Node* _Node_ctor(std._List_nod._Node* self, std._List_nod._Node* _Nextarg, std._List_nod._Node* _Prevarg, int* _Myvalarg)
 	{
 		*(int*)self = (int)_Nextarg;
 		*(int*)((byte*)self + 4) = (int)_Prevarg;
@@ -1313,17 +1313,17 @@ internal partial class Module
 		return self;
 	}
 
-	public unsafe static sbyte* alo(std.allocator_char* self, uint _Count)
+	public unsafe static sbyte* allocator_char_allocate(std.allocator_char* self, uint _Count)
 	{
 		return (sbyte*)Module.@new(_Count);
 	}
 
-	public unsafe static uint alp(std.allocator_char* self)
+	public unsafe static uint allocator_char_max_size(std.allocator_char* self)
 	{
 		return uint.MaxValue;
 	}
 
-	public unsafe static uint alq(std.allocator_int* self)
+	public unsafe static uint allocator_int_max_size(std.allocator_int* self)
 	{
 		return 1073741823u;
 	}
@@ -1333,74 +1333,74 @@ internal partial class Module
 	/// in order.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.list* als(std.list* self, int* _First, int* _Last)
+	public unsafe static std.list* list_ctor(std.list* self, int* _First, int* _Last)
 	{
-		*(int*)((byte*)self + 4) = (int)aka(self);
+		*(int*)((byte*)self + 4) = (int)list__Buynode(self);
 		*(int*)((byte*)self + 8) = 0;
 		std.input_iterator_tag tag = default(std.input_iterator_tag);
-		amp(self, _First, _Last, tag);
+		list__Construct(self, _First, _Last, tag);
 		return self;
 	}
 
-	public unsafe static void alv(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al)
+	public unsafe static void _Uninitialized_fill_n(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		ams(_First, _Count, _Val, _Al, tag);
+		_Uninit_fill_n(_First, _Count, _Val, _Al, tag);
 	}
 
-	public unsafe static void alw(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al)
+	public unsafe static void _Destroy_range(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		alw(_First, _Last, _Al, tag);
+		_Destroy_range(_First, _Last, _Al, tag);
 	}
 
-	public unsafe static std.basic_string* alx(std.vector* self, std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Ptr)
+	public unsafe static std.basic_string* vector__Ucopy(std.vector* self, std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Ptr)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return anj(_First, _Last, _Ptr, (std.allocator_string*)self, tag);
+		return _Uninit_copy(_First, _Last, _Ptr, (std.allocator_string*)self, tag);
 	}
 
 	/// <summary>
 	/// Assigns _Val to each slot in the range. The slots must already hold constructed strings,
 	/// because assigning may free their old buffers.
 	/// </summary>
-	public unsafe static void aly(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Val)
+	public unsafe static void fill(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Val)
 	{
 		if (_First != _Last)
 		{
 			do
 			{
-				ajj(_First, _Val, 0u, uint.MaxValue);
+				basic_string_assign(_First, _Val, 0u, uint.MaxValue);
 				_First = (std.basic_string*)((byte*)_First + 28);
 			}
 			while (_First != _Last);
 		}
 	}
 
-	public unsafe static std.basic_string* alz(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest)
+	public unsafe static std.basic_string* copy_backward(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return amu(_First, _Last, _Dest, tag);
+		return _Copy_backward_opt(_First, _Last, _Dest, tag);
 	}
 
-	public unsafe static std.basic_string* ama(uint _Count, std.basic_string* __unnamed001)
+	public unsafe static std.basic_string* _Allocate(uint _Count, std.basic_string* __unnamed001)
 	{
 		return (std.basic_string*)Module.@new(_Count * 28u);
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_node_ptr* amb(std.allocator_node_ptr* self, std.allocator_int* __unnamed001)
+	public unsafe static std.allocator_node_ptr* allocator_node_ptr_ctor(std.allocator_node_ptr* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static std._List_nod._Node* amc(uint _Count, std._List_nod._Node* __unnamed001)
+	public unsafe static std._List_nod._Node* _Allocate(uint _Count, std._List_nod._Node* __unnamed001)
 	{
 		void* memory = Module.@new(_Count * 12u);
 		return (std._List_nod._Node*)memory;
 	}
 
-	public unsafe static void amd(std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
+	public unsafe static void _Construct(std._List_nod._Node** _Ptr, std._List_nod._Node** _Val)
 	{
 		if (_Ptr != null)
 		{
@@ -1408,29 +1408,29 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static void ame(std._List_nod._Node** _Ptr)
+	public unsafe static void _Destroy(std._List_nod._Node** _Ptr)
 	{
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_node* amf(std.allocator_node* self, std.allocator_int* __unnamed001)
+	public unsafe static std.allocator_node* allocator_node_ctor(std.allocator_node* self, std.allocator_int* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void amg(std._List_nod._Node* _Ptr)
+	public unsafe static void _Destroy(std._List_nod._Node* _Ptr)
 	{
 	}
 
-	public unsafe static sbyte* amh(uint _Count, sbyte* __unnamed001)
+	public unsafe static sbyte* _Allocate(uint _Count, sbyte* __unnamed001)
 	{
 		return (sbyte*)Module.@new(_Count);
 	}
 
 	[SpecialName]
-	public unsafe static std.list* aiz(std.list* self, std.allocator_int* __unnamed001)
+	public unsafe static std.list* list_ctor(std.list* self, std.allocator_int* __unnamed001)
 	{
-		*(int*)((byte*)self + 4) = (int)aka(self);
+		*(int*)((byte*)self + 4) = (int)list__Buynode(self);
 		*(int*)((byte*)self + 8) = 0;
 		return self;
 	}
@@ -1439,7 +1439,7 @@ internal partial class Module
 	/// Empty means a stored size of 0. The head node is still allocated.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ami(std.list* self)
+	public unsafe static bool list_empty(std.list* self)
 	{
 		return *(int*)((byte*)self + 8) == 0;
 	}
@@ -1448,7 +1448,7 @@ internal partial class Module
 	/// Swaps two lists by exchanging their head pointers and sizes only. No nodes are copied, and
 	/// iterators stay attached to their nodes.
 	/// </summary>
-	public unsafe static void amj(std.list* self, std.list* _Right)
+	public unsafe static void list_swap(std.list* self, std.list* _Right)
 	{
 		std._List_nod._Node** head = (std._List_nod._Node**)((byte*)self + 4);
 		std._List_nod._Node* node = *head;
@@ -1460,12 +1460,12 @@ internal partial class Module
 		*(int*)((byte*)_Right + 8) = size;
 	}
 
-	public unsafe static std.random_access_iterator_tag* amo(std.random_access_iterator_tag* self, int** __unnamed001)
+	public unsafe static std.random_access_iterator_tag* _Iter_cat(std.random_access_iterator_tag* self, int** __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static std._Nonscalar_ptr_iterator_tag amr(std.basic_string** __unnamed000, std.basic_string** __unnamed001)
+	public unsafe static std._Nonscalar_ptr_iterator_tag _Ptr_cat(std.basic_string** __unnamed000, std.basic_string** __unnamed001)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return tag;
@@ -1475,7 +1475,7 @@ internal partial class Module
 	/// Destroys strings in place from _First up to _Last in 28-byte steps. _Last must be reachable
 	/// by whole steps from _First, or the loop never ends.
 	/// </summary>
-	public unsafe static void alw(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	public unsafe static void _Destroy_range(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
 	{
 		if (_First != _Last)
 		{
@@ -1494,10 +1494,10 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static std.basic_string* amt(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al)
+	public unsafe static std.basic_string* _Uninitialized_copy(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return anj(_First, _Last, _Dest, _Al, tag);
+		return _Uninit_copy(_First, _Last, _Dest, _Al, tag);
 	}
 
 	/// <summary>
@@ -1505,7 +1505,7 @@ internal partial class Module
 	/// right is therefore copied without overwriting unread elements. The return value is the new
 	/// start of the destination.
 	/// </summary>
-	public unsafe static std.basic_string* amu(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	public unsafe static std.basic_string* _Copy_backward_opt(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
 	{
 		if (_First != _Last)
 		{
@@ -1513,7 +1513,7 @@ internal partial class Module
 			{
 				_Last = (std.basic_string*)((byte*)_Last - 28);
 				_Dest = (std.basic_string*)((byte*)_Dest - 28);
-				ajj(_Dest, _Last, 0u, uint.MaxValue);
+				basic_string_assign(_Dest, _Last, 0u, uint.MaxValue);
 			}
 			while (_Last != _First);
 		}
@@ -1521,43 +1521,43 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool amv(std.allocator_int* __unnamed000, std.allocator_int* __unnamed001)
+	public unsafe static bool allocator_int_op_Equality(std.allocator_int* __unnamed000, std.allocator_int* __unnamed001)
 	{
 		return true;
 	}
 
-	public unsafe static void amw(std._List_nod._Node** _Left, std._List_nod._Node** _Right)
+	public unsafe static void swap(std._List_nod._Node** _Left, std._List_nod._Node** _Right)
 	{
 		std._List_nod._Node* node = *_Left;
 		*_Left = *_Right;
 		*_Right = node;
 	}
 
-	public unsafe static void amx(uint* _Left, uint* _Right)
+	public unsafe static void swap(uint* _Left, uint* _Right)
 	{
 		uint value = (uint)(*(int*)_Left);
 		*(int*)_Left = *(int*)_Right;
 		*(int*)_Right = (int)value;
 	}
 
-	public unsafe static void amy(std.list.iterator _First, std.list.iterator _Last, uint* _Off)
+	public unsafe static void _Distance(std.list.iterator _First, std.list.iterator _Last, uint* _Off)
 	{
 		std.bidirectional_iterator_tag tag = default(std.bidirectional_iterator_tag);
-		anl(_First, _Last, _Off, tag);
+		_Distance2(_First, _Last, _Off, tag);
 	}
 
-	public unsafe static void amz(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last)
+	public unsafe static void list_insert(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last)
 	{
 		std.forward_iterator_tag tag = default(std.forward_iterator_tag);
-		anm(self, _Where, _First, _Last, tag);
+		list__Insert(self, _Where, _First, _Last, tag);
 	}
 
-	public unsafe static void ana(std.allocator_string* self, std.basic_string* _Ptr, std.basic_string* _Val)
+	public unsafe static void allocator_string_construct(std.allocator_string* self, std.basic_string* _Ptr, std.basic_string* _Val)
 	{
-		ann(_Ptr, _Val);
+		_Construct(_Ptr, _Val);
 	}
 
-	public unsafe static void anb(std.allocator_string* self, std.basic_string* _Ptr)
+	public unsafe static void allocator_string_destroy(std.allocator_string* self, std.basic_string* _Ptr)
 	{
 		if ((uint)(*(int*)((byte*)_Ptr + 24)) >= 16u)
 		{
@@ -1569,18 +1569,18 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool anc(std.greater_int* self, int* _Left, int* _Right)
+	public unsafe static bool greater_int_op_FunctionCall(std.greater_int* self, int* _Left, int* _Right)
 	{
 		return *_Left > (*_Right);
 	}
 
-	public unsafe static void ani(std.list* self, std.list.iterator _Where, int* _First, int* _Last)
+	public unsafe static void list_insert(std.list* self, std.list.iterator _Where, int* _First, int* _Last)
 	{
 		std.forward_iterator_tag tag = default(std.forward_iterator_tag);
-		aoh(self, _Where, _First, _Last, tag);
+		list__Insert(self, _Where, _First, _Last, tag);
 	}
 
-	public unsafe static std.bidirectional_iterator_tag* ank(std.bidirectional_iterator_tag* self, std.list.iterator* __unnamed001)
+	public unsafe static std.bidirectional_iterator_tag* _Iter_cat(std.bidirectional_iterator_tag* self, std.list.iterator* __unnamed001)
 	{
 		return self;
 	}
@@ -1590,7 +1590,7 @@ internal partial class Module
 	/// makes the finally block release the memory only when construction did not finish, for
 	/// example when the copy throws.
 	/// </summary>
-	public unsafe static void ann(std.basic_string* _Ptr, std.basic_string* _Val)
+	public unsafe static void _Construct(std.basic_string* _Ptr, std.basic_string* _Val)
 	{
 		std.basic_string* memory = _Ptr;
 		bool constructed = false;
@@ -1604,7 +1604,7 @@ internal partial class Module
 			*(int*)((byte*)_Ptr + 24) = 15;
 			*(int*)((byte*)_Ptr + 20) = 0;
 			*(sbyte*)((byte*)_Ptr + 4) = 0;
-			ajj(_Ptr, _Val, 0u, uint.MaxValue);
+			basic_string_assign(_Ptr, _Val, 0u, uint.MaxValue);
 			constructed = true;
 		}
 		finally
@@ -1616,7 +1616,7 @@ internal partial class Module
 		}
 	}
 
-	public unsafe static void ano(std.basic_string* _Ptr)
+	public unsafe static void _Destroy(std.basic_string* _Ptr)
 	{
 		if ((uint)(*(int*)((byte*)_Ptr + 24)) >= 16u)
 		{
@@ -1631,7 +1631,7 @@ internal partial class Module
 	/// Releases the string's heap text, if there is one, before the object itself. Bit 0 of flags
 	/// decides whether the object's memory is freed as well.
 	/// </summary>
-	public unsafe static void* anp(std.basic_string* self, uint flags)
+	public unsafe static void* basic_string_deleting_dtor(std.basic_string* self, uint flags)
 	{
 		if ((uint)(*(int*)((byte*)self + 24)) >= 16u)
 		{
@@ -1647,58 +1647,58 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public unsafe static std.vector.iterator* anq(std.vector.iterator* self)
+	public unsafe static std.vector.iterator* vector_iterator_op_Increment(std.vector.iterator* self)
 	{
 		*(int*)self = *(int*)self + 28;
 		return self;
 	}
 
-	public unsafe static std.vector.iterator* anr(std.vector.iterator* self)
+	public unsafe static std.vector.iterator* vector_iterator_op_Decrement(std.vector.iterator* self)
 	{
 		*(int*)self = *(int*)self - 28;
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ans(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
+	public unsafe static bool vector_const_iterator_op_Equality(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool ant(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
+	public unsafe static bool vector_const_iterator_op_Inequality(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return *(int*)_Left != *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool anu(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
+	public unsafe static bool vector_const_iterator_op_LessThan(std.vector.const_iterator* _Left, std.vector.const_iterator* _Right)
 	{
 		return (uint)(*(int*)_Left) < (uint)(*(int*)_Right);
 	}
 
-	public unsafe static std.vector.iterator* anx(std.vector.iterator* self, int _Off)
+	public unsafe static std.vector.iterator* vector_iterator_op_SubtractionAssignment(std.vector.iterator* self, int _Off)
 	{
 		*(int*)self = *(int*)self - _Off * 28;
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool aoa(std.basic_string* _Left, std.basic_string* _Right)
+	public unsafe static bool basic_string_op_LessThan(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		uint count = (uint)(*(int*)((byte*)_Right + 20));
 		// Capacity 16 or more means the text is in a separate heap block whose pointer is at
 		// offset 4. Below 16 the text is stored inline starting at offset 4.
 		int text = ((uint)(*(int*)((byte*)_Right + 24)) >= 16u) ? *(int*)((byte*)_Right + 4) : (int)((byte*)_Right + 4);
-		return aoi(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count) < 0;
+		return basic_string_compare(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count) < 0;
 	}
 
-	public unsafe static int* aoc(std.vector.iterator __unnamed000)
+	public unsafe static int* _Dist_type(std.vector.iterator __unnamed000)
 	{
 		return (int*)null;
 	}
 
-	public unsafe static std.basic_string* aod(std.vector.iterator __unnamed000)
+	public unsafe static std.basic_string* _Val_type(std.vector.iterator __unnamed000)
 	{
 		return (std.basic_string*)null;
 	}
@@ -1707,11 +1707,11 @@ internal partial class Module
 	/// Three-way compare of two whole strings. The size is read at offset 20 and the text through
 	/// the same short-buffer rule as the accessors.
 	/// </summary>
-	public unsafe static int aoi(std.basic_string* _Left, std.basic_string* _Right)
+	public unsafe static int basic_string_compare(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		uint count = (uint)(*(int*)((byte*)_Right + 20));
 		int text = ((uint)(*(int*)((byte*)_Right + 24)) >= 16u) ? *(int*)((byte*)_Right + 4) : (int)((byte*)_Right + 4);
-		return aoi(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count);
+		return basic_string_compare(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count);
 	}
 
 	/// <summary>
@@ -1720,7 +1720,7 @@ internal partial class Module
 	/// equal, the shorter side sorts first. For example, "ab" against "abc" returns -1 and "abc"
 	/// against "ab" returns 1.
 	/// </summary>
-	public unsafe static int aoi(std.basic_string* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	public unsafe static int basic_string_compare(std.basic_string* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		// An offset past the current length is out of range. The subtraction below would wrap
 		// around if this check were skipped.
@@ -1757,23 +1757,23 @@ internal partial class Module
 		return (int)longer;
 	}
 
-	public unsafe static void aok(std.basic_string* _Left, std.basic_string* _Right)
+	public unsafe static void swap(std.basic_string* _Left, std.basic_string* _Right)
 	{
-		aop(_Left, _Right);
+		basic_string_swap(_Left, _Right);
 	}
 
-	public unsafe static std.random_access_iterator_tag* aon(std.random_access_iterator_tag* self, std.vector.iterator* __unnamed001)
+	public unsafe static std.random_access_iterator_tag* _Iter_cat(std.random_access_iterator_tag* self, std.vector.iterator* __unnamed001)
 	{
 		return self;
 	}
 
-	public unsafe static void aoo(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, std.random_access_iterator_tag __unnamed003)
+	public unsafe static void _Rotate(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, std.random_access_iterator_tag __unnamed003)
 	{
-		aos(_First, _Mid, _Last, aoc(_First), aod(_First));
+		_Rotate(_First, _Mid, _Last, _Dist_type(_First), _Val_type(_First));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool aot(std.allocator_char* __unnamed000, std.allocator_char* __unnamed001)
+	public unsafe static bool allocator_char_op_Equality(std.allocator_char* __unnamed000, std.allocator_char* __unnamed001)
 	{
 		return true;
 	}
@@ -1808,7 +1808,7 @@ internal partial class Module
 	/// 2 selects the event. Only families 16, 32 and 48 post anything. Any other value is dropped
 	/// silently.
 	/// </summary>
-	public unsafe static void aow(CIPCListener* self, _ENM_MSG* msg)
+	public unsafe static void CIPCListener_OnMessage(CIPCListener* self, _ENM_MSG* msg)
 	{
 		// The handle is read on every call, not cached, so the listener must hold a valid window
 		// handle before notifications start arriving.
@@ -2057,7 +2057,7 @@ internal partial class Module
 	/// Returns the address of character _Off using the short-buffer rule. There is no bounds check,
 	/// so _Off must not exceed the length.
 	/// </summary>
-	public unsafe static sbyte* apf(std.basic_string* self, uint _Off)
+	public unsafe static sbyte* basic_string_op_Subscript(std.basic_string* self, uint _Off)
 	{
 		byte* text = ((uint)(*(int*)((byte*)self + 24)) >= 16u) ? (byte*)(*(int*)((byte*)self + 4)) : ((byte*)self + 4);
 		return (sbyte*)(text + (int)_Off);
@@ -2067,10 +2067,10 @@ internal partial class Module
 	/// Overload for a NUL-terminated right-hand side. The count comes from strlen, so the
 	/// terminator is never compared.
 	/// </summary>
-	public unsafe static int aoi(std.basic_string* self, uint _Off, uint _N0, sbyte* _Ptr)
+	public unsafe static int basic_string_compare(std.basic_string* self, uint _Off, uint _N0, sbyte* _Ptr)
 	{
 		uint length = Module.strlen(_Ptr);
-		return aoi(self, _Off, _N0, _Ptr, length);
+		return basic_string_compare(self, _Off, _N0, _Ptr, length);
 	}
 
 	// ---- added: the members other files and the helpers above call (issue 3)
@@ -2093,7 +2093,7 @@ internal partial class Module
 
 	public unsafe static std.basic_string* StlStringAssign(std.basic_string* _Left, sbyte* _Ptr, uint _Count)
 	{
-		return ajj(_Left, _Ptr, _Count);
+		return basic_string_assign(_Left, _Ptr, _Count);
 	}
 
 	public unsafe static void getFileName(FileHeaderMgrAPI* pFileHeaderMgrAPI, sbyte* fileName)
@@ -2110,7 +2110,7 @@ internal partial class Module
 	/// <summary>
 	/// The install path: the folder eNet.dll was loaded from, without a trailing separator.
 	/// </summary>
-	public static string aoy()
+	public static string getInstallPath()
 	{
 		return System.IO.Path.GetDirectoryName(typeof(Module).Assembly.Location);
 	}
@@ -2119,7 +2119,7 @@ internal partial class Module
 	/// assign(_Ptr, _Count): grows into a new heap block when the text does not fit, copying
 	/// before the old block is freed, so a source inside this string stays valid.
 	/// </summary>
-	public unsafe static std.basic_string* ajj(std.basic_string* self, sbyte* _Ptr, uint _Count)
+	public unsafe static std.basic_string* basic_string_assign(std.basic_string* self, sbyte* _Ptr, uint _Count)
 	{
 		uint capacity = (uint)(*(int*)((byte*)self + 24));
 		sbyte* text;
@@ -2137,7 +2137,7 @@ internal partial class Module
 		}
 		else
 		{
-			text = aiq(self);
+			text = basic_string_c_str(self);
 			Module.memmove((void*)text, (void*)_Ptr, _Count);
 		}
 		text[_Count] = 0;
@@ -2148,7 +2148,7 @@ internal partial class Module
 	/// <summary>
 	/// assign(_Right, _Roff, _Count): at most the characters _Right holds from _Roff on.
 	/// </summary>
-	public unsafe static std.basic_string* ajj(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count)
+	public unsafe static std.basic_string* basic_string_assign(std.basic_string* self, std.basic_string* _Right, uint _Roff, uint _Count)
 	{
 		uint size = (uint)(*(int*)((byte*)_Right + 20));
 		if (size < _Roff)
@@ -2156,32 +2156,32 @@ internal partial class Module
 			throw new ArgumentOutOfRangeException("_Roff", "invalid string position");
 		}
 		uint left = size - _Roff;
-		return ajj(self, aiq(_Right) + _Roff, (_Count < left) ? _Count : left);
+		return basic_string_assign(self, basic_string_c_str(_Right) + _Roff, (_Count < left) ? _Count : left);
 	}
 
 	// locale::_Locimp::_Incref: the reference count sits after the vptr.
-	public unsafe static void aif(int impl)
+	public unsafe static void _Locimp__Incref(int impl)
 	{
 		*(int*)(impl + 4) += 1;
 	}
 
 	// ~CIPCListener: only the IeNMListener base has a destructor.
-	public unsafe static void aov(CIPCListener* self)
+	public unsafe static void CIPCListener_dtor(CIPCListener* self)
 	{
 		IeNMListener_dtor((IeNMListener*)self);
 	}
 
 	// list::_Buynode for the head: a 12-byte node linked to itself.
-	public unsafe static std._List_nod._Node* aka(std.list* self)
+	public unsafe static std._List_nod._Node* list__Buynode(std.list* self)
 	{
-		std._List_nod._Node* node = ala((std.allocator_node*)self, 1u);
+		std._List_nod._Node* node = allocator_node_allocate((std.allocator_node*)self, 1u);
 		*(int*)node = (int)node;
 		*(int*)((byte*)node + 4) = (int)node;
 		return node;
 	}
 
 	// list::clear: frees every node but the head.
-	public unsafe static void akw(std.list* self)
+	public unsafe static void list_clear(std.list* self)
 	{
 		int head = *(int*)((byte*)self + 4);
 		int node = *(int*)head;
@@ -2197,42 +2197,42 @@ internal partial class Module
 	}
 
 	// vector::_Xlen
-	public unsafe static void akn(std.vector* self)
+	public unsafe static void vector__Xlen(std.vector* self)
 	{
 		throw new OutOfMemoryException("vector<T> too long");
 	}
 
 	// uninitialized_fill_n: constructs _Count copies of _Val from _First on.
-	public unsafe static void ams(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	public unsafe static void _Uninit_fill_n(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
 	{
 		for (; _Count != 0; _Count--)
 		{
-			ann(_First, _Val);
+			_Construct(_First, _Val);
 			_First = (std.basic_string*)((byte*)_First + 28);
 		}
 	}
 
 	// list::insert(end(), _First, _Last)
-	public unsafe static void amp(std.list* self, int* _First, int* _Last, std.input_iterator_tag __unnamed003)
+	public unsafe static void list__Construct(std.list* self, int* _First, int* _Last, std.input_iterator_tag __unnamed003)
 	{
 		std.list.iterator end = default(std.list.iterator);
 		*(int*)&end = *(int*)((byte*)self + 4);
-		aoh(self, end, _First, _Last, default(std.forward_iterator_tag));
+		list__Insert(self, end, _First, _Last, default(std.forward_iterator_tag));
 	}
 
 	// uninitialized_copy: constructs copies of [_First, _Last) at _Dest and returns the end.
-	public unsafe static std.basic_string* anj(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	public unsafe static std.basic_string* _Uninit_copy(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
 	{
 		for (; _First != _Last; _First = (std.basic_string*)((byte*)_First + 28))
 		{
-			ann(_Dest, _First);
+			_Construct(_Dest, _First);
 			_Dest = (std.basic_string*)((byte*)_Dest + 28);
 		}
 		return _Dest;
 	}
 
 	// distance: adds the number of nodes from _First to _Last to *_Off.
-	public unsafe static void anl(std.list.iterator _First, std.list.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+	public unsafe static void _Distance2(std.list.iterator _First, std.list.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
 	{
 		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
 		{
@@ -2241,22 +2241,22 @@ internal partial class Module
 	}
 
 	// list::insert(_Where, _First, _Last) from another list's range.
-	public unsafe static void anm(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last, std.forward_iterator_tag __unnamed004)
+	public unsafe static void list__Insert(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last, std.forward_iterator_tag __unnamed004)
 	{
 		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
 		{
-			aoh(self, _Where, (int*)(node + 8), (int*)(node + 12), __unnamed004);
+			list__Insert(self, _Where, (int*)(node + 8), (int*)(node + 12), __unnamed004);
 		}
 	}
 
 	// list::insert(_Where, _First, _Last): each value gets a node linked in before _Where.
-	public unsafe static void aoh(std.list* self, std.list.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag __unnamed004)
+	public unsafe static void list__Insert(std.list* self, std.list.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag __unnamed004)
 	{
 		std._List_nod._Node* next = (std._List_nod._Node*)(*(int*)&_Where);
 		for (; _First != _Last; _First++)
 		{
 			std._List_nod._Node* prev = (std._List_nod._Node*)(*(int*)((byte*)next + 4));
-			std._List_nod._Node* node = aln(ala((std.allocator_node*)self, 1u), next, prev, _First);
+			std._List_nod._Node* node = _Node_ctor(allocator_node_allocate((std.allocator_node*)self, 1u), next, prev, _First);
 			*(int*)prev = (int)node;
 			*(int*)((byte*)next + 4) = (int)node;
 			*(int*)((byte*)self + 8) += 1;
@@ -2264,7 +2264,7 @@ internal partial class Module
 	}
 
 	// string::swap: the 28 bytes change places (the inline text moves with them).
-	public unsafe static void aop(std.basic_string* _Left, std.basic_string* _Right)
+	public unsafe static void basic_string_swap(std.basic_string* _Left, std.basic_string* _Right)
 	{
 		std.basic_string value = *_Left;
 		*_Left = *_Right;
@@ -2272,19 +2272,19 @@ internal partial class Module
 	}
 
 	// rotate: [_Mid, _Last) moves to the front, by three reversals.
-	public unsafe static void aos(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, int* __unnamed003, std.basic_string* __unnamed004)
+	public unsafe static void _Rotate(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, int* __unnamed003, std.basic_string* __unnamed004)
 	{
 		int first = *(int*)&_First, mid = *(int*)&_Mid, last = *(int*)&_Last;
-		aor(first, mid);
-		aor(mid, last);
-		aor(first, last);
+		_Reverse(first, mid);
+		_Reverse(mid, last);
+		_Reverse(first, last);
 	}
 
-	private unsafe static void aor(int first, int last)
+	private unsafe static void _Reverse(int first, int last)
 	{
 		for (last -= 28; first < last; first += 28, last -= 28)
 		{
-			aop((std.basic_string*)first, (std.basic_string*)last);
+			basic_string_swap((std.basic_string*)first, (std.basic_string*)last);
 		}
 	}
 }

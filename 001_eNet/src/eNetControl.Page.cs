@@ -46,7 +46,7 @@ namespace eNet
             ProfileStore.open(out m_pPfMgrAPI, out m_pFileHeaderMgrAPI, out m_ProfileDatabasePath);
             m_pAPMgrAPI = (APMgrAPI*)Module.@new(8);
 
-            // the service's events reach WndProc through the listener (Module.aow)
+            // the service's events reach WndProc through the listener (Module.CIPCListener_OnMessage)
             m_pCeNMIPCmm = Module.startIPC(Handle, "eNetMain", out m_pIPCListener);
 
             refreshProfileList();
@@ -661,12 +661,12 @@ internal partial class Module
 
     /// <summary>
     /// Starts the IPC client of the channel: the service's events reach the window through the
-    /// listener (aow). The main page and the widget each have one.
+    /// listener (CIPCListener_OnMessage). The main page and the widget each have one.
     /// </summary>
     public unsafe static CeNMIPCmm* startIPC(IntPtr hWnd, string channel, out CIPCListener* listener)
     {
         if (m_IPCHandler == null)
-            m_IPCHandler = new IPCListenerHandler(aow);
+            m_IPCHandler = new IPCListenerHandler(CIPCListener_OnMessage);
         int* handlers = (int*)@new(8);
         *(IntPtr*)handlers = Marshal.GetFunctionPointerForDelegate(m_IPCHandler);
         listener = (CIPCListener*)@new(8);

@@ -120,7 +120,7 @@ namespace eNet
 		private unsafe std.vector* getProfileNames(string except)
 		{
 			std.vector* names = (std.vector*)Module.@new(16);
-			Module.ajq(names, (uint)lstProfile.Items.Count);
+			Module.vector__Buy(names, (uint)lstProfile.Items.Count);
 			int count = 0;
 			foreach (object item in lstProfile.Items)
 			{
@@ -131,7 +131,7 @@ namespace eNet
 				*(int*)((byte*)s + 20) = 0;
 				*(int*)((byte*)s + 24) = 15;
 				fixed (sbyte* n = ProfileStore.ansi(item.ToString()))
-					Module.ajj(s, n, Module.strlen(n));
+					Module.basic_string_assign(s, n, Module.strlen(n));
 			}
 			*(int*)((byte*)names + 8) = *(int*)((byte*)names + 4) + 28 * count;
 			return names;
@@ -156,7 +156,7 @@ namespace eNet
 			string newName = m_pchangeProfileNameForm.getprofileName().Trim();
 			m_pchangeProfileNameForm.ClosePage();
 			m_pchangeProfileNameForm = null;
-			Module.ait(names);
+			Module.vector_dtor(names);
 			Module.delete(names);
 			if (!ok || newName.Length == 0 || newName == oldName)
 				return;

@@ -113,7 +113,7 @@ namespace eNet
 		/// </summary>
 		private void openConnection(string connection)
 		{
-			ProcessStartInfo info = new ProcessStartInfo(Path.Combine(Module.aoy(), "control"), "ncpa.cpl \"" + connection + "\"");
+			ProcessStartInfo info = new ProcessStartInfo(Path.Combine(Module.getInstallPath(), "control"), "ncpa.cpl \"" + connection + "\"");
 			info.UseShellExecute = false;
 			Process.Start(info);
 		}

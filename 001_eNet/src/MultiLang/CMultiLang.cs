@@ -27,9 +27,9 @@ namespace eNet.MultiLang
 
         private static string getTablePath(int langId)
         {
-            string path = String.Format(@"{0}\res\lang\{1:X4}.lng", Module.aoy(), langId);
+            string path = String.Format(@"{0}\res\lang\{1:X4}.lng", Module.getInstallPath(), langId);
             if (!System.IO.File.Exists(path))
-                path = String.Format(@"{0}\res\lang\0409.lng", Module.aoy());
+                path = String.Format(@"{0}\res\lang\0409.lng", Module.getInstallPath());
             return path;
         }
 
@@ -48,7 +48,7 @@ namespace eNet.MultiLang
 
         public string getInstallPath()
         {
-            return Module.aoy();
+            return Module.getInstallPath();
         }
 
         public int getHandle()
