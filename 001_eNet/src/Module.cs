@@ -2073,8 +2073,6 @@ internal partial class Module
 		return basic_string_compare(self, _Off, _N0, _Ptr, length);
 	}
 
-	// ---- added: the members other files and the helpers above call (issue 3)
-
 	// The default constructors; the caller allocates the object (Module.@new) and passes it as this.
 	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* p0);

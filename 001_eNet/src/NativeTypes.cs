@@ -37,7 +37,7 @@ public struct tagRASCREDENTIALSA { public uint dwSize; public uint dwMask; }
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 public struct _s__ThrowInfo { public uint attributes; public int pmfnUnwind; public int pForwardCompat; public int pCatchableTypeArray; }
 
-// ---- ALRIRIO_* structs only eNet uses (the issues that read them fill their fields)
+// ---- ALRIRIO_* structs only eNet uses (the empty ones are only pointed at)
 public struct ALRIRIO_AP_LIST { }
 public struct ALRIRIO_SIGNAL_PARAMETERS { }
 // The network the card is associated with (CWLAN_Association_Info): its SSID, its signal in dBm
@@ -165,7 +165,7 @@ public class enmProfile
 	public enum SWITCH_POLICY { EXTENDED_AREA_ONLY, LAN_FIRE_WLAN, WLAN_FIRE_LAN, OUT_OF_RANGE_ONLY }
 }
 
-// ---- widget (issue 11): the authentication and cipher bits of an AP (eNetWidget.isOpenedAP)
+// ---- the authentication and cipher bits of an AP (eNetWidget.isOpenedAP)
 public struct tag_AE
 {
 	public enum GET_INFO_ATTRIB_AUTH_TYPE { AUTH_TYPE_WPA = 1, AUTH_TYPE_RSNA = 2, AUTH_TYPE_RSNA_PSK = 4, AUTH_TYPE_WPANone = 8, AUTH_TYPE_WPA2 = 16, AUTH_TYPE_WPA2PSK = 32, AUTH_TYPE_WPA1AUTO = 64 }
