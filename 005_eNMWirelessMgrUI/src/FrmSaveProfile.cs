@@ -288,7 +288,7 @@ namespace eNMWirelessMgrUI {
 		}
 
 		private unsafe void getFilePath(sbyte* path) {
-			Module.vv(m_pFileHeaderMgrAPI, path);
+			Module.FileHeaderMgrAPI_GetFilePath(m_pFileHeaderMgrAPI, path);
 		}
 
 		private void FrmSaveProfile_Load(object sender, EventArgs e) {

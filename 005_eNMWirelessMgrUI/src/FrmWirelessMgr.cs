@@ -39,7 +39,7 @@ namespace eNMWirelessMgrUI
         {
             m_pWirelessMgr = pWirelessMgr;
             m_pWlanObj = (CWLAN*)Marshal.AllocHGlobal(16);
-            Module.apo(m_pWlanObj);
+            Module.CWLAN_Init(m_pWlanObj);
             m_pAPMgrAPI = (APMgrAPI*)Marshal.AllocHGlobal(8);
             m_scanApThread.Init(this);
             InitializeComponent();
@@ -89,7 +89,7 @@ namespace eNMWirelessMgrUI
         {
             ALRIRIO_SCAN_LIST* pScanList = null;
             int count = 0;
-            Module.aqz(m_pWlanObj, &pScanList, &count);
+            Module.CWLAN_GetBSSList(m_pWlanObj, &pScanList, &count);
             ScanEntry[] list = new ScanEntry[count];
             for (int i = 0; i < count; i++)
             {
@@ -97,7 +97,7 @@ namespace eNMWirelessMgrUI
                 list[i].AP = pScanList[i];
             }
             if (pScanList != null)
-                Module.apz(m_pWlanObj, pScanList);
+                Module.CWLAN_ResetBSSList(m_pWlanObj, pScanList);
             if (IsHandleCreated && InvokeRequired)
                 BeginInvoke(new MethodInvoker(delegate { ShowScanList(list); }));
             else
@@ -133,7 +133,7 @@ namespace eNMWirelessMgrUI
                 ask = OpenAdHoc;
             else if (ap->Security == 1)
                 ask = m_pWirelessMgr.OpenSimpleSecurity;
-            if (((ap->Security == 0 && ap->Mode != 2) || WirelessMgr.GiveKey(ap, m_pAPMgrAPI, ask)) && Module.apt(m_pWlanObj, index) != 0)
+            if (((ap->Security == 0 && ap->Mode != 2) || WirelessMgr.GiveKey(ap, m_pAPMgrAPI, ask)) && Module.CWLAN_Connect(m_pWlanObj, index) != 0)
                 m_selectedSSID = entry.SSID;
         }
 

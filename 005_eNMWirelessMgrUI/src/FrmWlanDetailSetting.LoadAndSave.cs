@@ -57,7 +57,7 @@ namespace eNMWirelessMgrUI
 		{
 			CWLAN wlan;
 			ALRIRIO_PAC* list = null;
-			int count = Module.arh(&wlan, &list);
+			int count = Module.CWLAN_GetPAC(&wlan, &list);
 			pacs = list;
 			return count;
 		}
@@ -273,9 +273,9 @@ namespace eNMWirelessMgrUI
 		{
 			if (m_pClientCert != null)
 			{
-				Module.vo(m_pClientCert);
+				Module.free(m_pClientCert);
 			}
-			m_pClientCert = (byte*)Module.apj(len);
+			m_pClientCert = (byte*)Module.malloc(len);
 			Buffer.MemoryCopy(data, m_pClientCert, len, len);
 			m_ClientCertLen = len;
 		}

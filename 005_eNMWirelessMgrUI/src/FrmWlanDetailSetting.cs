@@ -226,7 +226,7 @@ namespace eNMWirelessMgrUI {
         private string m_selectPACAid;
         private string m_selectPACIid;
         /// <summary>
-        /// Unmanaged buffer owned by this dialog. Dispose frees it with Module.vo and resets it to
+        /// Unmanaged buffer owned by this dialog. Dispose frees it with Module.free and resets it to
         /// null so it cannot be freed twice.
         /// </summary>
         private unsafe byte* m_pACAid = null;
@@ -294,12 +294,12 @@ namespace eNMWirelessMgrUI {
                     {
                         // Each pointer is set to null right after it is freed, so running Dispose
                         // again skips it.
-                        Module.vo(m_pACAid);
+                        Module.free(m_pACAid);
                         m_pACAid = null;
                     }
                     if(m_pClientCert != null)
                     {
-                        Module.vo(m_pClientCert);
+                        Module.free(m_pClientCert);
                         m_pClientCert = null;
                     }
             }

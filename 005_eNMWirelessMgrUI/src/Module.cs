@@ -34,49 +34,49 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void vo([In] void* p0);
+	public unsafe static extern void free([In] void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetFilePath", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void vv([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_GetFilePath([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
 
 	// The wireless card, as eNet's Module declares it (the main window of the wireless manager).
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Init", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void apo([In] CWLAN* p0);
+	public unsafe static extern void CWLAN_Init([In] CWLAN* p0);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int aqz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+	public unsafe static extern int CWLAN_GetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_ResetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void apz([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
+	public unsafe static extern void CWLAN_ResetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Connect", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int apt([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Connect([In] CWLAN* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int apu([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Disconnect([In] CWLAN* p0, int p1);
 
 	// The AP security settings dialog: its own copy of the client certificate, the card's PACs.
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void* apj(uint p0);
+	public unsafe static extern void* malloc(uint p0);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int arh([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
+	public unsafe static extern int CWLAN_GetPAC([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
 
 	// The AP settings store in the application-data folder, as eNet's Module declares it.
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -87,7 +87,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_GetProfile0", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int apq([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
+	public unsafe static extern int APMgrAPI_GetProfile0([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
 }
 
 namespace Multi_Lang

@@ -263,7 +263,7 @@ namespace eNMWirelessMgrUI
                 sbyte* path = stackalloc sbyte[260];
                 Module.SHGetFolderPathA(null, 0x1a, null, 0, path);
                 AnsiText.Put(path, 260, new string(path) + "\\APSettings.dat");
-                Module.apq(pAPMgrAPI, path, ap->MAC, *pAPSettings, 0);
+                Module.APMgrAPI_GetProfile0(pAPMgrAPI, path, ap->MAC, *pAPSettings, 0);
             }
             Marshal.FreeHGlobal((IntPtr)pAPSettings);
             return ok;
