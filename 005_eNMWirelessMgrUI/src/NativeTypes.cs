@@ -11,7 +11,7 @@ public struct FileHeaderMgrAPI { }
 public unsafe struct ALRIRIO_ENM_WLAN_AP_SETTINGS
 {
     public fixed sbyte AP[33];
-    // wireless manager dialogs (issue 5)
+    // wireless manager dialogs
     public fixed sbyte NetworkKey[65];
     public int KeyIsHex;
     public int KeyIndex;
@@ -48,13 +48,13 @@ public unsafe struct ALRIRIO_PAC { public fixed sbyte AID[64]; public fixed sbyt
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_ENM_IEEE8021XAUTHINFO
 {
-    // wireless manager dialogs (issue 5): OTPSetting's three boxes, 65 characters each
+    // OTPSetting's three boxes, 65 characters each
     public fixed sbyte UserName[66];
     public fixed sbyte Domain[66];
     public fixed sbyte Password[66];
 }
 
-// One network in range, as the wireless card stand-in lists it (CWLAN_GetBSSList). Security:
+// One network in range, as the wireless card lists it (CWLAN_GetBSSList). Security:
 // 0 open, 1 WEP, 2 WPA. Mode: 1 infrastructure, 2 ad hoc (ManualAddAP.getOperationMode).
 [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 public unsafe struct ALRIRIO_SCAN_LIST
