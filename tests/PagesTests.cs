@@ -19,7 +19,7 @@ using Timer = System.Windows.Forms.Timer;
 /// main page's), so the pages' messages go to the real main page.
 /// </summary>
 [Collection("native")]
-public class Issue10PagesTests : IDisposable
+public class PagesTests : IDisposable
 {
     static readonly string[] Options = { "UseSSO", "AutoAssociation", "AutoSwitch", "AutoRun" };
     string dir;
@@ -33,7 +33,7 @@ public class Issue10PagesTests : IDisposable
     static void Send(IntPtr to, int msg, int lParam) =>
         ModuleType.GetMethod("SendMessageA").Invoke(null, new object[] { to, (uint)msg, 0u, lParam });
 
-    public Issue10PagesTests()
+    public PagesTests()
     {
         dir = StandIn("enet10-");
         Directory.CreateDirectory(Path.Combine(dir, "folder26"));

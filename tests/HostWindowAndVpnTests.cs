@@ -7,10 +7,10 @@ using RadioListBox = Alririo.Empowering.Windows.Forms.RadioListBox;
 using Xunit;
 using static Kit;
 
-// Issue 16: export and import give the host window back; an empty VPN name is refused; the VPN
+// Export and import give the host window back; an empty VPN name is refused; the VPN
 // settings reach the main page's VPN button.
 [Collection("native")]
-public class Issue16Tests : IDisposable
+public class HostWindowAndVpnTests : IDisposable
 {
     private readonly string dir = StandIn("enet16-");
     private readonly Form host = new Form();

@@ -8,7 +8,7 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public unsafe class Issue4WlanDetailTests : IDisposable
+public unsafe class WlanDetailTests : IDisposable
 {
     // A self-signed certificate for "CN=Test User", DER.
     const string Cert = "MIIBfjCCASOgAwIBAgIUZFigRRTkomE6SczKOYV9CtbGCPIwCgYIKoZIzj0EAwIwFDESMBAGA1UEAwwJVGVzdCBVc2VyMB4XDTI2MTIxMzIxMTEyMloXDTM2MTIxMDIxMTEyMlowFDESMBAGA1UEAwwJVGVzdCBVc2VyMFkwEwYHKoZIzj0CAQYIKoZIzj0DAQcDQgAE3QEUw9cDup0mtbJKgPEi8SkYe4xRiDOFD1i2yOHgCgyAkAsK7r76D9kjwXKuewxdffECLGXdQc1Q927ZYmo6yKNTMFEwHQYDVR0OBBYEFAtAar1IJol1WlkknDrSI0muAs9xMB8GA1UdIwQYMBaAFAtAar1IJol1WlkknDrSI0muAs9xMA8GA1UdEwEB/wQFMAMBAf8wCgYIKoZIzj0EAwIDSQAwRgIhAOCAnPqCpfLImEkCOJTorRlIt0U10fGRVMcgg+qF+sdwAiEA9/6KXXCJEV9/6fZomBf140F9uXfCj3lQFzFsEvftVLM=";
@@ -18,7 +18,7 @@ public unsafe class Issue4WlanDetailTests : IDisposable
     ALRIRIO_ENM_WLAN_AP_SETTINGS* ap;
     FrmWlanDetailSetting form;
 
-    public Issue4WlanDetailTests()
+    public WlanDetailTests()
     {
         ap = (ALRIRIO_ENM_WLAN_AP_SETTINGS*)mem;
         *ap = default(ALRIRIO_ENM_WLAN_AP_SETTINGS);

@@ -10,11 +10,11 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public class Issue6ProfileTests
+public class ProfileTests
 {
     string dir;
 
-    public Issue6ProfileTests() { dir = StandIn("enet6-"); }
+    public ProfileTests() { dir = StandIn("enet6-"); }
 
     string Db => Path.Combine(dir, "folder26", "Profile.dat");
 

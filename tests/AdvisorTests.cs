@@ -9,7 +9,7 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public class Issue8AdvisorTests
+public class AdvisorTests
 {
     /// <summary>The page as the advisor reaches it through its window handle.</summary>
     class Page : Control, eNetControlInterface

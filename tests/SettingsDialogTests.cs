@@ -11,7 +11,7 @@ using static Kit;
 // The settings dialogs, opened the way the settings page opens them (eNetSettingsControl.cs),
 // against a fresh stand-in folder.
 [Collection("native")]
-public class Issue7SettingsDialogTests : IDisposable
+public class SettingsDialogTests : IDisposable
 {
     private readonly string dir = StandIn("enet7-");
 

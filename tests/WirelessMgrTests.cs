@@ -9,7 +9,7 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public unsafe class Issue5WirelessMgrTests
+public unsafe class WirelessMgrTests
 {
     // The dialogs take 32-bit addresses of the caller's structs and strings.
     [DllImport("libc", EntryPoint = "mmap")]

@@ -4,7 +4,7 @@ using eNet.MultiLang;
 using Xunit;
 
 [Collection("native")]
-public unsafe class Issue3ModuleTests
+public unsafe class ModuleTests
 {
     [Fact]
     public void GetTextReadsTheTableAndGivesEmptyForAnUnknownTag()

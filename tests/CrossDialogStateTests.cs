@@ -7,7 +7,7 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public unsafe class Issue17Tests : IDisposable
+public unsafe class CrossDialogStateTests : IDisposable
 {
     private readonly string dir = StandIn("enet17-");
 

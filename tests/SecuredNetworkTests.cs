@@ -8,12 +8,12 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public class Issue15SecuredNetworkTests : IDisposable
+public class SecuredNetworkTests : IDisposable
 {
     private readonly string dir = StandIn("enet15-");
     private readonly Form host = new Form();
 
-    public Issue15SecuredNetworkTests()
+    public SecuredNetworkTests()
     {
         Device(dir, "ap 60 1 1 6 00:11:22:33:44:66 HomeWEP", "key 00:11:22:33:44:66 12345",
             "ap 70 2 1 11 00:11:22:33:44:77 Office", "key 00:11:22:33:44:77 secretpass", WlanAdapter);

@@ -12,7 +12,7 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public class Issue11WidgetTests : IDisposable
+public class WidgetTests : IDisposable
 {
     private const string LanAdapter = "adapter Local Area Connection|LAN card|6|00-12|10.0.1.2|255.0.0.0|10.0.1.1|1|1|100|{L}";
     private readonly string dir = StandIn("enet11-");

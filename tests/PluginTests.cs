@@ -12,7 +12,7 @@ using Xunit;
 using static Kit;
 
 [Collection("native")]
-public class Issue12PluginTests : IDisposable
+public class PluginTests : IDisposable
 {
     private readonly string dir = StandIn("enet12-");
     private TrayWindow tray;
