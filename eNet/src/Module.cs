@@ -18,78 +18,78 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "memcmp", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int memcmp([In] void* p0, [In] void* p1, uint p2);
+	public unsafe static extern int memcmp([In] void* buf1, [In] void* buf2, uint count);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "strlen", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern uint strlen([In] sbyte* p0);
+	public unsafe static extern uint strlen([In] sbyte* str);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "CreateDirectoryA")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CreateDirectoryA([In] sbyte* p0, [In] _SECURITY_ATTRIBUTES* p1);
+	public unsafe static extern int CreateDirectoryA([In] sbyte* lpPathName, [In] _SECURITY_ATTRIBUTES* lpSecurityAttributes);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "memmove", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void* memmove([In] void* p0, [In] void* p1, uint p2);
+	public unsafe static extern void* memmove([In] void* dest, [In] void* src, uint count);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("USER32.dll", EntryPoint = "SendMessageA")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int SendMessageA([In] HWND__* p0, uint p1, uint p2, int p3);
+	public unsafe static extern int SendMessageA([In] HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
 	[DllImport("msvcr71.dll", EntryPoint = "_mbscmp", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int _mbscmp([In] byte* p0, [In] byte* p1);
+	public unsafe static extern int _mbscmp([In] byte* string1, [In] byte* string2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "_mbsicmp", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern int _mbsicmp([In] byte* p0, [In] byte* p1);
+	public unsafe static extern int _mbsicmp([In] byte* string1, [In] byte* string2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcp71.dll", EntryPoint = "?_Lockit_ctor@_Lockit@std@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void _Lockit_ctor([In] std._Lockit* p0);
+	public unsafe static extern void _Lockit_ctor([In] std._Lockit* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[DllImport("msvcp71.dll", EntryPoint = "?assign@_Lockit@std@@QAE?AU12@I@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern std._Lockit* _Lockit_assign([In] std._Lockit* p0, int p1);
+	public unsafe static extern std._Lockit* _Lockit_assign([In] std._Lockit* self, int p1);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "CloseHandle")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CloseHandle([In] void* p0);
+	public unsafe static extern int CloseHandle([In] void* hObject);
 
 	[DllImport("USER32.dll", EntryPoint = "SetWindowPos")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int SetWindowPos([In] HWND__* p0, [In] [Out] HWND__* p1, int p2, int p3, int p4, int p5, uint p6);
+	public unsafe static extern int SetWindowPos([In] HWND__* hWnd, [In] [Out] HWND__* hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
 
 	[DllImport("USER32.dll", EntryPoint = "ShowWindow")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int ShowWindow([In] HWND__* p0, int p1);
+	public unsafe static extern int ShowWindow([In] HWND__* hWnd, int nCmdShow);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("USER32.dll", EntryPoint = "IsIconic")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int IsIconic([In] HWND__* p0);
+	public unsafe static extern int IsIconic([In] HWND__* hWnd);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("USER32.dll", EntryPoint = "FindWindowA")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern HWND__* FindWindowA([In] sbyte* p0, [In] sbyte* p1);
+	public unsafe static extern HWND__* FindWindowA([In] sbyte* lpClassName, [In] sbyte* lpWindowName);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcp71.dll", EntryPoint = "?_Lockit_dtor@_Lockit@std@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void _Lockit_dtor([In] void* p0);
+	public unsafe static extern void _Lockit_dtor([In] void* self);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "GetUserDefaultLangID")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -99,42 +99,42 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void* malloc(uint p0);
+	public unsafe static extern void* malloc(uint size);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "OpenProcess")]
-	public unsafe static extern void* OpenProcess(uint p0, int p1, uint p2);
+	public unsafe static extern void* OpenProcess(uint dwDesiredAccess, int bInheritHandle, uint dwProcessId);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetFilePath", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void FileHeaderMgrAPI_GetFilePath([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_GetFilePath([In] FileHeaderMgrAPI* self, [In] sbyte* path);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetComputersName", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int GetComputersName([In] sbyte* p0);
+	public unsafe static extern int GetComputersName([In] sbyte* name);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetSysDefaultPrinter", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int GetSysDefaultPrinter([In] sbyte* p0);
+	public unsafe static extern int GetSysDefaultPrinter([In] sbyte* printerName);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void __CxxUnregisterExceptionObject([In] void* p0, int p1);
+	public unsafe static extern void __CxxUnregisterExceptionObject([In] void* pStorage, int rethrow);
 
 	[DllImport("msvcr71.dll", EntryPoint = "__CxxRegisterExceptionObject", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int __CxxRegisterExceptionObject([In] void* p0, [In] void* p1);
+	public unsafe static extern int __CxxRegisterExceptionObject([In] void* ppExcept, [In] void* pStorage);
 
 	[DllImport("netregdll.dll", EntryPoint = "GetIESettings", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int GetIESettings([In] [Out] ALRIRIO_ENM_PROXY_SETTINGS* p0);
+	public unsafe static extern int GetIESettings([In] [Out] ALRIRIO_ENM_PROXY_SETTINGS* settings);
 
 	[DllImport("msvcr71.dll", EntryPoint = "__CxxQueryExceptionSize", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -144,77 +144,77 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int __CxxDetectRethrow([In] void* p0);
+	public unsafe static extern int __CxxDetectRethrow([In] void* ppExcept);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcr71.dll", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern int __CxxExceptionFilter([In] void* p0, [In] void* p1, int p2, [In] void* p3);
+	public unsafe static extern int __CxxExceptionFilter([In] void* ppExcept, [In] void* pType, int adjectives, [In] void* pBuildObj);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "GetFirewallStatus", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int GetFirewallStatus([In] [Out] int* p0);
+	public unsafe static extern int GetFirewallStatus([In] [Out] int* status);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "strcmp", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern int strcmp([In] sbyte* p0, [In] sbyte* p1);
+	public unsafe static extern int strcmp([In] sbyte* string1, [In] sbyte* string2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetPPPAdapterInfo", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int GetPPPAdapterInfo([In] sbyte* p0, [In] sbyte* p1, [In] [Out] _ALRIRIO_IP_ADAPTER_INFO* p2);
+	public unsafe static extern int GetPPPAdapterInfo([In] sbyte* p0, [In] sbyte* p1, [In] [Out] _ALRIRIO_IP_ADAPTER_INFO* info);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "GetCurrentRASConnection", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void GetCurrentRASConnection(int p0, [In] sbyte* p1, [In] [Out] int* p2);
+	public unsafe static extern void GetCurrentRASConnection(int size, [In] sbyte* name, [In] [Out] int* connected);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_SignalQuality", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CWLAN_Get_SignalQuality([In] CWLAN* p0, [In] [Out] ALRIRIO_SIGNAL_PARAMETERS* p1);
+	public unsafe static extern int CWLAN_Get_SignalQuality([In] CWLAN* self, [In] [Out] ALRIRIO_SIGNAL_PARAMETERS* quality);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_SignalStrength", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CWLAN_Get_SignalStrength([In] CWLAN* p0, [In] [Out] double* p1);
+	public unsafe static extern int CWLAN_Get_SignalStrength([In] CWLAN* self, [In] [Out] double* rssi);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Association_Info", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_Association_Info([In] CWLAN* p0, [In] [Out] ALRIRIO_ASSOCIATION_INFO* p1);
+	public unsafe static extern int CWLAN_Association_Info([In] CWLAN* self, [In] [Out] ALRIRIO_ASSOCIATION_INFO* info);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "CreateProcessA")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CreateProcessA([In] sbyte* p0, [In] sbyte* p1, [In] _SECURITY_ATTRIBUTES* p2, [In] _SECURITY_ATTRIBUTES* p3, int p4, uint p5, [In] void* p6, [In] sbyte* p7, [In] _STARTUPINFOA* p8, [In] [Out] _PROCESS_INFORMATION* p9);
+	public unsafe static extern int CreateProcessA([In] sbyte* lpApplicationName, [In] sbyte* lpCommandLine, [In] _SECURITY_ATTRIBUTES* lpProcessAttributes, [In] _SECURITY_ATTRIBUTES* lpThreadAttributes, int bInheritHandles, uint dwCreationFlags, [In] void* lpEnvironment, [In] sbyte* lpCurrentDirectory, [In] _STARTUPINFOA* lpStartupInfo, [In] [Out] _PROCESS_INFORMATION* lpProcessInformation);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "TerminateProcess")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int TerminateProcess([In] void* p0, uint p1);
+	public unsafe static extern int TerminateProcess([In] void* hProcess, uint uExitCode);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void delete([In] void* p0);
+	public unsafe static extern void delete([In] void* memblock);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Init", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void CWLAN_Init([In] CWLAN* p0);
+	public unsafe static extern void CWLAN_Init([In] CWLAN* self);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "MultiByteToWideChar")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int MultiByteToWideChar(uint p0, uint p1, [In] sbyte* p2, int p3, [In] [Out] ushort* p4, int p5);
+	public unsafe static extern int MultiByteToWideChar(uint CodePage, uint dwFlags, [In] sbyte* lpMultiByteStr, int cbMultiByte, [In] [Out] ushort* lpWideCharStr, int cchWideChar);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "GetLocaleInfoA")]
-	public unsafe static extern int GetLocaleInfoA(uint p0, uint p1, [In] [Out] sbyte* p2, int p3);
+	public unsafe static extern int GetLocaleInfoA(uint Locale, uint LCType, [In] [Out] sbyte* lpLCData, int cchData);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -224,255 +224,255 @@ internal partial class Module
 	[DllImport("KERNEL32.dll", EntryPoint = "FreeLibrary")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int FreeLibrary([In] HINSTANCE__* p0);
+	public unsafe static extern int FreeLibrary([In] HINSTANCE__* hLibModule);
 
 	[DllImport("USER32.dll", EntryPoint = "PostMessageA")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int PostMessageA([In] HWND__* p0, uint p1, uint p2, int p3);
+	public unsafe static extern int PostMessageA([In] HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("netregdll.dll", EntryPoint = "ShowEditRasConnection", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void ShowEditRasConnection([In] sbyte* p0);
+	public unsafe static extern void ShowEditRasConnection([In] sbyte* name);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetRasConnectionList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void GetRasConnectionList(int p0, [In] [Out] sbyte* p1, [In] [Out] int* p2);
+	public unsafe static extern void GetRasConnectionList(int type, [In] [Out] sbyte* names, [In] [Out] int* count);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_Open", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void FileHeaderMgrAPI_Open([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_Open([In] FileHeaderMgrAPI* self, [In] sbyte* path);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_GetProfile0", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int APMgrAPI_GetProfile0([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
+	public unsafe static extern int APMgrAPI_GetProfile0([In] APMgrAPI* self, [In] sbyte* path, [In] byte* mac, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS settings, int p4);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_Read0", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int APMgrAPI_Read0([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] ALRIRIO_ENM_WLAN_AP_SETTINGS* p3, [In] sbyte* p4);
+	public unsafe static extern int APMgrAPI_Read0([In] APMgrAPI* self, [In] sbyte* path, [In] byte* mac, [In] [Out] ALRIRIO_ENM_WLAN_AP_SETTINGS* settings, [In] sbyte* p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("KERNEL32.dll", EntryPoint = "Sleep")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public static extern void Sleep(uint p0);
+	public static extern void Sleep(uint dwMilliseconds);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetValue", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int FileHeaderMgrAPI_GetValue([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] [Out] uint* p3);
+	public unsafe static extern int FileHeaderMgrAPI_GetValue([In] FileHeaderMgrAPI* self, [In] sbyte* key, [In] byte* value, [In] [Out] uint* size);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Connect", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_Connect([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Connect([In] CWLAN* self, int index);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CWLAN_Disconnect([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Disconnect([In] CWLAN* self, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("KERNEL32.dll", EntryPoint = "SetFileAttributesA")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int SetFileAttributesA([In] sbyte* p0, uint p1);
+	public unsafe static extern int SetFileAttributesA([In] sbyte* lpFileName, uint dwFileAttributes);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Save", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int PFMgrAPI_Save([In] PfMgrAPI* p0, [In] sbyte* p1, ALRIRIO_ENM_PROFILE p2);
+	public unsafe static extern int PFMgrAPI_Save([In] PfMgrAPI* self, [In] sbyte* path, ALRIRIO_ENM_PROFILE profile);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Read", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int PFMgrAPI_Read([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] ALRIRIO_ENM_PROFILE* p3);
+	public unsafe static extern int PFMgrAPI_Read([In] PfMgrAPI* self, [In] sbyte* path, [In] sbyte* profileName, [In] [Out] ALRIRIO_ENM_PROFILE* profile);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Delete", CallingConvention = CallingConvention.StdCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool PFMgrAPI_Delete([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern bool PFMgrAPI_Delete([In] PfMgrAPI* self, [In] sbyte* path, [In] sbyte* profileName);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_SetValue", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int FileHeaderMgrAPI_SetValue([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, bool p3);
+	public unsafe static extern int FileHeaderMgrAPI_SetValue([In] FileHeaderMgrAPI* self, [In] sbyte* key, [In] sbyte* value, bool add);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("SHFolder.dll", EntryPoint = "SHGetFolderPathA")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int SHGetFolderPathA([In] HWND__* p0, int p1, [In] void* p2, uint p3, [In] [Out] sbyte* p4);
+	public unsafe static extern int SHGetFolderPathA([In] HWND__* hwnd, int csidl, [In] void* hToken, uint dwFlags, [In] [Out] sbyte* pszPath);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "RepairConnection", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int RepairConnection([In] sbyte* p0);
+	public unsafe static extern int RepairConnection([In] sbyte* appRoot);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "SetDHCPMode", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int SetDHCPMode([In] sbyte* p0, [In] sbyte* p1);
+	public unsafe static extern int SetDHCPMode([In] sbyte* card, [In] sbyte* appRoot);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_ResetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void CWLAN_ResetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
+	public unsafe static extern void CWLAN_ResetBSSList([In] CWLAN* self, [In] [Out] ALRIRIO_SCAN_LIST* list);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_BSSList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CWLAN_BSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+	public unsafe static extern int CWLAN_BSSList([In] CWLAN* self, [In] [Out] ALRIRIO_SCAN_LIST** list, [In] [Out] int* count);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterLinkSpeed", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int GetAdapterLinkSpeed([In] sbyte* p0, [In] [Out] int* p1);
+	public unsafe static extern int GetAdapterLinkSpeed([In] sbyte* adapterName, [In] [Out] int* speed);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_BSSType", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CWLAN_Get_BSSType([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_BSSType([In] CWLAN* self, [In] [Out] int* bssType);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_CardStatus", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_Get_CardStatus([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_CardStatus([In] CWLAN* self, [In] [Out] int* radio);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterMediaStatus", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int GetAdapterMediaStatus([In] sbyte* p0, [In] [Out] int* p1);
+	public unsafe static extern int GetAdapterMediaStatus([In] sbyte* adapterName, [In] [Out] int* status);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterState", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void GetAdapterState([In] sbyte* p0, [In] [Out] int* p1);
+	public unsafe static extern void GetAdapterState([In] sbyte* adapterName, [In] [Out] int* state);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "GetAdapterGuid", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int GetAdapterGuid([In] sbyte* p0, [In] [Out] sbyte* p1);
+	public unsafe static extern int GetAdapterGuid([In] sbyte* adapterName, [In] [Out] sbyte* guid);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Netmngs.dll", EntryPoint = "CeNMIPC_Init", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void CeNMIPC_Init([In] [Out] CeNMIPCmm* p0);
+	public unsafe static extern void CeNMIPC_Init([In] [Out] CeNMIPCmm* self);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "ChangeProxyServerRegisty", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool ChangeProxyServerRegisty([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] sbyte* p3);
+	public unsafe static extern bool ChangeProxyServerRegisty([In] APMgrAPI* pAPMgrAPI, [In] sbyte* p1, [In] byte* p2, [In] sbyte* p3);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("msvcr71.dll", EntryPoint = "_controlfp", CallingConvention = CallingConvention.Cdecl)]
-	public static extern uint _controlfp(uint p0, uint p1);
+	public static extern uint _controlfp(uint newControl, uint mask);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_DeleteKey", CallingConvention = CallingConvention.StdCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool FileHeaderMgrAPI_DeleteKey([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern bool FileHeaderMgrAPI_DeleteKey([In] FileHeaderMgrAPI* self, [In] sbyte* key);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* p0, [In] FileHeaderMgrAPI* p1);
+	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* self, [In] FileHeaderMgrAPI* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern APMgrAPI* APMgrAPI_ctor([In] APMgrAPI* p0, [In] APMgrAPI* p1);
+	public unsafe static extern APMgrAPI* APMgrAPI_ctor([In] APMgrAPI* self, [In] APMgrAPI* other);
 
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern PfMgrAPI* PFMgrAPI_ctor([In] PfMgrAPI* p0, [In] PfMgrAPI* p1);
+	public unsafe static extern PfMgrAPI* PFMgrAPI_ctor([In] PfMgrAPI* self, [In] PfMgrAPI* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_BSSMode", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_Get_BSSMode([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Get_BSSMode([In] CWLAN* self, int p1);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Set_BSSMode", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CWLAN_Set_BSSMode([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Set_BSSMode([In] CWLAN* self, int bssMode);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Set_BSSType", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_Set_BSSType([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Set_BSSType([In] CWLAN* self, int bssType);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_DriverVersion", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CWLAN_Get_DriverVersion([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_DriverVersion([In] CWLAN* self, [In] [Out] int* version);
 
 	[SpecialName]
 	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@ABV0@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern CWLAN* CWLAN_ctor([In] CWLAN* p0, [In] CWLAN* p1);
+	public unsafe static extern CWLAN* CWLAN_ctor([In] CWLAN* self, [In] CWLAN* other);
 
 	[SuppressUnmanagedCodeSecurity]
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("Netmngs.dll", EntryPoint = "??0CeNMIPCmm@enm_pvl_alririo@@QAE@PBDPAVIeNMListener@1@@Z", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern CeNMIPCmm* CeNMIPCmm_ctor([In] CeNMIPCmm* p0, [In] sbyte* p1, [In] IeNMListener* p2);
+	public unsafe static extern CeNMIPCmm* CeNMIPCmm_ctor([In] CeNMIPCmm* self, [In] sbyte* channel, [In] IeNMListener* listener);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void* @new(uint p0);
+	public unsafe static extern void* @new(uint size);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??1FileHeaderMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void FileHeaderMgrAPI_dtor([In] FileHeaderMgrAPI* p0);
+	public unsafe static extern void FileHeaderMgrAPI_dtor([In] FileHeaderMgrAPI* self);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "??1PFMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void PFMgrAPI_dtor([In] PfMgrAPI* p0);
+	public unsafe static extern void PFMgrAPI_dtor([In] PfMgrAPI* self);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??1APMgrAPI@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void APMgrAPI_dtor([In] APMgrAPI* p0);
+	public unsafe static extern void APMgrAPI_dtor([In] APMgrAPI* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("Netmngs.dll", EntryPoint = "??1CeNMIPCmm@enm_pvl_alririo@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void CeNMIPCmm_dtor([In] CeNMIPCmm* p0);
+	public unsafe static extern void CeNMIPCmm_dtor([In] CeNMIPCmm* self);
 
 	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void basic_string__Tidy([In] std._String_base* p0, [MarshalAs(UnmanagedType.U1)] bool p1 = false, uint p2 = 0u);
+	public unsafe static extern void basic_string__Tidy([In] std._String_base* self, [MarshalAs(UnmanagedType.U1)] bool _Built = false, uint _Newsize = 0u);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("netregdll.dll", EntryPoint = "FreeRasCredentails", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void FreeRasCredentails([In] tagRASCREDENTIALSA* p0);
+	public unsafe static extern void FreeRasCredentails([In] tagRASCREDENTIALSA* credentials);
 
 	[DllImport("netregdll.dll", EntryPoint = "FreeRasEntry", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void FreeRasEntry([In] tagRASENTRYA* p0);
+	public unsafe static extern void FreeRasEntry([In] tagRASENTRYA* entry);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("netregdll.dll", EntryPoint = "GetRasConnectionData", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int GetRasConnectionData([In] sbyte* p0, [In] [Out] tagRASENTRYA* p1, [In] [Out] tagRASCREDENTIALSA* p2);
+	public unsafe static extern int GetRasConnectionData([In] sbyte* name, [In] [Out] tagRASENTRYA* entry, [In] [Out] tagRASCREDENTIALSA* credentials);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "GetProcessHeap")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -482,32 +482,32 @@ internal partial class Module
 	[DllImport("KERNEL32.dll", EntryPoint = "HeapAlloc")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void* HeapAlloc([In] void* p0, uint p1, uint p2);
+	public unsafe static extern void* HeapAlloc([In] void* hHeap, uint dwFlags, uint dwBytes);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "LoadLibraryA")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern HINSTANCE__* LoadLibraryA([In] sbyte* p0);
+	public unsafe static extern HINSTANCE__* LoadLibraryA([In] sbyte* lpLibFileName);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("netregdll.dll", EntryPoint = "UpdateRasConnection", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void UpdateRasConnection([In] sbyte* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern void UpdateRasConnection([In] sbyte* name, [In] sbyte* newName, [In] sbyte* host);
 
 	[DllImport("netregdll.dll", EntryPoint = "AddRasConnection", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void AddRasConnection(int p0, [In] sbyte* p1, [In] sbyte* p2, [In] sbyte* p3, [In] sbyte* p4);
+	public unsafe static extern void AddRasConnection(int type, [In] sbyte* name, [In] sbyte* host, [In] sbyte* user, [In] sbyte* password);
 
 	[DllImport("netregdll.dll", EntryPoint = "DeleteRasConnection", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void DeleteRasConnection([In] sbyte* p0);
+	public unsafe static extern void DeleteRasConnection([In] sbyte* name);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_DeleteSection", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void FileHeaderMgrAPI_DeleteSection([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_DeleteSection([In] FileHeaderMgrAPI* self, [In] sbyte* section);
 
 	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
@@ -517,146 +517,146 @@ internal partial class Module
 	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int time([In] [Out] int* p0);
+	public unsafe static extern int time([In] [Out] int* timer);
 
 	[DllImport("msvcr71.dll", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void _CxxThrowException([In] void* p0, [In] _s__ThrowInfo* p1);
+	public unsafe static extern void _CxxThrowException([In] void* pExceptionObject, [In] _s__ThrowInfo* pThrowInfo);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("MSVCP71.dll", EntryPoint = "?_Tidy@?$basic_string@_WU?$char_traits@_W@std@@V?$allocator@_W@2@@std@@IAEX_NI@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void wstring__Tidy([In] std._String_base* p0);
+	public unsafe static extern void wstring__Tidy([In] std._String_base* self);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("MSVCR71.dll", EntryPoint = "??1exception@std@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void exception_dtor([In] exception* p0);
+	public unsafe static extern void exception_dtor([In] exception* self);
 
 	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABV01@@Z", CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern exception* exception_ctor([In] exception* p0, [In] exception* p1);
+	public unsafe static extern exception* exception_ctor([In] exception* self, [In] exception* _Right);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("MSVCP71.dll", EntryPoint = "??0exception@std@@QAE@ABQBD@Z", CallingConvention = CallingConvention.ThisCall)]
 	[SpecialName]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern exception* exception_ctor([In] exception* p0, [In] sbyte** p1);
+	public unsafe static extern exception* exception_ctor([In] exception* self, [In] sbyte** _What);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("netregdll.dll", EntryPoint = "GetAdapterInfo", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int GetAdapterInfo([In] sbyte* p0, [In] [Out] _ALRIRIO_IP_ADAPTER_INFO* p1);
+	public unsafe static extern int GetAdapterInfo([In] sbyte* adapterName, [In] [Out] _ALRIRIO_IP_ADAPTER_INFO* info);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_CheckSameProfileName", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int PFMgrAPI_CheckSameProfileName([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, [In] [Out] int* p3);
+	public unsafe static extern int PFMgrAPI_CheckSameProfileName([In] PfMgrAPI* self, [In] sbyte* path, [In] sbyte* profileName, [In] [Out] int* index);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("netregdll.dll", EntryPoint = "GetPrinterList", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int GetPrinterList([In] sbyte* p0);
+	public unsafe static extern int GetPrinterList([In] sbyte* printerList);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int CWLAN_GetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+	public unsafe static extern int CWLAN_GetBSSList([In] CWLAN* self, [In] [Out] ALRIRIO_SCAN_LIST** list, [In] [Out] int* count);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "MergerProfileToXPSupplicant", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int MergerProfileToXPSupplicant([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2, ALRIRIO_ENM_PROFILE p3);
+	public unsafe static extern int MergerProfileToXPSupplicant([In] PfMgrAPI* pPfMgrAPI, [In] sbyte* p1, [In] sbyte* p2, ALRIRIO_ENM_PROFILE profile);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "DoSSIDCorrect", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int DoSSIDCorrect([In] PfMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern int DoSSIDCorrect([In] PfMgrAPI* pPfMgrAPI, [In] sbyte* p1, [In] sbyte* p2);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "lstrcmpiA")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int lstrcmpiA([In] sbyte* p0, [In] sbyte* p1);
+	public unsafe static extern int lstrcmpiA([In] sbyte* lpString1, [In] sbyte* lpString2);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "WaitForSingleObject")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern uint WaitForSingleObject([In] void* p0, uint p1);
+	public unsafe static extern uint WaitForSingleObject([In] void* hHandle, uint dwMilliseconds);
 
 	[DllImport("USER32.dll", EntryPoint = "FindWindowW")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern HWND__* FindWindowW([In] ushort* p0, [In] ushort* p1);
+	public unsafe static extern HWND__* FindWindowW([In] ushort* lpClassName, [In] ushort* lpWindowName);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_IsKeyExists", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int FileHeaderMgrAPI_IsKeyExists([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, uint p2);
+	public unsafe static extern int FileHeaderMgrAPI_IsKeyExists([In] FileHeaderMgrAPI* self, [In] sbyte* key, uint p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "PFMgrAPI_Exist", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern uint PFMgrAPI_Exist([In] PfMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern uint PFMgrAPI_Exist([In] PfMgrAPI* self, [In] sbyte* p1);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "GetFileValue", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int GetFileValue([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] sbyte* p2);
+	public unsafe static extern int GetFileValue([In] FileHeaderMgrAPI* pFileHeaderMgrAPI, [In] sbyte* p1, [In] sbyte* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_IsValid", CallingConvention = CallingConvention.StdCall)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool FileHeaderMgrAPI_IsValid([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern bool FileHeaderMgrAPI_IsValid([In] FileHeaderMgrAPI* self, [In] sbyte* path);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetSettings", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int FileHeaderMgrAPI_GetSettings([In] FileHeaderMgrAPI* p0, [In] sbyte* p1, [In] [Out] uint* p2);
+	public unsafe static extern int FileHeaderMgrAPI_GetSettings([In] FileHeaderMgrAPI* self, [In] sbyte* names, [In] [Out] uint* size);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "OpenFile")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int OpenFile([In] sbyte* p0, [In] [Out] _OFSTRUCT* p1, uint p2);
+	public unsafe static extern int OpenFile([In] sbyte* lpFileName, [In] [Out] _OFSTRUCT* lpReOpenBuff, uint uStyle);
 
 	[DllImport("msvcr71.dll", EntryPoint = "isxdigit", CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int isxdigit(int p0);
+	public static extern int isxdigit(int c);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_GetPAC([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
+	public unsafe static extern int CWLAN_GetPAC([In] CWLAN* self, [In] [Out] ALRIRIO_PAC** list);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Get_ProfileSupported", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CWLAN_Get_ProfileSupported([In] CWLAN* p0, [In] [Out] int* p1);
+	public unsafe static extern int CWLAN_Get_ProfileSupported([In] CWLAN* self, [In] [Out] int* supported);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("Netmngs.dll", EntryPoint = "??1IeNMListener@enm_pvl_alririo@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern IeNMListener* IeNMListener_dtor([In] IeNMListener* p0);
+	public unsafe static extern IeNMListener* IeNMListener_dtor([In] IeNMListener* self);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("KERNEL32.dll", EntryPoint = "Process32NextW")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int Process32Next([In] void* p0, [In] [Out] tagPROCESSENTRY32* p1);
+	public unsafe static extern int Process32Next([In] void* hSnapshot, [In] [Out] tagPROCESSENTRY32* lppe);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "Process32FirstW")]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int Process32First([In] void* p0, [In] [Out] tagPROCESSENTRY32* p1);
+	public unsafe static extern int Process32First([In] void* hSnapshot, [In] [Out] tagPROCESSENTRY32* lppe);
 
 	[DllImport("KERNEL32.dll", EntryPoint = "CreateToolhelp32Snapshot")]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void* CreateToolhelp32Snapshot(uint p0, uint p1);
+	public unsafe static extern void* CreateToolhelp32Snapshot(uint dwFlags, uint th32ProcessID);
 
 	public unsafe static void char_traits_assign(sbyte* _Left, sbyte* _Right)
 	{
@@ -2075,19 +2075,19 @@ internal partial class Module
 
 	// The default constructors; the caller allocates the object (Module.@new) and passes it as this.
 	[DllImport("NetRegDll.dll", EntryPoint = "??0FileHeaderMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* p0);
+	public unsafe static extern FileHeaderMgrAPI* FileHeaderMgrAPI_ctor([In] FileHeaderMgrAPI* self);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??0APMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern APMgrAPI* APMgrAPI_ctor([In] APMgrAPI* p0);
+	public unsafe static extern APMgrAPI* APMgrAPI_ctor([In] APMgrAPI* self);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??0PFMgrAPI@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern PfMgrAPI* PFMgrAPI_ctor([In] PfMgrAPI* p0);
+	public unsafe static extern PfMgrAPI* PFMgrAPI_ctor([In] PfMgrAPI* self);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??0CWLAN@@QAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern CWLAN* CWLAN_ctor([In] CWLAN* p0);
+	public unsafe static extern CWLAN* CWLAN_ctor([In] CWLAN* self);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "??1CWLAN@@UAE@XZ", CallingConvention = CallingConvention.ThisCall)]
-	public unsafe static extern void DestroyWLAN([In] CWLAN* p0);
+	public unsafe static extern void DestroyWLAN([In] CWLAN* self);
 
 	public unsafe static std.basic_string* StlStringAssign(std.basic_string* _Left, sbyte* _Ptr, uint _Count)
 	{
