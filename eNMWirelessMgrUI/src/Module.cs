@@ -34,60 +34,60 @@ internal partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void free([In] void* p0);
+	public unsafe static extern void free([In] void* memblock);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "FileHeaderMgrAPI_GetFilePath", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void FileHeaderMgrAPI_GetFilePath([In] FileHeaderMgrAPI* p0, [In] sbyte* p1);
+	public unsafe static extern void FileHeaderMgrAPI_GetFilePath([In] FileHeaderMgrAPI* self, [In] sbyte* path);
 
 	// The wireless card, as eNet's Module declares it (the main window of the wireless manager).
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Init", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern void CWLAN_Init([In] CWLAN* p0);
+	public unsafe static extern void CWLAN_Init([In] CWLAN* self);
 
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CWLAN_GetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST** p1, [In] [Out] int* p2);
+	public unsafe static extern int CWLAN_GetBSSList([In] CWLAN* self, [In] [Out] ALRIRIO_SCAN_LIST** list, [In] [Out] int* count);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_ResetBSSList", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern void CWLAN_ResetBSSList([In] CWLAN* p0, [In] [Out] ALRIRIO_SCAN_LIST* p1);
+	public unsafe static extern void CWLAN_ResetBSSList([In] CWLAN* self, [In] [Out] ALRIRIO_SCAN_LIST* list);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Connect", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_Connect([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Connect([In] CWLAN* self, int index);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_Disconnect", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
-	public unsafe static extern int CWLAN_Disconnect([In] CWLAN* p0, int p1);
+	public unsafe static extern int CWLAN_Disconnect([In] CWLAN* self, int p1);
 
 	// The AP security settings dialog: its own copy of the client certificate, the card's PACs.
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("msvcr71.dll", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
-	public unsafe static extern void* malloc(uint p0);
+	public unsafe static extern void* malloc(uint size);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "CWLAN_GetPAC", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int CWLAN_GetPAC([In] CWLAN* p0, [In] [Out] ALRIRIO_PAC** p1);
+	public unsafe static extern int CWLAN_GetPAC([In] CWLAN* self, [In] [Out] ALRIRIO_PAC** list);
 
 	// The AP settings store in the application-data folder, as eNet's Module declares it.
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[DllImport("SHFolder.dll", EntryPoint = "SHGetFolderPathA")]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int SHGetFolderPathA([In] void* p0, int p1, [In] void* p2, uint p3, [In] [Out] sbyte* p4);
+	public unsafe static extern int SHGetFolderPathA([In] void* hwnd, int csidl, [In] void* hToken, uint dwFlags, [In] [Out] sbyte* pszPath);
 
 	[MethodImpl(MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("NetRegDll.dll", EntryPoint = "APMgrAPI_GetProfile0", CallingConvention = CallingConvention.StdCall)]
-	public unsafe static extern int APMgrAPI_GetProfile0([In] APMgrAPI* p0, [In] sbyte* p1, [In] byte* p2, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS p3, int p4);
+	public unsafe static extern int APMgrAPI_GetProfile0([In] APMgrAPI* self, [In] sbyte* path, [In] byte* mac, [In] ALRIRIO_ENM_WLAN_AP_SETTINGS settings, int p4);
 }
 
 namespace Multi_Lang
