@@ -683,17 +683,17 @@ internal partial class Module
 	/// Placement form: returns _Where unchanged and allocates nothing. Its delete counterpart must
 	/// therefore free nothing.
 	/// </summary>
-	public unsafe static void* @new(uint __unnamed000, void* _Where)
+	public unsafe static void* @new(uint _Size, void* _Where)
 	{
 		return _Where;
 	}
 
-	public unsafe static void delete(void* __unnamed000, void* __unnamed001)
+	public unsafe static void delete(void* _Ptr, void* _Where)
 	{
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator* allocator_ctor(std.allocator* self, std.allocator* __unnamed000)
+	public unsafe static std.allocator* allocator_ctor(std.allocator* self, std.allocator* _Right)
 	{
 		return self;
 	}
@@ -970,7 +970,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_char* allocator_char_ctor(std.allocator_char* self, std.allocator_char* __unnamed001)
+	public unsafe static std.allocator_char* allocator_char_ctor(std.allocator_char* self, std.allocator_char* _Right)
 	{
 		return self;
 	}
@@ -1045,7 +1045,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std._Vector_val* _Vector_val_ctor(std._Vector_val* self, std.allocator_string* __unnamed001)
+	public unsafe static std._Vector_val* _Vector_val_ctor(std._Vector_val* self, std.allocator_string* _Al)
 	{
 		return self;
 	}
@@ -1081,7 +1081,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std._List_ptr* _List_ptr_ctor(std._List_ptr* self, std.allocator_int* __unnamed001)
+	public unsafe static std._List_ptr* _List_ptr_ctor(std._List_ptr* self, std.allocator_int* _Al)
 	{
 		return self;
 	}
@@ -1117,7 +1117,7 @@ internal partial class Module
 		return result;
 	}
 
-	public unsafe static void allocator_char_deallocate(std.allocator_char* self, sbyte* _Ptr, uint __unnamed001)
+	public unsafe static void allocator_char_deallocate(std.allocator_char* self, sbyte* _Ptr, uint _Count)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1137,12 +1137,12 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_string* allocator_string_ctor(std.allocator_string* self, std.allocator_string* __unnamed001)
+	public unsafe static std.allocator_string* allocator_string_ctor(std.allocator_string* self, std.allocator_string* _Right)
 	{
 		return self;
 	}
 
-	public unsafe static void allocator_string_deallocate(std.allocator_string* self, std.basic_string* _Ptr, uint __unnamed001)
+	public unsafe static void allocator_string_deallocate(std.allocator_string* self, std.basic_string* _Ptr, uint _Count)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1184,18 +1184,18 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std._List_val* _List_val_ctor(std._List_val* self, std.allocator_int* __unnamed001)
+	public unsafe static std._List_val* _List_val_ctor(std._List_val* self, std.allocator_int* _Al)
 	{
 		return self;
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_int* allocator_int_ctor(std.allocator_int* self, std.allocator_int* __unnamed001)
+	public unsafe static std.allocator_int* allocator_int_ctor(std.allocator_int* self, std.allocator_int* _Right)
 	{
 		return self;
 	}
 
-	public unsafe static void allocator_node_deallocate(std.allocator_node* self, std._List_nod._Node* _Ptr, uint __unnamed001)
+	public unsafe static void allocator_node_deallocate(std.allocator_node* self, std._List_nod._Node* _Ptr, uint _Count)
 	{
 		Module.delete((void*)_Ptr);
 	}
@@ -1291,7 +1291,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std._List_nod* _List_nod_ctor(std._List_nod* self, std.allocator_int* __unnamed001)
+	public unsafe static std._List_nod* _List_nod_ctor(std._List_nod* self, std.allocator_int* _Al)
 	{
 		return self;
 	}
@@ -1383,18 +1383,18 @@ internal partial class Module
 		return _Copy_backward_opt(_First, _Last, _Dest, tag);
 	}
 
-	public unsafe static std.basic_string* _Allocate(uint _Count, std.basic_string* __unnamed001)
+	public unsafe static std.basic_string* _Allocate(uint _Count, std.basic_string* _Ty)
 	{
 		return (std.basic_string*)Module.@new(_Count * 28u);
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_node_ptr* allocator_node_ptr_ctor(std.allocator_node_ptr* self, std.allocator_int* __unnamed001)
+	public unsafe static std.allocator_node_ptr* allocator_node_ptr_ctor(std.allocator_node_ptr* self, std.allocator_int* _Right)
 	{
 		return self;
 	}
 
-	public unsafe static std._List_nod._Node* _Allocate(uint _Count, std._List_nod._Node* __unnamed001)
+	public unsafe static std._List_nod._Node* _Allocate(uint _Count, std._List_nod._Node* _Ty)
 	{
 		void* memory = Module.@new(_Count * 12u);
 		return (std._List_nod._Node*)memory;
@@ -1413,7 +1413,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.allocator_node* allocator_node_ctor(std.allocator_node* self, std.allocator_int* __unnamed001)
+	public unsafe static std.allocator_node* allocator_node_ctor(std.allocator_node* self, std.allocator_int* _Right)
 	{
 		return self;
 	}
@@ -1422,13 +1422,13 @@ internal partial class Module
 	{
 	}
 
-	public unsafe static sbyte* _Allocate(uint _Count, sbyte* __unnamed001)
+	public unsafe static sbyte* _Allocate(uint _Count, sbyte* _Ty)
 	{
 		return (sbyte*)Module.@new(_Count);
 	}
 
 	[SpecialName]
-	public unsafe static std.list* list_ctor(std.list* self, std.allocator_int* __unnamed001)
+	public unsafe static std.list* list_ctor(std.list* self, std.allocator_int* _Al)
 	{
 		*(int*)((byte*)self + 4) = (int)list__Buynode(self);
 		*(int*)((byte*)self + 8) = 0;
@@ -1460,12 +1460,12 @@ internal partial class Module
 		*(int*)((byte*)_Right + 8) = size;
 	}
 
-	public unsafe static std.random_access_iterator_tag* _Iter_cat(std.random_access_iterator_tag* self, int** __unnamed001)
+	public unsafe static std.random_access_iterator_tag* _Iter_cat(std.random_access_iterator_tag* self, int** _Iter)
 	{
 		return self;
 	}
 
-	public unsafe static std._Nonscalar_ptr_iterator_tag _Ptr_cat(std.basic_string** __unnamed000, std.basic_string** __unnamed001)
+	public unsafe static std._Nonscalar_ptr_iterator_tag _Ptr_cat(std.basic_string** _First, std.basic_string** _Dest)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return tag;
@@ -1475,7 +1475,7 @@ internal partial class Module
 	/// Destroys strings in place from _First up to _Last in 28-byte steps. _Last must be reachable
 	/// by whole steps from _First, or the loop never ends.
 	/// </summary>
-	public unsafe static void _Destroy_range(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	public unsafe static void _Destroy_range(std.basic_string* _First, std.basic_string* _Last, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
 	{
 		if (_First != _Last)
 		{
@@ -1505,7 +1505,7 @@ internal partial class Module
 	/// right is therefore copied without overwriting unread elements. The return value is the new
 	/// start of the destination.
 	/// </summary>
-	public unsafe static std.basic_string* _Copy_backward_opt(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+	public unsafe static std.basic_string* _Copy_backward_opt(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std._Nonscalar_ptr_iterator_tag _Tag)
 	{
 		if (_First != _Last)
 		{
@@ -1521,7 +1521,7 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool allocator_int_op_Equality(std.allocator_int* __unnamed000, std.allocator_int* __unnamed001)
+	public unsafe static bool allocator_int_op_Equality(std.allocator_int* _Left, std.allocator_int* _Right)
 	{
 		return true;
 	}
@@ -1580,7 +1580,7 @@ internal partial class Module
 		list__Insert(self, _Where, _First, _Last, tag);
 	}
 
-	public unsafe static std.bidirectional_iterator_tag* _Iter_cat(std.bidirectional_iterator_tag* self, std.list.iterator* __unnamed001)
+	public unsafe static std.bidirectional_iterator_tag* _Iter_cat(std.bidirectional_iterator_tag* self, std.list.iterator* _Iter)
 	{
 		return self;
 	}
@@ -1693,12 +1693,12 @@ internal partial class Module
 		return basic_string_compare(_Left, 0u, (uint)(*(int*)((byte*)_Left + 20)), (sbyte*)text, count) < 0;
 	}
 
-	public unsafe static int* _Dist_type(std.vector.iterator __unnamed000)
+	public unsafe static int* _Dist_type(std.vector.iterator _Iter)
 	{
 		return (int*)null;
 	}
 
-	public unsafe static std.basic_string* _Val_type(std.vector.iterator __unnamed000)
+	public unsafe static std.basic_string* _Val_type(std.vector.iterator _Iter)
 	{
 		return (std.basic_string*)null;
 	}
@@ -1762,18 +1762,18 @@ internal partial class Module
 		basic_string_swap(_Left, _Right);
 	}
 
-	public unsafe static std.random_access_iterator_tag* _Iter_cat(std.random_access_iterator_tag* self, std.vector.iterator* __unnamed001)
+	public unsafe static std.random_access_iterator_tag* _Iter_cat(std.random_access_iterator_tag* self, std.vector.iterator* _Iter)
 	{
 		return self;
 	}
 
-	public unsafe static void _Rotate(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, std.random_access_iterator_tag __unnamed003)
+	public unsafe static void _Rotate(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, std.random_access_iterator_tag _Tag)
 	{
 		_Rotate(_First, _Mid, _Last, _Dist_type(_First), _Val_type(_First));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool allocator_char_op_Equality(std.allocator_char* __unnamed000, std.allocator_char* __unnamed001)
+	public unsafe static bool allocator_char_op_Equality(std.allocator_char* _Left, std.allocator_char* _Right)
 	{
 		return true;
 	}
@@ -2201,7 +2201,7 @@ internal partial class Module
 	}
 
 	// uninitialized_fill_n: constructs _Count copies of _Val from _First on.
-	public unsafe static void _Uninit_fill_n(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	public unsafe static void _Uninit_fill_n(std.basic_string* _First, uint _Count, std.basic_string* _Val, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
 	{
 		for (; _Count != 0; _Count--)
 		{
@@ -2211,7 +2211,7 @@ internal partial class Module
 	}
 
 	// list::insert(end(), _First, _Last)
-	public unsafe static void list__Construct(std.list* self, int* _First, int* _Last, std.input_iterator_tag __unnamed003)
+	public unsafe static void list__Construct(std.list* self, int* _First, int* _Last, std.input_iterator_tag _Tag)
 	{
 		std.list.iterator end = default(std.list.iterator);
 		*(int*)&end = *(int*)((byte*)self + 4);
@@ -2219,7 +2219,7 @@ internal partial class Module
 	}
 
 	// uninitialized_copy: constructs copies of [_First, _Last) at _Dest and returns the end.
-	public unsafe static std.basic_string* _Uninit_copy(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+	public unsafe static std.basic_string* _Uninit_copy(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Dest, std.allocator_string* _Al, std._Nonscalar_ptr_iterator_tag _Tag)
 	{
 		for (; _First != _Last; _First = (std.basic_string*)((byte*)_First + 28))
 		{
@@ -2230,7 +2230,7 @@ internal partial class Module
 	}
 
 	// distance: adds the number of nodes from _First to _Last to *_Off.
-	public unsafe static void _Distance2(std.list.iterator _First, std.list.iterator _Last, uint* _Off, std.bidirectional_iterator_tag __unnamed003)
+	public unsafe static void _Distance2(std.list.iterator _First, std.list.iterator _Last, uint* _Off, std.bidirectional_iterator_tag _Tag)
 	{
 		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
 		{
@@ -2239,16 +2239,16 @@ internal partial class Module
 	}
 
 	// list::insert(_Where, _First, _Last) from another list's range.
-	public unsafe static void list__Insert(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last, std.forward_iterator_tag __unnamed004)
+	public unsafe static void list__Insert(std.list* self, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last, std.forward_iterator_tag _Tag)
 	{
 		for (int node = *(int*)&_First; node != *(int*)&_Last; node = *(int*)node)
 		{
-			list__Insert(self, _Where, (int*)(node + 8), (int*)(node + 12), __unnamed004);
+			list__Insert(self, _Where, (int*)(node + 8), (int*)(node + 12), _Tag);
 		}
 	}
 
 	// list::insert(_Where, _First, _Last): each value gets a node linked in before _Where.
-	public unsafe static void list__Insert(std.list* self, std.list.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag __unnamed004)
+	public unsafe static void list__Insert(std.list* self, std.list.iterator _Where, int* _First, int* _Last, std.forward_iterator_tag _Tag)
 	{
 		std._List_nod._Node* next = (std._List_nod._Node*)(*(int*)&_Where);
 		for (; _First != _Last; _First++)
@@ -2270,7 +2270,7 @@ internal partial class Module
 	}
 
 	// rotate: [_Mid, _Last) moves to the front, by three reversals.
-	public unsafe static void _Rotate(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, int* __unnamed003, std.basic_string* __unnamed004)
+	public unsafe static void _Rotate(std.vector.iterator _First, std.vector.iterator _Mid, std.vector.iterator _Last, int* _Diff, std.basic_string* _Ty)
 	{
 		int first = *(int*)&_First, mid = *(int*)&_Mid, last = *(int*)&_Last;
 		_Reverse(first, mid);
